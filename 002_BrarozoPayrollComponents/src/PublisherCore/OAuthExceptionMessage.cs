@@ -1,0 +1,5 @@
+namespace Brarozo.Payroll.Components.PublisherCore {
+     public class OAuthExceptionMessage {
+        public string ExceptionMessage { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using RemoteEntryWebModels;
+
+#pragma warning disable 1591
+
+namespace RemotePayrollEntryComponents.UI
+{
+    /// <summary>
+    /// View contract for bulk amendments, showing the employees of one payroll period.
+    /// </summary>
+    public interface IBulkAmendmentsView
+    {
+        // Properties        
+        List<Employee> Employees { get; }
+        // Methods
+        void ShowErrorMessage(string message, string caption);
+        void ShowPleaseWait();
+        void HidePleaseWait();
+        void ShowEmployees(PayrollPeriod payrollPeriod);
+    }
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Globalization;
+
+
+namespace RemotePayrollEntryComponents.UI.Timesheet_Configuration
+{
+    public class NumericTextBox : TextBox
+    {
+        private int decimalPlaces = 2;
+        private bool allowSpace = false;
+        private double maxValue = 9999999.99;
+
+        /// <summary>
+        /// Pasted text is validated as a whole and the previous text is restored if it fails.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            switch (m.Msg)
+            {
+                //Handle pasting any text
+                case 0x0302: //WM_PASTE
+                    {
+                        var oldValue = this.Text;
+                        // Line breaks in pasted text become spaces.
+                        this.Text = Clipboard.GetText().Replace(Environment.NewLine, " ");
+                        //Recalculate text here to check if valid (value's and new text length)
+                        if (!this.ValidText(true))
+                        {
+                            this.Text = oldValue;
+                            return;
+                        }
+                    }
+                    break;
+
+
+                default:
+                    base.WndProc(ref m);
+                    break;
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            // Validation runs after the base handler; setting Handled stops the character being
+            // inserted.
+            base.OnKeyPress(e);
+            //Let the ValidText method handle validation
+            if (!ValidText(false, e))
+            {
+                e.Handled = true;
+            }
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            //Let the ValidText method handle validation
+            if ((e.KeyCode == Keys.Delete) && !ValidText(true, null, true))
+            {
+                e.Handled = true;
+            }
+        }
+
+
+        private bool ValidText(bool skipCheckingNewKey, KeyPressEventArgs e = null, bool deleteKeyPressed = false)
+        {
+            // Key checks are skipped for paste and Delete, where only the resulting number is
+            // checked.
+            if (!skipCheckingNewKey)
+            {
+                // The separator check uses the current culture, while the digit rules below look
+                // for a literal '.'.
+                var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator; //Get current machine separator (local)                
+                var newKey = e.KeyChar.ToString(); //The new key pressed
+
+                //Remove selection if there is any.
+                //***We don't deal with the HOME or END here since they put a selection***
+                if (this.SelectionLength > 0)
+                {
+                    //Remove this selection and move the position to the start.
+                    var selectionStart = this.SelectionStart;
+                    //Remove section
+                    this.Text = this.Text.Remove(selectionStart, this.SelectionLength);
+
+                    // Keeps the caret inside the text after the removal.
+                    if (selectionStart > this.Text.Length)
+                    {
+                        selectionStart = this.Text.Length;
+                    }
+                    this.SelectionStart = selectionStart;
+                }
+
+                //Allow only numbers and not more than a single NumberDecimalSeparator                
+                if (char.IsDigit(e.KeyChar) && (this.Text.IndexOf('.') == -1))
+                {
+                    //Do nothing.
+                }
+                else if (char.IsDigit(e.KeyChar) && (this.Text.IndexOf('.') > -1)
+                            && (this.Text.Insert(this.SelectionStart, newKey).IndexOf('.') >= ((this.Text + newKey).Length - (decimalPlaces+1)))) //Check that the decimal section doesnt go over the allowed decimal places
+                {
+                    //Do nothing.
+                }
+                else if (newKey.Equals(separator) && (this.Text.IndexOf(separator) == -1))
+                {
+                    //Do nothing.
+                }
+                else if (e.KeyChar == (char)Keys.Back) //Must be a back space
+                {
+                    //Do nothing.
+                }
+                else if (allowSpace && (e.KeyChar == ' '))
+                {
+                    // No problem, we can leave
+                }
+                else
+                {
+                    return false;
+                }
+            }
+
+            //Keep a variable around, to check if its comfortable.
+            double dVal = 0;            
+            //Get the new text, with the pressed key inserted in it.
+            var resultingText = this.Text;
+            if (e != null)
+            {
+                if (e.KeyChar == (char)Keys.Back)
+                {
+                    if ((this.SelectionStart - 1) > resultingText.Length)
+                    {
+                        resultingText = resultingText.Remove(this.SelectionStart - 1, 1);
+                    }
+                }
+                else
+                {
+                    resultingText = resultingText.Insert(this.SelectionStart, e.KeyChar.ToString());
+                }
+            }
+            else if (deleteKeyPressed)
+            {
+                if (this.SelectionLength > 0)
+                {
+                    //Remove section
+                    resultingText = resultingText.Remove(this.SelectionStart, this.SelectionLength);
+                }
+                else if (this.SelectionStart < (resultingText.Length - 1))
+                {
+                    resultingText = resultingText.Remove(this.SelectionStart, 1);
+                }
+            }
+
+            //Check if its empty, if so, give it the default value.
+            if (string.IsNullOrWhiteSpace(resultingText))
+            {
+                resultingText = "0.00";
+            }
+
+            //Check if its comfortable with the default Convert method
+            if (!double.TryParse(resultingText, out dVal))
+            {
+                return false;
+            }
+            //Check also if it will be within our max and min
+            if (dVal > maxValue)
+            {
+                return false;
+            }
+
+            return true;
+
+        }
+
+
+
+        /// <summary>
+        /// Throws if the text is empty or not a whole number, e.g. "1.50".
+        /// </summary>
+        public int IntValue
+        {
+            get
+            {
+                return int.Parse(this.Text);
+            }
+        }
+
+        /// <summary>
+        /// Throws on empty text, which the box allows.
+        /// </summary>
+        public decimal DecimalValue
+        {
+            get
+            {
+                return decimal.Parse(this.Text);
+            }
+        }
+
+        public bool AllowSpace
+        {
+            get
+            {
+                return allowSpace;
+            }
+            set
+            {
+                allowSpace = value;
+            }
+        }
+
+
+
+    }
+}

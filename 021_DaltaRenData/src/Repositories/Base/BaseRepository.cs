@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using DaltaRen.Data.Models.Base;
+using DaltaRen.Data.Providers.Interfaces;
+using DaltaRen.Data.QueryBuilders.Base;
+using DaltaRen.Data.QueryBuilders.Interfaces;
+
+namespace DaltaRen.Data.Repositories.Base
+{
+    /// <summary>
+    /// Generic store for one model type: with a provider set, every call becomes a query from the
+    /// query builder, and without one the rows live in a list in memory.
+    /// </summary>
+    public class BaseRepository<T> where T : BaseModel
+    {
+        /// <summary>
+        /// Static, so one list is shared by every repository instance of the same T, while the ID
+        /// counter below is kept per instance.
+        /// </summary>
+        public static List<T> _items = new List<T>();
+        /// <summary>
+        /// Each new instance starts again at 1, so a second repository for the same T can hand out
+        /// IDs that already sit in the shared list.
+        /// </summary>
+        private int _nextID = 1;
+
+        public BaseRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
+        {
+            this.dataProvider = dataProvider;
+            this.queryBuilder = queryBuilder;
+        }
+
+        public IProvider dataProvider { get; set; }
+        public IQueryBuilder queryBuilder { get; set; }
+
+        protected int Create(T item)
+        {
+            if (dataProvider == null)
+            {
+                // In memory the ID is always assigned here and any ID already on the item is
+                // overwritten.
+                item.ID = _nextID++;
+                _items.Add(item);
+                return item.ID;
+            }
+            else
+            {
+                //...build query and store data...
+                var fieldArray = item.ToFieldArray(false);
+                var valueArray = item.ToValueArray(false);
+
+                QueryDefinition queryDef = queryBuilder.BuildCreateQuery(this, fieldArray, valueArray);
+
+                // The first element the provider returns is cast to int as the new key; a non-int
+                // value throws InvalidCastException.
+                int ID = (int)dataProvider.Create(queryDef)[0];
+                return ID;
+            }
+        }
+
+        protected bool Delete(int ID)
+        {
+            if (dataProvider == null)
+            {
+                //...remove from internal store...
+                T item = Get(ID);
+                // Get(ID) uses Single, so an unknown ID throws instead of this returning false.
+                return _items.Remove(item);
+            }
+            else
+            {
+                //...build query and delete data...
+                QueryDefinition queryDef = queryBuilder.BuildDeleteQuery(this, "ID=" + ID.ToString());
+                return dataProvider.Delete(queryDef);
+            }
+        }
+
+        /// <summary>
+        /// In memory this returns the shared list itself, not a copy, so callers see later changes
+        /// to it.
+        /// </summary>
+        protected IEnumerable<T> Get()
+        {
+            if (dataProvider == null)
+            {
+                //...read internal store and convert to an IEnumerable<T>
+                return _items;
+            }
+            else
+            {
+                // create an empty list
+                List<T> itemList = new List<T>();
+
+                //...build query and read data...
+                QueryDefinition queryDef = queryBuilder.BuildReadQuery(this, "");
+                DataTable table = dataProvider.Read(queryDef);
+
+                //...convert datatable to IEnumerable<T>
+                if (table != null)
+                    foreach (DataRow row in table.Rows)
+                    {
+                        T item = MakeFromDataRow(row);
+                        itemList.Add(item);
+                    }
+                return itemList;
+            }
+        }
+
+        /// <summary>
+        /// In memory the parameters are ignored and every item is returned unfiltered.
+        /// </summary>
+        protected IEnumerable<T> Get(Dictionary<string, object> parameters)
+        {
+            if (dataProvider == null)
+            {
+                //...read internal store and convert to an IEnumerable<T>
+                return _items;
+            }
+            else
+            {
+                // create an empty list
+                List<T> itemList = new List<T>();
+
+                // build query and read data
+                QueryDefinition queryDef = queryBuilder.BuildReadQuery(this);
+                // The parameters ride on the query definition for the provider to apply.
+                queryDef.Parameters = parameters;
+                DataTable table = dataProvider.Read(queryDef);
+
+                //...convert datatable to IEnumerable<T>
+                if (table != null)
+                    foreach (DataRow row in table.Rows)
+                    {
+                        T item = MakeFromDataRow(row);
+                        itemList.Add(item);
+                    }
+                return itemList;
+            }
+        }
+
+        protected T Get(int ID)
+        {
+            if (dataProvider == null)
+            {
+                // Throws if no item has this ID, or if more than one does.
+                return _items.Single(i => i.ID == ID);
+            }
+            else
+            {
+                // With a provider, no matching row gives null rather than an exception.
+                T item = default(T);  // default for T is null
+
+                //...build query and read data...
+                QueryDefinition queryDef = queryBuilder.BuildReadQuery(this, "ID=" + ID.ToString());
+                DataTable table = dataProvider.Read(queryDef);
+
+                //...convert datatable to IEnumerable<T>
+                if (table != null)
+                    foreach (DataRow row in table.Rows)
+                    {
+                        // If several rows match, the last one read wins.
+                        item = MakeFromDataRow(row);
+                    }
+                return item;
+            }
+        }
+
+        protected void Update(T item)
+        {
+            if (dataProvider == null)
+            {
+                //...update internal data store...
+                for (int i = 0; i < _items.Count; i++)
+                {
+                    T tmp = _items[i];
+                    // Every entry with a matching ID is replaced; an unknown ID changes nothing
+                    // and raises no error.
+                    if (tmp.ID == item.ID)
+                        _items[i] = item;
+                }
+            }
+            else
+            {
+                //...get field and value arrays from item...
+                var fieldArray = item.ToFieldArray(false);
+                var valueArray = item.ToValueArray(false);
+
+                //...build query and update data
+                QueryDefinition queryDef = queryBuilder.BuildUpdateQuery(this, fieldArray, valueArray, "ID=" + item.ID.ToString());
+                dataProvider.Update(queryDef);
+            }
+        }
+
+        /// <summary>
+        /// Subclasses must override this before any provider read, or reads throw.
+        /// </summary>
+        protected virtual T MakeFromDataRow(DataRow row)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brarozo.Payroll.Components.PublisherCore
+{
+    public class OAuthExceptionMessage
+    {
+        public string ExceptionMessage { get; set; }
+    }
+}

@@ -1,0 +1,123 @@
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+
+namespace RemoteEntryWebModels
+{
+    /// <summary>
+    /// Title text comes from the Description attribute, which here always matches the member name.
+    /// </summary>
+    public enum Title
+    {
+        [Description("Mr")]
+        Mr,
+        [Description("Dr")]
+        Dr,
+        [Description("Sir")]
+        Sir,
+        [Description("Mrs")]
+        Mrs,
+        [Description("Miss")]
+        Miss
+    }
+    /// <summary>
+    /// Exposed to COM, so the numeric values are part of the contract with older clients and must
+    /// not be renumbered.
+    /// </summary>
+    [ComVisible(true)]
+    public enum PayrollStatus
+    {
+        [Description("No timesheet received")]
+        None = -1,
+
+        [Description("New timesheet available")]
+        New = 0,
+
+        [Description("Active")]
+        Active = 1,
+
+        [Description("Submitted")]
+        Submitted = 2,
+
+        [Description("Closed")]
+        Closed = 3,
+        
+        [Description("Next Period Entry")]
+        NextPeriodEntry = 4,
+
+        [Description("Offline Mode")]
+        OfflineMode = 5,
+    }
+
+    /// <summary>
+    /// COM visible with implicit values 0 to 3; inserting a member would shift AVC and Employers.
+    /// </summary>
+    [ComVisible(true)]
+    public enum PensionContributionType
+    {
+        Unknown,
+        Employees,
+        Employers,
+        AVC
+    }
+
+    /// <summary>
+    /// Explicit values fix each control kind's number, so reordering members does not change it.
+    /// </summary>
+    public enum TabControlType
+    {
+        TextBox = 0,
+        MultilineTextBox = 1,
+        NumberBox = 2,
+        DatePicker = 3,
+        ComboBox = 4,
+        ComboBoxEdit = 5,
+        RadioButton = 6,
+        UpDownSpinner = 7,
+        CheckBox = 8,
+        Grid = 9,
+        Group = 10
+    }
+
+    [ComVisible(true)]
+    public enum TabCardManualDesignControl
+    {
+        [Description("None")]
+        None,
+        [Description("Costing")]
+        Costing
+    }
+
+    public enum ReminderType
+    {
+        [Description("Reminder")]
+        Reminder,
+        [Description("Is Due Today")]
+        IsDueToday,
+    }
+
+    public enum TabControlSelectionRuleType
+    {
+        disableControl,
+        removeComboItem,
+        clearAndDisableControl,
+    }
+
+    public enum TimesheetConfigurationType
+    {
+        enmStandard = 0,
+        enmPayrollEntry = 1,
+        enmBoth = 2
+    }
+
+    /// <summary>
+    /// RPE is pinned at 0 and HRIntegration follows as 1 for COM callers.
+    /// </summary>
+    [ComVisible(true)]
+    public enum RemoteSystemType
+    {
+        [Description("Remote Payroll Entry")]
+        RPE = 0,
+        [Description("HR Integration")]
+        HRIntegration
+    }
+}

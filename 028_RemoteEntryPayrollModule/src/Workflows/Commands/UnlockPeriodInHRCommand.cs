@@ -1,0 +1,125 @@
+using Newtonsoft.Json;
+using RemoteEntryPayrollModule.Logging;
+using RemoteEntryPayrollModule.Workflows.ProgressManager;
+using RemoteEntryWebModels;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace RemoteEntryPayrollModule.Workflows.Commands
+{
+    internal class UnlockPeriodInHRCommand : Command
+    {
+        #region Properties
+
+        private const string CommandDescription = "Unlock period";
+        private HRIntegrationSettings _hrIntegrationSettings;
+        private string _hrUsername;
+        private string _hrPassword;
+        private string _hrCompanyID;
+        private bool _isFinal;
+        private DateTime _periodStartDate;
+        private DateTime _periodEndDate;
+        private string _payFrequency;
+
+        #endregion Properties
+
+        #region Constructors
+
+        public UnlockPeriodInHRCommand(Receiver receiver, HRIntegrationSettings hrIntegrationSettings, string hrUsername, string hrPassword, string hrCompanyID, string payFrequency, DateTime periodStartDate, DateTime periodEndDate)
+            : base(receiver, CommandDescription)
+        {
+            _hrIntegrationSettings = hrIntegrationSettings;
+            _hrUsername = hrUsername;
+            _hrPassword = hrPassword;
+            _hrCompanyID = hrCompanyID;
+            _periodStartDate = periodStartDate;
+            _periodEndDate = periodEndDate;
+            _payFrequency = Utils.ConvertPayFrequencyToHRIntegrationPayFrequency(payFrequency);
+        }
+
+        #endregion Constructors
+
+        #region Methods
+
+        public async override Task<bool> Execute(IProgressManager progressManager, Logger logger = null)
+        {
+            try
+            {
+                Receiver.HRServiceReturnedData = new HRReturned();
+
+                var uri = new Uri(_hrIntegrationSettings.UnlockPerioUri);
+                var client = new HttpClient
+                {
+                    DefaultRequestHeaders =
+                {
+                    Authorization = Utils.CreateAuthHeader(_hrUsername, _hrPassword)
+                }
+                };
+
+                System.Net.ServicePointManager.SecurityProtocol =
+                System.Net.SecurityProtocolType.Tls
+                | System.Net.SecurityProtocolType.Tls11
+                | System.Net.SecurityProtocolType.Tls12;
+
+                StringContent content = new StringContent(JsonConvert.SerializeObject(new Dictionary<string, string> {
+                        { "CompanyID", _hrCompanyID },
+                        { "Frequency", _payFrequency },
+                        { "DateFrom", _periodStartDate.ToString("yyyy-MM-dd") },
+                        { "DateTo", _periodEndDate.ToString("yyyy-MM-dd") } }), Encoding.UTF8, "application/json");
+
+                client.Timeout = TimeSpan.FromMinutes(30);
+                var response = await client.PostAsync(uri, content);
+
+                var responseContent = await response.Content.ReadAsStringAsync();
+                Receiver.HRServiceReturnedData.APIResponseState = Convert.ToInt16(response.StatusCode);
+                Receiver.HRServiceReturnedData.APIResponseStateDescription = response.ReasonPhrase;
+
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                {
+                    Receiver.HRServiceReturnedData.APIResponseErrorMessage = "";
+                }
+
+                try
+                {
+                    var deserializeObject = JsonConvert.DeserializeObject<HRErrorList>(responseContent);
+                    Receiver.HRServiceReturnedData.HRAPIReturnedMessages = deserializeObject;
+
+                    if (response.StatusCode != System.Net.HttpStatusCode.OK)
+                    {
+                        if (deserializeObject.Error != null && deserializeObject.Error.Count() > 0)
+                        {
+                            if (deserializeObject.FilteredErrors == null || deserializeObject.FilteredErrors.Count() == 0)
+                            {
+                                Receiver.HRServiceReturnedData.APIResponseErrorMessage = "";
+                                Receiver.HRServiceReturnedData.APIResponseState = 200;
+                                Receiver.HRServiceReturnedData.APIResponseStateDescription = "OK";
+                                return true;
+                            }
+                        }
+                        Receiver.HRServiceReturnedData.APIResponseErrorMessage = deserializeObject.FilteredErrors.FirstOrDefault();
+                        return false;
+                    }
+                }
+                catch
+                {
+                    if (response.StatusCode != System.Net.HttpStatusCode.OK)
+                    {
+                        Receiver.HRServiceReturnedData.APIResponseErrorMessage = response.ReasonPhrase;
+                        return false;
+                    }
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        #endregion Methods
+    }
+}
