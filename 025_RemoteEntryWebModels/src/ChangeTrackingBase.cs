@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace RemoteEntryWebModels
@@ -77,7 +78,7 @@ namespace RemoteEntryWebModels
         /// Returns false and raises nothing when the value is equal; otherwise stores it, notifies,
         /// and returns true.
         /// </summary>
-        protected bool SetField<T>(ref T field, T value, string propertyName)
+        protected bool SetField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value)) { return false; }
             field = value; OnPropertyChanged(propertyName); return true;

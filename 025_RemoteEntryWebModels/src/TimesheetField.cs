@@ -544,7 +544,6 @@ namespace RemoteEntryWebModels
     /// <param name="productID">The product ID.</param>
     /// <param name="readOnly">if set to <c>true</c> [read only].</param>
     /// <param name="visibleByDefault">if set to <c>true</c> [visible by default].</param>
-    [ComVisible(true)]
     public TimesheetField(string alias, bool canHaveStd, int elementType, int factorID, bool fixedRate, string pFID, int productID, bool readOnly, bool visibleByDefault)
     {
       this.ColumnAlias = alias;
@@ -569,7 +568,6 @@ namespace RemoteEntryWebModels
     /// <param name="maxValue">The max value.</param>
     /// <param name="displayNo">The display no.</param>
     /// <param name="pfid">The pfid.</param>
-    [ComVisible(true)]
     public TimesheetField(string alias, int elementType, bool showHours, bool showRate, double maxValue, int displayNo, long pfid)
     {
       // Fields that are not passed, such as FactorId and Visible, keep their default values of 0

@@ -1,11 +1,9 @@
+#if !PUBLISHERCORE
 using Brarozo.Payroll.Components.EVC.Models;
 using Brarozo.Payroll.Components.EVC.UI;
-using Brarozo.Payroll.Components.Loggers;
+#endif
 using Brarozo.Payroll.Components.PublisherCore;
-using Brarozo.Payroll.Components.PublisherCore.Http;
 using Brarozo.Payroll.Components.PublisherCore.JsonUtilities;
-using Brarozo.Payroll.Components.Serialization;
-using Brarozo.Payroll.Components.UIUtilities;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -18,6 +16,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
+#if !PUBLISHERCORE
 #region EVC Models
 
 namespace Brarozo.Payroll.Components.EVC.Models
@@ -614,6 +613,7 @@ namespace Brarozo.Payroll.Components.EVC.UI
 }
 
 
+#else
 namespace Brarozo.Payroll.Components.PublisherCore
 {
     #region Client/Remote Server interfaces [ISubmission / ISubmissionItem]
@@ -890,6 +890,8 @@ namespace Brarozo.Payroll.Components.PublisherCore
 }
 
 
+// Remnant of an embedded JSON.NET, left out: the Newtonsoft.Json package serves it.
+#if false
 #region JSON .NET Library Source
 
 #region JSON.NET [Newtonsoft.Json]
@@ -1562,6 +1564,7 @@ namespace Newtonsoft.Json.Utilities
     }
 }
 #endregion
+#endif
 
 namespace Brarozo.Payroll.Components.PublisherCore.JsonUtilities
 {
@@ -1637,3 +1640,4 @@ namespace Brarozo.Payroll.Components.PublisherCore.JsonUtilities
         NotEqual
     }
 }
+#endif

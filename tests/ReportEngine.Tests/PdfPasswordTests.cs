@@ -1,0 +1,40 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using PDFPasswordProtected;
+using Xunit;
+
+namespace ReportEngine.Tests
+{
+    public class PdfPasswordTests
+    {
+        private static int Qpdf(string arguments)
+        {
+            using (var process = Process.Start(new ProcessStartInfo("qpdf", arguments)
+                   { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void ProtectedPdfIsRefusedWithoutThePasswordAndOpensWithIt()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var pdf = Path.Combine(folder, "payslip.pdf");
+            Assert.Equal(0, Qpdf("--empty \"" + pdf + "\""));
+            Assert.Equal(0, Qpdf("--check \"" + pdf + "\""));
+
+            var protector = new PdfPwdProtected();
+            Assert.True(protector.PasswordPDF(pdf, "secret", "Payroll Product"), protector.Error);
+
+            Assert.NotEqual(0, Qpdf("--check \"" + pdf + "\""));
+            Assert.Equal(0, Qpdf("--password=secret --check \"" + pdf + "\""));
+            Assert.True(File.Exists(Path.Combine(folder, "encryptlog.txt")));
+        }
+    }
+}
