@@ -22,6 +22,7 @@ namespace Host
             { "arw-encrypt", new Command { Usage = "arw-encrypt <folder> [--keep]", Run = ReportCommands.ArwEncrypt } },
             { "arw-decrypt", new Command { Usage = "arw-decrypt <folder>", Run = ReportCommands.ArwDecrypt } },
             { "pdf-password", new Command { Usage = "pdf-password <pdf> <password> <product>", Run = ReportCommands.PdfPassword } },
+            { "zip-control", new Command { Usage = "zip-control <zip file> <item list> [action]", Run = ZipCommands.ZipControl } },
         };
 
         [STAThread]

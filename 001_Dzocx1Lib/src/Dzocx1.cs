@@ -394,6 +394,206 @@ namespace Dzocx1Lib
     [TypeLibType((short)6)]
     public class Dzocx1Class : _DDzocx1, Dzocx1, _DDzocx1Events_Event
     {
+        [DispId(0)]
+        public virtual extern short _ActionDZ { get; set; }
+
+        [DispId(1)]
+        public virtual extern string ZIPFile { get; set; }
+
+        [DispId(2)]
+        public virtual extern string ItemList { get; set; }
+
+        [DispId(3)]
+        public virtual extern bool BackgroundProcessFlag { get; set; }
+
+        [DispId(4)]
+        public virtual extern bool MajorStatusFlag { get; set; }
+
+        [DispId(5)]
+        public virtual extern bool MinorStatusFlag { get; set; }
+
+        [DispId(6)]
+        public virtual extern bool DosifyFlag { get; set; }
+
+        [DispId(7)]
+        public virtual extern bool RecurseFlag { get; set; }
+
+        [DispId(8)]
+        public virtual extern short CompressionFactor { get; set; }
+
+        [DispId(9)]
+        public virtual extern bool QuietFlag { get; set; }
+
+        [DispId(10)]
+        public virtual extern bool PathForTempFlag { get; set; }
+
+        [DispId(11)]
+        public virtual extern string TempPath { get; set; }
+
+        [DispId(12)]
+        public virtual extern bool FixFlag { get; set; }
+
+        [DispId(13)]
+        public virtual extern bool FixHarderFlag { get; set; }
+
+        [DispId(14)]
+        public virtual extern bool IncludeVolumeFlag { get; set; }
+
+        [DispId(15)]
+        public virtual extern bool DeleteOriginalFlag { get; set; }
+
+        [DispId(16)]
+        public virtual extern bool GrowExistingFlag { get; set; }
+
+        [DispId(17)]
+        public virtual extern bool NoDirectoryNamesFlag { get; set; }
+
+        [DispId(18)]
+        public virtual extern bool ConvertLFtoCRLFFlag { get; set; }
+
+        [DispId(19)]
+        public virtual extern bool AddCommentFlag { get; set; }
+
+        [DispId(20)]
+        public virtual extern string Comment { get; set; }
+
+        [DispId(21)]
+        public virtual extern bool AfterDateFlag { get; set; }
+
+        [DispId(22)]
+        public virtual extern string Date { get; set; }
+
+        [DispId(23)]
+        public virtual extern bool OldAsLatestFlag { get; set; }
+
+        [DispId(24)]
+        public virtual extern bool IncludeOnlyFollowingFlag { get; set; }
+
+        [DispId(25)]
+        public virtual extern string IncludeFollowing { get; set; }
+
+        [DispId(26)]
+        public virtual extern bool ExcludeFollowingFlag { get; set; }
+
+        [DispId(27)]
+        public virtual extern string ExcludeFollowing { get; set; }
+
+        [DispId(28)]
+        public virtual extern bool NoDirectoryEntriesFlag { get; set; }
+
+        [DispId(29)]
+        public virtual extern bool IncludeSysandHiddenFlag { get; set; }
+
+        [DispId(30)]
+        public virtual extern bool DontCompressTheseSuffixesFlag { get; set; }
+
+        [DispId(31)]
+        public virtual extern string StoreSuffixes { get; set; }
+
+        [DispId(32)]
+        public virtual extern bool DiagnosticFlag { get; set; }
+
+        [DispId(33)]
+        public virtual extern bool EncryptFlag { get; set; }
+
+        [DispId(34)]
+        public virtual extern string EncryptCode { get; set; }
+
+        [DispId(35)]
+        public virtual extern bool MessageCallbackFlag { get; set; }
+
+        [DispId(36)]
+        public virtual extern short MultiVolumeControl { get; set; }
+
+        [DispId(37)]
+        public virtual extern short ZipSubOptions { get; set; }
+
+        [DispId(38)]
+        public virtual extern short ErrorCode { get; set; }
+
+        [DispId(39)]
+        public virtual extern short ActionDZ { get; set; }
+
+        [DispId(40)]
+        public virtual extern bool RelativePathFlag { get; set; }
+
+        [DispId(41)]
+        public virtual extern bool MinorCancelFlag { get; set; }
+
+        [DispId(42)]
+        public virtual extern bool IgnoreLongNamesFlag { get; set; }
+
+        [DispId(43)]
+        public virtual extern bool MangleLongNamesFlag { get; set; }
+
+        [DispId(44)]
+        public virtual extern bool MVSysHide { get; set; }
+
+        [DispId(45)]
+        public virtual extern bool MVCDFirst { get; set; }
+
+        [DispId(46)]
+        public virtual extern bool MVFormat { get; set; }
+
+        [DispId(47)]
+        public virtual extern bool MVLowDense { get; set; }
+
+        [DispId(48)]
+        public virtual extern bool MVSubDir { get; set; }
+
+        [DispId(49)]
+        public virtual extern bool MVUseMulti { get; set; }
+
+        [DispId(50)]
+        public virtual extern bool MVWipe { get; set; }
+
+        [DispId(51)]
+        public virtual extern bool RenameCallbackFlag { get; set; }
+
+        [DispId(52)]
+        public virtual extern int MemoryBlockSize { get; set; }
+
+        [DispId(53)]
+        public virtual extern string ExtProgTitle { get; set; }
+
+        [DispId(54)]
+        public virtual extern bool ExtProgFlag { get; set; }
+
+        [DispId(55)]
+        public virtual extern bool ExtProgCanCancelFlag { get; set; }
+
+        [DispId(56)]
+        public virtual extern object MemoryBlock { get; set; }
+
+        [DispId(57)]
+        public virtual extern string ZIPString { get; set; }
+
+        [DispId(58)]
+        public virtual extern bool SkipLockedFilesFlag { get; set; }
+
+        [DispId(59)]
+        public virtual extern bool ForceRemovableFlag { get; set; }
+
+        [DispId(60)]
+        public virtual extern bool LogZipResultsFlag { get; set; }
+
+        [DispId(61)]
+        public virtual extern bool JustArchivedFlag { get; set; }
+
+        [DispId(62)]
+        public virtual extern bool ResetArchivedFlag { get; set; }
+
+        [DispId(-515)]
+        public virtual extern short hWnd { get; set; }
+
+        public virtual extern event _DDzocx1Events_ZIPMajorStatusEventHandler ZIPMajorStatus;
+
+        public virtual extern event _DDzocx1Events_ZIPMinorStatusEventHandler ZIPMinorStatus;
+
+        public virtual extern event _DDzocx1Events_ZIPMessageCallBackEventHandler ZIPMessageCallBack;
+
+        public virtual extern event _DDzocx1Events_ZIPRenameCallBackEventHandler ZIPRenameCallBack;
+
 
         /// <summary>
         /// -552 is the standard OLE dispatch ID for an about box.
@@ -415,6 +615,198 @@ namespace Dzocx1Lib
     [InterfaceType((short)2)]
     public interface _DDzocx1
     {
+        [DispId(0)]
+        short _ActionDZ { get; set; }
+
+        [DispId(1)]
+        string ZIPFile { get; set; }
+
+        [DispId(2)]
+        string ItemList { get; set; }
+
+        [DispId(3)]
+        bool BackgroundProcessFlag { get; set; }
+
+        [DispId(4)]
+        bool MajorStatusFlag { get; set; }
+
+        [DispId(5)]
+        bool MinorStatusFlag { get; set; }
+
+        [DispId(6)]
+        bool DosifyFlag { get; set; }
+
+        [DispId(7)]
+        bool RecurseFlag { get; set; }
+
+        [DispId(8)]
+        short CompressionFactor { get; set; }
+
+        [DispId(9)]
+        bool QuietFlag { get; set; }
+
+        [DispId(10)]
+        bool PathForTempFlag { get; set; }
+
+        [DispId(11)]
+        string TempPath { get; set; }
+
+        [DispId(12)]
+        bool FixFlag { get; set; }
+
+        [DispId(13)]
+        bool FixHarderFlag { get; set; }
+
+        [DispId(14)]
+        bool IncludeVolumeFlag { get; set; }
+
+        [DispId(15)]
+        bool DeleteOriginalFlag { get; set; }
+
+        [DispId(16)]
+        bool GrowExistingFlag { get; set; }
+
+        [DispId(17)]
+        bool NoDirectoryNamesFlag { get; set; }
+
+        [DispId(18)]
+        bool ConvertLFtoCRLFFlag { get; set; }
+
+        [DispId(19)]
+        bool AddCommentFlag { get; set; }
+
+        [DispId(20)]
+        string Comment { get; set; }
+
+        [DispId(21)]
+        bool AfterDateFlag { get; set; }
+
+        [DispId(22)]
+        string Date { get; set; }
+
+        [DispId(23)]
+        bool OldAsLatestFlag { get; set; }
+
+        [DispId(24)]
+        bool IncludeOnlyFollowingFlag { get; set; }
+
+        [DispId(25)]
+        string IncludeFollowing { get; set; }
+
+        [DispId(26)]
+        bool ExcludeFollowingFlag { get; set; }
+
+        [DispId(27)]
+        string ExcludeFollowing { get; set; }
+
+        [DispId(28)]
+        bool NoDirectoryEntriesFlag { get; set; }
+
+        [DispId(29)]
+        bool IncludeSysandHiddenFlag { get; set; }
+
+        [DispId(30)]
+        bool DontCompressTheseSuffixesFlag { get; set; }
+
+        [DispId(31)]
+        string StoreSuffixes { get; set; }
+
+        [DispId(32)]
+        bool DiagnosticFlag { get; set; }
+
+        [DispId(33)]
+        bool EncryptFlag { get; set; }
+
+        [DispId(34)]
+        string EncryptCode { get; set; }
+
+        [DispId(35)]
+        bool MessageCallbackFlag { get; set; }
+
+        [DispId(36)]
+        short MultiVolumeControl { get; set; }
+
+        [DispId(37)]
+        short ZipSubOptions { get; set; }
+
+        [DispId(38)]
+        short ErrorCode { get; set; }
+
+        [DispId(39)]
+        short ActionDZ { get; set; }
+
+        [DispId(40)]
+        bool RelativePathFlag { get; set; }
+
+        [DispId(41)]
+        bool MinorCancelFlag { get; set; }
+
+        [DispId(42)]
+        bool IgnoreLongNamesFlag { get; set; }
+
+        [DispId(43)]
+        bool MangleLongNamesFlag { get; set; }
+
+        [DispId(44)]
+        bool MVSysHide { get; set; }
+
+        [DispId(45)]
+        bool MVCDFirst { get; set; }
+
+        [DispId(46)]
+        bool MVFormat { get; set; }
+
+        [DispId(47)]
+        bool MVLowDense { get; set; }
+
+        [DispId(48)]
+        bool MVSubDir { get; set; }
+
+        [DispId(49)]
+        bool MVUseMulti { get; set; }
+
+        [DispId(50)]
+        bool MVWipe { get; set; }
+
+        [DispId(51)]
+        bool RenameCallbackFlag { get; set; }
+
+        [DispId(52)]
+        int MemoryBlockSize { get; set; }
+
+        [DispId(53)]
+        string ExtProgTitle { get; set; }
+
+        [DispId(54)]
+        bool ExtProgFlag { get; set; }
+
+        [DispId(55)]
+        bool ExtProgCanCancelFlag { get; set; }
+
+        [DispId(56)]
+        object MemoryBlock { get; set; }
+
+        [DispId(57)]
+        string ZIPString { get; set; }
+
+        [DispId(58)]
+        bool SkipLockedFilesFlag { get; set; }
+
+        [DispId(59)]
+        bool ForceRemovableFlag { get; set; }
+
+        [DispId(60)]
+        bool LogZipResultsFlag { get; set; }
+
+        [DispId(61)]
+        bool JustArchivedFlag { get; set; }
+
+        [DispId(62)]
+        bool ResetArchivedFlag { get; set; }
+
+        [DispId(-515)]
+        short hWnd { get; set; }
+
         [DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AboutBox();
 
