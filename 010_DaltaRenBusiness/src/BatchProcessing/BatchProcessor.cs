@@ -404,8 +404,7 @@ namespace DaltaRen.Business.BatchProcessing
 		}
 		/// <summary>
 		/// Returns the ten task arguments with [PERIOD], [YEAR] and [FREQ] replaced by the run
-		/// values; nulls are removed, so later arguments shift down and the array can be shorter
-		/// than ten, which the indexed use in ExecuteRunBatchExtended would not tolerate.
+		/// values; an unset argument becomes an empty string, so the array always holds ten.
 		/// </summary>
 		private object[] GetTaskParameters(int taskID, int year, string frequency, int period)
 		{
@@ -438,7 +437,7 @@ namespace DaltaRen.Business.BatchProcessing
 					taskParameters[argsExtIndex] = frequency;
 				}
 			}
-			var parameters = taskParameters.Where(p => p != null).ToArray();
+			var parameters = taskParameters.Select(p => p ?? "").ToArray();
 
 			return parameters;
 		}

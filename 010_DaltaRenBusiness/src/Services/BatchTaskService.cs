@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using DaltaRen.Data.Models;
 using DaltaRen.Business.Services.Base;
-using DaltaRen.Data.Repositories.Oracle;
 using DaltaRen.Data.Repositories.Interfaces;
 using DaltaRen.Business.Services.Interfaces;
 

@@ -2,7 +2,6 @@ using DaltaRen.Business.Services.Base;
 using DaltaRen.Business.Services.Interfaces;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Repositories.Interfaces;
-using DaltaRen.Data.Repositories.Oracle;
 
 namespace DaltaRen.Business.Services
 {

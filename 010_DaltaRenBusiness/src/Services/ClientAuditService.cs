@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DaltaRen.Business.Services.Base;
 using DaltaRen.Data.Models;
-using DaltaRen.Data.Repositories.Oracle;
 using DaltaRen.Business.Services.Interfaces;
 using DaltaRen.Data.Repositories.Interfaces;
 

@@ -1,6 +1,5 @@
 using DaltaRen.Business.Services.Base;
 using DaltaRen.Data.Models;
-using DaltaRen.Data.Repositories.Oracle;
 using DaltaRen.Business.Services.Interfaces;
 using DaltaRen.Data.Repositories.Interfaces;
 

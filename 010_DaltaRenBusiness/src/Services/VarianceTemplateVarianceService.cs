@@ -1,6 +1,5 @@
 using DaltaRen.Business.Services.Base;
 using DaltaRen.Business.Services.Interfaces;
-using DaltaRen.Business.Validators;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Repositories.Interfaces;
 

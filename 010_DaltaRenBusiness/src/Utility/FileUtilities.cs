@@ -159,7 +159,7 @@ namespace DaltaRen.Business.Utility
 		/// </summary>
 		/// <param name="path">Absolute or relative path of a file</param>
 		/// <param name="includeExtension">Indicates whether to include the file extension</param>
-		public static string GetFileName(string path, bool includeExtension = false)
+		public static string GetFileName(this string path, bool includeExtension = false)
 		{
 			if (includeExtension)
 			{

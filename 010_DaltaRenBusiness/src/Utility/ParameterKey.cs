@@ -25,6 +25,44 @@ namespace DaltaRen.Business.Utility
 		[Description("controlIsReadOnly")]
 		ControlIsReadOnly,
 		[Description("returningFromPayroll")]
-		ReturningFromPayroll
+		ReturningFromPayroll,
+		[Description("calledFromClientOverview")]
+		CalledFromClientOverview,
+		[Description("clientFilter")]
+		ClientFilter,
+		[Description("dontUpdatePrevParameters")]
+		DontUpdatePrevParameters,
+		[Description("fromStatus")]
+		FromStatus,
+		[Description("isPending")]
+		IsPending,
+		[Description("office")]
+		Office,
+		[Description("refreshErrWarn")]
+		RefreshErrWarn,
+		[Description("reportMessage")]
+		ReportMessage,
+		[Description("retainChecklistFilters")]
+		RetainChecklistFilters,
+		[Description("selectedClientList")]
+		SelectedClientList,
+		[Description("showClientSpecific")]
+		ShowClientSpecific,
+		[Description("sortByField")]
+		SortByField,
+		[Description("taskListManager")]
+		TaskListManager,
+		[Description("taskState")]
+		TaskState,
+		[Description("companyId")]
+		CompanyID = CompanyId,
+		[Description("companyId")]
+		CompanyPkey = CompanyId,
+		[Description("errors")]
+		ShowErrors = Errors,
+		[Description("warnings")]
+		ShowWarnings = Warnings,
+		[Description("tasksFilter")]
+		TaskFilter = TasksFilter
 	}
 }

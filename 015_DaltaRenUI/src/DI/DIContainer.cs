@@ -4,7 +4,8 @@ using DaltaRen.Business.Services;
 using DaltaRen.Business.Services.Interfaces;
 using DaltaRen.Data.Repositories;
 using DaltaRen.Data.Repositories.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
 using System;
 using System.Linq;
 
@@ -150,12 +151,12 @@ namespace DaltaRen.UI.DI
         }
         public static I Get<I>(params ConstructorParameterOverride[] args)
         {
-            System.Collections.Generic.IEnumerable<Microsoft.Practices.Unity.ParameterOverride> enumerables = System.Linq.Enumerable.Select(args, (ConstructorParameterOverride a) => {
-                return new Microsoft.Practices.Unity.ParameterOverride(a.Name, a.Value);
+            System.Collections.Generic.IEnumerable<Unity.Resolution.ParameterOverride> enumerables = System.Linq.Enumerable.Select(args, (ConstructorParameterOverride a) => {
+                return new Unity.Resolution.ParameterOverride(a.Name, a.Value);
             });
             // Resolve takes ResolverOverride[], and this ParameterOverride array is accepted
             // through array covariance.
-            Microsoft.Practices.Unity.ParameterOverride[] array = System.Linq.Enumerable.ToArray<Microsoft.Practices.Unity.ParameterOverride>(enumerables);
+            Unity.Resolution.ParameterOverride[] array = System.Linq.Enumerable.ToArray<Unity.Resolution.ParameterOverride>(enumerables);
             return _container.Resolve<I>(array);
         }
 

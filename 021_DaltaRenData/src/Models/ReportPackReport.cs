@@ -67,7 +67,7 @@ namespace DaltaRen.Data.Models
         {
             if (IncludeID)
                 return new string[] { "ID", "ReportID", "ReportPackID", "Name", "ReportType", "SortBy", "DetailLevel", "OutputToPrinter", 
-                    "OutputToPDF", "OutputToExcel", "OutputToExelDataOnly", "OutputToWord", "ReportPassword", "NumberOfCopies", "PrinterName", 
+                    "OutputToPDF", "OutputToExcel", "OutputToExcelDataOnly", "OutputToWord", "ReportPassword", "NumberOfCopies", "PrinterName", 
                     "BACSOutputFolder", "UseOpenPayslips", "UseOpenSpace", "IsRTIReport", "UseMyePayWindow" };
             else
                 return new string[] { "ReportID", "ReportPackID", "Name", "ReportType", "SortBy", "DetailLevel", "OutputToPrinter", 

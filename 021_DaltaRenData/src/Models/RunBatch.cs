@@ -1,4 +1,5 @@
 using DaltaRen.Data.Models.Base;
+using DaltaRen.Data.Models.Enums;
 
 namespace DaltaRen.Data.Models
 {
@@ -11,7 +12,7 @@ namespace DaltaRen.Data.Models
         /// Nullable, so a batch run can be saved without a batch ID.
         /// </summary>
         public int? BatchID { get; set; }
-        public int Status { get; set; }
+        public RunBatchStatus Status { get; set; }
         public bool Cancelled { get; set; }
 
         public override string[] ToFieldArray(bool IncludeID)
@@ -25,9 +26,9 @@ namespace DaltaRen.Data.Models
         public override object[] ToValueArray(bool IncludeID)
         {
             if (IncludeID)
-                return new object[] { ID, BatchID, Status };
+                return new object[] { ID, BatchID, (int)Status };
             else
-                return new object[] { BatchID, Status };
+                return new object[] { BatchID, (int)Status };
         }
     }
 }

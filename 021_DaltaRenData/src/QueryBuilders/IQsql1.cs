@@ -81,7 +81,7 @@ namespace DaltaRen.Data.QueryBuilders
         /// <param name="namedQuerry"></param>
         /// <param name="parameters"></param>
         /// <returns></returns>
-        public QueryDefinition NamedReadQuery(NamedReadQuerries namedQuerry, object[] parameters)
+        public QueryDefinition NamedReadQuery(NamedReadQuerries namedQuerry, params object[] parameters)
         {
             return null;
         }

@@ -16,7 +16,7 @@ namespace DaltaRen.Data.Repositories
         {
             // Sample data goes in only when there is no provider, so IDs 1 and 2 come from the
             // in-memory counter.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 // CompanyGroupID 1 and 2 pair with the two batch IDs made here.
                 CreateItem(new Batch { Name = "Batch 1", CompanyGroupID = 1});

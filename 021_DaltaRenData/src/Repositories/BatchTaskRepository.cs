@@ -14,7 +14,7 @@ namespace DaltaRen.Data.Repositories
         public BatchTaskRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
             : base(dataProvider, queryBuilder)
         {
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 // BatchID values refer to the two sample batches.
                 CreateItem(new BatchTask { BatchID = 1, TaskID = 1, Sequence = 1 });

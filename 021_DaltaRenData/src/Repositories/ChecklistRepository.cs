@@ -16,13 +16,9 @@ namespace DaltaRen.Data.Repositories
         public ChecklistRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
             : base(dataProvider, queryBuilder)
         {
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
-                // Clearing first stops each new instance from adding the samples again to the
-                // shared static list, but it also drops checklists created through other
-                // instances.
-                BaseRepository<Checklist>._items.Clear();
-                // This instance's counter starts at 1, so the samples get IDs 1 and 2.
+                // The list is empty, so the samples get IDs 1 and 2.
                 CreateItem(new Checklist { Name = "Check list 1", Description = "Check list One" });
                 CreateItem(new Checklist { Name = "Check list 2", Description = "Check list Two" });
             }

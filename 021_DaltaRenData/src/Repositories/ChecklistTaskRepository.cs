@@ -16,7 +16,7 @@ namespace DaltaRen.Data.Repositories
             : base(dataProvider, queryBuilder)
         {
             // Sample tasks: 21 for checklist 1 and 3 for checklist 2.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 //**** Begin Pension Time Tasks
                 CreateItem(new ChecklistTask {ID=1, ChecklistID = 1, TaskID = 0, Sequence = 1, Name = "Send Timesheet", Description = "A", Action = 2, DayOffset=0 });

@@ -20,7 +20,7 @@ namespace DaltaRen.Data.Repositories
         {
             // Without a provider, seeds in-memory links: companies 1 and 2 to checklist 1,
             // companies 4 and 5 to checklist 2.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 CreateItem(new CompanyChecklist {CompanyID = 1, ChecklistID = 1});
                 CreateItem(new CompanyChecklist {CompanyID = 2, ChecklistID = 1});

@@ -32,7 +32,7 @@ namespace DaltaRen.Data.Repositories
             : base(dataProvider, queryBuilder)
         {
             // populate the fixed collection.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 // In-memory seed mirrors the checklist links: group 1 holds companies 1 and 2,
                 // group 2 holds companies 4 and 5.

@@ -32,11 +32,8 @@ namespace DaltaRen.Data.Repositories
             : base(dataProvider, queryBuilder)
         {
             // populate the fixed collection.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
-                // Clears any base-class items so the two seeded groups are the only in-memory ones
-                // and get sequential IDs from Create.
-                _items.Clear();
 
                 Create(new CompanyGroup {Name = "Group 1"});
                 Create(new CompanyGroup {Name = "Group 2"});

@@ -32,11 +32,10 @@ namespace DaltaRen.Data.Repositories
             : base(dataProvider, queryBuilder)
         {
             // populate the fixed collection.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 // Company 0 is added straight into _items instead of through Create, so it keeps
                 // ID 0 while the five created companies take IDs from Create.
-                _items.Clear();
                 _items.Add(new Company {ID = 0, FullName = "Example Holdings Ltd"});
                 Create(new Company {FullName = "Company 1"});
                 Create(new Company {FullName = "Company 2"});

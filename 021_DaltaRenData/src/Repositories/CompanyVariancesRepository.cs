@@ -23,7 +23,7 @@ namespace DaltaRen.Data.Repositories
         public CompanyVariancesRepository(IProvider dataProvider, IQueryBuilder queryBuilder) : base(dataProvider, queryBuilder)
         {
             // Test data
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 // Companies 1 and 2 share variance template 1, while companies 4 and 5 share
                 // template 2.

@@ -24,7 +24,7 @@ namespace DaltaRen.Data.Repositories
         public ReportPackRepository(IProvider dataProvider, IQueryBuilder queryBuilder) : base(dataProvider, queryBuilder)
         {
             // Test data
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 this.CreateItem(new ReportPack() { ReportPackTemplateID = 1, ReportPackType = ReportPackType.Bureau_Reconciliation });
                 this.CreateItem(new ReportPack() { ReportPackTemplateID = 1, ReportPackType = ReportPackType.Client_Approval });

@@ -21,7 +21,7 @@ namespace DaltaRen.Data.Repositories
             // With no data provider, the constructor seeds five in-memory links. Batch 1 has
             // companies 1, 2 and 3, and only company 3 is not completed. Batch 2 has companies 50
             // and 51, both completed.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 CreateItem(new RunBatchCompany
                 {

@@ -22,7 +22,7 @@ namespace DaltaRen.Data.Repositories
             // With no data provider, the constructor seeds six in-memory rows for tasks 1, 2 and
             // 10. All three are complete for run batch company 1. For run batch company 2, only
             // task 1 is complete.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 CreateItem(new RunBatchCompanyTask
                 {

@@ -61,7 +61,7 @@ namespace DaltaRen.Data.Repositories
             {
                 ID = (int)row[0],
                 BatchID = row[1] as int?,
-                Status = (int)row[2]
+                Status = (Models.Enums.RunBatchStatus)(int)row[2]
             };
             return record;
         }

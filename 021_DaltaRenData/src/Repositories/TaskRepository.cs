@@ -20,7 +20,7 @@ namespace DaltaRen.Data.Repositories
             // With no data provider, the constructor seeds three tasks. The bracketed arguments
             // are placeholders for year, frequency and period. The payslip task puts its report
             // file name first, which moves its placeholders one argument later.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 CreateItem(new Task()
                 {

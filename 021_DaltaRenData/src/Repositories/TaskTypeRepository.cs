@@ -20,7 +20,7 @@ namespace DaltaRen.Data.Repositories
             // With no data provider, the constructor seeds five types. Their Sequence values (0 to
             // 4) are not in creation order, so consumers that want display order must sort by
             // Sequence.
-            if (this.dataProvider == null)
+            if (this.dataProvider == null && _items.Count == 0)
             {
                 CreateItem(new TaskType
                 {

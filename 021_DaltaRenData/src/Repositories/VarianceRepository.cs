@@ -23,11 +23,10 @@ namespace DaltaRen.Data.Repositories
 		public VarianceRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
             : base(dataProvider, queryBuilder)
         {
-            if (dataProvider == null)
+            if (dataProvider == null && _items.Count == 0)
             {
 	            // Sequence 1 to 6 sets display order; the mock template links refer to the first
 	            // three IDs created here.
-	            _items.Clear();
 	            CreateItem(new Variance()
 	            {
 		            Name = "Gross Taxable",

@@ -21,11 +21,8 @@ namespace DaltaRen.Data.Repositories
 
         public VarianceTemplateRepository(IProvider dataProvider, IQueryBuilder queryBuilder) : base(dataProvider, queryBuilder)
         {
-            if (dataProvider == null)
+            if (dataProvider == null && _items.Count == 0)
             {
-                // Clearing first keeps the seed from piling up if the in-memory list is shared
-                // between instances.
-                _items.Clear();
                 CreateItem(new VarianceTemplate()
                 {
                     Name = "Variance 1",

@@ -24,10 +24,8 @@ namespace DaltaRen.Data.Repositories
         {
             // The mock seed links template 1 to variances 1 to 3, relying on the IDs the in-memory
             // store assigns to the seeded templates and variances.
-            if (dataProvider == null)
+            if (dataProvider == null && _items.Count == 0)
             {
-	            // Clearing first keeps repeated construction from duplicating the seed rows.
-	            _items.Clear();
 	            CreateItem(new VarianceTemplateVariance()
 	            {
 		            VarianceTemplateID = 1,

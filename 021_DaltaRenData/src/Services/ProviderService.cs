@@ -40,7 +40,14 @@ namespace DaltaRen.Data.Services
             DashboardSystem,
             DashboardLog,
             DashboardFilters,
-            ProductObvezoSystem
+            ProductObvezoSystem,
+            Earnie = ProductSystem,
+            DaltaRen = DashboardSystem,
+            Ribbon = DashboardSystem,
+            Database = DashboardLog,
+            Dashboard = DashboardLog,
+            Central = DashboardFilters,
+            SystemDatabase = ProductObvezoSystem
         };
         #endregion
                 

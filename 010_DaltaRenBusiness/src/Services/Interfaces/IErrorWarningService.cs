@@ -67,7 +67,7 @@ namespace DaltaRen.Business.Services.Interfaces
 		/// <param name="periodNo">The pay interval (1-52) for which the warning relates to </param>
 		/// <param name="details">Additional information describing the problem (for display).</param>
 		/// <returns>New LogError ID, or 0 if NewID could not be retrieved (and should not be possible)</returns>
-		int CreateWarning(int? companyID, DateTime raisedOn, int taxYear, string frequency, int periodNo, string details, string employee = null, int? runBatchID = null, string activity = null, string raisedBy = null);
+		int CreateWarning(int? companyID, DateTime raisedOn, int taxYear, string frequency, int periodNo, string details, string employee = null, int? runBatchID = null, string activity = null, string operatorName = null);
 
 		/// <summary>
 		/// Creates an error Error Warning entry
@@ -79,7 +79,7 @@ namespace DaltaRen.Business.Services.Interfaces
 		/// <param name="periodNo">The pay interval (1-52) for which the error relates to </param>
 		/// <param name="details">Additional information describing the problem (for display).</param>
 		/// <returns>New LogError ID, or 0 if NewID could not be retrieved (and should not be possible)</returns>
-		int CreateError(int? companyID, DateTime raisedOn, int taxYear, string frequency, int periodNo, string details, string employee = null, int? runBatchID = null, string activity = null, string raisedBy = null);
+		int CreateError(int? companyID, DateTime raisedOn, int taxYear, string frequency, int periodNo, string details, string employee = null, int? runBatchID = null, string activity = null, string operatorName = null);
 
 		/// <summary>
 		/// Resolves a collection of Error Warnings

@@ -17,6 +17,10 @@ namespace DaltaRen.Data.Models.Enums
         /// Stop Batch on failure
         /// </summary>
         [Description("Stop After")]
-        StopAfter
+        StopAfter,
+
+        RunTask = Continue,
+
+        CompanyEnd = StopAfter
     }
 }

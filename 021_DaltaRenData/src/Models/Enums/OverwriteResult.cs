@@ -33,6 +33,15 @@ namespace DaltaRen.Data.Models.Enums
         /// user chose to quit the current process that is making the request
         /// </summary>
         [Description("Cancel Overwrite")]
-        CancelOverwrite
+        CancelOverwrite,
+        Yes = Overwrite,
+        OverwriteOne = Overwrite,
+        No = NoOverwrite,
+        YesToAll = OverwriteAll,
+        All = OverwriteAll,
+        NoToAll = NoOverwriteAll,
+        Stop = NoOverwriteAll,
+        Cancel = CancelOverwrite,
+        CloseWindow = CancelOverwrite
     }
 }

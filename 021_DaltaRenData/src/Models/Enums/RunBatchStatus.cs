@@ -20,6 +20,8 @@ namespace DaltaRen.Data.Models.Enums
         /// <summary>
         /// has completed successfully
         /// </summary>
-        Completed
+        Completed,
+        Complete = Completed,
+        Error = Failed
     }
 }

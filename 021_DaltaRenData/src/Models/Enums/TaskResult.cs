@@ -20,6 +20,9 @@ namespace DaltaRen.Data.Models.Enums
         ///Indicates that task has succeeded
         ///</summary>
         Succeeded = 1,
-        Pending = 2
+        Pending = 2,
+        CompleteWithErrrorsNoRetry = 3,
+        CompleteNoRetry = Succeeded,
+        FailureNoRetry = Failed
     }
 }

@@ -67,6 +67,6 @@ namespace DaltaRen.Data.QueryBuilders.Interfaces
 		/// <param name="namedQuerry">The named querry.</param>
 		/// <param name="parameters">The parameters.</param>
 		/// <returns>named read query</returns>
-		QueryDefinition NamedReadQuery(Base.BaseQueryBuilder.NamedReadQuerries namedQuerry, object[] parameters);
+		QueryDefinition NamedReadQuery(Base.BaseQueryBuilder.NamedReadQuerries namedQuerry, params object[] parameters);
     }
 }

@@ -16,15 +16,9 @@ namespace DaltaRen.Data.Repositories.Base
     public class BaseRepository<T> where T : BaseModel
     {
         /// <summary>
-        /// Static, so one list is shared by every repository instance of the same T, while the ID
-        /// counter below is kept per instance.
+        /// Static, so one list is shared by every repository instance of the same T.
         /// </summary>
         public static List<T> _items = new List<T>();
-        /// <summary>
-        /// Each new instance starts again at 1, so a second repository for the same T can hand out
-        /// IDs that already sit in the shared list.
-        /// </summary>
-        private int _nextID = 1;
 
         public BaseRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
         {
@@ -39,9 +33,9 @@ namespace DaltaRen.Data.Repositories.Base
         {
             if (dataProvider == null)
             {
-                // In memory the ID is always assigned here and any ID already on the item is
-                // overwritten.
-                item.ID = _nextID++;
+                // In memory the ID is always assigned here, one above the highest in the shared
+                // list, and any ID already on the item is overwritten.
+                item.ID = _items.Count == 0 ? 1 : _items.Max(i => i.ID) + 1;
                 _items.Add(item);
                 return item.ID;
             }

@@ -1,0 +1,12 @@
+namespace DaltaRen.Data.Repositories.Interfaces
+{
+    using DaltaRen.Data.Models;
+    using DaltaRen.Data.Repositories.Base;
+
+    /// <summary>
+    /// Repository for TaskLogTask
+    /// </summary>
+    public interface ITaskLogRepository : IBaseRepository<TaskLogTask>
+    {
+    }
+}
