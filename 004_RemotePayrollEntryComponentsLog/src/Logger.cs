@@ -236,11 +236,10 @@ namespace RemotePayrollEntryComponents.Log
                     if (ep.Configuration.LogConfiguration != null)
                     {
                         LogType Log_Type = ep.Configuration.LogConfiguration.LogLevel;
-                        // Only these five types are mapped, and each must share its name with an
-                        // ApplicationLogLevel member, or ParseEnum throws and logging is switched
-                        // off.
+                        // Only these five types are mapped, by position (Debug first, Fatal last),
+                        // since LogType's second names make ToString ambiguous.
                         if (supportLogTypes.Contains(Log_Type))
-                            currentLogLevel = ParseEnum<ApplicationLogLevel>(Log_Type.ToString());
+                            currentLogLevel = (ApplicationLogLevel)(supportLogTypes.Count - 1 - supportLogTypes.IndexOf(Log_Type));
                     }
                 }
             }

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 using DaltaRen.Data.Services;
 using DaltaRen.UI.Global;
-using DaltaRen.UI.Dashboards;
 using DaltaRen.UI.Invocation;
 using DevExpress.UserSkins;
 using DevExpress.Skins;
@@ -122,9 +121,9 @@ namespace DaltaRen.E32
             // The factory result must exist before the connection strings are cached, since that
             // step reads its DataSources.
             this.Properties = InvocationFactory.MakeAccessInvocationProperties(
-                SystemDb:systemDatabase,
-                    Sources: InvocationProperties.LinkedApplications.Earnie,
-                        Appearence: InvocationPresentation.DashboardBrandings.E32);
+                sysDb:systemDatabase,
+                    linkedApplication: InvocationProperties.LinkedApplications.Earnie,
+                        dashboardBranding: InvocationPresentation.DashboardBrandings.E32);
 
             this.cacheConnectionStrings();
             this.cacheAuditTemplates();

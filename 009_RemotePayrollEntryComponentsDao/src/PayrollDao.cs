@@ -1,6 +1,5 @@
 using RemoteEntryPayrollModule;
 using RemoteEntryPayrollModule.Helpers;
-using RemoteEntryPayrollModule.Helpers.API;
 using RemoteEntryWebModels;
 using RemotePayrollEntryComponents.Log;
 using System;

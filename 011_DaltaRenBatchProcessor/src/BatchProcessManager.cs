@@ -71,7 +71,8 @@ namespace DaltaRen.BatchProcessor
 					string sysdb = batchParameters[9].ToString();
 
 					//Get the rate path since it will be the same place we saved MDB/Excel files						
-					string ratePath = Path.GetDirectoryName(sysdb);
+					// Mock and Access runs are started with no connection string, so sysdb is empty.
+					string ratePath = sysdb == "" ? sysdb : Path.GetDirectoryName(sysdb);
 
 					// The dashboard is opened before the batch dialog, so it is already up when
 					// the dialog shows.

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Remoting;
-using LorvaTro;
 using LorvaTro.HostViewAdapter;
 using System.AddIn.Pipeline;
 using ExportContract;

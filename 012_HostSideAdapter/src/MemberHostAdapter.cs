@@ -525,21 +525,21 @@ namespace HostSideAdapter
             {
                 // The contract carries the worker status as an int. Codes 0 to 4 map to named
                 // statuses. Any other code, including one the enum gains later, falls through and
-                // reads back as Eligible.
+                // reads back as enmNone.
                 switch (_contract.WorkerStatus)
                 {
                     case 0:
-                        return LorvaTro.WorkerStatus.Eligible;
+                        return LorvaTro.WorkerStatus.enmNone;
                     case 1:
-                        return LorvaTro.WorkerStatus.Unspecified;
+                        return LorvaTro.WorkerStatus.enmEligibleJobHolder;
                     case 2:
-                        return LorvaTro.WorkerStatus.Enhanced;
+                        return LorvaTro.WorkerStatus.enmNonEligibleJobHolder;
                     case 3:
-                        return LorvaTro.WorkerStatus.NonEligible;
+                        return LorvaTro.WorkerStatus.enmEntitledWorker;
                     case 4:
-                        return LorvaTro.WorkerStatus.Entitled;
+                        return LorvaTro.WorkerStatus.enmExcludedFromAutoEnrolment;
                 }
-                return LorvaTro.WorkerStatus.Eligible;
+                return LorvaTro.WorkerStatus.enmNone;
             }
             set
             {

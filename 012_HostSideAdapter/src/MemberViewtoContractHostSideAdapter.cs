@@ -289,26 +289,26 @@ namespace HostSideAdapter
 			set 
 			{ 
 				// Only 0 to 4 map to a named status; any other number, such as 7 or -1, is stored
-				// as NOWORKER.
+				// as enmNone.
 				switch(value)
 				{
 					case 0:
-						_view.WorkerStatus = LorvaTro.WorkerStatus.NOWORKER;
+						_view.WorkerStatus = LorvaTro.WorkerStatus.enmNone;
 						break;
 					case 1:
-						_view.WorkerStatus = LorvaTro.WorkerStatus.NONEEDTOMEMBER;
+						_view.WorkerStatus = LorvaTro.WorkerStatus.enmEligibleJobHolder;
 						break;
 					case 2:
-						_view.WorkerStatus = LorvaTro.WorkerStatus.MEMBER;
+						_view.WorkerStatus = LorvaTro.WorkerStatus.enmNonEligibleJobHolder;
 						break;
 					case 3:
-						_view.WorkerStatus = LorvaTro.WorkerStatus.ENTITLEDWORKER;
+						_view.WorkerStatus = LorvaTro.WorkerStatus.enmEntitledWorker;
 						break;
 					case 4:
-						_view.WorkerStatus = LorvaTro.WorkerStatus.WORKER;
+						_view.WorkerStatus = LorvaTro.WorkerStatus.enmExcludedFromAutoEnrolment;
 						break;
 					default:
-						_view.WorkerStatus = LorvaTro.WorkerStatus.NOWORKER;
+						_view.WorkerStatus = LorvaTro.WorkerStatus.enmNone;
 						break;
 				}
 			}

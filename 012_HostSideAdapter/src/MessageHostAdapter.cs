@@ -69,8 +69,8 @@ namespace HostSideAdapter
 
         public override LorvaTro.LogType Severity
         {
-            get { return _contract.Severity; }
-            set { _contract.Severity = value; }
+            get { return (LorvaTro.LogType)_contract.Severity; }
+            set { _contract.Severity = (ExportContract.LogType)value; }
         }
 
         public override string Description
@@ -134,10 +134,10 @@ namespace HostSideAdapter
 
         public virtual ExportContract.LogType Severity
         {
-            // This relies on the view's LorvaTro.LogType being assignable to ExportContract.LogType
+            // LorvaTro.LogType and ExportContract.LogType share their values, so a cast converts
             // in both directions.
-            get { return _view.Severity; }
-            set { _view.Severity = value; }
+            get { return (ExportContract.LogType)_view.Severity; }
+            set { _view.Severity = (LorvaTro.LogType)value; }
         }
 
         public virtual  string Description

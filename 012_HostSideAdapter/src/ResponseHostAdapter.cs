@@ -158,10 +158,10 @@ namespace HostSideAdapter
 
         public override LorvaTro.eWebRequestStatus Status
         {
-            // This relies on LorvaTro.eWebRequestStatus and ExportContract.eResponseStatus being
-            // assignable to each other.
-            get { return _contract.Status; }
-            set { _contract.Status = value; }
+            // LorvaTro.eWebRequestStatus and ExportContract.eResponseStatus share their values, so
+            // a cast converts each to the other.
+            get { return (LorvaTro.eWebRequestStatus)_contract.Status; }
+            set { _contract.Status = (ExportContract.eResponseStatus)value; }
         }
 
         public override System.Collections.Generic.IList<LorvaTro.HostViewAdapter.Message> Messages
@@ -236,8 +236,8 @@ namespace HostSideAdapter
 
         public  virtual ExportContract.eResponseStatus Status
         {
-            get { return _view.Status; }
-            set { _view.Status = value; }
+            get { return (ExportContract.eResponseStatus)_view.Status; }
+            set { _view.Status = (LorvaTro.eWebRequestStatus)value; }
         }
 
         public virtual System.AddIn.Contract.IListContract<ExportContract.IMessageContract> Messages
@@ -309,8 +309,8 @@ namespace HostSideAdapter
 
         public override LorvaTro.eWebRequestStatus Status
         {
-            get { return _contract.Status; }
-            set { _contract.Status = value; }
+            get { return (LorvaTro.eWebRequestStatus)_contract.Status; }
+            set { _contract.Status = (ExportContract.eResponseStatus)value; }
         }
 
         public override System.Collections.Generic.IList<LorvaTro.HostViewAdapter.Message> Messages
@@ -389,8 +389,8 @@ namespace HostSideAdapter
 
         public virtual ExportContract.eResponseStatus Status
         {
-            get { return _view.Status; }
-            set { _view.Status = value; }
+            get { return (ExportContract.eResponseStatus)_view.Status; }
+            set { _view.Status = (LorvaTro.eWebRequestStatus)value; }
         }
 
         public virtual System.AddIn.Contract.IListContract<ExportContract.IMessageContract> Messages

@@ -32,8 +32,8 @@ namespace HostSideAdapter
 
         public virtual eResponseStatus Status
         {
-            get { return _view.Status; }
-            set { _view.Status = value; }
+            get { return (ExportContract.eResponseStatus)_view.Status; }
+            set { _view.Status = (LorvaTro.eWebRequestStatus)value; }
         }
 
         /// <summary>

@@ -44,8 +44,8 @@ namespace HostSideAdapter
 
         public override LorvaTro.eWebRequestStatus Status
         {
-            get { return _contract.Status; }
-            set { _contract.Status = value; }
+            get { return (LorvaTro.eWebRequestStatus)_contract.Status; }
+            set { _contract.Status = (ExportContract.eResponseStatus)value; }
         }
 
         public override IList<Message> Messages

@@ -33,8 +33,8 @@ namespace HostSideAdapter
 
         public virtual eResponseStatus Status
         {
-            get { return _view.Status; }
-            set { _view.Status = value; }
+            get { return (ExportContract.eResponseStatus)_view.Status; }
+            set { _view.Status = (LorvaTro.eWebRequestStatus)value; }
         }
 
         public virtual System.AddIn.Contract.IListContract<IMessageContract> Messages

@@ -194,7 +194,7 @@ public class Engine : IEngine, IDisposable
             report.Options.ReportProgressForm = ReportProgressForm;
             r = (AbstractReport)report;
 
-            if (report.ProduceReport())
+            if (report.ProduceReport(CallingType.Single))
             {
                 Application.DoEvents();
 
@@ -320,7 +320,7 @@ public class Engine : IEngine, IDisposable
 
     public bool ExportReport(IReport report)
     {
-        return report.ProduceReport();
+        return report.ProduceReport(CallingType.Single);
     }
 
     /// <summary>

@@ -54,5 +54,8 @@ namespace DaltaRen.UI
         public static Color RPEDimGray { get { return System.Drawing.Color.DimGray; } }
         public static Color RPEDarkGray { get { return System.Drawing.Color.DarkGray; } }
         public static Color RPEDarkSilver { get { return Colours.RPELightGray; } }
+        public static Color TORRAZODarkWhite { get { return Colours.RPEDarkWhite; } }
+        public static Color TORRAZOLightWhite { get { return Colours.RPELightWhite; } }
+        public static Color TORRAZOBlack { get { return Colours.RPEBlack; } }
     }
 }

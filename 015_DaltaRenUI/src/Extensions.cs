@@ -16,7 +16,7 @@ namespace DaltaRen.UI
         /// apart from a member whose value is 0. Two members with the same description make
         /// SingleOrDefault throw.
         /// </summary>
-        public static T GetEnumValueFromDescription<T>(string description)
+        public static T GetEnumValueFromDescription<T>(this string description)
         {
             var type = typeof(T);
 

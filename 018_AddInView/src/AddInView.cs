@@ -1230,7 +1230,13 @@ namespace AddInView
             ///<summary>
             /// enum member fileAndPublish
             ///</summary>
-            fileAndPublish
+            fileAndPublish,
+
+            File = fileOnly,
+
+            Log = publish,
+
+            Both = fileAndPublish
         }
 
         /// <summary>
@@ -1256,7 +1262,9 @@ namespace AddInView
             /// <summary>
             /// enum member fileOnly
             /// </summary>
-            fileOnly
+            fileOnly,
+
+            ExportOnly = fileOnly
         };
 
         /// <summary>
@@ -1282,7 +1290,15 @@ namespace AddInView
             ///<summary>
             /// enum member info
             ///</summary>
-            info
+            info,
+
+            Error = error,
+
+            Warning = warning,
+
+            Info = info,
+
+            Debug
         };
     }
 

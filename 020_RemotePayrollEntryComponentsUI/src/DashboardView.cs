@@ -25,6 +25,8 @@ namespace RemotePayrollEntryComponents.UI
 
         private bool _isLoading = true;
 
+        public List<Payroll> Payrolls { get { return _dao.AccountSettings.Payrolls; } }
+
 
         public DashboardView(IPayrollDao dao)
         {

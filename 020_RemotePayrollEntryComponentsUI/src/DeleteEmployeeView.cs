@@ -100,7 +100,7 @@ namespace RemotePayrollEntryComponents.UI
             try
             {
                 string pid = _dao.SelectedPayrollPeriod.PID;
-                string ppid = _dao.SelectedPayrollPeriod.PPID;
+                string ppid = _dao.SelectedPayrollPeriod.PPID.ToString();
                 Payroll payroll = _dao.AccountSettings.Payrolls.First(p => p.PID == pid);
 
                 var employeesToDelete = _allEmployees.Where(e => e.Deleted).ToList();

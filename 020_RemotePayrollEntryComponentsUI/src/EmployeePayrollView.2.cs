@@ -2,15 +2,11 @@ using RemoteEntryPayrollModule;
 using RemoteEntryWebModels;
 using RemotePayrollEntryComponents.Log;
 using RemotePayrollEntryComponents.UI.Windows_Application;
-using RPEGlobalization;
-using RPESkins;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using Utilities;
-using Utilities.GridColumnFilter;
 
 namespace RemotePayrollEntryComponents.UI
 {

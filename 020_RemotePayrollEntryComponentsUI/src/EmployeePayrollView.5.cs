@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
@@ -14,10 +13,8 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraLayout;
 using RemoteEntryWebModels;
-using RemotePayrollEntryComponents.Skins;
 using RemoteEntryPayrollModule;
 using RemotePayrollEntryComponents.Dao;
 using DevExpress.XtraGrid.Views.Base;
@@ -122,7 +119,7 @@ namespace RemotePayrollEntryComponents.UI
             {
                 vSalaryPeriod = Convert.ToDecimal(valuePeriod);
             }
-            EmployeeSalary employeeSalary = new EmployeeSalary(payrollId, payrollPeriodId, timesheetField.PFID, employeeId, vSalaryAnnual, vSalaryPeriod);
+            EmployeeSalary employeeSalary = new EmployeeSalary(payrollId, payrollPeriodId, timesheetField.PFID, employeeId, vSalaryAnnual, vSalaryPeriod, null);
             employeeSalary.Field = timesheetField;
             employeeSalary.IsStandard = IsStandard();
             employeeTimesheetData.Salaries.Add(employeeSalary);
@@ -724,6 +721,12 @@ namespace RemotePayrollEntryComponents.UI
             e.Painter.DrawObject(e.Info);
             GridView_Column_DrawCheckBox(checkBox, checkBoxInfo, e.Graphics, e.Bounds, (bool)checkBoxInfo.EditValue);
             e.Handled = true;
+        }
+
+        protected void GridView_Column_DrawCheckBox(RepositoryItemCheckEdit checkBox, CheckEditViewInfo checkBoxInfo, Graphics g, Rectangle r, bool isChecked)
+        {
+            checkBoxInfo.EditValue = isChecked;
+            ControlPaint.DrawCheckBox(g, new Rectangle(r.X + (r.Width - 14) / 2, r.Y + (r.Height - 14) / 2, 14, 14), isChecked ? ButtonState.Checked : ButtonState.Normal);
         }
 
         protected void grdPayElements_Click(object sender, EventArgs e)

@@ -13,7 +13,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.ViewInfo;
-using RemotePayrollEntryComponents.Biz;
 using RemotePayrollEntryComponents.Dao;
 using RemoteEntryPayrollModule;
 using RemotePayrollEntryComponents.Log;

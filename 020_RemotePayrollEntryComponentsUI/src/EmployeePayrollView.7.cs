@@ -521,7 +521,7 @@ namespace RemotePayrollEntryComponents.UI
             }
         }
 
-        protected void AddValidationError(string employeeUId, string timesheetFieldId, string error, bool parent, bool maxValueWarning = false)
+        protected void AddValidationError(string employeeUId, string timesheetFieldId, string error, bool parent = true, bool maxValueWarning = false)
         {
             string key = BuildValidationKey(employeeUId, timesheetFieldId, parent);
 

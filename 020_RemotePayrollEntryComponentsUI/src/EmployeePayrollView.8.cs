@@ -4,14 +4,10 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using RemotePayrollEntryComponents.Log;
 using RemotePayrollEntryComponents.Dao;
-using RPESkins;
 using DevExpress.Data;
 using RemoteEntryPayrollModule;
 using RemoteEntryWebModels;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.Accessibility;
 
 
 namespace RemotePayrollEntryComponents.UI

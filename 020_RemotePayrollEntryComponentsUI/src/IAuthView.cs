@@ -24,7 +24,7 @@ namespace RemotePayrollEntryComponents.UI
         /// </summary>
         event EventHandler<AuthCompletedEventArgs> AuthCompleted;
         void InitView(bool signOut = false);
-        void RaiseAuthCompleted(RPESysSettings settings, bool authSuccess, string sessionPassword);
+        void RaiseAuthCompleted(RPESysSettings settings, bool authSuccess, string sessionPassword = null);
 
         /// <summary>
         /// Each Valid method reports one pass phrase rule as met or not, so the view can tick it

@@ -735,7 +735,7 @@ namespace RemotePayrollEntryComponents.UI
         {
             if (PayrollMode)
             {
-                Assembly assembly = typeof(RPESkin).Assembly;
+                Assembly assembly = typeof(TORRAZOSkin).Assembly;
                 SkinManager.Default.RegisterAssembly(assembly);
                 BonusSkins.Register();
                 SkinManager.EnableFormSkins();

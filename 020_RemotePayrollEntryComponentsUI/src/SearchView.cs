@@ -6,7 +6,6 @@ using RemoteEntryWebModels;
 using RemotePayrollEntryComponents.Dao;
 using RemotePayrollEntryComponents.Log;
 using RemotePayrollEntryComponents.UI.Properties;
-using RPESkins;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -184,7 +183,7 @@ namespace RemotePayrollEntryComponents.UI
             DisplayEmployees(false);
         }
 
-        protected virtual void DisplayEmployees(bool refocus)
+        protected virtual void DisplayEmployees(bool refocus = false)
         {
             try
             {
@@ -524,12 +523,14 @@ namespace RemotePayrollEntryComponents.UI
             return _payrollPeriod.Employees;
         }
 
+        public List<Employee> Employees { get { return GetEmployees(); } }
+
         /// <summary>
         /// Runs one search pass. With autoPopulate, the first employee whose field starts with the
         /// typed text fills in the rest of that value as selected text, so further typing
         /// overwrites it. The filter itself always uses the text as typed, before completion.
         /// </summary>
-        protected void DoSearch(bool autoPopulate, bool leaverCardView = false)
+        protected void DoSearch(bool autoPopulate = false, bool leaverCardView = false)
         {
             // No period loaded yet, so there is nothing to filter; the search box is left as it
             // is.
@@ -607,7 +608,7 @@ namespace RemotePayrollEntryComponents.UI
             _searching = false;
         }
 
-        protected virtual bool IsSearchMatch(int searchType, string search, Employee emp, bool fullSearch)
+        protected virtual bool IsSearchMatch(int searchType, string search, Employee emp, bool fullSearch = true)
         {
             string result;
             return IsSearchMatch(searchType, search, emp, fullSearch, out result);
@@ -990,7 +991,7 @@ namespace RemotePayrollEntryComponents.UI
         /// would pass the usable width. The usable width leaves room for a vertical scroll bar.
         /// Action cards come first and employee cards follow on the same rows.
         /// </summary>
-        protected void PositionCards(bool refresh)
+        protected void PositionCards(bool refresh = true)
         {
             if (_selectedEmployeeControls == null) return;
 

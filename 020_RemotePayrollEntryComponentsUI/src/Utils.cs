@@ -139,7 +139,7 @@ namespace RemotePayrollEntryComponents.UI
         //--------------------------------------------------------------------------------------------------------------------------------------
         //
 
-        public static bool ListIsNotNullOrEmpty<T>(List<T> list)
+        public static bool ListIsNotNullOrEmpty<T>(this List<T> list)
         {
             // Null and zero-length lists are treated alike.
             return list != null && list.Count > 0;

@@ -35,7 +35,19 @@ namespace RemoteEntryWebModels
         [Description("4")]
         FourWeekly,
         [Description("Q")]
-        Quarterly
+        Quarterly,
+        [Description("W")]
+        WEEKLY = Weekly,
+        [Description("M")]
+        MONTHLY = Monthly,
+        [Description("2")]
+        TWOWEEKLY = TwoWeekly,
+        [Description("2")]
+        BiWeekly = TwoWeekly,
+        [Description("4")]
+        FOURWEEKLY = FourWeekly,
+        [Description("Q")]
+        QUARTERLY = Quarterly
     }
 
     /// <summary>
@@ -48,7 +60,9 @@ namespace RemoteEntryWebModels
         BankCredit,
         Cash,
         Cheque,
-        FasterPayments
+        FasterPayments,
+        Manual,
+        BACSPayments = BACS
     }
 
     [ComVisible(true)]
@@ -102,7 +116,17 @@ namespace RemoteEntryWebModels
         [Description("Account Group")]
         AccountGroup,
         [Description("Analysis Levels")]
-        AnalysisLevels
+        AnalysisLevels,
+        [Description("Department")]
+        GroupDepartment = Department,
+        [Description("Account Group")]
+        byAccountGroup = AccountGroup,
+        [Description("Account Group")]
+        GroupAccount = AccountGroup,
+        [Description("Analysis Levels")]
+        Analysis = AnalysisLevels,
+        [Description("<None>")]
+        byCompany = None
     }
 
     [ComVisible(true)]
@@ -113,7 +137,13 @@ namespace RemoteEntryWebModels
         [Description("Code")]
         Code,
         [Description("Surname")]
-        Surname
+        Surname,
+        [Description("Code")]
+        EmployeeCode = Code,
+        [Description("Code")]
+        byCode = Code,
+        [Description("Surname")]
+        EmployeeName = Surname
     }
 
     [ComVisible(true)]
@@ -124,14 +154,24 @@ namespace RemoteEntryWebModels
         [Description("Use Department")]
         UseDepartment,
         [Description("Use Employee Code")]
-        UseEmployeeCode
+        UseEmployeeCode,
+        DivisionAnalysis,
+        [Description("Default")]
+        Generic = Default,
+        [Description("Default")]
+        Analysis = Default,
+        [Description("Use Department")]
+        Department = UseDepartment,
+        [Description("Use Employee Code")]
+        EmployeeCode = UseEmployeeCode
     }
 
     [ComVisible(true)]
     public enum LogMethodType
     {
         off,
-        fileOnly
+        fileOnly,
+        File = fileOnly
     }
 
     /// <summary>
@@ -147,7 +187,28 @@ namespace RemoteEntryWebModels
         info = 3,
         userCancelled = 4,
         securityCertificate = 5,
-        debug = 6
+        debug = 6,
+        Success = 7,
+        LogFile = 8,
+        INTERNET_ERROR = 9,
+        undefined = 10,
+        RemoteEntry = 11,
+        APP_SECURITY_ERROR = security,
+        Critical = fatal,
+        CRITICAL = fatal,
+        Fatal = fatal,
+        Error = error,
+        ERROR = error,
+        ERR = error,
+        ErrorLog = error,
+        Warning = warning,
+        Warn = warning,
+        Information = info,
+        INFORMATION = info,
+        Info = info,
+        Debug = debug,
+        DebugLog = debug,
+        CERTIFICATE = securityCertificate
     }
 
     [ComVisible(true)]
@@ -163,7 +224,9 @@ namespace RemoteEntryWebModels
         [Description("Preview")]
         Preview = 0,
         [Description("Final")]
-        Final = 1
+        Final = 1,
+        [Description("Save Feed")]
+        SaveFeed = 2
     }
 
     [ComVisible(true)]
@@ -171,7 +234,10 @@ namespace RemoteEntryWebModels
     {
         None,
         AL,
-        AN      // "Annual Earnings"
+        AN,      // "Annual Earnings"
+        Unknown = None,
+        AVT525 = AL,
+        Annual = AN
     }
 
     /// <summary>
@@ -214,6 +280,76 @@ namespace RemoteEntryWebModels
         [Category("Other")]
         HolidayYear,
         [Category("Other")]
-        SPPA
+        SPPA,
+        [Category("Other")]
+        Hidden,
+        [Category("Other")]
+        Salary,
+        [Category("Other")]
+        Accumulator,
+        [Category("Other")]
+        Balance,
+        [Category("Other")]
+        Calculated,
+        [Category("Other")]
+        CalculatedCurrency,
+        [Category("Other")]
+        Date,
+        [Category("Other")]
+        DateRange,
+        [Category("Other")]
+        HolidayDates,
+        [Category("Other")]
+        NULL_CommunityServiceHourToDate,
+        [Category("Other")]
+        NULL_YearToDateReadOnly,
+        [Category("Other")]
+        OnceOffOccurrenceVariation,
+        [Category("Other")]
+        OpeningPaymentPeriod,
+        [Category("Other")]
+        Paid,
+        [Category("Other")]
+        PermanentVariation,
+        [Category("Other")]
+        PermanentVariationAccum,
+        [Category("Other")]
+        Quantity,
+        [Category("Other")]
+        Rate,
+        [Category("Other")]
+        RecurringOccurrenceVariation,
+        [Category("Other")]
+        SSPDates,
+        [Category("Other")]
+        Shape,
+        [Category("Other")]
+        Standard,
+        [Category("Other")]
+        SubstituteRate,
+        [Category("Other")]
+        System,
+        [Category("Other")]
+        Unpaid,
+        [Category("Other")]
+        User,
+        [Category("Other")]
+        Variation,
+        [Category("Other")]
+        YearToDate,
+        [Category("Other")]
+        Holday = Holiday,
+        [Category("Hours")]
+        Hour = Hours,
+        [Category("Hours")]
+        HoursType = Hours,
+        [Category("Other")]
+        SalaryAnnual = AnnualSalary,
+        [Category("Other")]
+        HolidayDaysHours = HolidayNumberofDaysOrHours,
+        [Category("Other")]
+        HolidayTaxPeriod = HolidayPeriod,
+        [Category("Other")]
+        HolidayTaxYear = HolidayYear
     }
 }

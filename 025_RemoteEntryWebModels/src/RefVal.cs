@@ -46,6 +46,48 @@ namespace RemoteEntryWebModels
 
         [Description("Offline Mode")]
         OfflineMode = 5,
+
+        [Description("Access")]
+        AccessTile = 6,
+
+        [Description("Casual Added")]
+        CASUALADDED = 7,
+
+        [Description("Payroll Import")]
+        PAYROLLIMPORT = 8,
+
+        [Description("No timesheet received")]
+        NOTSPECIFIED = None,
+        [Description("New timesheet available")]
+        NEWPERIOD = New,
+        [Description("Active")]
+        Open = Active,
+        [Description("Active")]
+        InProgress = Active,
+        [Description("Submitted")]
+        Locked = Submitted,
+        [Description("Submitted")]
+        Processed = Submitted,
+        [Description("Submitted")]
+        Authorised = Submitted,
+        [Description("Submitted")]
+        SubmittedToPayroll = Submitted,
+        [Description("Submitted")]
+        ReadyForExport = Submitted,
+        [Description("Closed")]
+        Complete = Closed,
+        [Description("Closed")]
+        Finalised = Closed,
+        [Description("Closed")]
+        ExportedToPayroll = Closed,
+        [Description("Next Period Entry")]
+        NEXTPERIOD = NextPeriodEntry,
+        [Description("Next Period Entry")]
+        NextEntry = NextPeriodEntry,
+        [Description("Next Period Entry")]
+        NextPeriodEntryAvailable = NextPeriodEntry,
+        [Description("Offline Mode")]
+        Offline = OfflineMode,
     }
 
     /// <summary>
@@ -75,7 +117,9 @@ namespace RemoteEntryWebModels
         UpDownSpinner = 7,
         CheckBox = 8,
         Grid = 9,
-        Group = 10
+        Group = 10,
+        ManagedComboBox = 11,
+        MultiTextBox = MultilineTextBox
     }
 
     [ComVisible(true)]
@@ -84,7 +128,9 @@ namespace RemoteEntryWebModels
         [Description("None")]
         None,
         [Description("Costing")]
-        Costing
+        Costing,
+        [Description("Costing")]
+        StandardCosting = Costing
     }
 
     public enum ReminderType
@@ -93,6 +139,10 @@ namespace RemoteEntryWebModels
         Reminder,
         [Description("Is Due Today")]
         IsDueToday,
+        [Description("Reminder")]
+        TimesheetReminder = Reminder,
+        [Description("Is Due Today")]
+        TimesheetDue = IsDueToday
     }
 
     public enum TabControlSelectionRuleType
@@ -100,13 +150,18 @@ namespace RemoteEntryWebModels
         disableControl,
         removeComboItem,
         clearAndDisableControl,
+        Disable = disableControl,
+        RemoveSelection = removeComboItem,
+        HideAndClear = clearAndDisableControl
     }
 
     public enum TimesheetConfigurationType
     {
         enmStandard = 0,
         enmPayrollEntry = 1,
-        enmBoth = 2
+        enmBoth = 2,
+        Standard = enmStandard,
+        Availability = enmPayrollEntry
     }
 
     /// <summary>
@@ -118,6 +173,10 @@ namespace RemoteEntryWebModels
         [Description("Remote Payroll Entry")]
         RPE = 0,
         [Description("HR Integration")]
-        HRIntegration
+        HRIntegration,
+        [Description("Remote Payroll Entry")]
+        Payroll = RPE,
+        [Description("HR Integration")]
+        JalviFen = HRIntegration
     }
 }

@@ -28,6 +28,12 @@ namespace RemoteEntryWebModels
         [System.ComponentModel.Description("Payroll Administrator")]
         PayrollAdministrator = 128,
         [System.ComponentModel.Description("User Administrator")]
-        UserAdministrator = 256
+        UserAdministrator = 256,
+        [System.ComponentModel.Description("Remote")]
+        Employee = Remote,
+        [System.ComponentModel.Description("Payroll")]
+        Rapidfire = Payroll,
+        [System.ComponentModel.Description("Payroll Administrator")]
+        Administrator = PayrollAdministrator
     }
 }

@@ -9,5 +9,6 @@ namespace RemoteEntryWebModels
         vbQuestion = 32,
         vbExclamation = 48,
         vbInformation = 64,
+        Critical = vbCritial,
     }
 }

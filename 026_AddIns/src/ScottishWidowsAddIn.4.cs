@@ -172,7 +172,7 @@ namespace AddIns
                 this.LogConfigurationSettings();
                 // Setting the total ceiling here is what makes the later increments and
                 // FinalIncrement non-zero.
-                this.EventAggregator.PublishProgress("Creating Data.", this.PercentCalculator.CalculateTotalPercentageCeiling());
+                this.EventAggregator.PublishProgress("Creating Data.", this.PercentCalculator.CalculateTotalPercentageCeiling(), false, false, 0);
 
                 this.LogMessage("Creating Scottish Widows Data...");
                 BuildValidCSV(WebService.enmUpdateContributions, username, password);
@@ -284,7 +284,7 @@ namespace AddIns
                 {
                     // Any error message, including each per-file failure in BuildCSV, tells the
                     // host that processing cannot continue.
-                    this.EventAggregator.PublishProgress("Errors Occured, unable to continue.", 0, false, true);
+                    this.EventAggregator.PublishProgress("Errors Occured, unable to continue.", 0, false, true, 0);
                 }
             }
             catch

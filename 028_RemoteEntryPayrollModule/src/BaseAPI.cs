@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
+using Exceptions = RemoteEntryPayrollModule;
 
 namespace RemoteEntryPayrollModule
 {

@@ -42,7 +42,7 @@ namespace RemoteEntryPayrollModule
             }
         }
 
-        public void PublishProgress(string message, bool completed)
+        public void PublishProgress(string message, bool completed = false)
         {
             var progressMessage = new ProgressMessage(message, completed);
             // Delivered only to ProgressMessage subscribers.

@@ -1,4 +1,3 @@
-using RemoteEntryPayrollModule.Exceptions;
 using RemoteEntryWebModels;
 using System;
 using System.Collections;

@@ -7,6 +7,7 @@ using RemoteEntryPayrollModule.Workflows;
 using RemoteEntryPayrollModule.Workflows.ProgressManager;
 using RemoteEntryPayrollModule.Logging;
 using System.IdentityModel.Tokens.Jwt;
+using HRConfiguration = RemoteEntryWebModels.HRConfiguration;
 
 namespace RemoteEntryPayrollModule
 {
@@ -51,10 +52,10 @@ namespace RemoteEntryPayrollModule
         [DispId(6)]
         Payroll LoadPayrollFromFile(string fileName, string passphrase);
 
-        [DispId(5)]
+        [DispId(3)]
         bool SavePayrollPeriodToFile(PayrollPeriod period, string fileName, string userPhrase);
         
-        [DispId(6)]
+        [DispId(4)]
         PayrollPeriod LoadPayrollPeriodFromFile(string fileName, string passphrase);
 
         [DispId(7)]

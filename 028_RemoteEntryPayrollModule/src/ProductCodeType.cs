@@ -6,6 +6,12 @@ namespace RemoteEntryPayrollModule
     public enum ProductCodeType
     {
         RALVERO = 0,
-        EARNIE32 = 1
+        EARNIE32 = 1,
+        Employee = 2,
+        Enterprise = 3,
+        HRMIS = 4,
+        PieceRates = 5,
+        Premium = 6,
+        Workforce = 7
     }
 }

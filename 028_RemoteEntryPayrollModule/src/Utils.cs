@@ -8,7 +8,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Security.Claims;
-using System.IdentityModel.Tokens;
+using System.IdentityModel.Tokens.Jwt;
 using System.Web;
 using System.Collections.Specialized;
 using System.Security.Cryptography;
@@ -574,7 +574,7 @@ namespace RemoteEntryPayrollModule
             return Url;
         }
 
-        public static string GetEmployeeStatuatoryServiceURL(string pid, long ppid, long eid, string endpoint, bool pageFlag)
+        public static string GetEmployeeStatuatoryServiceURL(string pid, long ppid, long eid, string endpoint, bool pageFlag = false)
         {
             string Url = "Users/{userid}/Payrolls/";
             Url += pid + "/Periods/" + ppid + "/Employees/" + eid + "/v1/" + endpoint;

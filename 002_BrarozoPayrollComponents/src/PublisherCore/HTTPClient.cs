@@ -23,7 +23,7 @@ namespace Brarozo.Payroll.Components.PublisherCore
         /// </summary>
         private readonly string serviceClientCredential;
 
-        public HTTPClient(Uri baseAddress, string serviceClientCredential, IEnumerable<string> userLanguages)
+        public HTTPClient(Uri baseAddress, string serviceClientCredential, IEnumerable<string> userLanguages = null)
         {
             this.baseAddress = baseAddress;
             this.userLanguages = userLanguages ?? new[] { "Gb" };

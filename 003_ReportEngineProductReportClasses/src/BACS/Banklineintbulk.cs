@@ -78,7 +78,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
             OleDbDataReader reader = null;
             // The ordered query matters: a new company line is written only when the company
             // account number differs from the previous paid row.
-            string BACSExportSQL = ReportEngine.Product.ReportClasses.BACS_Payments.AbstractBACSSchedule.BACSExportSQLWithOrder;
+            string BACSExportSQL = BACSExportSQLWithOrder;
             StringBuilder strLine = new StringBuilder();
             ExportController ExpCon = new ExportController();
             // The name is upper-cased before it is joined to the folder, and FileMode.Create below

@@ -1,6 +1,5 @@
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Exceptions;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.Utilities;
 using System;

@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Xml.XPath;
 using CommonUtilities = ReportEngine.Common.Utilities;
-using CommonERDMethods = ReportEngine.Common.ERDMethods;
 using CommonEnums = ReportEngine.Common.Enums;
 using CommonDataAccess = ReportEngine.Common.Database.DataAccess;
-using CommonFinder = ReportEngine.Common.Database.Finder;
 using ReportClasses = ReportEngine.Product.ReportClasses.BACS_Payments;
 using CommonData = ReportEngine.Common.Database.DataAccess;
 using CommonLogging = ReportEngine.Common.Logging;
@@ -21,7 +19,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
     /// Writes a standard 18 layout: VOL1/HDR1/HDR2/UHL1 labels, one detail per paid row, then a
     /// contra, EOF1/EOF2 and UTL1 totals.
     /// </summary>
-    public class RTIBACS : ReportClasses.AbstractBACSSchedule
+    public class RTIBACS : ReportClasses.BACS_Payments.AbstractBACSSchedule
     {
         public RTIBACS(CommonUtilities.ReportPrerequisites preRequisites, 
             CommonUtilities.ReportOptions options,

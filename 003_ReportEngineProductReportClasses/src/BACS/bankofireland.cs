@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Logging;
-using ReportEngine.Common.Messaging;
 using ReportEngine.Common.Utilities;
 using System.IO;
 using System.Reflection;
@@ -43,7 +42,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
         {
             OleDbConnection connection = null;
             OleDbDataReader reader = null;
-            string BACSExportSQL = ReportEngine.Product.ReportClasses.BACS_Payments.AbstractBACSSchedule.BACSExportSQLWithOrder;
+            string BACSExportSQL = BACSExportSQLWithOrder;
             StringBuilder strLine = new StringBuilder();
             ExportController ExpCon = new ExportController();
             string FullExport = ExpCon.GetBACSLocation(Options.ApplicationPath, Options.CompanyID, Options.ReportPackBACSOutputLocation) + ExportFileName.ToUpper();

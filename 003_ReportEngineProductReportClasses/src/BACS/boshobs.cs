@@ -69,7 +69,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
         {
             OleDbConnection connection = null;
             OleDbDataReader reader = null;
-            string BACSExportSQL = ReportEngine.Product.ReportClasses.BACS_Payments.AbstractBACSSchedule.BACSExportSQLWithOrder;
+            string BACSExportSQL = BACSExportSQLWithOrder;
             StringBuilder strLine = new StringBuilder();
             ExportController ExpCon = new ExportController();
             string FullExport = ExpCon.GetBACSLocation(Options.ApplicationPath, Options.CompanyID, Options.ReportPackBACSOutputLocation) + ExportFileName.ToUpper();

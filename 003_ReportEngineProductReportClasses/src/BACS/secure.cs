@@ -1,9 +1,7 @@
 using System.Data.OleDb;
 using ReportEngine.Common;
 using CommonUtilities = ReportEngine.Common.Utilities;
-using CommonERDMethods = ReportEngine.Common.ERDMethods;
 using CommonDataAccess = ReportEngine.Common.Database.DataAccess;
-using CommonFinder = ReportEngine.Common.Database.Finder;
 using ReportEngine.Product.ReportClasses.BACS_Payments;
 using CommonLogging = ReportEngine.Common.Logging;
 using CommonData = ReportEngine.Common.Database.DataAccess;

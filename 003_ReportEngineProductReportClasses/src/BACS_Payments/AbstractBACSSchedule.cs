@@ -13,6 +13,7 @@ using ReportEngine.Common.Utilities;
 using ReportEngine.Product.Enums;
 using ReportEngine.Product.ReportClasses.BACS_Payments;
 using ReportEngineCommon.Utilities;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.BACS_Payments
 {

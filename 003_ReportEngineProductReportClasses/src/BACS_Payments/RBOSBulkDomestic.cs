@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using ReportEngine.Common;
-using ReportEngine.Common.Collections;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.Utilities;
@@ -62,7 +61,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
             long totalHashTotalAmount = 0;
 
             try {
-                if (DataAccess.OpenConnection(ref con, Options.DBPath, Enums.DBType.JetOLEDB)) {
+                if (DataAccess.OpenConnection(ref con, Options.DBPath, Common.Enums.DBType.JetOLEDB)) {
 
                     if (DataAccess.OpenReader(con, ref reader, exportSQLWithOrder)) {
 

@@ -4,9 +4,7 @@ using System.Text;
 using System.Data.OleDb;
 using System.IO;
 using CommonUtilities = ReportEngine.Common.Utilities;
-using CommonERDMethods = ReportEngine.Common.ERDMethods;
 using CommonDataAccess = ReportEngine.Common.Database.DataAccess;
-using CommonFinder = ReportEngine.Common.Database.Finder;
 using ReportClasses = ReportEngine.Product.ReportClasses.BACS_Payments;
 using CommonLogging = ReportEngine.Common.Logging;
 

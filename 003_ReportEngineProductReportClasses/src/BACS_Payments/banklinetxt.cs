@@ -68,7 +68,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
         {
             OleDbConnection connection = null;
             OleDbDataReader reader = null;
-            string BACSExportSQL = AbstractBACSSchedule.BACSExportSQLWithOrder;
+            string BACSExportSQL = BACSExportSQLWithOrder;
             StringBuilder strLine = new StringBuilder();
             ExportController ExpCon = new ExportController();
             string FullExport = ExpCon.GetBACSLocation(Options.ApplicationPath, Options.CompanyID, Options.ReportPackBACSOutputLocation) + ExportFileName.ToUpper();

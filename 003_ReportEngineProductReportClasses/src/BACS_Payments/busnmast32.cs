@@ -8,7 +8,6 @@ using System.Reflection;
 
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Exceptions;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.Utilities;
 

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using ReportEngine.Common;
 using ReportEngine.Common.Database;
-using ReportEngine.Common.Exceptions;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.Utilities;
 
@@ -46,7 +45,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
             string quote = "\"";
 
             try {
-                if (DataAccess.OpenConnection(ref con, Options.DBPath, Enums.DBType.JetOLEDB)) {
+                if (DataAccess.OpenConnection(ref con, Options.DBPath, Common.Enums.DBType.JetOLEDB)) {
 
                     if (DataAccess.OpenReader(con, ref reader, exportSQLWithOrder)) {
 

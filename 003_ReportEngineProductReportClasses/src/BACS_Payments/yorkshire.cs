@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Xml.XPath;
 using CommonUtilities = ReportEngine.Common.Utilities;
-using CommonERDMethods = ReportEngine.Common.ERDMethods;
 using CommonDataAccess = ReportEngine.Common.Database.DataAccess;
-using CommonFinder = ReportEngine.Common.Database.Finder;
 using ReportClasses = ReportEngine.Product.ReportClasses.BACS_Payments;
 using CommonLogging = ReportEngine.Common.Logging;
 

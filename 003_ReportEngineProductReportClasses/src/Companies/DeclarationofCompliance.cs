@@ -4,7 +4,6 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Interrogator;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Product.ReportClasses.Base;
 using System;
 using System.Collections.Generic;
 

@@ -9,7 +9,6 @@ using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.ReportClasses.Base;
-using ReportEngine.Product.ReportClasses.Base;
 
 
 #endregion

@@ -4,7 +4,6 @@ using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
 
-using ReportEngine.Product.ReportClasses.Base;
 
 namespace ReportEngine.Product.ReportClasses.Companies
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.Common.Converters;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;

@@ -3,11 +3,9 @@ using System.Dynamic;
 using ReportEngine.Common;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses.Base;
-using ReportEngine.Common.ReportClasses.Rendering;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.Database;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.Common.Globals;
 
 namespace ReportEngine.Product.ReportClasses.Log
 {

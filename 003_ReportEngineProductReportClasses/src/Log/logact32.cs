@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 
 using ReportEngine.Common;
-using ReportEngine.Common.Globals;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.ReportClasses.Base;
-using ReportEngine.Common.ReportClasses.Rendering;
 
 namespace ReportEngine.Product.ReportClasses.Log
 {

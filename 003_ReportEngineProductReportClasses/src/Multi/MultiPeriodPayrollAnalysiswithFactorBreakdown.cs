@@ -6,6 +6,7 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.ReportClasses.MultiPeriods;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Multi
 {

@@ -10,7 +10,6 @@ using ReportEngine.Product.Factories;
 using ReportEngine.Common;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Extensions;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.ConvertedItems;

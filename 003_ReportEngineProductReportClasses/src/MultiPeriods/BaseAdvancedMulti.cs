@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.MultiPeriods
 {

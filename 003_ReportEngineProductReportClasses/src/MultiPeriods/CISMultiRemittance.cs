@@ -6,6 +6,7 @@ using ReportEngine.Common.Enums;
 using ReportEngine.Common.Database;
 using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.MultiPeriods
 {

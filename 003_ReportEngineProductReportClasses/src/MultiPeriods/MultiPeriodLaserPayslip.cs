@@ -10,6 +10,7 @@ using ReportEngine.Common.Logging;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Database;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.MultiPeriods
 {

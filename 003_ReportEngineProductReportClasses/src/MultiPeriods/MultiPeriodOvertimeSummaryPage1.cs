@@ -1,13 +1,12 @@
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Windows.Forms;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.RuleEngine;
 using ReportEngine.Common.Utilities;
 using Microsoft.Reporting.WinForms;
 using System.Text;
 using System;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.MultiPeriods
 {

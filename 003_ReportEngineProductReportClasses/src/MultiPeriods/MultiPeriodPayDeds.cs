@@ -3,12 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using AdvancedReportEngine.ReportServices;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Forms;
 using ReportEngine.Common.Utilities;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.MultiPeriods
 {

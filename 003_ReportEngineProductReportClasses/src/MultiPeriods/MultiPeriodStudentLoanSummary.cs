@@ -6,6 +6,7 @@ using ReportEngine.Product.Properties;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 namespace ReportEngine.Product.ReportClasses.MultiPeriods
 {
     /// <summary>

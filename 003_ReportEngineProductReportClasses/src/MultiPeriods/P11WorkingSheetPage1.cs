@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using AdvancedReportEngine.DataAccess;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;

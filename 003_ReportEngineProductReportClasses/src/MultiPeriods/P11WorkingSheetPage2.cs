@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using AdvancedReportEngine.DataAccess;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Enums;

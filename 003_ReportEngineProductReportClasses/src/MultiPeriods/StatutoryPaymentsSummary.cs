@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using System.Data.SQLite;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
 using Microsoft.Reporting.WinForms;
 using System.Text;
-using ReportEngine.Common.RuleEngine;
 
 namespace ReportEngine.Product.ReportClasses.MultiPeriods
 {

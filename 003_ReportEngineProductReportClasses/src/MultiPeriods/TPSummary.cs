@@ -1,4 +1,3 @@
-using ReportEngine.Common.REInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -7,7 +6,6 @@ using ReportEngine.Common.ReportClasses;
 using ReportEngine.Common.Utilities;
 using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
-using ReportBuilder = ReportEngine.Common.Utilities.ReportBuilder;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Product.ReportClasses.MultiPeriods;

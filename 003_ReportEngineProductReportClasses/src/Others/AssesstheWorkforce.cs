@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.Common.Interfaces;
+using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.Others

@@ -7,6 +7,7 @@ using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.Others
 {
+    using Product = ReportEngine.Common.Enums.Product;
     /// <summary>
     /// Costing Summary
     /// </summary>

@@ -7,6 +7,7 @@ using Microsoft.Reporting.WinForms;
 using System.Collections;
 using ReportEngine.Common.Forms;
 using System.Windows.Forms;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Others
 {

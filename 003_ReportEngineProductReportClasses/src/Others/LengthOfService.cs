@@ -148,7 +148,7 @@ namespace ReportEngine.Product.ReportClasses.Others
                         // dd/MM/yyyy sample only parses on day-first locales.
                         EnteredEndDate = Convert.ToDateTime(endDate.Value.ToString());
     
-                        this.SylalorReportParameters = parameters;
+                        this.EarnieReportParameters = parameters;
                     }
                     else if (result1 == DialogResult.Cancel)
                     {

@@ -4,12 +4,12 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Interrogator;
 using System.Collections.Generic;
 using System.Text;
 
 namespace ReportEngine.Product.ReportClasses.Others
 {
+    using Product = ReportEngine.Common.Enums.Product;
     /// <summary>
     /// Lists active employees whose standard rate is flagged for the minimum wage warning, together
     /// with the current national rates to compare against.

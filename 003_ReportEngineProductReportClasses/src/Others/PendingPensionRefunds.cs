@@ -4,12 +4,12 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Interrogator;
 using System.Collections.Generic;
 using System.Text;
 
 namespace ReportEngine.Product.ReportClasses.Others
 {
+    using Product = ReportEngine.Common.Enums.Product;
     /// <summary>
     /// Lists employee opt-outs whose refunds have not yet been processed, optionally limited to one
     /// refund fund.

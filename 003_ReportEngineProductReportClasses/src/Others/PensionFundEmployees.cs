@@ -4,14 +4,15 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Interrogator;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Others
 {
+    using Product = ReportEngine.Common.Enums.Product;
     /// <summary>
     /// Lists active members of pension funds between a start date and an end date. The data comes
     /// from a table that is rebuilt during pre-processing.

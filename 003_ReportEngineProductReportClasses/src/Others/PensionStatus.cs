@@ -4,11 +4,11 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Interrogator;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Others
 {

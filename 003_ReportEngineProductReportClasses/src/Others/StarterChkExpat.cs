@@ -4,7 +4,6 @@ using System.Text;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Helpers;
 using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.Others

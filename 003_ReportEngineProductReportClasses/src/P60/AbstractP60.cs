@@ -6,7 +6,6 @@ using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ConvertedItems;
-using ReportEngine.Common.Helpers;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.EmailPayslips;

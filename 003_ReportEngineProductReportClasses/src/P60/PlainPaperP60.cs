@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.Common.Interfaces;
 using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.P60

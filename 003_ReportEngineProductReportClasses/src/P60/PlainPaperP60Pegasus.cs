@@ -1,7 +1,6 @@
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
-using SSMNames = ReportEngine.Common.ReportClasses.Base.SubReportNames;
 namespace ReportEngine.Product.ReportClasses.P60
 {
     /// <summary>

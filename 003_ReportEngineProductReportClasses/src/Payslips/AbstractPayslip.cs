@@ -1,5 +1,4 @@
 using Microsoft.Reporting.WinForms;
-using ReportEngine.Common.AdvancedReports;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Logging;
@@ -11,8 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
-using SSMNames = ReportEngine.Common.ReportClasses.Base.SubReportNames;
-using Utils = ReportEngine.Product.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.Payslips
 {

@@ -8,7 +8,6 @@ using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Library;
 using ReportEngine.Common.ReportClasses.AdvancedReports;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;

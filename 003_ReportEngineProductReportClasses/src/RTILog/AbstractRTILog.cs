@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Library;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Product.Factories;

@@ -2,7 +2,6 @@ using System;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Product.ReportClasses.Common;
 using System.Collections.Generic;
 using ReportEngine.Common;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Library;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.Factories;
 using ReportEngine.Common.ReportClasses.Base;

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Localisation;
-using ReportEngine.Common.ReportEngineException;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Security;
 
 namespace ReportEngine.Product.ReportClasses.RTILog
 {

@@ -1,5 +1,4 @@
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Library;
 using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.RTILog

@@ -80,7 +80,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
                     sb.Append(" Month ");
                 }
                 sb.Append(_AeAssessData.AEAssessOutcomeDetailLines[0].PeriodSelected.ToString().Substring(5, 2).TrimStart(new char[] { '0' }));
-                sb.Append(" " + this.SylalorReportDescription);
+                sb.Append(" " + this.EarnieReportDescription);
                 return sb.ToString();
             }
         }

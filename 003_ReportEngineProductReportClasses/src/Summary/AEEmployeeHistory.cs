@@ -3,7 +3,6 @@ using System.Windows;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Database;
-using ReportEngine.Common.Interfaces;
 using ReportEngine.Common.Utilities;
 using System.Collections.Generic;
 using ReportEngine.Common.Enums;

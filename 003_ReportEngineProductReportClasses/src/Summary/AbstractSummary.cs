@@ -627,7 +627,7 @@ FROM            (((EmployeePayments LEFT OUTER JOIN
 
             //Advanced reports are engine specific so we can't just prepare the report like any other report type... we have to call
             //a class method to do it.
-            AdvancedReport = AdvancedReportEngine.PrepareReport(SylalorReportParameters, 0, "ALL");
+            AdvancedReport = AdvancedReportEngine.PrepareReport(EarnieReportParameters, 0, "ALL");
 
             return true;
         }

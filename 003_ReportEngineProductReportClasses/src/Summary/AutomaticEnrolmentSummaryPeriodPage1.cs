@@ -4,10 +4,10 @@ using System.Data.OleDb;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.Common.AutoEnrolment;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

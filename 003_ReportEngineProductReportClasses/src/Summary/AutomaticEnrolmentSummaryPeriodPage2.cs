@@ -5,10 +5,6 @@ using System.Collections.Generic;
 using System.Text;
 using ReportEngine.Common.Database;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.Common.Exceptions;
-using Files.SystemHelpers;
-using ReportEngine.Common.Utilities.Zip;
-using ReportEngine.Common.FileSystem;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.Database;
-using DotNetTools.Classes;
-using lib = ReportEngine.Common.Utilities.Library;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Enums;
 

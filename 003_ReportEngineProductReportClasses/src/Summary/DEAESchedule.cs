@@ -12,6 +12,7 @@ using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {
+    using Product = ReportEngine.Common.Enums.Product;
     /// <summary>
     /// DEA e-schedule of amounts paid per employee and period, built from a temporary DEAs table
     /// filled in pre-processing.

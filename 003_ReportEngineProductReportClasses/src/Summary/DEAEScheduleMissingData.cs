@@ -12,6 +12,7 @@ using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {
+   using Product = ReportEngine.Common.Enums.Product;
    /// <summary>
    /// Lists employees flagged with missing data for the DEA e-schedule, built from a temporary
    /// table filled in pre-processing.

@@ -8,6 +8,7 @@ using Microsoft.Reporting.WinForms;
 
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

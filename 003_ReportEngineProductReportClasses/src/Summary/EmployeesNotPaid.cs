@@ -5,9 +5,7 @@ using System.Text;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.Database;
 using Microsoft.Reporting.WinForms;
-using DotNetTools.Classes;
 using ReportEngine.Common.Enums;
-using lib = ReportEngine.Common.Utilities.Library;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

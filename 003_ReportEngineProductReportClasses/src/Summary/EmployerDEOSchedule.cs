@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ReportEngine.Common.Utilities;
-using lib = ReportEngine.Common.Utilities.Library;
 using ReportEngine.Common.Database;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common;

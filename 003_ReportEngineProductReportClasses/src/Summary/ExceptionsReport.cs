@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.CoreCommon;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.ServerObjects;
 using ReportEngine.Common.Utilities;
 using System;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using ReportEngine.Common.Enums;
-using ReportEngine.Product.ReportClasses.Common;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Utilities;
 

@@ -1,15 +1,11 @@
 using ReportEngine.Common.Database;
-using ReportEngine.Common.DataObjects;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.ServerObjects;
 using ReportEngine.Common.Utilities;
 using System.Collections.Generic;
 using System;
 using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
 using System.Text;
-using ReportEngine.Common.Interface;
-using ReportEngine.CoreCommon;
 
     namespace ReportEngine.Product.ReportClasses.Summary
 {

@@ -1,7 +1,5 @@
 using ReportEngine.Common.Database;
-using ReportEngine.Common.DataObjects;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.ServerObjects;
 using ReportEngine.Common.Utilities;
 using System.Collections.Generic;
 using System;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.ServerObjects;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.DataObjects;
 using ReportEngine.Common.Database;
 
 namespace ReportEngine.Product.ReportClasses.Summary

@@ -7,6 +7,7 @@ using ReportEngine.Common.Forms;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.Database;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
-using ReportEngine.CoreCommon;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.ServerObjects;
 using ReportEngine.Common.Utilities;
 
 namespace ReportEngine.Product.ReportClasses.Summary

@@ -1,15 +1,11 @@
-using Files.SystemHelpers;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Exceptions;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Zip;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ReportEngine.Common.FileSystem;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

@@ -4,11 +4,7 @@ using System.Text;
 using ReportEngine.Common.Utilities;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Enums;
-using Files.SystemHelpers;
 using ReportEngine.Common.Database;
-using ReportEngine.Common.Exceptions;
-using ReportEngine.Common.Collections;
-using ReportEngine.Common.FileSystem;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Text;
 using ReportEngine.Common.Utilities;
 using Microsoft.Reporting.WinForms;
-using DotNetTools.Classes;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using lib = ReportEngine.Common.Utilities.Library;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

@@ -4,7 +4,7 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Extensions;
+using static ReportEngine.Common.Utilities.Extensions;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Product.ReportClasses.Yearly;
 

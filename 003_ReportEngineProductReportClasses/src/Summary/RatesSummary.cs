@@ -5,6 +5,7 @@ using ReportEngine.Common.Forms;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Utilities;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Summary
 {

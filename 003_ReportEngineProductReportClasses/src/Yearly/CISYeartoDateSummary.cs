@@ -5,9 +5,10 @@ using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Extensions;
+using static ReportEngine.Common.Utilities.Extensions;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Product.YearEnds;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace ReportEngine.Product.ReportClasses.Yearly
 {

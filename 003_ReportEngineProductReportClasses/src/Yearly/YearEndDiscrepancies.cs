@@ -7,7 +7,6 @@ using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Interfaces;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.YearEnds;
 

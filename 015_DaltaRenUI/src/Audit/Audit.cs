@@ -504,6 +504,9 @@ namespace DaltaRen.UI.Audit
         public const int ACTION_ASSIGNED = 8;
         public const int ACTION_ZIPPASSWORD = 9;
         public const int ACTION_RPTPASSWORD = 10;
+        public const int Added = ACTION_ADDED, New = ACTION_ADDED, Created = ACTION_ADDED, AddReportToTemplate = ACTION_ADDED,
+            Removed = ACTION_REMOVED, Deleted = ACTION_REMOVED, RemoveReportFromTemplate = ACTION_REMOVED, FieldPercentage = ACTION_PERCENTAGE,
+            FieldValue = ACTION_VALUE, ModifyReportPack = ACTION_FIELD, ChangeReportPackPassword = ACTION_ZIPPASSWORD, ChangeReportPassword = ACTION_RPTPASSWORD;
         #endregion
 
         public int? ID { get; set; }

@@ -20,6 +20,8 @@ namespace DaltaRen.UI.Audit
         public const int TYPE_REPORT_PACK_CLIENT = 7;
         public const int TYPE_VARIANCE_CLIENT = 8;
         public const int TYPE_CHECKLIST_CLIENT = 9;
+        public const int BatchesTasks = TYPE_BATCH_PROCESS_CONFIG, ChecklistConfig = TYPE_CHECKLIST_CONFIG, Company = TYPE_VARIANCE_CONFIG,
+            ReportPackTemplate = TYPE_REPORT_PACK_CONFIG, ReportPack = TYPE_REPORT_PACK_CLIENT, CompanyVariance = TYPE_VARIANCE_CLIENT, ClientChecklist = TYPE_CHECKLIST_CLIENT;
 
         public int? ID { get; set; }
         public string Name { get; set; }

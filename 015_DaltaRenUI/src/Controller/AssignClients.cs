@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using DaltaRen.Business.Communication;
 using DaltaRen.Data.Models;
-using DaltaRen.Data.Models.Common;
 using DaltaRen.UI.Controller.Base;
 using DaltaRen.UI.Forms;
-using DaltaRen.UI.Model;
 
 
 namespace DaltaRen.UI.Controller

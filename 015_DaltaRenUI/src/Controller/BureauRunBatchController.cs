@@ -1,7 +1,5 @@
-using DaltaRen.Business.API;
 using DaltaRen.Business.BatchProcessing.Interfaces;
 using DaltaRen.Business.Models;
-using DaltaRen.Business.Pension;
 using DaltaRen.Data.Models;
 using DaltaRen.UI.Controller.Base;
 using DaltaRen.UI.DI;
@@ -9,6 +7,7 @@ using DaltaRen.UI.Invocation;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 
 namespace DaltaRen.UI.Controller
 {

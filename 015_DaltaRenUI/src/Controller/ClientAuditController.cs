@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DaltaRen.Business.Production;
-using DaltaRen.Business.Reference;
 using DaltaRen.Business.Utility;
-using DaltaRen.BureauRobot;
 using DaltaRen.Data.Models;
-using DaltaRen.Data.Models.Common;
 using DaltaRen.UI.Audit;
-using DaltaRen.UI.Classes;
-using DaltaRen.UI.Model;
 using DaltaRen.UI.Forms;
-using DaltaRen.Business.Communication;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using DaltaRen.Data;
 using DaltaRen.Data.Models;
 using DaltaRen.UI.Controller.Base;
-using DaltaRen.Business.Managers;
 using DaltaRen.Business.Utility;
 
 namespace DaltaRen.UI.Controller

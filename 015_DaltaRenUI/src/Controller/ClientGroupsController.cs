@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DaltaRen.Business.Exceptions;
 using DaltaRen.Business.Models;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;

@@ -5,7 +5,6 @@ using System.Linq;
 
 using DevExpress.XtraEditors;
 using DaltaRen.UI.Controller;
-using DaltaRen.UI.Model.Base;
 using DaltaRen.Business.Utility;
 using DaltaRen.Business.Models;
 using DaltaRen.Data.Models;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DaltaRen.UI.Controller.Base;
 using DaltaRen.Data.Models;
-using DaltaRen.Business.Models.Utility;
 using DaltaRen.Business.Utility;
 
 namespace DaltaRen.UI.Controller

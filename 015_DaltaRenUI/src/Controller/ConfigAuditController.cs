@@ -1,5 +1,3 @@
-using DaltaRen.Business.API;
-using DaltaRen.Business.Enums;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;
 using DaltaRen.UI.Controller.Base;

@@ -3,7 +3,6 @@ using System.Linq;
 using DaltaRen.UI.Controller.Base;
 using DaltaRen.Data.Models;
 using DaltaRen.UI.Controller;
-using DaltaRen.Business.Models.Utility;
 using DaltaRen.Business.Utility;
 
 

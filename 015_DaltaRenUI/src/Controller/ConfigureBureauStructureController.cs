@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DaltaRen.Data.Models;
 using DaltaRen.UI.Controller.Base;
 using DevExpress.XtraEditors;
-using DaltaRen.UI.Presenter.Base;
 using DaltaRen.UI.Controller;
 
 namespace DaltaRen.UI.Controller

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using DaltaRen.Business.Logic.Company;
 using DaltaRen.Data.Models;
-using DaltaRen.Business.Logic.ConfigurationRestrictions;
 using DaltaRen.Business.Utility;
 using System.Linq;
 using DaltaRen.UI.Controller.Base;

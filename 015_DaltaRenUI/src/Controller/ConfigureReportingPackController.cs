@@ -6,11 +6,11 @@ using DaltaRen.Business.Models;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Enums;
+using Enums = DaltaRen.Data.Models.Enums;
 using DaltaRen.UI.Audit;
 using DaltaRen.UI.Invocation;
 using System.Drawing.Printing;
 using DaltaRen.UI.Controller.Base;
-using DaltaRen.Business.DTO;
 
 
 namespace DaltaRen.UI.Controller
@@ -751,7 +751,7 @@ namespace DaltaRen.UI.Controller
 
             // All audit rows share one DashboardLog connection, which is closed when this block
             // ends.
-            using (System.Data.OleDb.OleDbConnection dbConn = DaltaRen.Data.ConnectionHelper.GetConnection(InvocationProperties.InvocationProviderCategories.DashboardLog))
+            using (System.Data.OleDb.OleDbConnection dbConn = ConnectionHelper.GetConnection(InvocationProperties.InvocationProviderCategories.DashboardLog))
             {
                 Audit.Audit ac;
                 if (_addedReportPackReports != null && _addedReportPackReports.Count > 0)
@@ -761,13 +761,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPack;
+                            ac.AuditTypeID = (int)AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)Enums.AuditAction.AddReportToTemplate;
+                        ac.AuditActionID = (int)AuditAction.AddReportToTemplate;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "reportname", AuditFrom = report.Name });
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
@@ -794,13 +794,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPack;
+                            ac.AuditTypeID = (int)AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)Enums.AuditAction.RemoveReportFromTemplate;
+                        ac.AuditActionID = (int)AuditAction.RemoveReportFromTemplate;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "reportname", AuditFrom = report.Name });
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
@@ -824,13 +824,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPack;
+                            ac.AuditTypeID = (int)AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)Enums.AuditAction.ChangeReportPassword;
+                        ac.AuditActionID = (int)AuditAction.ChangeReportPassword;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "reportname", AuditFrom = report.Name });
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
@@ -854,13 +854,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPack;
+                            ac.AuditTypeID = (int)AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)Enums.AuditAction.ChangeReportPackPassword;
+                        ac.AuditActionID = (int)AuditAction.ChangeReportPackPassword;
                         ac.Metadata = ReportPackTemplate.Name;
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
@@ -886,13 +886,13 @@ namespace DaltaRen.UI.Controller
                         // selects template or client auditing the same way as the blocks above.
                         if (string.IsNullOrEmpty(auditChange.Item5))
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)Enums.AuditType.ReportPack;
+                            ac.AuditTypeID = (int)AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)Enums.AuditAction.ModifyReportPack;
+                        ac.AuditActionID = (int)AuditAction.ModifyReportPack;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "fieldname", AuditFrom = auditChange.Item1 });
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "fieldvalue", AuditFrom = auditChange.Item2, AuditTo = auditChange.Item3 });

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using DaltaRen.UI.Controller.Base;
 using DaltaRen.UI.Invocation;
 using DaltaRen.Data.Models;
-using DaltaRen.Data.Utilities;
-using DaltaRen.Business.Exceptions;
 using DaltaRen.Business.Utility;
 
 

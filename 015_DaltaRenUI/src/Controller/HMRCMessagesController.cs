@@ -1,5 +1,5 @@
-using DaltaRen.Business.API;
 using DaltaRen.Data.Models;
+using DaltaRen.Business.Utility;
 using DaltaRen.UI.Controller.Base;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using DaltaRen.UI.Controller.Base;
-using DaltaRen.UI.UserControls.Roster;
 
 namespace DaltaRen.UI.Controller
 {

@@ -1,4 +1,3 @@
-using DaltaRen.Business.API;
 using DaltaRen.Data.Models;
 using DaltaRen.UI.Controller.Base;
 using System.Collections.Generic;

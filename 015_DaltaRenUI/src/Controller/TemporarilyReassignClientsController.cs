@@ -1,6 +1,3 @@
-using DaltaRen.Business.API;
-using DaltaRen.Business.API.Helpers;
-using DaltaRen.Business.Enums;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;
 using DaltaRen.UI.Controller.Base;

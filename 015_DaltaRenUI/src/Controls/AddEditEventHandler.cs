@@ -1,4 +1,3 @@
-using DaltaRen.UI.Controls.Handlers.Events;
 using System;
 
 namespace DaltaRen.UI.Controls

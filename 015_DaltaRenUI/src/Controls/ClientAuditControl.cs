@@ -11,7 +11,6 @@ using DaltaRen.UI.Controls.EventArguments;
 using DaltaRen.UI.Controls.Utility;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 using System.Collections.Generic;
@@ -165,12 +164,12 @@ namespace DaltaRen.UI.Controls {
         }
 
         private void InitialiseDateRange() {
-            // MaxDate is set before Value so that neither picker can be moved past the current
-            // time.
-            this.dteStartDate.MaxDate = DateTime.Now;
-            this.dteEndDate.MaxDate = DateTime.Now;
+            // Value is set before MaxDate, so the later MaxDate is never below it, and neither
+            // picker can be moved past the current time.
             this.dteStartDate.Value = DateTime.Now;
             this.dteEndDate.Value = DateTime.Now;
+            this.dteStartDate.MaxDate = DateTime.Now;
+            this.dteEndDate.MaxDate = DateTime.Now;
         }
 
         #region AddEditControl - Methods
@@ -253,13 +252,13 @@ namespace DaltaRen.UI.Controls {
             switch (type) {
                 // Built-in section views filter on the Section text exactly as it is stored in the
                 // records.
-                case (int)ClientAuditViews.ShowAllByChecklistSelection:
+                case (int)ClientAuditViews.Checklist:
                     grvClientAudit.ActiveFilterString = "[Section] = 'Checklist'";
                     break;
-                case (int)ClientAuditViews.ShowAllByReportPackSelection:
+                case (int)ClientAuditViews.ReportPacks:
                     grvClientAudit.ActiveFilterString = "[Section] = 'Report Pack'";
                     break;
-                case (int)ClientAuditViews.ShowAllByVarianceSelection:
+                case (int)ClientAuditViews.Variance:
                     grvClientAudit.ActiveFilterString = "[Section] = 'Variance'";
                     break;
                 default:

@@ -8,7 +8,6 @@ using DaltaRen.UI.Components;
 using DaltaRen.UI.Controls.Utility;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using System;
 using System.ComponentModel;

@@ -6,13 +6,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Timers;
-using DaltaRen.Business.Helper;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Enums;
 using DaltaRen.UI.Controller;
 using DaltaRen.UI.Controls.Base;
-using DaltaRen.UI.Enumeration;
 using DaltaRen.UI.Forms;
 using DaltaRen.UI.Grids;
 

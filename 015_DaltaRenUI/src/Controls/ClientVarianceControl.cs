@@ -6,16 +6,12 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
-using DaltaRen.Business.BLL;
 using DevExpress.XtraGrid.Columns;
 using DaltaRen.Data;
-using DaltaRen.Business.AutomatedProcesses;
-using DaltaRen.Business.PayrollProduction;
-using DaltaRen.Data.Chronos;
 using DevExpress.XtraEditors.Repository;
 using DaltaRen.UI.Forms;
 using DaltaRen.Business.Utility;
-using DaltaRen.UI.Extensions;
+using static DaltaRen.UI.Extensions;
 using DaltaRen.UI.Controls.Base;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DaltaRen.Business.Processes.ConfigAudit;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Enums;
@@ -11,7 +10,6 @@ using DaltaRen.UI.Components;
 using DaltaRen.UI.Controller;
 using DaltaRen.UI.Controls.Base;
 using DaltaRen.UI.Controls.EventArguments;
-using DaltaRen.UI.Controls.Reporting;
 using DaltaRen.UI.Controls.Utility;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -205,10 +203,10 @@ namespace DaltaRen.UI.Controls
         {
             // MaxDate is fixed when the control is built, so a screen left open past midnight
             // cannot pick the new day until it is recreated.
-            dteStartDate.MaxDate = DateTime.Now;
-            dteEndDate.MaxDate = DateTime.Now;
             dteStartDate.Value = DateTime.Now;
-            dteEndDate.Value = DateTime.Now;            
+            dteEndDate.Value = DateTime.Now;
+            dteStartDate.MaxDate = DateTime.Now;
+            dteEndDate.MaxDate = DateTime.Now;            
         }
 
         #endregion
@@ -305,22 +303,22 @@ namespace DaltaRen.UI.Controls
             // the default case and shows all sections unless 0 matches one of the enum cases.
             switch (filterId)
             {
-                case (int)ConfigAuditViews.BatchProcessOnly:
+                case (int)ConfigAuditViews.BatchProcess:
                     grvConfigAudit.ActiveFilterString = "[Section] = \'Batch Process\'";
                     break;
-                case (int)ConfigAuditViews.CheckListOnly:
+                case (int)ConfigAuditViews.Checklist:
                     grvConfigAudit.ActiveFilterString = "[Section] = \'Checklist\'";
                     break;
-                case (int)ConfigAuditViews.GroupsOnly:
+                case (int)ConfigAuditViews.Groups:
                     grvConfigAudit.ActiveFilterString = "[Section] = \'Groups\'";
                     break;
-                case (int)ConfigAuditViews.ReportPackOnly:
+                case (int)ConfigAuditViews.ReportPacks:
                     grvConfigAudit.ActiveFilterString = "[Section] = \'Report Pack\'";
                     break;
-                case (int)ConfigAuditViews.VarianceOnly:
+                case (int)ConfigAuditViews.Variance:
                     grvConfigAudit.ActiveFilterString = "[Section] = \'Variance\'";
                     break;
-                case (int)ConfigAuditViews.BureauStructureOnly:
+                case (int)ConfigAuditViews.BureauStructure:
                     grvConfigAudit.ActiveFilterString = "[Section] = \'Bureau Structure\'";
                     break;
                 default:

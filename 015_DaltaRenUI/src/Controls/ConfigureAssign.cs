@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DaltaRen.Business.Configure;
 using DevExpress.XtraEditors.Repository;
-using DaltaRen.Business.Clients;
 using System.Collections;
 using DevExpress.XtraGrid.Columns;
 using DaltaRen.UI.Grids;
@@ -14,10 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DaltaRen.Data.Models;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
-using DaltaRen.Data.Clients.ImportData;
-using DaltaRen.Data.Models.Configuration;
-using DaltaRen.Data.Models.Configuration.Email;
-using DaltaRen.Data.Models.Configuration.Tasks;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DaltaRen.UI.Controls.Base;
@@ -51,7 +45,7 @@ namespace DaltaRen.UI.Controls
         /// </summary>
         public class GridAssignRecord
         {
-            public GridAssignRecord(int clientNo, string clientName, string assignedTo, bool selected)
+            public GridAssignRecord(int clientNo, string clientName, string assignedTo, bool selected = false)
             {
                 ClientNo = clientNo;
                 ClientName = clientName;

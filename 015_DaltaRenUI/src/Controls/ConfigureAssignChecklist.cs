@@ -20,6 +20,7 @@ using DaltaRen.UI.Audit;
 using DaltaRen.UI.Controller;
 using DaltaRen.Data.Models;
 using DaltaRen.Business.Utility;
+using Task = System.Threading.Tasks.Task;
 
 namespace DaltaRen.UI.Controls
 {

@@ -23,6 +23,7 @@ using DaltaRen.UI.Invocation;
 using DaltaRen.Business.Models;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;
+using Task = System.Threading.Tasks.Task;
 
 namespace DaltaRen.UI.Controls
 {

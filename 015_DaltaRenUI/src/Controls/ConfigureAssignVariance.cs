@@ -7,6 +7,7 @@ using DaltaRen.Business.Utility;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Base;
 using DaltaRen.UI.Controller;
+using Task = System.Threading.Tasks.Task;
 
 namespace DaltaRen.UI.Controls
 {

@@ -788,7 +788,7 @@ namespace DaltaRen.UI.Controls
             // The single connection is shared by every Save call in the loops below and is
             // disposed in the finally block even if a Save throws, so rows written before the
             // failure stay written.
-            OleDbConnection conn = Business.Utility.ConnectionHelper.GetConnection(InvocationProperties.InvocationProviderCategories.DashboardLog);
+            OleDbConnection conn = ConnectionHelper.GetConnection(InvocationProperties.InvocationProviderCategories.DashboardLog);
             try
             {
                 if (tasksAdded != null && tasksAdded.Count > 0)
@@ -796,8 +796,8 @@ namespace DaltaRen.UI.Controls
                     foreach (Data.Models.Task task in tasksAdded)
                     {
                         audit = new Audit.Audit();
-                        audit.AuditTypeID = (int)Audit.AuditTypes.BatchesTasks;
-                        audit.AuditActionID = (int)Audit.AuditActions.Added;
+                        audit.AuditTypeID = (int)Audit.AuditType.BatchesTasks;
+                        audit.AuditActionID = (int)Audit.AuditAction.Added;
                         audit.Metadata = currentBatch.Name;
 
                         audit.Data.Add(new Audit.AuditData { AuditID = -1, AuditField = "taskname", AuditFrom = task.Name });
@@ -811,8 +811,8 @@ namespace DaltaRen.UI.Controls
                     foreach (Data.Models.Task task in tasksRemoved)
                     {
                         audit = new Audit.Audit();
-                        audit.AuditTypeID = (int)Audit.AuditTypes.BatchesTasks;
-                        audit.AuditActionID = (int)Audit.AuditActions.Removed;
+                        audit.AuditTypeID = (int)Audit.AuditType.BatchesTasks;
+                        audit.AuditActionID = (int)Audit.AuditAction.Removed;
                         audit.Metadata = currentBatch.Name;
 
                         audit.Data.Add(new Audit.AuditData { AuditID = -1, AuditField = "taskname", AuditFrom = task.Name });

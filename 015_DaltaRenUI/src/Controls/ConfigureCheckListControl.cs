@@ -6,11 +6,8 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DaltaRen.Business.Helpers;
-using DaltaRen.Business.Security;
 using DaltaRen.Business.Utility;
 using DaltaRen.Data.Extensions;
-using DaltaRen.Data.Helpers;
 using DaltaRen.Data.Interfaces;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Base;
@@ -18,7 +15,6 @@ using DaltaRen.UI.Audit;
 using DaltaRen.UI.Controller;
 using DaltaRen.UI.Controls.Base;
 using DaltaRen.UI.Controls.Utility;
-using DaltaRen.UI.Helpers;
 using DaltaRen.UI.Invocation;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -755,7 +751,7 @@ namespace DaltaRen.UI.Controls
 
             if (CompanyNo != notSelected && result != DialogResult.Cancel)
             {
-                SetActiveControl(BureauControlId.ConfigureClientConfig);
+                SetActiveControl(BureauControlId.ConfigureClientConfig, -1);
             }
         }
 

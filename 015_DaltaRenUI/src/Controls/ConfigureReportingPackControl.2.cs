@@ -5,7 +5,6 @@ using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Enums;
 using DevExpress.XtraEditors;
 using DaltaRen.Business;
-using DaltaRen.Business.Helpers;
 using DaltaRen.Data;
 using DaltaRen.Business.Models;
 using DaltaRen.UI.Controller;
@@ -270,9 +269,9 @@ namespace DaltaRen.UI.Controls
 
             // Read directly with no Contains check. This relies on the PDF item always being
             // present.
-            if (_controller.CurrentReport.OutputToPDF != cboOutputFormat.Properties.Items
+            if (_controller.CurrentReport.OutputToPDF != (cboOutputFormat.Properties.Items
                     .FirstOrDefault(x => x.Value.ToString() == ReportOutputOption.AdobePDF.GetDescription())
-                    .CheckState == CheckState.Checked)
+                    .CheckState == CheckState.Checked))
             {
                 _controller.CurrentReport.OutputToPDF = cboOutputFormat.Properties.Items
                     .FirstOrDefault(x => x.Value.ToString() == ReportOutputOption.AdobePDF.GetDescription())
@@ -320,9 +319,9 @@ namespace DaltaRen.UI.Controls
             }
 
             // Read directly like PDF, so the UseOpenSpace item must always be present.
-            if (_controller.CurrentReport.UseOpenSpace != cboOutputFormat.Properties.Items
+            if (_controller.CurrentReport.UseOpenSpace != (cboOutputFormat.Properties.Items
                     .FirstOrDefault(x => x.Value.ToString() == ReportOutputOption.UseOpenSpace.GetDescription())
-                    .CheckState == CheckState.Checked)
+                    .CheckState == CheckState.Checked))
             {
                 _controller.CurrentReport.UseOpenSpace = cboOutputFormat.Properties.Items
                     .FirstOrDefault(x => x.Value.ToString() == ReportOutputOption.UseOpenSpace.GetDescription())

@@ -4,12 +4,10 @@ using DaltaRen.UI.Controller;
 using System.Collections.Generic;
 using DaltaRen.Data.Models;
 using System.Drawing;
-using DaltaRen.UI.Helpers;
 using DaltaRen.Data.Models.Enums;
 using DaltaRen.Business.Models;
 using DevExpress.XtraBars.Navigation;
 using System.Linq;
-using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 
 namespace DaltaRen.UI.Controls

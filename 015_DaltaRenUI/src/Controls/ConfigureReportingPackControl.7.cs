@@ -4,23 +4,17 @@ using DaltaRen.Data.Models.Enums;
 using DaltaRen.Data;
 using DaltaRen.UI.Controller;
 using DaltaRen.UI.Forms;
-using DaltaRen.UI.Helpers.Enums;
 using DaltaRen.UI.Controls.Base;
-using DaltaRen.UI.Controls.Dialog;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.ViewInfo;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.Utils.Win;
-using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraNavBar.ViewInfo;
-using DevExpress.XtraVerticalGrid.Rows;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,13 +22,8 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using System.Windows;
-using DevExpress.XtraEditors.ButtonPanel;
-using DevExpress.XtraEditors.Filtering;
-using DaltaRen.UI.Helpers;
 using System.Diagnostics;
 using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraVerticalGrid.Events;
-using DaltaRen.UI.Engines;
 
 namespace DaltaRen.UI.Controls
 {

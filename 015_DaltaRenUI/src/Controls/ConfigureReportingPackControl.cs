@@ -1,4 +1,3 @@
-using DaltaRen.Common;
 using DaltaRen.Data;
 using DaltaRen.Data.Interfaces;
 using DaltaRen.Data.Models;
@@ -7,9 +6,7 @@ using DaltaRen.Business.Models;
 using DaltaRen.UI.Components;
 using DaltaRen.UI.Controller;
 using DaltaRen.UI.Controls.Base;
-using DaltaRen.UI.Controls.Enums;
 using DaltaRen.UI.Controls.Utility;
-using DaltaRen.UI.Events;
 using DaltaRen.UI.Controls.EventArguments;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -25,7 +22,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars.Navigation;
 using DaltaRen.Data.Models.Base;
 using DaltaRen.Business.Utility;
-using DaltaRen.UI.Other;
 
 namespace DaltaRen.UI.Controls
 {

@@ -6,18 +6,13 @@ using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DaltaRen.Business;
-using DaltaRen.Business.DAL;
-using DaltaRen.Business.CRUD;
-using DaltaRen.Business.DBEntityManager;
 using DaltaRen.Business.Utility;
 using DevExpress.XtraEditors.DXErrorProvider;
-using RatingConstants = DaltaRen.UI.Model.Constants.RatingConstants;
 using Control = System.Windows.Forms.Control;
 using MessageBox = System.Windows.Forms.MessageBox;
 using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 using DialogResult = System.Windows.Forms.DialogResult;
-using User = DaltaRen.Business.Entity.User;
 using System.Threading.Tasks;
 using DevExpress.Skins;
 

@@ -724,13 +724,13 @@ namespace DaltaRen.UI.Controls
                         // template name to "number,name", for example "42,<client name>".
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.Audit.AuditAction.Created;
+                        auditEntry.AuditActionID = (int)Audit.AuditAction.Created;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {
@@ -766,13 +766,13 @@ namespace DaltaRen.UI.Controls
                         auditEntry = new Audit.Audit();
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.Audit.AuditAction.Deleted;
+                        auditEntry.AuditActionID = (int)Audit.AuditAction.Deleted;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {
@@ -807,13 +807,13 @@ namespace DaltaRen.UI.Controls
                         auditEntry = new Audit.Audit();
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.Audit.AuditAction.FieldPercentage;
+                        auditEntry.AuditActionID = (int)Audit.AuditAction.FieldPercentage;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {
@@ -857,13 +857,13 @@ namespace DaltaRen.UI.Controls
                         auditEntry = new Audit.Audit();
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.Audit.AuditAction.FieldValue;
+                        auditEntry.AuditActionID = (int)Audit.AuditAction.FieldValue;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {

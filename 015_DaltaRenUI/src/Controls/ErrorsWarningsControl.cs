@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
-using DevExpress.XtraDiagram;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using DaltaRen.Business;
@@ -21,7 +20,6 @@ using DaltaRen.UI.Controller;
 using DaltaRen.UI.Controls.Base;
 using DaltaRen.UI.Controls.EventArguments;
 using DaltaRen.UI.Controls.Utility;
-using DaltaRen.UI.Forms.PopupForms;
 
 namespace DaltaRen.UI.Controls
 {

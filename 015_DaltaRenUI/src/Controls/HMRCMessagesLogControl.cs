@@ -15,7 +15,6 @@ using DaltaRen.UI.Controls.Base;
 using DaltaRen.Data.Models.Base;
 using DaltaRen.Business;
 using DaltaRen.Data.Models.Enums;
-using DaltaRen.Business.Repositories;
 using DaltaRen.UI.Controls.EventArguments;
 using DaltaRen.UI.Controls.Utility;
 using DevExpress.Utils;

@@ -9,25 +9,21 @@ using System.Linq;
 using System.Windows.Forms;
 using DaltaRen.Business;
 using DaltaRen.Business.Utility;
-using DaltaRen.Data.Constants;
 using DaltaRen.Data.Interfaces;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Base;
 using DaltaRen.Data.Models.Enums;
-using DaltaRen.Data.Models.EventArgs;
 using DaltaRen.UI.Controller;
 using DaltaRen.UI.Controls.Base;
 using DaltaRen.UI.Controls.EventArguments;
-using DaltaRen.UI.Extensions;
+using static DaltaRen.UI.Extensions;
 using DaltaRen.UI.Forms;
 using DaltaRen.UI.Grids;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraTreeList.Nodes;
 
 namespace DaltaRen.UI.Controls
 {

@@ -126,7 +126,7 @@ namespace DaltaRen.UI.Controls
 
             switch (viewId)
             {
-                case (int)TaskLogViews.Finished:
+                case (int)TaskLogViews.Complete:
                     // The filter compares the Status field with the enum's integer value. For
                     // example, it builds "[Status] = " followed by (int)TaskStatus.Finished.
                     grvTaskLog.ActiveFilterString = "[Status] = " + (int)TaskStatus.Finished;

@@ -8,48 +8,6 @@ using System.Windows.Forms;
 namespace DaltaRen.UI.Factories
 {
     /// <summary>
-    /// Each member needs a case in ConcreteControlFactory.GetControl. A member without one throws
-    /// ArgumentException there.
-    /// </summary>
-    public enum BureauControlId
-    {
-        //Desktop
-        Dashboard,
-
-        //Client section
-        TaskList,
-        ClientVariance,
-        ClientList,
-        ClientCheckList,
-        ClientBatchProcessing,
-        ClientReportPacks,
-
-        //Configure section
-        ConfigureReportPacks,
-        ConfigureVariance,
-        ConfigureBureauStructure,
-        ConfigureGroups,
-        ConfigureBatchProcessing,
-        ConfigureChecklist,
-        ConfigureClientConfig,
-        ConfigureAssignClients,
-        TemporarilyReassignClients,
-        ConfigureAssignChecklist,
-        ConfigureAssignVariance,
-        ConfigureAssignReportPacks,
-        ConfigureUnAssignClients,
-
-        //Record Log
-        ErrorsWarnings,
-        TaskLog,
-
-        //Audits
-        ConfigAudit,
-        ClientAudit,
-        HMRCMessagesLog
-    }
-
-    /// <summary>
     /// Options to apply to user control
     /// NOTE: Maps to 'View Mode' Command Bar Buttons
     /// </summary>
@@ -191,8 +149,8 @@ namespace DaltaRen.UI.Factories
                 case BureauControlId.Dashboard:
                     return new Controls.DashboardControl(SelectionCriteria);
                 case BureauControlId.TaskList:
-                    // A string cast, so a null IsPending entry passes through as null.
-                    var isPending = ((string)Parameters.Parameters[EnumHelper.GetDescription(ParameterKey.IsPending)]);
+                    // A missing or null IsPending entry (the menu passes none) gives null.
+                    var isPending = ((string)Parameters.GetValueWithDefault(EnumHelper.GetDescription(ParameterKey.IsPending), null));
                     return new Controls.TaskListControl(SelectionCriteria, isPending);
                 case BureauControlId.ClientVariance:
                     return new Controls.ClientVarianceControl(SelectionCriteria);
@@ -206,8 +164,8 @@ namespace DaltaRen.UI.Factories
                     return new Controls.ClientBatchProcessingControl(SelectionCriteria);
                 case BureauControlId.ClientReportPacks:
                     // The ReportMessage entry is read as the run-report flag here and as isGroup
-                    // for ConfigureVariance below. It must hold a boxed bool for both screens.
-                    var runReport = (bool)Parameters.Parameters[EnumHelper.GetDescription(ParameterKey.ReportMessage)];
+                    // for ConfigureVariance below; no caller sets it, so it is false unless given.
+                    var runReport = (bool)Parameters.GetValueWithDefault(EnumHelper.GetDescription(ParameterKey.ReportMessage), false);
                     return new Controls.ConfigureReportingPackControl(SelectionCriteria, CompanyId, runReport);
                 case BureauControlId.ConfigureReportPacks:
                     // The configure screen reuses the client report pack control with no client
@@ -217,7 +175,7 @@ namespace DaltaRen.UI.Factories
                     // Read straight from Parameters. This is the same entry the base constructor
                     // stored in CompanyId.
                     var companyId = (int)Parameters.Parameters[EnumHelper.GetDescription(ParameterKey.CompanyId)];
-                    var isGroup = (bool)Parameters.Parameters[EnumHelper.GetDescription(ParameterKey.ReportMessage)];
+                    var isGroup = (bool)Parameters.GetValueWithDefault(EnumHelper.GetDescription(ParameterKey.ReportMessage), false);
                     return new Controls.ConfigureVarianceControl(SelectionCriteria, companyId, isGroup);
                 case BureauControlId.ConfigureBureauStructure:
                     return new Controls.ConfigureBureauStructureControl(SelectionCriteria);

@@ -232,7 +232,7 @@ namespace DaltaRen.UI.Forms
             this.ctlPayPeriod.LookAndFeel.SkinName = "Dashboard Office 2013";
             this.ctlPayPeriod.Name = "ctlPayPeriod";
             this.ctlPayPeriod.PayFrequencyString = "Monthly";
-            this.ctlPayPeriod.PaymentFrequency = DaltaRen.Data.Models.Enums.PayFrequency.Monthly;
+            this.ctlPayPeriod.PaymentFrequency = DaltaRen.UI.PayFrequency.Monthly;
             this.ctlPayPeriod.PayPeriod = 7;
             this.ctlPayPeriod.Size = new System.Drawing.Size(311, 46);
             this.ctlPayPeriod.TabIndex = 73;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DaltaRen.UI.Audit;
-using DaltaRen.UI.Invocation.InvocationProperties;
+using static DaltaRen.UI.Invocation.InvocationProperties;
 
 namespace DaltaRen.UI.Global
 {

@@ -13,12 +13,38 @@ namespace DaltaRen.UI.Invocation
             InvocationProperties.LinkedApplications linkedApplication,
             InvocationPresentation.DashboardBrandings dashboardBranding = InvocationPresentation.DashboardBrandings.None)
         {
-            // Mock data sources get an empty connection list and no DataSources entries.
+            // Mock data sources get an empty connection list and a Mock entry per category, so
+            // the repositories run on their in-memory lists.
             InvocationProperties invocationProperties = MakeInvocationProperties(linkedApplication, dashboardBranding);
             invocationProperties.DashboardDataProvider = InvocationProperties.InvocationDataProviders.Mock;
             List<KeyValuePair<string, object>> connectionProperties = new List<KeyValuePair<string,object>>();
             invocationProperties.ConnectionProperties = connectionProperties.ToArray();
+            AddDataSources(invocationProperties, InvocationProperties.InvocationDataProviders.Mock, invocationProperties.ConnectionProperties);
             return invocationProperties;
+        }
+
+        /// <summary>
+        /// SQL Server data sources: every category gets the given server as its Data Source.
+        /// </summary>
+        public static InvocationProperties MakeSQLInvocationProperties(
+            string sysDb,
+            InvocationProperties.LinkedApplications linkedApplication,
+            InvocationPresentation.DashboardBrandings dashboardBranding = InvocationPresentation.DashboardBrandings.None)
+        {
+            InvocationProperties invocationProperties = MakeInvocationProperties(linkedApplication, dashboardBranding);
+            invocationProperties.DashboardDataProvider = InvocationProperties.InvocationDataProviders.MSSQL;
+            invocationProperties.ConnectionProperties = new[] { new KeyValuePair<string, object>("Data Source", sysDb) };
+            AddDataSources(invocationProperties, InvocationProperties.InvocationDataProviders.MSSQL, invocationProperties.ConnectionProperties);
+            return invocationProperties;
+        }
+
+        private static void AddDataSources(InvocationProperties invocationProperties, InvocationProperties.InvocationDataProviders provider, KeyValuePair<string, object>[] connectionProperties)
+        {
+            foreach (InvocationProperties.InvocationProviderCategories category in new[] {
+                InvocationProperties.InvocationProviderCategories.ProductSystem, InvocationProperties.InvocationProviderCategories.DashboardSystem,
+                InvocationProperties.InvocationProviderCategories.DashboardLog, InvocationProperties.InvocationProviderCategories.DashboardFilters,
+                InvocationProperties.InvocationProviderCategories.ProductObvezoSystem })
+                invocationProperties.AddDataSource(category, provider, connectionProperties);
         }
 
         public static InvocationProperties MakeAccessInvocationProperties(

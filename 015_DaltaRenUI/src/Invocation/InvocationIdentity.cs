@@ -10,7 +10,9 @@ namespace DaltaRen.UI.Invocation
             /// Values run from 0 upward in this order, so inserting a member shifts every later
             /// value.
             /// </summary>
-            ConfigureStructure = 0x0, ConfigureGroups, ConfigureBatch, ConfigureChecklist, ConfigureVariance, ConfigureReportPacks, ConfigureClientSetup, ConfigAudit, ClientAudit
+            ConfigureStructure = 0x0, ConfigureGroups, ConfigureBatch, ConfigureChecklist, ConfigureVariance, ConfigureReportPacks, ConfigureClientSetup, ConfigAudit, ClientAudit,
+            CanStucture = ConfigureStructure, CanGroups = ConfigureGroups, CanBatches = ConfigureBatch, CanChecklists = ConfigureChecklist,
+            CanVariance = ConfigureVariance, CanReportPacks = ConfigureReportPacks, CanClientSetup = ConfigureClientSetup, CanScreenAudit = ConfigAudit, CanConfigAudit = ClientAudit
         }
 
         /// <summary>

@@ -14,12 +14,12 @@ namespace DaltaRen.UI.Invocation
 
         public enum DashboardBrandings
         {
-            None, Custom, Brarozo, Earnie32
+            None, Custom, Brarozo, Earnie32, NONE = None, E32 = Earnie32
         }
 
         public enum DashboardTaxYearRanges
         {
-            Start, End
+            Start, End, Stop = End
         }
         #endregion
 

@@ -46,7 +46,7 @@ namespace DaltaRen.UI.Invocation
 
         public enum LinkedApplications
         {
-            None, Earnie32
+            None, Earnie32, Earnie = Earnie32
         }
         public enum InvocationDataProviders
         {
@@ -54,7 +54,7 @@ namespace DaltaRen.UI.Invocation
             /// Cast straight to ProviderService.ProviderTypes in AddDataSource, so the order here
             /// has to match that enum.
             /// </summary>
-            Mock, MSAccess, MSSQL
+            Mock, MSAccess, MSSQL, Access = MSAccess, SQL = MSSQL
         }
         public enum InvocationProviderCategories
         {
@@ -62,7 +62,9 @@ namespace DaltaRen.UI.Invocation
             /// Cast straight to ProviderService.ProviderCategories, so the order and values have to
             /// line up with that enum.
             /// </summary>
-            ProductSystem, DashboardSystem, DashboardLog, DashboardFilters, ProductObvezoSystem
+            ProductSystem, DashboardSystem, DashboardLog, DashboardFilters, ProductObvezoSystem,
+            Earnie = ProductSystem, DaltaRen = DashboardSystem, Ribbon = DashboardSystem, Database = DashboardLog,
+            Dashboard = DashboardLog, Central = DashboardFilters, SystemDatabase = ProductObvezoSystem
         }
 
         #endregion

@@ -9,7 +9,7 @@ namespace DaltaRen.UI.Invocation
         {
             // These constants represent the invokable forms
             // in the dashboard system (application).
-            Dashboard = 0x1, TaskProcessor = 0x2
+            Dashboard = 0x1, TaskProcessor = 0x2, Standard = Dashboard
         }
 
         #region properties

@@ -712,7 +712,7 @@ namespace ReportEngine.Common.Database
             }
         }
 
-        public static DateTime SelectDate(OleDbConnection connection, string selectSql, DateTime defaultValue, OleDbTransaction trans = null)
+        public static DateTime SelectDate(OleDbConnection connection, string selectSql, DateTime defaultValue = default(DateTime), OleDbTransaction trans = null)
         {
             object record = null;
 
@@ -767,7 +767,7 @@ namespace ReportEngine.Common.Database
             return record;
         }
 
-        public static string ReadDBString(object databaseValue, string defaultValue = "", bool trim = true)
+        public static string ReadDBString(this object databaseValue, string defaultValue = "", bool trim = true)
         {
             if (trim)
             {

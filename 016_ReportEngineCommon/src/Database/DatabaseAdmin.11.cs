@@ -81,7 +81,7 @@ namespace ReportEngine.Common.Database
                       + options.WeekNo + " OR EmployeePayments.PayrunPeriodNo = " + options.MonthNo;
 
                 //Read the NIComp percentages from the dravedor taxdata table
-                if (DataAccess.OpenConnection(ref draveDorConnection, DraveDorDBLocation, DBType.DraveDor, ""))
+                if (DataAccess.OpenConnection(ref draveDorConnection, ObvezoSysDBLocation, DBType.DraveDor, ""))
                 {
                     if (DataAccess.OpenReader(draveDorConnection, ref dbReader, taxDataSQL))
                     {

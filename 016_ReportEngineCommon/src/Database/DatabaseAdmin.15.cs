@@ -270,15 +270,6 @@ namespace ReportEngine.Common.Database
         }
 
         /// <summary>
-        /// Doubles every single quote so the value can sit inside a quoted SQL literal. For
-        /// example, O'Neil becomes O''Neil. Null is returned as null.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// True when the company bank has any pay-method-4 employee paid in the week or month
         /// period. It is also true when a bank account attached to a deduction draws from this bank
         /// and has adjustments in either period. Returns false if the connection cannot be opened.

@@ -9,7 +9,6 @@ namespace ReportEngine.Common.Database
     using ReportEngine.Common.Enums;
     using ReportEngine.Common.Logging;
     using ReportEngine.Common.Utilities;
-    using ReportEngine.Common.Utilities.Background_Processes;
     using System.Threading;
 
     public partial class DatabaseAdmin

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 
-using ReportEngine.Common.Configuration;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Logging;
-using ReportEngine.Common.Review;
 using ReportEngine.Common.Utilities;
 using System.Reflection;
 using System.Data.Odbc;

@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.ReportClasses.Base;
-using ReportEngine.Common.Resources;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Common.ReportClasses;
 using System.Reflection;
@@ -55,7 +54,7 @@ namespace ReportEngine.Common.Database
                     dbTransaction = dbConnection.BeginTransaction();
 
                     SQL = EngineResourceManager.Instance.GetString("DBAdmin_PopulateEmployeeAdjustmentValues_Select");
-                    DataAccess.FillDataSet(dbConnection, ref dbAdapter, ref AdjustSet, SQL, "AdjGroups", dbTransaction, KeepConnectionOpen: true);
+                    DataAccess.FillDataSet(dbConnection, ref dbAdapter, ref AdjustSet, SQL, "AdjGroups", dbTransaction);
 
                     // Rows.Find below needs this two-column key. Without it, Find throws instead
                     // of returning null.

@@ -7,10 +7,8 @@ using System.Linq;
 using System.Reflection;
 using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Extensions;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.WorkClasses;
 
 #endregion
 

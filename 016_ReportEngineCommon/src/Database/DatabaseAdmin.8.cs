@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Logging;
-using ReportEngine.Common.Report;
 
 namespace ReportEngine.Common.Database
 {

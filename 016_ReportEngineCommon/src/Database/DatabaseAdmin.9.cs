@@ -171,15 +171,15 @@ namespace ReportEngine.Common.Database
 
             sqlString.Append(") ");
 
-            DataAccess.Insert(dbConnection, sqlString.ToString(), dbTransaction: dbTransaction);
+            DataAccess.Insert(dbConnection, sqlString.ToString(), trans: dbTransaction);
         }
 
         private bool P60Required(OleDbConnection dbConnection, OleDbTransaction dbTransaction, int employeeNo, int taxYear)
         {
-            int activeStatus = DataAccess.SelectId(dbConnection, "SELECT ActiveStatus From Employees WHERE EmployeeNo = " + employeeNo, dbTransaction: dbTransaction);
+            int activeStatus = DataAccess.SelectId(dbConnection, "SELECT ActiveStatus From Employees WHERE EmployeeNo = " + employeeNo, trans: dbTransaction);
             // Without a finish date the default is DateTime.MaxValue, which is never on or before
             // the cut-off, so such an employee always needs a P60.
-            DateTime finishDate = DataAccess.SelectDate(dbConnection, "SELECT FinishDate From Employees WHERE EmployeeNo = " + employeeNo, DateTime.MaxValue, dbTransaction: dbTransaction);
+            DateTime finishDate = DataAccess.SelectDate(dbConnection, "SELECT FinishDate From Employees WHERE EmployeeNo = " + employeeNo, DateTime.MaxValue, trans: dbTransaction);
 
             // The cut-off is 4 April after the tax year ends, e.g. tax year 2023 gives 4 April
             // 2024. A leaver (ActiveStatus above 1) who finished on or before that date gets no
@@ -198,7 +198,7 @@ namespace ReportEngine.Common.Database
             // A single space is the indicator when there was no week 53 run or the pay frequency
             // is not one of the listed codes.
             string week53Ind = " ";
-            bool week53Run = DataAccess.SelectBool(dbConnection, "SELECT Week53Run FROM Employees WHERE EmployeeNo = " + employeeNo, false, dbTransaction: dbTransaction);
+            bool week53Run = DataAccess.SelectBool(dbConnection, "SELECT Week53Run FROM Employees WHERE EmployeeNo = " + employeeNo, false, trans: dbTransaction);
             if (week53Run)
             {
                 string payPeriod = P60CurrentPayFrequency(dbConnection, dbTransaction, employeeNo);
@@ -225,7 +225,7 @@ namespace ReportEngine.Common.Database
 
         private string P60CurrentPayFrequency(OleDbConnection dbConnection, OleDbTransaction dbTransaction, int employeeNo)
         {
-            return DataAccess.SelectString(dbConnection, "SELECT CurrentPayFrequency FROM Employees WHERE EmployeeNo = " + employeeNo, "", dbTransaction: dbTransaction);
+            return DataAccess.SelectString(dbConnection, "SELECT CurrentPayFrequency FROM Employees WHERE EmployeeNo = " + employeeNo, "", trans: dbTransaction);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ namespace ReportEngine.Common.Enums
       Active = 1,
       P45ThisMonth,
       P45PreviousMonth,
-      P45PreviousYear
+      P45PreviousYear,
+      Leaver = 5,
    }
 }

@@ -104,5 +104,12 @@ namespace ReportEngine.Common.Enums
         /// Teachers Pension Employer element
         /// </summary>
         TeachersPensionER = 28,
+
+        Pension = 17,
+        AutoEnrolmentPension = 18,
+        AttachmentOfEarnings = 19,
+        SalarySacrifice = 20,
+        SalarySacrificePension = 21,
+        Loan = 22,
     }
 }

@@ -20,6 +20,7 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// No prerequisites required
         /// </summary>
-        None = 2
+        None = 2,
+        User = 3,
     }
 }

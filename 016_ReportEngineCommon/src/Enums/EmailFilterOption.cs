@@ -22,6 +22,14 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Employees without email. Used to create PDF versions since they cannot be emailed.
         /// </summary>
-        Employees_Without_Email = 2
+        Employees_Without_Email = 2,
+        Both = 3,
+        Either = 4,
+        No = 5,
+        OnlyWithEmailAddress = 6,
+        OnlyWithNoEmailAddress = 7,
+        Published = 8,
+        UnPublished = 9,
+        Yes = 10,
     }
 }

@@ -19,6 +19,9 @@ namespace ReportEngine.Common.Enums
         /// To the Disk.
         /// </summary>
         [Description("Disk File")]
-        Disk = 1
+        Disk = 1,
+        Preview = App,
+        File = Disk,
+        Path = Disk,
     }
 }

@@ -56,6 +56,8 @@ namespace ReportEngine.Common.Enums
         /// Separated Values format.
         /// </summary>
         [Description("Separated Values (.csv)")]
-        CSV = 7
+        CSV = 7,
+        Unknown = PDF,
+        EncryptedPDF = PasswordProtectedPDF,
     }
 }

@@ -20,6 +20,13 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Both Leavers and Current employees.
         /// </summary>
-        L = 2
+        L = 2,
+        Exclude = N,
+        ExcludeLeavers = N,
+        Leavers = L,
+        LeaversInclude = Y,
+        No = N,
+        None = 3,
+        Zero = 4,
     }
 }

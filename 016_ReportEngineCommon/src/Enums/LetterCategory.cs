@@ -22,5 +22,8 @@ namespace ReportEngine.Common.Enums
         /// Only letters not yet published; members number implicitly, so add new ones at the end.
         /// </summary>
         Unpublished_Letters,
+        All = All_Letters,
+        NotSent = Unpublished_Letters,
+        Sent = Published_Letters,
     }
 }

@@ -16,6 +16,8 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Monthly payments not required.
         /// </summary>
-        P = 1
+        P = 1,
+        Employees = 2,
+        NoIncludeHistory = 3,
     }
 }

@@ -16,6 +16,7 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Duplicate copies on Printer Trays
         /// </summary>
-        P = 1
+        P = 1,
+        Off = 2,
     }
 }

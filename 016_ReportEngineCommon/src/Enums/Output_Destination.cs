@@ -48,6 +48,17 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Output written to disk.
         /// </summary>
-        DiskOS = 666
+        DiskOS = 666,
+        Earnie = 667,
+        Email = DiskEmail,
+        File = Export,
+        PDF = 668,
+        RTI_XML = 669,
+        Screen = Preview,
+        FILE = Export,
+        SCREEN = Preview,
+        PRINTER = Printer,
+        EMAIL = DiskEmail,
+        FILEANDPRINTER = 670,
     }
 }

@@ -36,6 +36,10 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// File type is XLS.
         /// </summary>
-        XLS = 6
+        XLS = 6,
+        Email = 7,
+        WORD = Word,
+        TEXT = TXT,
+        EXCEL = XLS,
     }
 }

@@ -49,6 +49,7 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Output for unspecified OEM customer
         /// </summary>
-        PackageUNKNOWN = 99
+        PackageUNKNOWN = 99,
+        Obvezo = 100,
     }
 }

@@ -35,6 +35,10 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Publish MyEPayWindowPDFs.
         /// </summary>
-        MyEpayWindow = 5
+        MyEpayWindow = 5,
+        Email = EmailPayslips,
+        EpayWindowSingleFile = 6,
+        OpenSpaceSingleFile = 7,
+        PDFOneFilePerEmployee = 8,
     }
 }

@@ -119,6 +119,37 @@ namespace ReportEngine.Common.Enums
         /// <summary>
         /// Reports to print/export/view and are flagged as 'Special' as they have a non-standard default to the PDF setting.  E.g. 'active mailshots instead of printing; open space reports saving as PDF output.
         /// </summary>
-        Special = 100
+        Special = 100,
+        AccountsPayablePayment = 101,
+        Advanced = 102,
+        Banking = BACS,
+        CompanyBacs = CompanyBACS,
+        ConnectedReport = 103,
+        DEOSummary = 104,
+        Department = 105,
+        Earnie = 106,
+        Employees = Employee,
+        FaxCover = 107,
+        FaxHeaderSheet = 108,
+        Misc = Other,
+        MontlyAccounting = 109,
+        MultiPeriodPayDedsSummary = 110,
+        MultiPeriodPayrollSummary = 111,
+        MultiPeriodPayrollSummaryByDept = 112,
+        MultiPeriodSSPSMPSummary = 113,
+        Multiperiod = Multi,
+        Overtime = 114,
+        P60 = P14,
+        PDF = 115,
+        PandP = 116,
+        Payroll = 117,
+        PayrollDocuments = 118,
+        Period = 119,
+        ReportEngine = 120,
+        SUMMARY = Summary,
+        Schedule = 121,
+        Stakeholder = Pension,
+        Support = 122,
+        Tabular = 123,
     }
 }

@@ -17,7 +17,7 @@ namespace ReportEngine.Common.Forms
     {
         public enum FormatPickerButtonClicked
         {
-            btnNotClicked = 0, btnOK, btnCancel
+            btnNotClicked = 0, btnOK, btnCancel, Ok = btnOK
         } ;
 
         FormatPickerButtonClicked _button_clicked;

@@ -23,6 +23,11 @@ namespace SQLCommandBuilder
         SQLCommandBuilder AddCondition(string logic, string condition);
 
         /// <summary>
+        /// Condition clause applied to a free expression.
+        /// </summary>
+        SQLCommandBuilder AddCondition(string logic, string expression, string clause);
+
+        /// <summary>
         /// Condition applied to source.field.
         /// </summary>
         SQLCommandBuilder AddCondition(string logic, string source, string field, string condition);

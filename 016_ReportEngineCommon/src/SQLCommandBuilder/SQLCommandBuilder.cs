@@ -3,70 +3,6 @@ using System.Text;
 
 namespace SQLCommandBuilder
 {
-    /// <summary>
-    /// Each clause interface exposes the same builder instance, so Clear on it resets only that one
-    /// clause and returns the whole builder for chaining.
-    /// </summary>
-    interface ISelectClause
-    {
-        new SQLCommandBuilder Clear();
-
-        new string Value
-        {
-            get;
-            set;
-        }
-    }
-    interface IFromClause
-    {
-        new SQLCommandBuilder Clear();
-
-        new string Value
-        {
-            get;
-            set;
-        }
-    }
-    interface IWhereClause
-    {
-        new SQLCommandBuilder Clear();
-
-        new string Value
-        {
-            get;
-            set;
-        }
-    }
-    interface IGroupByClause
-    {
-        new SQLCommandBuilder Clear();
-
-        new string Value
-        {
-            get;
-            set;
-        }
-    }
-    interface IHavingClause
-    {
-        new SQLCommandBuilder Clear();
-
-        new string Value
-        {
-            get;
-            set;
-        }
-    }
-    interface IOrderByClause
-    {
-        new SQLCommandBuilder Clear();
-
-        new string Value
-        {
-            get;
-            set;
-        }
-    }
     internal class SQLCommandBuilder: ISelectClause, IFromClause, IWhereClause, IGroupByClause, IHavingClause, IOrderByClause
     {
         /// <summary>
@@ -346,6 +282,12 @@ namespace SQLCommandBuilder
         {
             bool valid = true;
             return AddWhereClause(ref valid, logic, null, "", condition, null, null);
+        }
+
+        public SQLCommandBuilder AddCondition(string logic, string expression, string clause)
+        {
+            bool valid = true;
+            return AddWhereClause(ref valid, logic, null, expression, clause, null, null);
         }
 
         public SQLCommandBuilder AddCondition(string logic, string source, string field, string condition)

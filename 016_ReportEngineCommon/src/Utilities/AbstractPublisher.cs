@@ -8,7 +8,6 @@ using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
 using ReportEngine.Common.Forms;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.Settings;
 using ReportEngine.Common.Logging;
 using System.Reflection;
 using System.Data;

@@ -1,7 +1,6 @@
 using System;
 using CDO;
 using vbSendMail;
-using ReportEngine.Common.Settings;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
@@ -113,6 +112,50 @@ namespace ReportEngine.Common.Utilities
                 // configuration and message.
                 CDOConfig = null;
                 EmailMessage = null;
+            }
+        }
+
+        /// <summary>
+        /// Sends through vbSendMail, which reports back through the Status, Progress, SendSuccesful
+        /// and SendFailed events. Exceptions are logged and rethrown.
+        /// </summary>
+        public void Send(String userName, String password, String smtpServer, String port, EmailMessage emailToSend)
+        {
+            try
+            {
+                if (SendMail == null)
+                {
+                    SendMail = new clsSendMail();
+                    SendMail.Status += SendMail_Status;
+                    SendMail.Progress += SendMail_Progress;
+                    SendMail.SendSuccesful += SendMail_SendSuccesful;
+                    SendMail.SendFailed += SendMail_SendFailed;
+                    SendMailInitialised = true;
+                }
+
+                SendMail.SMTPHost = smtpServer;
+                SendMail.SMTPPort = Convert.ToInt32(port);
+                SendMail.UseAuthentication = emailToSend.UseAuthentication;
+                SendMail.Username = userName;
+                SendMail.Password = password;
+                SendMail.From = emailToSend.FromEmail;
+                SendMail.FromDisplayName = emailToSend.FromName;
+                SendMail.Recipient = emailToSend.RecipientEmail;
+                SendMail.RecipientDisplayName = emailToSend.RecipientName;
+                SendMail.CcRecipient = emailToSend.CCEmail;
+                SendMail.BccRecipient = emailToSend.BCCEmail;
+                SendMail.Subject = emailToSend.Subject;
+                SendMail.Message = emailToSend.Body;
+                SendMail.Attachment = emailToSend.AttachmentPath;
+                SendMail.Priority = (System.Net.Mail.MailPriority)Enum.Parse(typeof(System.Net.Mail.MailPriority), emailToSend.SendPriority.ToString());
+                SendMail.Receipt = emailToSend.NeedsReceipt;
+
+                SendMail.Send();
+            }
+            catch (Exception exception)
+            {
+                Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, exception, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
+                throw;
             }
         }
 

@@ -26,6 +26,7 @@ using ReportEngine.Common.Utilities;
 using ReportEngine.Common.Forms;
 using ReportEngine.Utilities;
 using ReportEngineCommon.Utilities;
+using PayrollProduct = ReportEngine.Common.Enums.Product;
 
 namespace ReportEngine.Common.Utilities
 {

@@ -28,7 +28,7 @@ namespace ReportEngine.Common.Utilities
 		/// Builds a list of value/description pairs for every member of the enum type, in
 		/// declaration order; a non-enum type fails in Enum.GetValues.
 		/// </summary>
-		public static IList ToList(Type type)
+		public static IList ToList(this Type type)
 		{
 			if (type == null) throw new ArgumentNullException("type");
 

@@ -33,6 +33,24 @@ namespace ReportEngine.Common.Utilities
             IncludeOptionalTables = false;
         }
 
+        /// <summary>
+        /// Bool value indicating whether the statement's own select fields stand as written
+        /// </summary>
+        public bool OverrideSelectFields { get; set; }
+
+        /// <summary>
+        /// joins marks a statement whose joined tables are optional ones (IncludeOptionalTables).
+        /// </summary>
+        public SQLStatement(DBType dBase, string key, string sql, bool includeWhere = false, bool includeOptionalTables = false, bool joins = false, bool overrideSelectFields = false)
+        {
+            DBase = dBase;
+            SQL = sql;
+            Key = key;
+            IncludeWhere = includeWhere;
+            IncludeOptionalTables = includeOptionalTables || joins;
+            OverrideSelectFields = overrideSelectFields;
+        }
+
         public SQLStatement(DBType dBase, string key, string sql, bool includeWhere)
         {
             DBase = dBase;

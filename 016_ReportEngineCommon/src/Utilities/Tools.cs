@@ -20,7 +20,6 @@ using ReportEngine.Common.Database;
 using Logger = ReportEngine.Common.Logging.Logger;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.Enums;
-using ReportEngine.Common.EBCompatibility.VBC;
 
 namespace ReportEngine.Common.Utilities
 {
@@ -362,7 +361,7 @@ namespace ReportEngine.Common.Utilities
       /// Several types share a namespace: Cheque with Credits, Pension with Summary. Unlisted types
       /// give null.
       /// </summary>
-      public static string GetReportTypeNamespace(ReportType type)
+      public static string GetReportTypeNamespace(this ReportType type)
       {
          switch (type)
          {
@@ -410,7 +409,7 @@ namespace ReportEngine.Common.Utilities
       /// </summary>
       /// <param name="inputString"></param>
       /// <returns></returns>
-      public static string GetSafeFileName(string inputString)
+      public static string GetSafeFileName(this string inputString)
       {
          string[] safeString = new string[] { "-", ":", "(", ")", ",", "{", "}", " ", "&" };
          // A null input gives an empty string. Only the listed strings are removed, e.g. "Pay Run
@@ -449,7 +448,7 @@ namespace ReportEngine.Common.Utilities
       /// </summary>
       /// <param name="inputString"></param>
       /// <returns></returns>
-      public static string GetSafeClassName(string inputString)
+      public static string GetSafeClassName(this string inputString)
       {
          string[] safeString = new string[] { "-", ":", "(", ")", ",", "{", "}", "&" };
          StringBuilder theBuilder = new StringBuilder(inputString);

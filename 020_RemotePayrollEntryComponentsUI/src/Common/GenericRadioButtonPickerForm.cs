@@ -428,5 +428,5 @@ namespace RemotePayrollEntryComponents.UI.Common
         }
     } // end control
 
-    public enum RadioButtonPickerFormIcon {Default, Question, Warning, Information};
+    public enum RadioButtonPickerFormIcon {Default, Question, Warning, Information, None};
 }

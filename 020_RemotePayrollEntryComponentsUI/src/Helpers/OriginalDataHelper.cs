@@ -394,7 +394,7 @@ namespace RemotePayrollEntryComponents.UI.Helpers
             /// property are always kept. It returns the item at returnIndex, or null when there is
             /// no original data, no empId, no list, or too few matches.
             /// </summary>
-            public object GetOriginalValueByCriteria<TSource>(PayrollDao _dao, String empId, Object currentVal, Object mainObject, String mainProperty, int returnIndex,Func<TSource, bool> func, bool isStandard)
+            public object GetOriginalValueByCriteria<TSource>(IPayrollDao _dao, String empId, Object currentVal, Object mainObject, String mainProperty, int returnIndex,Func<TSource, bool> func, bool isStandard)
             {
                 
                 if (_origDao == null)

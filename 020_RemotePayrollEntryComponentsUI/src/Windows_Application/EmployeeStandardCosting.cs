@@ -245,7 +245,7 @@ namespace RemotePayrollEntryComponents.UI.Windows_Application
                     }
                     else
                     {
-                        DevExpress.XtraEditors.ComboBoxEdit cboAccountGroups = (DevExpress.XtraEditors.ComboBoxEdit)((EmployeeStandardCostingAccGrpsCbo)_accountGroupsControl.Control).FlattenChildren().Where(x => x.Name == "cboAccountGroups").SingleOrDefault();
+                        DevExpress.XtraEditors.ComboBoxEdit cboAccountGroups = (DevExpress.XtraEditors.ComboBoxEdit)OriginalDataHelper.FlattenChildren((EmployeeStandardCostingAccGrpsCbo)_accountGroupsControl.Control).Where(x => x.Name == "cboAccountGroups").SingleOrDefault();
                         agid = ((AccountGroup)(cboAccountGroups.SelectedItem)).AGID;
                     }
                     // agid stays at its -1 start when the grid row's AGID text does not parse, so

@@ -3,14 +3,26 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using MELRIRIA.Utilities;
+using Enums = MELRIRIA.Utilities.Enums;
 
 namespace MELRIRIA.OpenSpace
 {
     [ClassInterface(ClassInterfaceType.AutoDual)]
     [Guid("AFB3496F-DA4C-3B3F-9130-6AD969133F47")]
     [ComVisible(true)]
+    [ComSourceInterfaces(typeof(IController))]
     public class Controller
     {
+        [ComVisible(false)]
+        public delegate void DocumentUploadedEvent(Document document);
+        [ComVisible(false)]
+        public delegate void ProgressEvent(int percentage);
+
+        /// <summary>Raised through IController when a document has been uploaded.</summary>
+        public event DocumentUploadedEvent OpenSpaceDocumentUploadedEvent;
+        /// <summary>Raised through IController with the share of the client's documents sent.</summary>
+        public event ProgressEvent OpenSpaceProgressEvent;
+
         #region Imports
         [DllImport("wininet.dll")]
         private static extern bool InternetGetConnectedState(out int description, int reservedValue);
@@ -169,6 +181,7 @@ namespace MELRIRIA.OpenSpace
                 Guid approvalId = System.Guid.NewGuid();
                 string approvalType="Generic approval";
                 int noOfFiles = client.Documents.Count;
+                int sentFiles = 0;
 
                 if (!isSilent)
                 {
@@ -262,6 +275,8 @@ namespace MELRIRIA.OpenSpace
                             document.UploadedBy = OpenSpaceAccount.OpenSpaceUserName;
                             document.UploadedByAccount = OpenSpaceAccount.OpenSpaceUserName;
                             document.UploadDate = DateTime.Now;
+                            if (OpenSpaceDocumentUploadedEvent != null)
+                                OpenSpaceDocumentUploadedEvent(document);
                             break;
                         }
                         else if (k < retries - 1)
@@ -275,6 +290,8 @@ namespace MELRIRIA.OpenSpace
                     }
 
                     client.Documents.Clear();
+                    if (OpenSpaceProgressEvent != null)
+                        OpenSpaceProgressEvent(++sentFiles * 100 / noOfFiles);
                     if (noOfFiles > 1)
                     {
                         //Send comms if there were multiple files in the upload transaction
@@ -882,7 +899,7 @@ namespace MELRIRIA.OpenSpace
                 deleteRequest.PartnerIdentifier = "";
                 deleteRequest.Password = OpenSpaceAccount.OpenSpacePassword;
                 deleteRequest.Username = OpenSpaceAccount.OpenSpaceUserName;
-                OpenSpaceService.DeleteResult deleteResult = openSpace.DeleteFile(deleteRequest);
+                OpenSpaceService.DeleteRequestResult deleteResult = openSpace.DeleteFile(deleteRequest);
 
                 if (deleteResult.DeletionSuccessful == true)
                 {

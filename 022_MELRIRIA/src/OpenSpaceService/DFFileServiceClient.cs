@@ -1,7 +1,7 @@
 namespace MELRIRIA.OpenSpaceService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class DFFileServiceClient : System.ServiceModel.ClientBase<MELRIRIA.OpenSpaceService.IDFFileService>, MELRIRIA.OpenSpaceService.IDFFileService {
+    public partial class DFFileServiceClient : System.ServiceModel.ClientBase<MELRIRIA.OpenSpaceService.IDFFileService>, MELRIRIA.OpenSpaceService.IDFFileService {
         private System.ServiceModel.ClientBase<MELRIRIA.OpenSpaceService.IDFFileService>.BeginOperationDelegate onBeginTestDelegate;
         
         private System.ServiceModel.ClientBase<MELRIRIA.OpenSpaceService.IDFFileService>.EndOperationDelegate onEndTestDelegate;

@@ -57,7 +57,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models
 
         protected internal virtual Authenticator Authenticator { get; }
 
-        protected internal override RestMethods Rest => new RestMethods();
+        protected override RestMethods Rest => new RestMethods();
 
         /// <summary>
         /// A new client is built on every access, each asking the authenticator for its current

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 using Brarozo.Payroll.Components.PublisherCore;
 using Brarozo.Payroll.Components.PublisherCore.JsonUtilities;
-using Brarozo.Payroll.Components.PublisherCore.NetUtilities;
 using Brarozo.Payroll.Components.MyePayWindowPublisher.Models.InteropInterfaces;
 
 namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models

@@ -1,21 +1,10 @@
-using CIS_Model;
-using braroZo_Framework_Model;
-using braroZo_Shared_Model;
-using braroZoPlayrollComponendtsPublisher.Models;
-using Brarozo.Payroll.Components.LogService.LogClient;
-using Brarozo.Payroll.Components.LogService.TenancyModel;
-using Brarozo.PayLogic.Shared.Utilities;
-using Brarozo.Payroll.Components.MyePayWindowPublisher.ExternalCore;
 using Brarozo.Payroll.Components.MyePayWindowPublisher.Models.InteropInterfaces;
 using Brarozo.Payroll.Components.PublisherCore;
 using Brarozo.Payroll.Components.PublisherCore.JsonUtilities;
-using braroZoRegulation.RegulationModel;
-using MonthlyFPSSubmission_Model;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using WeeklyFPSSubmission_Model;
 
 namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models
 {

@@ -7,5 +7,6 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI {
 		ShowDialog = 0,
 		HideDialogAndOK = 1,
 		HideDialogAndCancel = 2,
+		HideDialog = 3,
 	}
 }

@@ -5,5 +5,6 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI {
 	public enum DialogMode {
 		ShowList = 0,
 		ShowPrompt = 1,
+		ShowMessage = 2,
 	}
 }

@@ -188,7 +188,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI
             // responseErrorBindingSource
             // 
             responseErrorBindingSource.DataSource = typeof(MEPWError);
-            responseErrorBindingSource.Sort = "SourceType";
+            // No Sort here: Mono refuses one on this unsortable designer list; Fill() sorts the grid.
             // 
             // closeButton
             // 

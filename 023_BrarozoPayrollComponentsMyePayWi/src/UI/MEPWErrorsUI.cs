@@ -98,7 +98,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI
             // handler.
             try
             {
-                typeof(T).InvokeMember(
+                client.GetType().InvokeMember(
                     methodName,
                     BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public,
                     null,

@@ -114,12 +114,12 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI
 			Thread.Sleep(500);
 			Application.DoEvents();
 
-			if (publishUI.Send(isRetry)) { this.DialogResult = DialogResult.Yes; }
-			else { this.DialogResult = (publishUI.Cancelled ? DialogResult.Cancel : DialogResult.Ignore); }
-
-			// Set before Close so FormClosing lets this close through instead of asking the user
-			// to confirm cancelling.
+			var sent = publishUI.Send(isRetry);
+			// Set before DialogResult and Close so FormClosing lets this close through instead of
+			// asking the user to confirm cancelling (on Mono setting DialogResult already closes).
 			this.allowClose = true;
+			if (sent) { this.DialogResult = DialogResult.Yes; }
+			else { this.DialogResult = (publishUI.Cancelled ? DialogResult.Cancel : DialogResult.Ignore); }
 			this.Close();
 		}
 

@@ -206,7 +206,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI
 			{
 				// Calls a method named "OnPopulate" on the VB6 object, so that object must expose
 				// it. The .NET event fires first.
-				RunMethod<object>(vb6Caller, nameof(OnPopulate), this);
+				RunMethod<object>(vb6Caller, nameof(OnPopulate), new object[] { this });
 			}
 		}
 
@@ -215,7 +215,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI
 			OnUpdate?.Invoke(this);
 			if (vb6Caller != null)
 			{
-				RunMethod<object>(vb6Caller, nameof(OnUpdate), this);
+				RunMethod<object>(vb6Caller, nameof(OnUpdate), new object[] { this });
 			}
 		}
 

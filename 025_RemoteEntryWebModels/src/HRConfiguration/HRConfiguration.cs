@@ -27,6 +27,7 @@ namespace RemoteEntryWebModels.HRConfiguration
     public enum HRConfigDirection
     {
         HRToPayroll,
-        PayrollToHR
+        PayrollToHR,
+        RPEToHR = PayrollToHR
     }
 }

@@ -208,7 +208,8 @@ namespace RemoteEntryWebModels.Helpers
         public enum OverrideType
         {
             InBound,
-            OutBound
+            OutBound,
+            Inbound = InBound
         }
     }
 }

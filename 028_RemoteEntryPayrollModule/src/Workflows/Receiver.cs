@@ -3,7 +3,6 @@ using RemoteEntryPayrollModule.Logging;
 using RemoteEntryWebModels;
 using System;
 using System.Runtime.InteropServices;
-using static RemoteEntryWebModels.LogMessages;
 
 namespace RemoteEntryPayrollModule.Workflows
 {

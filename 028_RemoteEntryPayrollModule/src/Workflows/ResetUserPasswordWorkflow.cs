@@ -3,7 +3,6 @@ using RemoteEntryPayrollModule.Workflows.Commands;
 using RemoteEntryPayrollModule.Workflows.ProgressManager;
 using RemoteEntryWebModels;
 using System.Collections.Generic;
-using static RemoteEntryWebModels.LogMessages;
 
 namespace RemoteEntryPayrollModule.Workflows
 {

@@ -1,4 +1,3 @@
-using RemoteEntryPayrollModule.Create.ConfigReader;
 using RemoteEntryPayrollModule.Logging;
 using RemoteEntryPayrollModule.Workflows.Commands;
 using RemoteEntryPayrollModule.Workflows.ProgressManager;

@@ -28,7 +28,7 @@ namespace Brarozo.Payroll.Components.EVC.Models
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("82A41343-8DFB-4C1B-B45D-56A4ED484880")]
-    public interface IEVCEmployeePayPeriod : ISubmissionItem, ICacheableItem
+    public interface IEVCEmployeePayPeriod : ISubmissionItem, ICacheableItem, ICacheChildItem
     {
         Guid Id { get; set; }
         string EmployerId { get; set; }

@@ -340,7 +340,7 @@ namespace Brarozo.Payroll.Components.EVC.Models
     [ComVisible(true)]
     [Guid("7F8A36AC-9FD5-4A52-BAB8-68CBD9784FF8")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IEVCEmployeeYearToDate : InteropInterfaces.IEVCSubmissionItem
+    public interface IEVCEmployeeYearToDate : InteropInterfaces.IEVCSubmissionItem, ICacheableItem, ICacheChildItem
     {
         Guid Id { get; set; }
         String EmployerId { get; set; }

@@ -15,7 +15,6 @@ using ReportEngine.Common.Logging;
 using ReportEngine.Common.Forms;
 using System.Drawing;
 using ReportEngine.Common.ConvertedItems;
-using ReportEngine.Common.PublishingECM.Utilities;
 using ReportEngine.UserControls;
 using System.Runtime.InteropServices;
 using System.Reflection;

@@ -1,14 +1,7 @@
 using System;
-using DaltaRen.Business.Production;
-using DaltaRen.Business.Reference;
 using DaltaRen.Business.Utility;
-using DaltaRen.BureauRobot;
 using DaltaRen.Data.Models;
-using DaltaRen.Data.Models.Common;
-using DaltaRen.UI.Model;
 using DaltaRen.UI.Forms;
-using DaltaRen.Business.Communication;
-using DaltaRen.UI.Classes;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -22,7 +15,8 @@ namespace DaltaRen.UI.Controller.Base {
             None,
             IndivdualsTasks,
             TeamsTasks,
-            AllTasks
+            AllTasks,
+            Heading = None
         }
         public TaskSelectionTypes TaskType { get; set; }
         public string Caption { get; set; }

@@ -16,9 +16,8 @@ using DaltaRen.UI.DI;
 
 
 using DaltaRen.UI.Invocation;
-using DaltaRen.UI.Invocation.InvocationPresentation;
-using DaltaRen.UI.Invocation.InvocationProperties;
-using DaltaRen.UI.Screens;
+using static DaltaRen.UI.Invocation.InvocationPresentation;
+using static DaltaRen.UI.Invocation.InvocationProperties;
 
 using System;
 using System.Collections.Generic;
@@ -212,7 +211,7 @@ namespace DaltaRen.UI.Controller.Base
 			var invocationProvider = dataSourceInfo.ProviderType;
 			var providerProperties = dataSourceInfo.ConnectionProperties;
 
-			switch (invocationProvider)
+			switch ((InvocationDataProviders)invocationProvider)
 			{
 				case InvocationDataProviders.Mock:
 					provider = null;

@@ -9,27 +9,19 @@ using System.Threading.Tasks;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraLayout;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraGrid.Selection;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Menu;
-using DevExpress.XtraGrid.Editors;
 using DevExpress.XtraWaitForm;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTab;
 
 using DaltaRen.UI.Controls.Interfaces;
 using DaltaRen.UI.Controls.EventArguments;
 using DaltaRen.Business.Utility;
-using DaltaRen.UI.Dialogues;
 using DaltaRen.Data.Models.Enums;
 using DevExpress.Data;
 namespace DaltaRen.UI.Controls.Base

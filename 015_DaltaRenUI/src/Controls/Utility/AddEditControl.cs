@@ -469,7 +469,7 @@ namespace DaltaRen.UI.Controls.Utility
             // Exact, case-sensitive match against every item, including the one being edited.
             return !Items.Exists(i => i.Name == name);
         }
-        internal void SetAddOnlyMode(bool addOnly)
+        internal void SetAddOnlyMode(bool addOnly = true)
         {
             SetAddMode(addOnly);
         }

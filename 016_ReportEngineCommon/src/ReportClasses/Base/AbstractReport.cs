@@ -21,7 +21,7 @@ using ReportEngine.Common.Forms;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.ReportClasses.AdvancedReports;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Delegates;
+using static ReportEngine.Common.Utilities.Delegates;
 using ReportEngineCommon.Utilities;
 using SQLCommandBuilder;
 

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using Microsoft.Reporting.WinForms;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Delegates;
+using static ReportEngine.Common.Utilities.Delegates;
 
 namespace ReportEngine.Common.ReportClasses.Base
 {

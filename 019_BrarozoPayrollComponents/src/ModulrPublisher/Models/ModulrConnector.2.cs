@@ -52,7 +52,7 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.Models
         public override Response Post(ISubmission submission)
         {
             MessageLoggerExtensions.LogProgress($"Sending {submission.GetSubmissionItems().Count()} new {submission.GetType().Name} to service...", MessageLogger);
-            var response = Rest.Post(submission.Url, submission.Content, HttpClient, Scheme.Basic);
+            var response = Rest.Post(submission.Url, (HttpContent)submission.Content, HttpClient, Scheme.Basic);
             // IsValid on this wrapper drives the Success or Failed wording.
             var responseContent = new Response(response.StatusCode, response.ContentString(), null);
             MessageLoggerExtensions.LogProgress(

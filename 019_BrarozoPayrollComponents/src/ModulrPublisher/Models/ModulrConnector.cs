@@ -23,7 +23,7 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.Models
         /// </summary>
         public static IDictionary<string, string[]> ValidationErrors(this Brarozo.Payroll.Components.PublisherCore.Response source)
         {
-            var textInfo = new CultureInfo("en-UK", false).TextInfo;
+            var textInfo = new CultureInfo("en-GB", false).TextInfo;
             var rootErrors = JsonConvert.DeserializeObject<List<ModulrProblemDetail>>(source.Content);
             var fieldErrors = from it in rootErrors
                               where !it.Field.Contains("[")

@@ -1,6 +1,5 @@
 using Brarozo.Payroll.Components.ModulrPublisher.Models;
 using Brarozo.Payroll.Components.ModulrPublisher.Models.Enums;
-using Brarozo.Payroll.Components.ModulrPublisher.Models.Interfaces;
 using Brarozo.Payroll.Components.ModulrPublisher.UI.InteropInterfaces;
 using Brarozo.Payroll.Components.PublisherCore;
 using System;
@@ -171,14 +170,14 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.UI
         }
 
         /// <summary>
-        /// Binding uses the static type T. For an object-typed COM caller this is an IDispatch
-        /// late-bound call. A failure is shown to the user and is not rethrown.
+        /// Binding uses the caller's runtime type; for a COM caller this is an IDispatch late-bound
+        /// call. A failure is shown to the user and is not rethrown.
         /// </summary>
         protected void RunMethod<T>(T client, string methodName, object[] args)
         {
             try
             {
-                typeof(T).InvokeMember(methodName, BindingFlags.Public | BindingFlags.InvokeMethod | BindingFlags.Instance, null, client, args);
+                client.GetType().InvokeMember(methodName, BindingFlags.Public | BindingFlags.InvokeMethod | BindingFlags.Instance, null, client, args);
             }
             catch (Exception ex)
             {

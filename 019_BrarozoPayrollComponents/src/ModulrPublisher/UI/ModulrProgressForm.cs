@@ -106,10 +106,11 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.UI
 
             // Yes means sent, Cancel means the user cancelled, and No means it failed otherwise.
             // The host reads this through ShowDialog.
-            DialogResult = publishUI.Send(isRetry) ? DialogResult.Yes : (publishUI.Cancelled ? DialogResult.Cancel : DialogResult.No);
-            // Lets the Close below through; FormClosing blocks user-initiated closes until this is
-            // set.
+            var result = publishUI.Send(isRetry) ? DialogResult.Yes : (publishUI.Cancelled ? DialogResult.Cancel : DialogResult.No);
+            // Lets the closes below through (on Mono setting DialogResult already closes);
+            // FormClosing blocks user-initiated closes until this is set.
             allowClose = true;
+            DialogResult = result;
             Close();
         }
 

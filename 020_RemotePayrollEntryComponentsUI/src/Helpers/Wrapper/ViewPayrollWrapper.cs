@@ -226,7 +226,7 @@ namespace RemotePayrollEntryComponents.UI.Helpers.Wrapper
         */
         private RPE CONTROL()
         {
-            return (RemotePayrollEntryComponents.RPE)vpform;            // cast to the correct control type
+            return (RemotePayrollEntryComponents.UI.RPE)vpform;            // cast to the correct control type
         }
 
         #region Properties

@@ -7,7 +7,6 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models.Properties
     using System.Configuration;
     using System.Reflection;
 
-    using Brarozo.Payroll.Components.MyePayWindowPublisher.Authentication;
     using Brarozo.Payroll.Components.PublisherCore;
 
     using static System.Configuration.ConfigurationManager;

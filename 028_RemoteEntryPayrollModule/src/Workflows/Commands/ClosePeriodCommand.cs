@@ -1,5 +1,6 @@
 using RemoteEntryPayrollModule.Logging;
 using RemoteEntryPayrollModule.Workflows.ProgressManager;
+using RemoteEntryWebModels;
 using System.Threading.Tasks;
 
 namespace RemoteEntryPayrollModule.Workflows.Commands

@@ -23,8 +23,7 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
 
         public string GetErrorMessage()
         {
-            // Throws if the receiver or its returned data is null.
-            return this.Receiver.HRServiceReturnedData.APIResponseErrorMessage;
+            return this.Receiver?.HRServiceReturnedData?.APIResponseErrorMessage;
         }
     }
 }

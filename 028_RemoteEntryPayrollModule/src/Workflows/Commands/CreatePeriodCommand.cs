@@ -44,12 +44,10 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
         /// <returns>true if successful, else false</returns>
         public override async Task<bool> Execute(IProgressManager progressManager, Logger logger)
         {
-            // The period is built from the command's own PID, which can differ from the PID on the
-            // receiver's payroll.
-            PayrollPeriod period = CreateBasePeriod();
             // Runs before the null check, so a null receiver throws here rather than being logged
             // below.
             UpdateReceiver();
+            PayrollPeriod period = CreateBasePeriod();
 
             if (Receiver == null || Receiver.Payroll == null)
             {
@@ -77,7 +75,7 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
                 PayrollDate = this.PayrollDate,
                 PeriodNo = this.PeriodNo,
                 PayFrequency = Utils.ConvertPayFrequency(this.PayFrequency),
-                PID = this.PID,
+                PID = this.Receiver.Payroll.PID,
                 TaxYear = this.TaxYear
             };
         }

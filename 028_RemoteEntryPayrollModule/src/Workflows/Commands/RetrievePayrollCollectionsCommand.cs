@@ -87,7 +87,7 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
                 this.Receiver.Payroll = payrolls.FirstOrDefault(p => p.PID == Pid);
                 if (this.Receiver.Payroll == null)
                 {
-                    logger?.LogMessage("payroll not found",logType:LogType.Warning);
+                    logger?.LogMessage("payroll not found",logLevel:LogType.Warning);
                     // When the PID is not among the user's payrolls, a bare payroll with it is
                     // kept so the loads below still have a target.
                     this.Receiver.Payroll = new Payroll();

@@ -1,10 +1,8 @@
-using RemoteEntryPayrollModule.Workflows.Events;
 using RemoteEntryPayrollModule.Workflows.ProgressManager;
 using RemoteEntryWebModels;
 using RemoteEntryWebModels.Logging;
 using System;
 using System.Threading.Tasks;
-using RemoteEntryPayrollModule.Events;
 using RemoteEntryPayrollModule;
 using RemoteEntryPayrollModule.Helpers;
 using System.Windows.Forms;

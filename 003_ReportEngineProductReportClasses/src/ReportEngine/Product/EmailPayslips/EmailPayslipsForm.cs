@@ -1,5 +1,5 @@
 using ReportEngine.Common.Utilities;
-using ReportEngine.Common.Utilities.Delegates;
+using static ReportEngine.Common.Utilities.Delegates;
 using Microsoft.Reporting.WinForms;
 using System;
 using System.Reflection;
@@ -17,7 +17,6 @@ using ReportEngine.Common.Forms;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.ConvertedItems;
-using ReportEngine.Common.Globalisation;
 using ReportEngine.Common.ReportClasses.Base;
 using System.Collections.Generic;
 using System.Linq;

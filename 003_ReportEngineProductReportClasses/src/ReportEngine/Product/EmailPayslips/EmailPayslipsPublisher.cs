@@ -6,10 +6,8 @@ using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Logging;
-using ReportEngine.Common.References;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
-using ReportEngine.Product.ReportClasses.Payslip;
 
 namespace ReportEngine.Product.EmailPayslips
 {

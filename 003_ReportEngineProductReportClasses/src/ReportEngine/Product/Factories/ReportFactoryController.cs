@@ -8,8 +8,6 @@ using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.Factories;
 using ReportEngine.Product.ReportClasses;
-using ReportEngine.Product.ReportClasses.WebQuickReports;
-using ReportEngine.Common.References;
 
 namespace ReportEngine.Product.Factories
 {

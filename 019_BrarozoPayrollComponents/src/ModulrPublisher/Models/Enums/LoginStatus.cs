@@ -6,6 +6,7 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.Models.Enums
 	public enum LoginStatus
 	{
 		Success,
-		Failure
+		Failure,
+		Invalid = Failure
 	}
 }

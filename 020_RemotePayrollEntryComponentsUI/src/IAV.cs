@@ -1,0 +1,80 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using RemotePayrollEntryComponents.Dao;
+
+namespace RemotePayrollEntryComponents.UI
+{
+    /// <summary>
+    /// Import pass phrase entry for one file. AuthCompletedEvent carries the pass phrase, or
+    /// success false on Cancel; the file is opened with it by the caller.
+    /// </summary>
+    public class IAV : UserControl, IImportAuthView
+    {
+        public delegate void AuthComplete(string password, bool authSuccess);
+        public event AuthComplete AuthCompletedEvent;
+
+        private Label lblTitle;
+        private TextBox txtPassword;
+        private Button btnOK;
+        private Button btnCancel;
+
+        public IAV() : this(null, null)
+        {
+        }
+
+        public IAV(string fileName, IPayrollDao dao)
+        {
+            InitializeComponent();
+        }
+
+        public string Password { get { return txtPassword.Text; } }
+
+        public void InitView(string fileName)
+        {
+            lblTitle.Text = "Enter the pass phrase for " + Path.GetFileName(fileName ?? "");
+            txtPassword.Text = "";
+        }
+
+        public void ShowErrorMessage(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            MessageBox.Show(message, caption, buttons, icon);
+        }
+
+        internal void FillParent()
+        {
+            this.Left = (this.Parent.Width - this.Width) / 2;
+            this.Top = (this.Parent.Height - this.Height) / 2;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (String.IsNullOrWhiteSpace(Password))
+            {
+                ShowErrorMessage("Please enter the pass phrase.", "Import", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            AuthCompletedEvent?.Invoke(Password, true);
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            AuthCompletedEvent?.Invoke(null, false);
+        }
+
+        private void InitializeComponent()
+        {
+            lblTitle = new Label { Location = new Point(12, 12), Size = new Size(336, 20) };
+            txtPassword = new TextBox { Name = "txtPassword", UseSystemPasswordChar = true, Location = new Point(12, 40), Size = new Size(336, 20) };
+            btnOK = new Button { Name = "btnOK", Text = "OK", Location = new Point(192, 72) };
+            btnCancel = new Button { Name = "btnCancel", Text = "Cancel", Location = new Point(273, 72) };
+            btnOK.Click += btnOK_Click;
+            btnCancel.Click += btnCancel_Click;
+            Controls.AddRange(new Control[] { lblTitle, txtPassword, btnOK, btnCancel });
+            BackColor = Color.White;
+            Size = new Size(360, 108);
+            Name = "IAV";
+        }
+    }
+}

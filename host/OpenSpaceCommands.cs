@@ -1,0 +1,211 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using MELRIRIA.OpenSpace;
+using MELRIRIA.OpenSpaceService;
+
+namespace Host
+{
+    /// <summary>
+    /// The OpenSpace document portal jobs (022), as the payroll application runs them through
+    /// MELRIRIA.OpenSpace.Controller, against the replacement file service (stubs/OpenSpaceServer).
+    /// The service is started in-process at the input's WebAddress, keeping its store in
+    /// openspace-server-store.xml, unless one is running there already. Input: an XML file (see
+    /// host/examples/openspace); the endpoint binding is Bindings.xml beside Host.exe, and the
+    /// config's client endpoint (Host.exe.config) serves the calls made without it.
+    /// </summary>
+    public static class OpenSpaceCommands
+    {
+        private const string StoreFile = "openspace-server-store.xml";
+
+        /// <summary>openspace-login &lt;input.xml&gt;: log-in test and site status.</summary>
+        public static int Login(string[] args)
+        {
+            var input = XElement.Load(Program.Arg(args, 0));
+            using (StartServer(input))
+            {
+                var controller = Create(input, false);
+                Console.WriteLine("LoginTest: " + controller.LoginTest());
+                var site = controller.CheckSiteStatus();
+                Console.WriteLine("Site status: {0} ({1})", site.Status, site.StatusDescription);
+                Console.WriteLine("Site reachable: " + controller.OpenSpaceSiteReachable());
+                return PrintErrors(input);
+            }
+        }
+
+        /// <summary>openspace-clients &lt;input.xml&gt;: create the client, add its users, list clients and users, delete the users marked Delete.</summary>
+        public static int Clients(string[] args)
+        {
+            var input = XElement.Load(Program.Arg(args, 0));
+            using (StartServer(input))
+            {
+                var controller = Create(input, true);
+                var client = (Client)controller.OpenSpaceAccount.Clients[0];
+                var companyId = controller.CreateClient(client.ClientInternalID);
+                Console.WriteLine("CreateClient {0}: {1}", client.ClientVisibleID, companyId == "" ? "(failed)" : companyId);
+                var users = input.Element("Client").Elements("User").Select(u => new ClientUser
+                {
+                    Forename = (string)u.Attribute("Forename"), Surname = (string)u.Attribute("Surname"), Email = (string)u.Attribute("Email"),
+                    ReceiveNotifications = (bool?)u.Attribute("ReceiveNotifications") ?? false
+                }).ToList();
+                controller.AddClientUser(new ArrayList(users), client.ClientInternalID);
+                Console.WriteLine("Clients:");
+                foreach (Client c in controller.GetClientInfo() ?? new ArrayList())
+                    Console.WriteLine("  {0} {1} internal {2} company {3}", c.ClientVisibleID, c.ClientName, c.ClientInternalID, c.ClientCompanyIdentifier);
+                var listed = PrintUsers(controller, client.ClientVisibleID);
+                var delete = input.Element("Client").Elements("User").Where(u => (bool?)u.Attribute("Delete") == true).Select(u => (string)u.Attribute("Email")).ToList();
+                if (delete.Count > 0)
+                {
+                    var gone = listed.Where(u => delete.Contains(u.Email)).Select(u => new ClientUser { ID = u.Id.ToString(), Email = u.Email }).ToList();
+                    controller.DeleteClientUser(new ArrayList(gone), client.ClientInternalID);
+                    Console.WriteLine("Deleted: " + string.Join(", ", gone.Select(u => u.Email)));
+                    PrintUsers(controller, client.ClientVisibleID);
+                }
+                return PrintErrors(input);
+            }
+        }
+
+        /// <summary>openspace-upload &lt;input.xml&gt;: upload the client's documents, then list its files.</summary>
+        public static int Upload(string[] args)
+        {
+            var input = XElement.Load(Program.Arg(args, 0));
+            using (StartServer(input))
+            {
+                var controller = Create(input, true);
+                var client = (Client)controller.OpenSpaceAccount.Clients[0];
+                controller.OpenSpaceProgressEvent += percentage => Console.WriteLine("Progress: {0}%", percentage);
+                controller.OpenSpaceDocumentUploadedEvent += document => Console.WriteLine("Uploaded: {0} as {1}", document.DocumentName, document.Guid);
+                var uploaded = controller.UploadFile(client.ClientInternalID);
+                Console.WriteLine("UploadFile: " + uploaded);
+                if (!uploaded)
+                {
+                    Console.WriteLine("UploadErrorReason: " + controller.UploadErrorReason());
+                    foreach (MELRIRIA.Validation.ValidationError error in controller.ValidationsErrors)
+                        Console.WriteLine("Validation: {0} {1}", error.Level, error.Message);
+                }
+                else
+                    PrintFiles(controller, client);
+                return PrintErrors(input) == 0 && uploaded ? 0 : 2;
+            }
+        }
+
+        /// <summary>openspace-download &lt;input.xml&gt;: download the client's files of the From..To range to the DownloadFolder.</summary>
+        public static int Download(string[] args)
+        {
+            var input = XElement.Load(Program.Arg(args, 0));
+            using (StartServer(input))
+            {
+                var controller = Create(input, false);
+                var client = (Client)controller.OpenSpaceAccount.Clients[0];
+                var folder = Path.GetFullPath((string)input.Element("DownloadFolder"));
+                controller.DownloadFile(client.ClientInternalID, (DateTime)input.Element("From"), (DateTime)input.Element("To"), folder);
+                foreach (var file in Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0])
+                    Console.WriteLine("{0} ({1} bytes)", file, new FileInfo(file).Length);
+                return PrintErrors(input);
+            }
+        }
+
+        /// <summary>openspace-delete &lt;input.xml&gt;: delete the client's files named in Delete elements, then list its files.</summary>
+        public static int Delete(string[] args)
+        {
+            var input = XElement.Load(Program.Arg(args, 0));
+            using (StartServer(input))
+            {
+                var controller = Create(input, false);
+                var client = (Client)controller.OpenSpaceAccount.Clients[0];
+                var names = input.Elements("Delete").Select(d => (string)d).ToList();
+                foreach (var document in PrintFiles(controller, client).Where(d => names.Contains(d.DocumentName)))
+                    Console.WriteLine("Delete {0}: {1}", document.DocumentName, controller.Delete(0, document.Guid));
+                PrintFiles(controller, client);
+                return PrintErrors(input);
+            }
+        }
+
+        /// <summary>
+        /// The controller as the payroll application sets it up: configuration, binding file, and
+        /// the account with its client (and, with documents, the client's documents).
+        /// </summary>
+        private static Controller Create(XElement input, bool withDocuments)
+        {
+            var controller = new Controller();
+            var errorFile = Path.GetFullPath((string)input.Element("ErrorFile") ?? "OpenSpace_Errors.xml");
+            File.Delete(errorFile);
+            controller.OSConfiguration = new Configuration { WebAddress = (string)input.Element("WebAddress"), BindgingFile = "Bindings.xml", ErrorFile = errorFile };
+            controller.EndPointBinding.BindingConfigFilePath = AppDomain.CurrentDomain.BaseDirectory;
+            var account = new Account { OpenSpaceUserName = (string)input.Element("UserName"), OpenSpacePassword = (string)input.Element("Password") };
+            var c = input.Element("Client");
+            var client = new Client
+            {
+                ClientInternalID = (string)c.Attribute("InternalID"), ClientVisibleID = (string)c.Attribute("VisibleID"), ClientReference = (string)c.Attribute("VisibleID"),
+                ClientName = (string)c.Attribute("Name"), ClientType = (int?)c.Attribute("Type") ?? 0, ClientEmail = (string)c.Attribute("Email"),
+                ClientUserFirstName = (string)c.Attribute("FirstName"), ClientUserlastName = (string)c.Attribute("LastName"),
+                NotificationsOn = (bool?)c.Attribute("Notifications") ?? false, ClientConsentGiven = (bool?)c.Attribute("Consent") ?? false,
+                ClientCompanyIdentifier = (string)c.Attribute("CompanyID")
+            };
+            if (withDocuments)
+                foreach (var d in c.Elements("Document"))
+                    if (!client.AddDocument(new Document { FilePath = Path.GetFullPath((string)d.Attribute("Path")), DocumentName = (string)d.Attribute("Name"), Description = (string)d.Attribute("Description") }))
+                        foreach (MELRIRIA.Validation.ValidationError error in client.ValidationsErrors)
+                            Console.WriteLine("Validation: {0} {1}", error.Level, error.Message);
+            account.AddClient(client);
+            if (!controller.AddOpenSpaceAccount(account))
+                foreach (MELRIRIA.Validation.ValidationError error in controller.ValidationsErrors)
+                    Console.WriteLine("Validation: {0} {1}", error.Level, error.Message);
+            // The payroll application keeps the company id OpenSpace gave the client; here it is looked up.
+            var stored = controller.OpenSpaceAccount.GetClient(client.ClientInternalID);
+            if (stored != null && stored.ClientCompanyIdentifier == null)
+                foreach (Client found in controller.GetClientGUID(client.ClientVisibleID) ?? new ArrayList())
+                    stored.ClientCompanyIdentifier = found.ClientCompanyIdentifier;
+            return controller;
+        }
+
+        private static List<UserInfo> PrintUsers(Controller controller, string visibleId)
+        {
+            var users = (controller.GetClientUserInfo(visibleId) ?? new ArrayList()).Cast<UserInfo>().ToList();
+            Console.WriteLine("Users of {0}:", visibleId);
+            foreach (var u in users)
+                Console.WriteLine("  {0} {1} {2} <{3}> notifications {4}", u.Id, u.FirstName, u.LastName, u.Email, u.ReceiveNotifications);
+            return users;
+        }
+
+        private static List<Document> PrintFiles(Controller controller, Client client)
+        {
+            var files = client.ClientCompanyIdentifier == null ? new List<Document>() : controller.GetFileListInfo(client.ClientInternalID).Cast<Document>().ToList();
+            Console.WriteLine("Files of {0}:", client.ClientVisibleID);
+            foreach (var d in files)
+                Console.WriteLine("  {0} {1} \"{2}\" uploaded {3:u} by {4}", d.DocumentID, d.DocumentName, d.Description, d.UploadDate, d.UploadedBy);
+            return files;
+        }
+
+        /// <summary>Prints the controller's error log entry, if the job wrote one.</summary>
+        private static int PrintErrors(XElement input)
+        {
+            var errorFile = Path.GetFullPath((string)input.Element("ErrorFile") ?? "OpenSpace_Errors.xml");
+            if (!File.Exists(errorFile))
+                return 0;
+            Console.WriteLine("Error: " + XElement.Load(errorFile).Element("Entry")?.Value + " (" + errorFile + ")");
+            return 2;
+        }
+
+        /// <summary>The replacement file service at the input's WebAddress, unless one runs there already.</summary>
+        private static IDisposable StartServer(XElement input)
+        {
+            var uri = new Uri((string)input.Element("WebAddress"));
+            var accounts = input.Elements("ServerAccount").ToDictionary(a => (string)a.Attribute("UserName"), a => (string)a.Attribute("Password"));
+            var server = new OpenSpaceServer.Server(uri.GetLeftPart(UriPartial.Authority) + "/", accounts, Path.GetFullPath(StoreFile));
+            try
+            {
+                server.Start();
+                return server;
+            }
+            catch (Exception)
+            {
+                server.Dispose();
+                return null;
+            }
+        }
+    }
+}

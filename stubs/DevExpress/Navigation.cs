@@ -1,0 +1,412 @@
+// Stand-in for the DevExpress suite (DevExpress.XtraBars.Navigation, DevExpress.XtraEditors tiles):
+// accordions and tile bars are plain containers of buttons; a click raises the element's or item's
+// Click and the container's ElementClick/ItemClick, and a group's click toggles its Expanded state.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+
+namespace DevExpress.XtraBars.Navigation
+{
+    public enum ElementStyle { Group, Item }
+    public enum ExpandElementMode { Single, Multiple }
+    public enum ScrollBarMode { Default, Auto, Touch, TouchInertiaAnimated, Hidden }
+    public enum HeaderElementType { Text, Image, HeaderControl, ContextButtons }
+    public enum HeaderElementAlignment { Left, Right }
+    public enum ImageLayoutMode { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Stretch, Squeeze, ZoomInside }
+    public enum TileBarItemSize { Default, Medium, Wide, Large }
+
+    public class StateAppearances
+    {
+        public AppearanceObject Normal { get; } = new AppearanceObject();
+        public AppearanceObject Hovered { get; } = new AppearanceObject();
+        public AppearanceObject Pressed { get; } = new AppearanceObject();
+        public AppearanceObject Disabled { get; } = new AppearanceObject();
+        public AppearanceObject Selected { get; } = new AppearanceObject();
+    }
+
+    public class AccordionControlAppearances
+    {
+        public AppearanceObject AccordionControl { get; } = new AppearanceObject();
+        public StateAppearances Group { get; } = new StateAppearances();
+        public StateAppearances Item { get; } = new StateAppearances();
+        public StateAppearances ItemWithContainer { get; } = new StateAppearances();
+        public AppearanceObject Hint { get; } = new AppearanceObject();
+    }
+
+    public class HeaderElementInfo
+    {
+        public HeaderElementInfo(HeaderElementType type) { Type = type; }
+        public HeaderElementInfo(HeaderElementType type, HeaderElementAlignment alignment) : this(type) { Alignment = alignment; }
+        public HeaderElementType Type { get; }
+        public HeaderElementAlignment Alignment { get; }
+    }
+
+    public class HeaderElementInfoCollection : Collection<HeaderElementInfo>
+    {
+        public void AddRange(HeaderElementInfo[] items) { foreach (var i in items) Add(i); }
+    }
+
+    public class AccordionImageOptions
+    {
+        public Image Image { get; set; }
+        public ImageLayoutMode ImageLayoutMode { get; set; }
+        public Size ImageSize { get; set; }
+    }
+
+    public class AccordionControlElementCollection : Collection<AccordionControlElement>
+    {
+        private readonly Action _changed;
+        internal AccordionControlElementCollection(Action changed) { _changed = changed; }
+        public void AddRange(AccordionControlElement[] elements) { foreach (var e in elements) base.InsertItem(Count, e); _changed(); }
+        protected override void InsertItem(int index, AccordionControlElement item) { base.InsertItem(index, item); _changed(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); _changed(); }
+        protected override void ClearItems() { base.ClearItems(); _changed(); }
+    }
+
+    public class AccordionControlElement : Component
+    {
+        private bool _expanded, _visible = true, _enabled = true;
+        private string _text = "";
+        internal AccordionControl Owner;
+
+        public AccordionControlElement() { Elements = new AccordionControlElementCollection(Changed); }
+        public AccordionControlElement(ElementStyle style) : this() { Style = style; }
+        public string Name { get; set; }
+        public string Text { get { return _text; } set { _text = value ?? ""; Changed(); } }
+        public string Hint { get; set; }
+        public object Tag { get; set; }
+        public ElementStyle Style { get; set; }
+        public bool Expanded { get { return _expanded; } set { if (_expanded == value) return; _expanded = value; Changed(); } }
+        public bool Visible { get { return _visible; } set { _visible = value; Changed(); } }
+        public bool Enabled { get { return _enabled; } set { _enabled = value; Changed(); } }
+        public AccordionControlElementCollection Elements { get; }
+        public AccordionContentContainer ContentContainer { get; set; }
+        public HeaderElementInfoCollection HeaderTemplate { get; } = new HeaderElementInfoCollection();
+        public AccordionImageOptions ImageOptions { get; } = new AccordionImageOptions();
+        public Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
+        public StateAppearances Appearance { get; } = new StateAppearances();
+        public Control HeaderControl { get; set; }
+        public AccordionControl AccordionControl => Owner;
+        public event EventHandler Click;
+        internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
+        private void Changed() => Owner?.Rebuild();
+        internal IEnumerable<AccordionControlElement> Tree() => new[] { this }.Concat(Elements.SelectMany(e => e.Tree()));
+    }
+
+    public class AccordionContentContainer : XtraScrollableControl { }
+
+    public class ElementClickEventArgs : EventArgs
+    {
+        public ElementClickEventArgs(AccordionControlElement element, MouseButtons button) { Element = element; MouseButton = button; }
+        public AccordionControlElement Element { get; }
+        public MouseButtons MouseButton { get; }
+        public bool Handled { get; set; }
+    }
+    public delegate void ElementClickEventHandler(object sender, ElementClickEventArgs e);
+
+    public class ExpandStateChangedEventArgs : EventArgs
+    {
+        public ExpandStateChangedEventArgs(AccordionControlElement element) { Element = element; }
+        public AccordionControlElement Element { get; }
+    }
+    public delegate void ExpandStateChangedEventHandler(object sender, ExpandStateChangedEventArgs e);
+
+    /// <summary>A column of element buttons; expanded elements show their children or content container below them.</summary>
+    public class AccordionControl : Panel, ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+        private int _lock;
+        public AccordionControl() { AutoScroll = true; Elements = new AccordionControlElementCollection(Rebuild); }
+        public AccordionControlElementCollection Elements { get; }
+        public ExpandElementMode ExpandElementMode { get; set; } = ExpandElementMode.Multiple;
+        public ScrollBarMode ScrollBarMode { get; set; }
+        public AccordionControlAppearances Appearance { get; } = new AccordionControlAppearances();
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public IStyleController StyleController { get; set; }
+        public bool AllowItemSelection { get; set; }
+        public AccordionControlElement SelectedElement { get; set; }
+        public bool ShowGroupExpandButtons { get; set; } = true;
+        public bool ShowItemExpandButtons { get; set; } = true;
+        public event ElementClickEventHandler ElementClick;
+        public event ExpandStateChangedEventHandler ExpandStateChanged;
+        public event ExpandStateChangedEventHandler ExpandStateChanging;
+
+        public IEnumerable<AccordionControlElement> GetElements() => Elements.SelectMany(e => e.Tree());
+        public void BeginUpdate() => _lock++;
+        public void EndUpdate() { if (--_lock <= 0) { _lock = 0; Rebuild(); } }
+        public void ExpandAll() { foreach (var e in GetElements()) e.Expanded = true; }
+        public void CollapseAll() { foreach (var e in GetElements()) e.Expanded = false; }
+        public void ExpandElement(AccordionControlElement e) => e.Expanded = true;
+        public void CollapseElement(AccordionControlElement e) => e.Expanded = false;
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Rebuild(); }
+
+        internal void Rebuild()
+        {
+            if (_lock > 0) return;
+            SuspendLayout();
+            var keep = Controls.Cast<Control>().Where(c => c is AccordionContentContainer).ToList();
+            Controls.Clear();
+            foreach (var c in keep) { c.Visible = false; Controls.Add(c); }
+            int y = 0;
+            foreach (var e in Elements) y = Place(e, y, 0);
+            ResumeLayout();
+        }
+
+        private int Place(AccordionControlElement e, int y, int indent)
+        {
+            e.Owner = this;
+            if (!e.Visible) return y;
+            var b = new Button
+            {
+                Text = e.Text, Tag = e, Enabled = e.Enabled, FlatStyle = FlatStyle.Flat, TextAlign = ContentAlignment.MiddleLeft, Image = e.Image, ImageAlign = ContentAlignment.MiddleLeft,
+                TextImageRelation = TextImageRelation.ImageBeforeText, Location = new Point(indent, y), Width = Math.Max(10, ClientSize.Width - indent), Height = 28, Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top
+            };
+            b.FlatAppearance.BorderSize = 0;
+            var app = e.Style == ElementStyle.Group ? Appearance.Group.Normal : Appearance.Item.Normal;
+            if (app.Options.UseBackColor) b.BackColor = app.BackColor;
+            if (app.Options.UseForeColor) b.ForeColor = app.ForeColor;
+            if (e.Appearance.Normal.Options.UseBackColor) b.BackColor = e.Appearance.Normal.BackColor;
+            if (e.Appearance.Normal.Options.UseForeColor) b.ForeColor = e.Appearance.Normal.ForeColor;
+            if (e.Appearance.Normal.Options.UseFont) b.Font = e.Appearance.Normal.Font;
+            b.Click += (s, m) => OnElementClick((AccordionControlElement)((Control)s).Tag, MouseButtons.Left);
+            Controls.Add(b);
+            y += b.Height;
+            if (!e.Expanded) return y;
+            if (e.ContentContainer != null)
+            {
+                var c = e.ContentContainer;
+                if (c.Parent != this) Controls.Add(c);
+                c.Location = new Point(indent, y);
+                c.Width = Math.Max(10, ClientSize.Width - indent);
+                c.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
+                c.Visible = true;
+                y += c.Height;
+            }
+            foreach (var child in e.Elements) y = Place(child, y, indent + 12);
+            return y;
+        }
+
+        private void OnElementClick(AccordionControlElement e, MouseButtons button)
+        {
+            var args = new ElementClickEventArgs(e, button);
+            ElementClick?.Invoke(this, args);
+            if (args.Handled) return;
+            e.RaiseClick();
+            if (e.Style == ElementStyle.Item && e.ContentContainer == null) { SelectedElement = e; return; }
+            ExpandStateChanging?.Invoke(this, new ExpandStateChangedEventArgs(e));
+            bool expand = !e.Expanded;
+            BeginUpdate();
+            if (expand && ExpandElementMode == ExpandElementMode.Single)
+                foreach (var sibling in (Elements.Contains(e) ? Elements : GetElements().First(p => p.Elements.Contains(e)).Elements)) sibling.Expanded = false;
+            e.Expanded = expand;
+            EndUpdate();
+            ExpandStateChanged?.Invoke(this, new ExpandStateChangedEventArgs(e));
+        }
+    }
+
+    public class TileBarDropDownOptions
+    {
+        public Color BeakColor { get; set; }
+        public int Height { get; set; }
+        public DefaultBoolean CloseOnOuterClick { get; set; }
+    }
+
+    public class TileBarGroup : TileGroup
+    {
+        public new TileBarItemCollection Items { get; } = new TileBarItemCollection();
+        internal override IEnumerable<TileItem> AllItems => Items;
+    }
+
+    public class TileBarItemCollection : Collection<TileItem>
+    {
+        public void AddRange(TileItem[] items) { foreach (var i in items) Add(i); }
+    }
+
+    public class TileBarItem : TileItem
+    {
+        public TileBarItemSize ItemSize { get; set; }
+        public TileBarDropDownOptions DropDownOptions { get; } = new TileBarDropDownOptions();
+        public Control DropDownControl { get; set; }
+        public void ShowDropDown() { }
+        public void HideDropDown() { }
+    }
+
+    public class TileBarGroupCollection : Collection<TileBarGroup>
+    {
+        private readonly Action _changed;
+        internal TileBarGroupCollection(Action changed) { _changed = changed; }
+        public void AddRange(TileBarGroup[] groups) { foreach (var g in groups) Add(g); }
+        protected override void InsertItem(int index, TileBarGroup item) { base.InsertItem(index, item); _changed(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); _changed(); }
+        protected override void ClearItems() { base.ClearItems(); _changed(); }
+    }
+
+    /// <summary>A row of item buttons; a click raises the item's ItemClick and the bar's ItemClick.</summary>
+    public class TileBar : FlowLayoutPanel
+    {
+        public TileBar() { Groups = new TileBarGroupCollection(Rebuild); WrapContents = false; AutoScroll = true; }
+        public TileBarGroupCollection Groups { get; }
+        public bool AllowDrag { get; set; }
+        public bool AllowSelectedItem { get; set; }
+        public bool AllowGlyphSkinning { get; set; }
+        public TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
+        public AppearanceObject AppearanceGroupText { get; } = new AppearanceObject();
+        public TileBarDropDownOptions DropDownOptions { get; } = new TileBarDropDownOptions();
+        public int IndentBetweenItems { get; set; }
+        public int IndentBetweenGroups { get; set; }
+        public TileItemContentAlignment ItemBackgroundImageAlignment { get; set; }
+        public Padding ItemPadding { get; set; }
+        public int MaxId { get; set; }
+        public TileControlScrollMode ScrollMode { get; set; }
+        public bool ShowGroupText { get; set; }
+        public int WideTileWidth { get; set; } = 150;
+        public int ItemSize { get; set; } = 40;
+        public TileItem SelectedItem { get; set; }
+        public TileBarDropDownShowMode DropDownShowMode { get; set; }
+        public event TileItemClickEventHandler ItemClick;
+        public event TileItemClickEventHandler ItemPress;
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Rebuild(); }
+
+        public void Rebuild()
+        {
+            SuspendLayout();
+            Controls.Clear();
+            foreach (var g in Groups)
+                foreach (var item in g.Items)
+                {
+                    if (!item.Visible) continue;
+                    var b = new Button { Text = item.Text, Tag = item, Enabled = item.Enabled, Width = (item as TileBarItem)?.ItemSize == TileBarItemSize.Wide ? WideTileWidth : ItemSize * 2, Height = Math.Max(ItemSize, Height - 8), FlatStyle = FlatStyle.Flat };
+                    if (item.AppearanceItem.Normal.Options.UseBackColor) b.BackColor = item.AppearanceItem.Normal.BackColor;
+                    else if (AppearanceItem.Normal.Options.UseBackColor) b.BackColor = AppearanceItem.Normal.BackColor;
+                    if (AppearanceItem.Normal.Options.UseForeColor) b.ForeColor = AppearanceItem.Normal.ForeColor;
+                    if (AppearanceItem.Normal.Options.UseFont) b.Font = AppearanceItem.Normal.Font;
+                    b.Click += (s, e) => PerformClick((TileItem)((Control)s).Tag);
+                    Controls.Add(b);
+                }
+            ResumeLayout();
+        }
+
+        public void PerformClick(TileItem item)
+        {
+            var e = new TileItemEventArgs(item);
+            ItemPress?.Invoke(this, e);
+            if (AllowSelectedItem) SelectedItem = item;
+            item.RaiseItemClick(e);
+            ItemClick?.Invoke(this, e);
+        }
+    }
+
+    public enum TileBarDropDownShowMode { Default, ItemClick, ItemDoubleClick }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum TileItemContentAlignment { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Manual }
+    public enum TileControlScrollMode { Default, None, ScrollBar, ScrollButtons, Touch }
+    public enum TileItemSize { Default, Small, Medium, Wide, Large }
+    public enum TileItemImageScaleMode { Default, NoScale, Stretch, ZoomInside, ZoomOutside, Squeeze }
+
+    public class TileItemAppearances
+    {
+        public AppearanceObject Normal { get; } = new AppearanceObject();
+        public AppearanceObject Hovered { get; } = new AppearanceObject();
+        public AppearanceObject Pressed { get; } = new AppearanceObject();
+        public AppearanceObject Selected { get; } = new AppearanceObject();
+        public AppearanceObject Disabled { get; } = new AppearanceObject();
+        public AppearanceObject Checked => Selected;
+    }
+
+    public class TileItemElement
+    {
+        public string Text { get; set; } = "";
+        public TileItemContentAlignment TextAlignment { get; set; }
+        public TileItemContentAlignment ImageAlignment { get; set; }
+        public Point TextLocation { get; set; }
+        public Point ImageLocation { get; set; }
+        public Image Image { get; set; }
+        public Size ImageSize { get; set; }
+        public TileItemImageScaleMode ImageScaleMode { get; set; }
+        public TileItemAppearances Appearance { get; } = new TileItemAppearances();
+        public TileItemElementImageOptions ImageOptions { get; } = new TileItemElementImageOptions();
+        public int Width { get; set; }
+        public int Height { get; set; }
+        public bool StretchHorizontal { get; set; }
+        public bool StretchVertical { get; set; }
+        public int AnchorIndent { get; set; }
+        public int AnchorElementIndex { get; set; } = -1;
+        public AnchorAlignment AnchorAlignment { get; set; }
+    }
+
+    public class TileItemElementImageOptions
+    {
+        public Image Image { get; set; }
+        public TileItemContentAlignment ImageAlignment { get; set; }
+        public Size ImageSize { get; set; }
+        public TileItemImageScaleMode ImageScaleMode { get; set; }
+    }
+
+    public class TileItemElementCollection : Collection<TileItemElement>
+    {
+        public void AddRange(TileItemElement[] elements) { foreach (var e in elements) Add(e); }
+    }
+
+    public interface ITileItem
+    {
+        bool Enabled { get; set; }
+        bool Visible { get; set; }
+    }
+
+    public class TileItem : Component, ITileItem
+    {
+        public TileItem() { }
+        public string Name { get; set; }
+        public int Id { get; set; }
+        public object Tag { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+        public bool Checked { get; set; }
+        public TileItemSize ItemSize { get; set; }
+        public TileItemElementCollection Elements { get; } = new TileItemElementCollection();
+        public TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
+        public TileItemContentAlignment TextAlignment { get { return Elements.Count > 0 ? Elements[0].TextAlignment : TileItemContentAlignment.Default; } set { Element0().TextAlignment = value; } }
+        public string Text { get { return Elements.Count > 0 ? Elements[0].Text : ""; } set { Element0().Text = value; } }
+        public Image Image { get; set; }
+        public TileItemElementImageOptions ImageOptions { get; } = new TileItemElementImageOptions();
+        public bool AllowGlyphSkinning { get; set; }
+        public event TileItemClickEventHandler ItemClick;
+        public event TileItemClickEventHandler ItemPress;
+        public event TileItemClickEventHandler RightItemClick;
+        internal void RaiseItemClick(TileItemEventArgs e) { ItemPress?.Invoke(this, e); ItemClick?.Invoke(this, e); }
+        private TileItemElement Element0() { if (Elements.Count == 0) Elements.Add(new TileItemElement()); return Elements[0]; }
+    }
+
+    public class TileGroup : Component
+    {
+        public string Name { get; set; }
+        public string Text { get; set; }
+        public TileBarItemCollectionBase Items { get; } = new TileBarItemCollectionBase();
+        internal virtual IEnumerable<TileItem> AllItems => Items;
+    }
+
+    public class TileBarItemCollectionBase : Collection<TileItem>
+    {
+        public void AddRange(TileItem[] items) { foreach (var i in items) Add(i); }
+    }
+
+    public class TileItemEventArgs : EventArgs
+    {
+        public TileItemEventArgs(TileItem item) { Item = item; }
+        public TileItem Item { get; }
+    }
+    public delegate void TileItemClickEventHandler(object sender, TileItemEventArgs e);
+}

@@ -1,0 +1,297 @@
+// Stand-in for the DevExpress suite (DevExpress.Utils, .Data, .LookAndFeel): appearance and option
+// objects are plain property bags; look-and-feel, localizers, tooltips and behaviours are no-ops.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+    public enum AnchorAlignment { Default, Left, Top, Right, Bottom }
+    public enum ContextItemAlignment { TopNear, TopFar, BottomNear, BottomFar, CenterNear, CenterFar, NearCenter, FarCenter }
+    public enum ContextItemVisibility { Auto, Visible, Hidden }
+    public enum ToolTipAnchor { Default, Object, Cursor }
+
+    /// <summary>Which of an appearance's values are in force.</summary>
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseFont { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseImage { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+        public VertAlignment VAlignment { get; set; }
+        public WordWrap WordWrap { get; set; }
+        public Trimming Trimming { get; set; }
+    }
+
+    /// <summary>Colours, font and text layout of one visual element.</summary>
+    public class AppearanceObject
+    {
+        private Font _font;
+        public Color BackColor { get; set; }
+        public Color BackColor2 { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BorderColor { get; set; }
+        public Font Font { get { return _font ?? Control.DefaultFont; } set { _font = value; } }
+        public Image Image { get; set; }
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
+        public FontStyle FontStyleDelta { get; set; }
+        public float FontSizeDelta { get; set; }
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; } = new TextOptions();
+
+        public StringFormat GetStringFormat()
+        {
+            var f = new StringFormat();
+            f.Alignment = Align(TextOptions.HAlignment);
+            f.LineAlignment = TextOptions.VAlignment == VertAlignment.Top ? StringAlignment.Near : TextOptions.VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
+            if (TextOptions.WordWrap == WordWrap.NoWrap) f.FormatFlags |= StringFormatFlags.NoWrap;
+            return f;
+        }
+
+        internal static StringAlignment Align(HorzAlignment h) =>
+            h == HorzAlignment.Center ? StringAlignment.Center : h == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
+
+        public void Assign(AppearanceObject source)
+        {
+            BackColor = source.BackColor; BackColor2 = source.BackColor2; ForeColor = source.ForeColor;
+            BorderColor = source.BorderColor; _font = source._font; Image = source.Image;
+        }
+
+        public void Reset()
+        {
+            BackColor = BackColor2 = ForeColor = BorderColor = Color.Empty; _font = null; Image = null;
+        }
+    }
+
+    public class SerializableAppearanceObject : AppearanceObject { }
+
+    /// <summary>How a value is turned into text.</summary>
+    public class FormatInfo
+    {
+        public string FormatString { get; set; } = "";
+        public FormatType FormatType { get; set; }
+
+        public string GetDisplayText(object value)
+        {
+            if (value == null || value == DBNull.Value) return "";
+            if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && value is IFormattable f)
+                return FormatString.Contains("{") ? string.Format(FormatString, value) : f.ToString(FormatString, null);
+            return value.ToString();
+        }
+    }
+
+    /// <summary>A key combination shown beside a menu item.</summary>
+    public class KeyShortcut
+    {
+        public KeyShortcut(Keys key) { Key = key; }
+        public Keys Key { get; }
+    }
+
+    public class DXMouseEventArgs : MouseEventArgs
+    {
+        public DXMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta) { }
+        public bool Handled { get; set; }
+        public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e) =>
+            e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+    }
+
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo() { }
+        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
+        public object Object { get; set; }
+        public string Text { get; set; }
+        public string Title { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+    }
+
+    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position) { SelectedControl = control; ControlMousePosition = position; }
+        public Control SelectedControl { get; }
+        public Point ControlMousePosition { get; }
+        public ToolTipControlInfo Info { get; set; }
+    }
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    /// <summary>Shows the text that <see cref="GetActiveObjectInfo"/> handlers give for the pointed object, through a WinForms tooltip.</summary>
+    public class ToolTipController : Component
+    {
+        private readonly ToolTip _tip = new ToolTip();
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+        public ToolTipAnchor ToolTipAnchor { get; set; }
+        public int InitialDelay { get { return _tip.InitialDelay; } set { _tip.InitialDelay = value; } }
+        public int AutoPopDelay { get { return _tip.AutoPopDelay; } set { _tip.AutoPopDelay = value; } }
+        public bool AllowHtmlText { get; set; }
+
+        public void AddClientControl(Control control)
+        {
+            control.MouseMove += (s, e) =>
+            {
+                var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, e.Location);
+                GetActiveObjectInfo?.Invoke(this, args);
+                string text = args.Info?.Text ?? args.Info?.SuperTip?.ToString();
+                if (_tip.GetToolTip(control) != (text ?? "")) _tip.SetToolTip(control, text);
+            };
+        }
+
+        public void SetToolTip(Control control, string text) => _tip.SetToolTip(control, text);
+        public void HideHint() { _tip.Active = false; _tip.Active = true; }
+    }
+
+    public class ToolTipTitleItem { public string Text { get; set; } }
+    public class ToolTipItem { public string Text { get; set; } }
+
+    public class SuperToolTipSetupArgs
+    {
+        public ToolTipTitleItem Title { get; } = new ToolTipTitleItem();
+        public ToolTipItem Contents { get; } = new ToolTipItem();
+    }
+
+    public class SuperToolTip
+    {
+        private readonly List<string> _items = new List<string>();
+        public void Setup(SuperToolTipSetupArgs args) { _items.Clear(); _items.Add(args.Title.Text); _items.Add(args.Contents.Text); }
+        public override string ToString() => string.Join(Environment.NewLine, _items.FindAll(s => !string.IsNullOrEmpty(s)));
+    }
+}
+
+namespace DevExpress.Data
+{
+    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+
+    public class SelectionChangedEventArgs : EventArgs
+    {
+        public SelectionChangedEventArgs() { }
+        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
+        public CollectionChangeAction Action { get; }
+        public int ControllerRow { get; }
+    }
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+}
+
+namespace DevExpress.Data.Utils
+{
+    public interface IEasingFunction { double Ease(double normalizedTime); }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+
+    /// <summary>Skin and style choice; kept but not drawn.</summary>
+    public class UserLookAndFeel
+    {
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+        public string SkinName { get; set; } = "";
+        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
+        public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
+        public Color SkinMaskColor { get; set; }
+        public Color SkinMaskColor2 { get; set; }
+        public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>Drawing helpers over a Graphics.</summary>
+    public class GraphicsCache : IDisposable
+    {
+        public GraphicsCache(Graphics g) { Graphics = g; }
+        public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { }
+        public Graphics Graphics { get; }
+        public void FillRectangle(Brush brush, Rectangle r) => Graphics.FillRectangle(brush, r);
+        public void FillRectangle(Color color, Rectangle r) { using (var b = new SolidBrush(color)) Graphics.FillRectangle(b, r); }
+        public void DrawRectangle(Pen pen, Rectangle r) => Graphics.DrawRectangle(pen, r);
+        public void DrawString(string s, Font font, Brush brush, Rectangle r, StringFormat format) => Graphics.DrawString(s, font, brush, r, format);
+        public void DrawString(string s, Font font, Brush brush, RectangleF r, StringFormat format) => Graphics.DrawString(s, font, brush, r, format);
+        public Brush GetSolidBrush(Color color) => new SolidBrush(color);
+        public Pen GetPen(Color color) => new Pen(color);
+        public Font GetFont(Font font, FontStyle style) => new Font(font, style);
+        public void Dispose() { }
+    }
+}
+
+namespace DevExpress.Utils.Menu
+{
+    /// <summary>A menu entry raising Click when chosen.</summary>
+    public class DXMenuItem
+    {
+        public DXMenuItem() { }
+        public DXMenuItem(string caption) { Caption = caption; }
+        public DXMenuItem(string caption, EventHandler click) : this(caption) { if (click != null) Click += click; }
+        public DXMenuItem(string caption, EventHandler click, Image image) : this(caption, click) { Image = image; }
+        public string Caption { get; set; }
+        public Image Image { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public bool BeginGroup { get; set; }
+        public object Tag { get; set; }
+        public event EventHandler Click;
+        internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
+
+        internal virtual ToolStripItem ToToolStrip()
+        {
+            var item = new ToolStripMenuItem(Caption, Image) { Enabled = Enabled, Visible = Visible };
+            item.Click += (s, e) => RaiseClick();
+            return item;
+        }
+    }
+
+    public class DXMenuCheckItem : DXMenuItem
+    {
+        public DXMenuCheckItem() { }
+        public DXMenuCheckItem(string caption, bool check) : base(caption) { Checked = check; }
+        public bool Checked { get; set; }
+    }
+
+    public class DXMenuItemCollection : List<DXMenuItem> { }
+
+    public class DXSubMenuItem : DXMenuItem
+    {
+        public DXSubMenuItem() { }
+        public DXSubMenuItem(string caption) : base(caption) { }
+        public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
+
+        internal override ToolStripItem ToToolStrip()
+        {
+            var item = (ToolStripMenuItem)base.ToToolStrip();
+            foreach (DXMenuItem i in Items) item.DropDownItems.Add(i.ToToolStrip());
+            return item;
+        }
+    }
+
+    public class DXPopupMenu : DXSubMenuItem
+    {
+        public void Show(Control control, Point p)
+        {
+            var strip = new ContextMenuStrip();
+            foreach (DXMenuItem i in Items) { if (i.BeginGroup && strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator()); strip.Items.Add(i.ToToolStrip()); }
+            strip.Show(control, p);
+        }
+    }
+}

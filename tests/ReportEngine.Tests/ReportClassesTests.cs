@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using ReportEngine.Common.Enums;
+using ReportEngine.Common.ReportClasses.Base;
+using ReportEngine.Common.Utilities;
+using ReportEngine.Product.Factories;
+using ReportEngine.Product.ReportClasses.BACS_Payments;
+using ReportEngine.Product.ReportClasses.Log;
+using ReportEngine.Product.ReportClasses.MultiPeriods;
+using ReportEngine.Product.ReportClasses.Payslips;
+using ReportEngine.Product.ReportClasses.Summary;
+using Xunit;
+
+namespace ReportEngine.Tests
+{
+    public class ReportClassesTests
+    {
+        private static ReportOptions Options(SortOrder order = SortOrder.Code)
+        {
+            return new ReportOptions { PayrollProduct = Common.Enums.Product.Earnie, ApplicationPath = Path.GetTempPath(), RDLCLocation = Path.GetTempPath(),
+                CompanyDBPath = Path.Combine(Path.GetTempPath(), "DATA.MDB"), TaxYear = 2023, MonthNo = 2023105, OperatorID = 1, Order = order };
+        }
+
+        [Fact]
+        public void FactoryFindsTheClassByPageNameInAnyCaseAndFlagsABankingReportAskedForAsAnotherType()
+        {
+            var options = Options();
+
+            var payslip = ReportFactory.Make(ReportType.Payslip, new ReportPrerequisites(), options, "laserPAYSLIP");
+            Assert.IsType<LaserPayslip>(payslip);
+            Assert.Same(options, payslip.Options);
+            Assert.False(options.TypeNotValid);
+
+            Assert.IsType<bacsout>(ReportFactory.Make(ReportType.Summary, new ReportPrerequisites(), options, "BACSOUT"));
+            Assert.True(options.TypeNotValid);
+            Assert.True(options.DontShowProgress);
+        }
+
+        [Fact]
+        public void StatementsReadTheDatabaseThatHoldsTheirTables()
+        {
+            Func<AbstractReport, string, DBType> database = (report, key) => report.SqlStatements.Single(s => s.Key == key).DBase;
+            var audit = new log32(new ReportPrerequisites(), Options(), 1);
+            var payslip = new CISPlainPaperPayslip(new ReportPrerequisites(), Options(), 1);
+            var loans = new MultiPeriodStudentLoanSummary(new ReportPrerequisites(), Options(), 1);
+
+            Assert.Equal(DBType.Log, database(audit, "LogDataSet"));
+            Assert.Equal(DBType.E32Sys, database(audit, "OperatorsDataset"));
+            Assert.Equal(DBType.MainData, database(audit, "EmployeesDataSet"));
+            Assert.Equal(DBType.REPO, database(payslip, "PayslipDataSet"));
+            Assert.Equal(DBType.REPO, database(loans, "CompanyDataSet"));
+            Assert.Equal(DBType.MainData, database(loans, "StudentLoanDataSet"));
+        }
+
+        [Fact]
+        public void SummaryPayslipAndBacsReportsBuildTheirSelectionAndOrderFromTheOptions()
+        {
+            var summaryOptions = Options(SortOrder.EmployeeSurname);
+            summaryOptions.IncludeLeavers = true;
+            var summary = new ShortSummary(new ReportPrerequisites(), summaryOptions, 1);
+            var payslip = new LaserPayslip(new ReportPrerequisites(), Options(SortOrder.DeptAlpha), 1);
+            var bacs = new bacsout(new ReportPrerequisites(), Options(), 1);
+
+            Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105) AND  Employees.ActiveStatus = 1 ", summary.SqlWhere);
+            Assert.Equal(" Order By Employees.Surname,Employees.Forename1", summary.GetSortOrder());
+            Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105)", payslip.SqlWhere);
+            Assert.Equal(" Order By CompanyDepartments.DepartmentName, Employees.Surname, Employees.Forename1, Employees.EmployeeCode", payslip.GetSortOrder());
+            Assert.Contains("AND (EmployeePayments.PayMethod = '4' AND EmployeeBanks.FromCompanyBankNo = 1 AND Employees.LastPayRun <> Employees.LastPaid " +
+                "AND Employees.LastPaid <> 0 AND Employees.LastPaid <> 2023105) AND (Employees.LastPayRun = 0 OR Employees.LastPayRun = 2023105) " +
+                "AND EmployeeBanks.SortCode <> '' ", bacs.SqlWhere);
+            Assert.Equal(" Order By Employees.EmployeeCode, EmployeeBanks.BankNo DESC", bacs.GetSortOrder());
+        }
+
+        [Fact]
+        public void BacsFilesGoToTheCompanyLocationFileOrTheReportPackFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "bacs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "BACSLoc.001"), Path.Combine(folder, "Bacs<CompanyNo>") + Environment.NewLine);
+            var controller = new ExportController();
+
+            Assert.Equal(Path.Combine(folder, "Bacs0001") + "\\", controller.GetBACSLocation(folder, 1, ""));
+            Assert.True(Directory.Exists(Path.Combine(folder, "Bacs0001")));
+            Assert.Equal(folder, controller.GetBACSLocation(folder, 2, ""));
+            Assert.Equal("/packs/run1", controller.GetBACSLocation(folder, 1, "/packs/run1"));
+        }
+    }
+}
