@@ -328,9 +328,8 @@ namespace Brarozo.Payroll.Components.EVC.UI
         {
             try
             {
-                // Uses the static type T, so with object as T the call is bound late through
-                // IDispatch to the COM caller.
-                typeof(T).InvokeMember(methodName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, client, args);
+                // Binds late on the caller's own type: through IDispatch for a COM caller.
+                client.GetType().InvokeMember(methodName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, client, args);
             }
             catch (Exception ex)
             {
