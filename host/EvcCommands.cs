@@ -30,7 +30,7 @@ namespace Host
             using (StartServer(controller, args.Contains("--server-down")))
             using (new FormDriver())
             {
-                JsonConvert.PopulateObject(input["employer"].ToString(), controller.Employer);
+                Fill(controller.Employer, (JObject)input["employer"]);
                 foreach (JObject employee in input["employees"] ?? new JArray())
                     controller.AddEmployee(Fill(new EVCEmployee(), employee));
                 foreach (JObject payPeriod in input["payPeriods"] ?? new JArray())
@@ -43,7 +43,7 @@ namespace Host
                     controller.AddEmployeeYearToDate(Fill(new EVCEmployeeYearToDate(), yearToDate));
 
                 Console.WriteLine($"Dialog result: {controller.SendSubmission(null)}");
-                PrintErrors(controller.Errors, controller.DataErrors.ToDictionary(e => e.Key, e => e.Value), controller.Items);
+                PrintErrors(controller);
                 controller.ShowErrors();
             }
             PrintStore();
@@ -67,7 +67,7 @@ namespace Host
             using (new FormDriver { Switch = employers.FirstOrDefault(e => e.EmployerId == (string)input["switch"]) })
             {
                 Console.WriteLine($"Dialog result: {controller.ShowDialog(null)}");
-                PrintErrors(controller.Errors, null, null);
+                PrintErrors(controller);
             }
             PrintStore();
             PrintCache((string)input["switch"]);
@@ -85,7 +85,7 @@ namespace Host
             using (new FormDriver())
             {
                 Console.WriteLine($"Dialog result: {controller.ShowDialog(employee)}");
-                PrintErrors(controller.Errors, null, null);
+                PrintErrors(controller);
             }
             PrintStore();
             PrintCache(employee.EmployerId);
@@ -102,7 +102,7 @@ namespace Host
             using (new FormDriver())
             {
                 Console.WriteLine($"Dialog result: {controller.ShowDialog(Fill(new EVCEmployeeSAR(), (JObject)input["employee"]))}");
-                PrintErrors(controller.Errors, null, null);
+                PrintErrors(controller);
             }
             return 0;
         }
@@ -132,11 +132,11 @@ namespace Host
             }
         }
 
-        private static void PrintErrors(string[] errors, IDictionary<int, string[]> dataErrors, IList<Brarozo.Payroll.Components.PublisherCore.ISubmissionItem> items)
+        private static void PrintErrors(EVCPublisher publisher)
         {
-            foreach (var error in errors) Console.WriteLine($"Error: {error}");
-            foreach (var error in dataErrors ?? new Dictionary<int, string[]>())
-                Console.WriteLine($"Error: {items[error.Key].TypeAKA}[{error.Key}]: {string.Join("; ", error.Value)}");
+            foreach (var error in publisher.Errors) Console.WriteLine($"Error: {error}");
+            foreach (var error in publisher.DataErrors)
+                Console.WriteLine($"Error: {publisher.Items[error.Key].TypeAKA}[{error.Key}]: {string.Join("; ", error.Value)}");
         }
 
         private static void PrintStore()

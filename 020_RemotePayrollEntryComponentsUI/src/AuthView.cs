@@ -13,7 +13,7 @@ namespace RemotePayrollEntryComponents.UI
     /// opens the account, raises AuthCompleted.
     /// </summary>
     [ComVisible(true), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces(typeof(IAuthViewEvents))]
-    public class AuthView : UserControl, IAuthView
+    public class AuthView : UserControl, IAuthView, IRemoteEntryView
     {
         [ComVisible(false)]
         public delegate void AuthComplete(string password, bool authSuccess);
@@ -85,6 +85,15 @@ namespace RemotePayrollEntryComponents.UI
         {
             AuthCompleted?.Invoke(this, new AuthCompletedEventArgs(settings, authSuccess));
             AuthCompletedEvent?.Invoke(sessionPassword, authSuccess);
+        }
+
+        public bool Close()
+        {
+            return true;
+        }
+
+        public void RefreshData()
+        {
         }
 
         public void ValidMinimumLength(bool minimumLength) { SetRule(0, "At least 8 characters", minimumLength); }
@@ -165,11 +174,11 @@ namespace RemotePayrollEntryComponents.UI
             txtUsername = new TextBox { Name = "txtUsername", Location = new Point(40, 76), Size = new Size(300, 20) };
             txtPassword = new TextBox { Name = "txtPassword", UseSystemPasswordChar = true, Location = new Point(40, 104), Size = new Size(300, 20) };
             txtConfirm = new TextBox { Name = "txtConfirm", UseSystemPasswordChar = true, Location = new Point(40, 132), Size = new Size(300, 20), Visible = false };
-            lblRules = new Label { Name = "lblRules", Location = new Point(350, 104), Size = new Size(200, 70), Visible = false };
-            btnSignIn = new Button { Name = "btnSignIn", Text = "Sign In", Location = new Point(40, 164), Size = new Size(90, 26) };
-            btnSwitchUser = new Button { Name = "btnSwitchUser", Text = "Switch User", Location = new Point(136, 164), Size = new Size(90, 26) };
-            btnForgotPassword = new Button { Name = "btnForgotPassword", Text = "Forgot Password", Location = new Point(232, 164), Size = new Size(108, 26) };
-            btnCancel = new Button { Name = "btnCancel", Text = "Cancel", Location = new Point(346, 164), Size = new Size(90, 26) };
+            lblRules = new Label { Name = "lblRules", Location = new Point(350, 76), Size = new Size(200, 80), Visible = false };
+            btnSignIn = new Button { Name = "btnSignIn", Text = "Sign In", Location = new Point(40, 170), Size = new Size(90, 26) };
+            btnSwitchUser = new Button { Name = "btnSwitchUser", Text = "Switch User", Location = new Point(136, 170), Size = new Size(90, 26) };
+            btnForgotPassword = new Button { Name = "btnForgotPassword", Text = "Forgot Password", Location = new Point(232, 170), Size = new Size(108, 26) };
+            btnCancel = new Button { Name = "btnCancel", Text = "Cancel", Location = new Point(346, 170), Size = new Size(90, 26) };
             txtPassword.TextChanged += (s, e) => { if (_setup) _presenter.ValidatePassword(txtPassword.Text); };
             btnSignIn.Click += btnSignIn_Click;
             btnSwitchUser.Click += btnSwitchUser_Click;

@@ -47,7 +47,7 @@ namespace RemotePayrollEntryComponents.UI
             return CustomMessageBox.Show(message, caption, CustomMessageBox.eDialogButtons.YesNo, SystemIcons.Question.ToBitmap(), out doNotShowAgain) == DialogResult.Yes;
         }
 
-        public new bool Close()
+        public bool Close()
         {
             return true;
         }

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -14,9 +15,8 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
-    public enum RadioGroupItemsLayout { Default, Column, Flow }
-    public enum ProgressViewStyle { Broken, Solid }
+    public enum ImageLocation { TopCenter, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter }
+    public enum RadioGroupItemsLayout { Default, Column }
 
     public class XtraForm : Form
     {
@@ -34,7 +34,6 @@ namespace DevExpress.XtraEditors
     {
         public XtraScrollableControl() { AutoScroll = true; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool AllowTouchScroll { get; set; }
     }
 
@@ -43,13 +42,8 @@ namespace DevExpress.XtraEditors
     {
         public void BeginInit() { }
         public void EndInit() { }
-        public StyleController() { }
         public StyleController(IContainer container) { container?.Add(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public BorderStyles BorderStyle { get; set; }
     }
 
     public class PanelControl : Panel, ISupportInitialize
@@ -59,7 +53,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public new BorderStyles BorderStyle { get; set; }
-        public bool ShowCaption { get; set; }
     }
 
     public class GroupControl : PanelControl
@@ -77,28 +70,17 @@ namespace DevExpress.XtraEditors
     {
         public LabelControl() { AutoSize = true; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public new LabelAutoSizeMode AutoSizeMode
+        public LabelAutoSizeMode AutoSizeMode
         {
             get { return AutoSize ? LabelAutoSizeMode.Default : LabelAutoSizeMode.None; }
             set { AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
         }
         public bool LineVisible { get; set; }
-        public bool AllowHtmlString { get; set; }
-        public BorderStyles BorderStyle { get; set; }
-        public IStyleController StyleController { get; set; }
-        public ImageAlignToText ImageAlignToText { get; set; }
-        public LabelControlImageOptions ImageOptions { get; } = new LabelControlImageOptions();
     }
-
-    public enum ImageAlignToText { None, LeftCenter, LeftTop, RightCenter, TopCenter, BottomCenter }
-    public class LabelControlImageOptions { public Image Image { get; set; } }
 
     public class SimpleButtonImageOptions
     {
-        public Image Image { get; set; }
         public ImageLocation Location { get; set; }
-        public ImageList ImageList { get; set; }
-        public int ImageIndex { get; set; } = -1;
     }
 
     public class SimpleButton : Button
@@ -113,13 +95,9 @@ namespace DevExpress.XtraEditors
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
         public BorderStyles BorderStyle { get; set; }
         public BorderStyles ButtonStyle { get; set; }
-        public BaseButtonPaintStyle PaintStyle { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public IStyleController StyleController { get; set; }
-        public bool AllowGlyphSkinning { get; set; }
     }
-
-    public enum BaseButtonPaintStyle { Default, Light }
 
     public class VScrollBar : System.Windows.Forms.VScrollBar { }
 
@@ -162,8 +140,6 @@ namespace DevExpress.XtraEditors
 
         public event ChangingEventHandler EditValueChanging;
         public event EventHandler EditValueChanged;
-        public event ConvertEditValueEventHandler ParseEditValue;
-        public event ConvertEditValueEventHandler FormatEditValue;
 
         public object OldEditValue { get; private set; }
 
@@ -175,7 +151,6 @@ namespace DevExpress.XtraEditors
                 if (Equals(_editValue, value)) return;
                 var changing = new ChangingEventArgs(_editValue, value);
                 EditValueChanging?.Invoke(this, changing);
-                PropertiesCore.RaiseEditValueChanging(this, changing);
                 if (changing.Cancel) { SyncInner(); return; }
                 OldEditValue = _editValue;
                 _editValue = changing.NewValue;
@@ -205,14 +180,13 @@ namespace DevExpress.XtraEditors
         {
             if (_syncing) return;
             var parse = new ConvertEditValueEventArgs(value);
-            ParseEditValue?.Invoke(this, parse);
+            PropertiesCore.RaiseParseEditValue(this, parse);
             EditValue = parse.Value;
         }
 
         public virtual string GetDisplayText(object value)
         {
             var format = new ConvertEditValueEventArgs(value);
-            FormatEditValue?.Invoke(this, format);
             if (format.Handled) return format.Value?.ToString() ?? "";
             return PropertiesCore.GetDisplayText(value);
         }
@@ -224,16 +198,8 @@ namespace DevExpress.XtraEditors
         }
 
         public bool ReadOnly { get { return PropertiesCore.ReadOnly; } set { PropertiesCore.ReadOnly = value; } }
-        public bool IsModified { get; set; }
         public IStyleController StyleController { get; set; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public bool EnterMoveNextControl { get; set; }
-        public object ToolTipController { get; set; }
-        public string ToolTip { get; set; }
-        public string ToolTipTitle { get; set; }
-        public bool DoValidate() { var e = new CancelEventArgs(); OnValidating(e); return !e.Cancel; }
         public virtual void SelectAll() => (Inner as TextBoxBase)?.SelectAll();
-        public virtual void Reset() => EditValue = null;
 
         protected virtual void OnPropertiesChanged()
         {
@@ -242,6 +208,13 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner?.Focus(); }
+        protected override void OnKeyDown(KeyEventArgs e) { base.OnKeyDown(e); PropertiesCore.RaiseKeyDown(this, e); }
+        protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); PropertiesCore.RaiseKeyUp(this, e); }
+        protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); PropertiesCore.RaiseKeyPress(this, e); }
+        protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); PropertiesCore.RaiseMouseUp(this, e); }
+        protected override void OnClick(EventArgs e) { base.OnClick(e); PropertiesCore.RaiseClick(this); }
+        protected override void OnEnter(EventArgs e) { base.OnEnter(e); PropertiesCore.RaiseEnter(this); }
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); PropertiesCore.RaiseLeave(this); }
     }
 
     public class TextEdit : BaseEdit
@@ -278,9 +251,6 @@ namespace DevExpress.XtraEditors
         public TextBox MaskBox => Box;
         public int SelectionStart { get { return Box.SelectionStart; } set { Box.SelectionStart = value; } }
         public int SelectionLength { get { return Box.SelectionLength; } set { Box.SelectionLength = value; } }
-        public string SelectedText { get { return Box.SelectedText; } set { Box.SelectedText = value; } }
-        public void DeselectAll() => Box.DeselectAll();
-        public void Select(int start, int length) => Box.Select(start, length);
 
         protected override void ShowValue(object value)
         {
@@ -295,7 +265,6 @@ namespace DevExpress.XtraEditors
             if (p == null) return;
             Box.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
             Box.PasswordChar = p.PasswordChar;
-            Box.UseSystemPasswordChar = p.UseSystemPasswordChar;
             Box.CharacterCasing = p.CharacterCasing;
         }
     }
@@ -312,11 +281,7 @@ namespace DevExpress.XtraEditors
     {
         private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty };
         public ButtonEdit() { Controls.Add(_buttons); }
-        protected ButtonEdit(TextBox box) : base(box) { Controls.Add(_buttons); }
         protected override RepositoryItem CreateProperties() => new RepositoryItemButtonEdit();
-        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)PropertiesCore;
-        public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
 
         protected override void OnPropertiesChanged()
         {
@@ -340,8 +305,6 @@ namespace DevExpress.XtraEditors
         public void PerformClick(EditorButton button)
         {
             var e = new ButtonPressedEventArgs(button);
-            ButtonPressed?.Invoke(this, e);
-            ButtonClick?.Invoke(this, e);
             (PropertiesCore as RepositoryItemButtonEdit)?.RaiseButtonClick(this, e);
         }
     }
@@ -360,15 +323,16 @@ namespace DevExpress.XtraEditors
                 var c = new CancelEventArgs();
                 QueryPopUp?.Invoke(this, c);
                 if (c.Cancel) return;
+                (PropertiesCore as RepositoryItemPopupBase)?.RaiseBeforePopup(this);
                 Fill();
-                Popup?.Invoke(this, EventArgs.Empty);
             };
-            Combo.DropDownClosed += (s, e) => Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal));
+            Combo.DropDownClosed += (s, e) => (PropertiesCore as RepositoryItemPopupBase)?.RaiseClosed(this);
             Combo.SelectedIndexChanged += (s, e) =>
             {
                 if (_filling) return;
                 InnerChanged(ItemValue(Combo.SelectedItem));
                 SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                (PropertiesCore as RepositoryItemComboBox)?.RaiseSelectedIndexChanged(this);
                 SelectedValueChanged?.Invoke(this, EventArgs.Empty);
             };
             Combo.TextChanged += (s, e) => { if (!_filling && Combo.SelectedIndex < 0 && Combo.DropDownStyle == ComboBoxStyle.DropDown) InnerChanged(Combo.Text); };
@@ -377,11 +341,8 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() => new RepositoryItemComboBox();
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)PropertiesCore;
         public event CancelEventHandler QueryPopUp;
-        public event EventHandler Popup;
-        public event ClosedEventHandler Closed;
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
-        public event ButtonPressedEventHandler ButtonClick;
 
         protected virtual object ItemValue(object item) => item is ComboItem c ? c.Value : item;
         protected virtual IList ItemsCore => Properties.Items;
@@ -429,15 +390,12 @@ namespace DevExpress.XtraEditors
 
         public object SelectedItem
         {
-            get { int i = SelectedIndex; return i >= 0 ? ItemsCore[i] : null; }
+            get { int i = SelectedIndex; return i >= 0 ? ItemsCore[i] : EditValue; }
             set { EditValue = ItemValue(value); }
         }
 
         public void ShowPopup() { Fill(); Combo.DroppedDown = true; }
-        public void ClosePopup() => Combo.DroppedDown = false;
-        public bool IsPopupOpen => Combo.DroppedDown;
         public int SelectionStart { get { return Combo.SelectionStart; } set { Combo.SelectionStart = value; } }
-        public int SelectionLength { get { return Combo.SelectionLength; } set { Combo.SelectionLength = value; } }
         public string SelectedText { get { return Combo.SelectedText; } set { Combo.SelectedText = value; } }
         public override void SelectAll() => Combo.SelectAll();
     }
@@ -454,7 +412,17 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() => new RepositoryItemLookUpEdit();
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)PropertiesCore;
         protected override IList ItemsCore => Properties.ComboItems();
-        public object GetSelectedDataRow() => Properties.GetDataSourceRowByKeyValue(EditValue);
+        private object _selectedRow;
+
+        /// <summary>The row of the edit value; the row last chosen while its key field has since been changed.</summary>
+        public object GetSelectedDataRow() =>
+            Properties.GetDataSourceRowByKeyValue(EditValue) ?? (_selectedRow != null && Properties.Rows().Contains(_selectedRow) ? _selectedRow : null);
+
+        protected override void OnEditValueChanged()
+        {
+            _selectedRow = EditValue == null ? null : Properties.GetDataSourceRowByKeyValue(EditValue) ?? _selectedRow;
+            base.OnEditValueChanged();
+        }
         public object GetColumnValue(string fieldName) => RepositoryItemLookUpEdit.ValueOf(GetSelectedDataRow(), fieldName);
         public override string GetDisplayText(object value) => Properties.GetDisplayText(value);
     }
@@ -471,8 +439,7 @@ namespace DevExpress.XtraEditors
             _drop.Items.Add(new ToolStripControlHost(InternalListBox) { AutoSize = false, Size = new Size(200, 150) });
             _combo.DropDown += (s, e) =>
             {
-                var c = new CancelEventArgs(); QueryPopUp?.Invoke(this, c);
-                if (c.Cancel) return;
+                var c = new CancelEventArgs();                 if (c.Cancel) return;
                 InternalListBox.Show(Properties.Items);
                 Popup?.Invoke(this, EventArgs.Empty);
                 BeginInvoke((Action)(() => { _combo.DroppedDown = false; _drop.Show(this, 0, Height); }));
@@ -483,7 +450,6 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateProperties() => new RepositoryItemCheckedComboBoxEdit();
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)PropertiesCore;
         public CheckedListBoxControl InternalListBox { get; } = new CheckedListBoxControl();
-        public event CancelEventHandler QueryPopUp;
         public event EventHandler Popup;
 
         protected override void ShowValue(object value)
@@ -493,9 +459,6 @@ namespace DevExpress.XtraEditors
             _combo.Items.Add(GetDisplayText(value));
             _combo.SelectedIndex = 0;
         }
-
-        public void CheckAll() { foreach (CheckedListBoxItem i in Properties.Items) i.CheckState = CheckState.Checked; EditValue = Properties.GetCheckedItems(); }
-        public void RefreshEditValue() => EditValue = Properties.GetCheckedItems();
     }
 
     public class DateEdit : BaseEdit
@@ -505,13 +468,11 @@ namespace DevExpress.XtraEditors
         {
             Host(_picker);
             _picker.ValueChanged += (s, e) => { InnerChanged(_picker.Checked ? (object)_picker.Value.Date : null); DateTimeChanged?.Invoke(this, EventArgs.Empty); };
-            _picker.CloseUp += (s, e) => { Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal)); CloseUp?.Invoke(this, EventArgs.Empty); };
+            _picker.CloseUp += (s, e) => { };
         }
         protected override RepositoryItem CreateProperties() => new RepositoryItemDateEdit();
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)PropertiesCore;
         public event EventHandler DateTimeChanged;
-        public event ClosedEventHandler Closed;
-        public event EventHandler CloseUp;
 
         public DateTime DateTime
         {
@@ -529,8 +490,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnPropertiesChanged();
             var p = Properties;
-            if (p.MinValue > DateTimePicker.MinimumDateTime) _picker.MinDate = p.MinValue;
-            if (p.MaxValue > DateTime.MinValue && p.MaxValue < DateTimePicker.MaximumDateTime) _picker.MaxDate = p.MaxValue;
             if (!string.IsNullOrEmpty(p.DisplayFormat.FormatString)) { _picker.Format = DateTimePickerFormat.Custom; _picker.CustomFormat = p.DisplayFormat.FormatString; }
         }
     }
@@ -558,7 +517,6 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
             var p = Properties;
             if (p.MinValue != 0 || p.MaxValue != 0) { _num.Minimum = p.MinValue; _num.Maximum = p.MaxValue; }
-            _num.DecimalPlaces = p.IsFloatValue ? 2 : 0;
         }
     }
 
@@ -604,7 +562,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnPropertiesChanged();
             _box.Text = Properties.Caption;
-            _box.ThreeState = Properties.AllowGrayed;
         }
 
         public override string Text { get { return Properties.Caption; } set { Properties.Caption = value; } }
@@ -652,7 +609,6 @@ namespace DevExpress.XtraEditors
         public PictureEdit() { Host(_pic); }
         protected override RepositoryItem CreateProperties() => new RepositoryItemPictureEdit();
         public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)PropertiesCore;
-        public Image Image { get { return EditValue as Image; } set { EditValue = value; } }
         protected override void ShowValue(object value)
         {
             _pic.Image = value as Image ?? (value is byte[] b && b.Length > 0 ? Image.FromStream(new System.IO.MemoryStream(b)) : null);
@@ -660,12 +616,10 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
-            _pic.SizeMode = Properties.SizeMode == PictureSizeMode.Clip ? PictureBoxSizeMode.Normal : Properties.SizeMode == PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Zoom;
             if (_pic.Image == null && Properties.InitialImage != null) _pic.Image = Properties.InitialImage;
         }
     }
 
-    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
 
     /// <summary>A search box; its text is applied as a find filter on the client grid's view.</summary>
     public class SearchControl : ButtonEdit

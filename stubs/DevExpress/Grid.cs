@@ -27,7 +27,6 @@ namespace DevExpress.XtraGrid
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
-        public const int AutoFilterRowHandle = -999997;
 
         internal readonly DataGridView Grid = new DataGridView
         {
@@ -57,22 +56,19 @@ namespace DevExpress.XtraGrid
             Grid.CellContentClick += (s, e) => { if (e.RowIndex >= 0 && Grid.Columns[e.ColumnIndex] is DataGridViewButtonColumn) (View as GridView)?.OnCellButtonClick(e); };
             Grid.CurrentCellDirtyStateChanged += (s, e) => { if (Grid.IsCurrentCellDirty && Grid.CurrentCell is DataGridViewCheckBoxCell) Grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             Grid.DataError += (s, e) => e.ThrowException = false;
-            Grid.EditingControlShowing += (s, e) => { e.Control.KeyDown -= EditorKey; e.Control.KeyDown += EditorKey; e.Control.KeyPress -= EditorPress; e.Control.KeyPress += EditorPress; };
-            Grid.Click += (s, e) => _mainView?.RaiseClick(e);
+            Grid.EditingControlShowing += (s, e) => { e.Control.KeyDown -= EditorKey; e.Control.KeyDown += EditorKey; e.Control.KeyUp -= EditorKeyUp; e.Control.KeyUp += EditorKeyUp; e.Control.KeyPress -= EditorKeyPress; e.Control.KeyPress += EditorKeyPress; };
             Grid.DoubleClick += (s, e) => _mainView?.RaiseDoubleClick(e);
             Grid.MouseDown += (s, e) => _mainView?.RaiseMouseDown(e);
-            Grid.MouseUp += (s, e) => { _mainView?.RaiseMouseUp(e); if (e.Button == MouseButtons.Right) (View as GridView)?.OnContextMenu(e); };
+            Grid.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) (View as GridView)?.OnContextMenu(e); };
             Grid.MouseMove += (s, e) => _mainView?.RaiseMouseMove(e);
-            Grid.KeyDown += (s, e) => _mainView?.RaiseKeyDown(e);
-            Grid.KeyUp += (s, e) => _mainView?.RaiseKeyUp(e);
             Grid.KeyPress += (s, e) => _mainView?.RaiseKeyPress(e);
-            Grid.GotFocus += (s, e) => _mainView?.RaiseGotFocus();
             Grid.LostFocus += (s, e) => _mainView?.RaiseLostFocus();
         }
 
         private ColumnView View => _mainView as ColumnView;
-        private void EditorKey(object sender, KeyEventArgs e) => RaiseEditorKeyDown(e);
-        private void EditorPress(object sender, KeyPressEventArgs e) => RaiseEditorKeyPress(e);
+        private void EditorKey(object sender, KeyEventArgs e) { RaiseEditorKeyDown(e); View?.EditItem?.RaiseKeyDown(View.ActiveEditor, e); }
+        private void EditorKeyUp(object sender, KeyEventArgs e) => View?.EditItem?.RaiseKeyUp(View.ActiveEditor, e);
+        private void EditorKeyPress(object sender, KeyPressEventArgs e) => View?.EditItem?.RaiseKeyPress(View.ActiveEditor, e);
 
         public object DataSource { get { return _dataSource; } set { _dataSource = value; _mainView?.OnDataSourceChanged(); } }
         public string DataMember { get; set; }
@@ -90,33 +86,19 @@ namespace DevExpress.XtraGrid
             }
         }
         public BaseView FocusedView { get { return _mainView; } set { MainView = value; } }
-        public BaseView DefaultView => _mainView;
         public ViewRepositoryCollection ViewCollection { get; }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public RepositoryItemCollection ExternalRepository { get; set; }
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool UseEmbeddedNavigator { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
-        public ToolTipController ToolTipController { get; set; }
-        public bool IsPrintingAvailable => true;
         public event KeyEventHandler EditorKeyDown;
-        public event KeyPressEventHandler EditorKeyPress;
         internal void RaiseEditorKeyDown(KeyEventArgs e) => EditorKeyDown?.Invoke(this, e);
-        internal void RaiseEditorKeyPress(KeyPressEventArgs e) => EditorKeyPress?.Invoke(this, e);
 
         public void RefreshDataSource() => _mainView?.RefreshData();
         public void ApplyFindFilter(string filter) => (_mainView as ColumnView)?.ApplyFindFilter(filter);
         public void ForceInitialize() => _mainView?.RefreshData();
-        public void BeginUpdate() => Grid.SuspendLayout();
-        public void EndUpdate() { Grid.ResumeLayout(); _mainView?.RefreshData(); }
         public void BeginInit() { }
         public void EndInit() => _mainView?.RefreshData();
-        public BaseView GetViewAt(Point p) => _mainView;
-        public void ShowPrintPreview() => _mainView?.ShowPrintPreview();
-        public void Print() => _mainView?.Print();
-        public void ExportToXlsx(string path) => (_mainView as ColumnView)?.ExportToXlsx(path);
-        public void ExportToCsv(string path) => (_mainView as ColumnView)?.ExportToCsv(path);
     }
 
     public class ViewRepositoryCollection : Collection<BaseView>
@@ -130,7 +112,6 @@ namespace DevExpress.XtraGrid
     public class GridLevelNode
     {
         public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
         public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
 
@@ -148,15 +129,12 @@ namespace DevExpress.XtraGrid
         public SummaryItemType SummaryType { get; set; } = SummaryItemType.None;
         public string FieldName { get; set; }
         public string DisplayFormat { get; set; }
-        public object Tag { get; set; }
-        public object SummaryValue { get; internal set; }
     }
 
     public class GridColumnSummaryItem : GridSummaryItem
     {
         public GridColumnSummaryItem() { }
         public GridColumnSummaryItem(SummaryItemType type, string fieldName, string format) : base(type, fieldName, format) { }
-        public GridColumnSummaryItem(SummaryItemType type, string fieldName, string format, object tag) : base(type, fieldName, format) { Tag = tag; }
     }
 
     public class GridGroupSummaryItem : GridSummaryItem
@@ -176,13 +154,12 @@ namespace DevExpress.XtraGrid
     {
         private GridControl _grid;
         public GridControl Grid { get { return _grid; } set { _grid = value; if (value != null) { value.Dock = DockStyle.Fill; Panel1.Controls.Add(value); } } }
-        public void Initialize() { Panel2Collapsed = true; }
     }
 }
 
 namespace DevExpress.XtraGrid.Localization
 {
-    public enum GridStringId { CustomizationFormColumns, FindControlFindButton, FindControlClearButton }
+    public enum GridStringId { CustomizationFormColumns }
 
     /// <summary>Texts of the grid's own captions; the active one can be replaced.</summary>
     public class GridLocalizer
@@ -194,39 +171,29 @@ namespace DevExpress.XtraGrid.Localization
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public enum FixedStyle { None, Left, Right }
+    public enum FixedStyle { None, Left }
 
     public class OptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
         public bool AllowMove { get; set; } = true;
-        public bool AllowSize { get; set; } = true;
         public DefaultBoolean AllowSort { get; set; }
-        public DefaultBoolean AllowGroup { get; set; }
-        public bool AllowShowHide { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ReadOnly { get; set; }
-        public bool ShowCaption { get; set; } = true;
-        public bool ShowInCustomizationForm { get; set; } = true;
-        public bool TabStop { get; set; } = true;
-        public bool Printable { get; set; } = true;
-        public DefaultBoolean ImmediateUpdateRowPosition { get; set; }
     }
 
     public class OptionsColumnFilter
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;
-        public DefaultBoolean ImmediateUpdateAutoFilter { get; set; }
     }
 
-    public class OptionsColumnEditForm { public string Caption { get; set; } public bool Visible { get; set; } = true; public int RowSpan { get; set; } = 1; public int ColumnSpan { get; set; } = 1; }
+    public class OptionsColumnEditForm { public string Caption { get; set; } }
 
     public class GridColumnSummaryItemCollection : Collection<GridSummaryItem>
     {
         public void AddRange(GridSummaryItem[] items) { foreach (var i in items) Add(i); }
-        public GridColumnSummaryItem Add(SummaryItemType type, string fieldName, string format) { var i = new GridColumnSummaryItem(type, fieldName, format); Add(i); return i; }
     }
 
     /// <summary>One field of the view's rows.</summary>
@@ -244,7 +211,6 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public string FieldName { get; set; } = "";
         public string Caption { get; set; } = "";
-        public string CustomizationCaption { get; set; }
         public string ToolTip { get; set; }
         public object Tag { get; set; }
         public int Width { get { return _width; } set { _width = value; ViewCore?.LayoutChanged(); } }
@@ -266,16 +232,13 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortOrder SortOrder { get { return _sortOrder; } set { _sortOrder = value; if (value != ColumnSortOrder.None) SortIndex = Math.Max(SortIndex, 0); ViewCore?.RefreshData(); } }
         public int SortIndex { get; set; } = -1;
         public int GroupIndex { get; set; } = -1;
-        public DevExpress.XtraGrid.ColumnSortMode SortMode { get; set; }
         public FixedStyle Fixed { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
         public RepositoryItem RealColumnEdit => ColumnEdit;
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public bool ShowUnboundExpressionMenu { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public StringAlignment ImageAlignment { get; set; }
-        public Image Image { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
@@ -284,10 +247,8 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
         public GridColumnSummaryItemCollection Summary { get; } = new GridColumnSummaryItemCollection();
         public GridColumnSummaryItem SummaryItem { get; }
-        public string FilterInfo { get; set; }
         public Type ColumnType => ViewCore?.FieldType(FieldName) ?? typeof(object);
         public bool IsUnbound => UnboundType != UnboundColumnType.Bound;
-        public void BestFit() { }
         public override string ToString() => Caption.Length > 0 ? Caption : FieldName;
     }
 
@@ -299,9 +260,6 @@ namespace DevExpress.XtraGrid.Columns
         internal GridColumnCollection(ColumnView view) { _view = view; }
         public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Name = "col" + fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
-        public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }
         public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
         public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
         protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, item); item.ViewCore = _view; _view.LayoutChanged(); }
@@ -335,5 +293,4 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid
 {
-    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
 }

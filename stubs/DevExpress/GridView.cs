@@ -19,13 +19,13 @@ using DevExpress.XtraGrid.Menu;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum EditFormModifiedAction { Default, Save, Cancel, Nothing, AcceptChangesAndCloseForm, ClearModification, IgnoreChangesAndMoveToNextRow, KeepChanges, Post, RaiseInvalidValueException, RequireRowValidation }
-    public enum GridEditingMode { Default, Inplace, EditForm, EditFormInplace, EditFormInplaceHideCurrentRow, Inline }
+    public enum DrawFocusRectStyle { None, CellFocus }
+    public enum EditFormModifiedAction { Save, Nothing, AcceptChangesAndCloseForm, ClearModification, IgnoreChangesAndMoveToNextRow, KeepChanges, Post, RaiseInvalidValueException, RequireRowValidation }
+    public enum GridEditingMode { Inplace, EditForm, EditFormInplace, Inline }
     public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-    public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
+    public enum GroupFooterShowMode { Hidden, VisibleAlways }
     public enum NewItemRowPosition { None, Top, Bottom }
-    public enum GridMenuType { Column, Group, Summary, Row, User, AutoFilter }
+    public enum GridMenuType { Column, Row }
 
     /// <summary>The appearances of a grid view's parts.</summary>
     public class GridViewAppearances
@@ -42,24 +42,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject FooterPanel { get; } = new AppearanceObject();
         public AppearanceObject GroupFooter { get; } = new AppearanceObject();
         public AppearanceObject GroupRow { get; } = new AppearanceObject();
-        public AppearanceObject GroupPanel { get; } = new AppearanceObject();
-        public AppearanceObject GroupButton { get; } = new AppearanceObject();
         public AppearanceObject Preview { get; } = new AppearanceObject();
         public AppearanceObject Lines { get; } = new AppearanceObject();
-        public AppearanceObject HorzLine { get; } = new AppearanceObject();
-        public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject FilterPanel { get; } = new AppearanceObject();
-        public AppearanceObject FilterCloseButton { get; } = new AppearanceObject();
-        public AppearanceObject ColumnFilterButton { get; } = new AppearanceObject();
-        public AppearanceObject ColumnFilterButtonActive { get; } = new AppearanceObject();
-        public AppearanceObject CustomizationFormHint { get; } = new AppearanceObject();
-        public AppearanceObject DetailTip { get; } = new AppearanceObject();
-        public AppearanceObject FixedLine { get; } = new AppearanceObject();
-        public AppearanceObject HotTrackedRow { get; } = new AppearanceObject();
-        public AppearanceObject RowSeparator { get; } = new AppearanceObject();
-        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
-        public AppearanceObject ViewCaption { get; } = new AppearanceObject();
-        public AppearanceObject EvenRowPrint => EvenRow;
     }
 
     public class GridViewOptionsView
@@ -68,38 +53,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowIndicator { get; set; } = true;
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowFooter { get; set; }
-        public bool ShowAutoFilterRow { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
-        public bool ShowPreview { get; set; }
-        public bool ShowViewCaption { get; set; }
-        public bool ShowChildrenInGroupPanel { get; set; }
         public DefaultBoolean ShowHorizontalLines { get; set; }
         public DefaultBoolean ShowVerticalLines { get; set; }
-        public bool ShowGroupExpandCollapseButtons { get; set; } = true;
-        public bool ShowButtonMode { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool ColumnAutoWidth { get; set; } = true;
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
         public bool RowAutoHeight { get; set; }
-        public bool AllowCellMerge { get; set; }
-        public bool AllowHtmlDrawHeaders { get; set; }
-        public bool AllowHtmlDrawGroups { get; set; }
-        public bool AutoCalcPreviewLineCount { get; set; }
-        public bool BestFitMaxRowCount { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
-        public DrawFocusRectStyle GroupDrawMode { get; set; }
-        public int RowSeparatorHeight { get; set; }
-        public bool ShowErrorPanel { get; set; }
-        public WaitAnimationOptions WaitAnimationOptions { get; set; }
-        public DefaultBoolean ShowPreviewRowLines { get; set; }
-        public int HeaderFilterButtonShowMode { get; set; }
     }
-
-    public enum WaitAnimationOptions { Default, Indicator, Panel }
 
     public class GridOptionsCustomization
     {
@@ -108,15 +74,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowSort { get; set; } = true;
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowColumnResizing { get; set; } = true;
-        public bool AllowRowSizing { get; set; }
         public bool AllowQuickHideColumns { get; set; } = true;
-        public bool AllowChangeColumnParent { get; set; }
-        public bool AllowBandMoving { get; set; }
-        public bool AllowBandResizing { get; set; }
-        public bool AllowMergedGrouping { get; set; }
-        public bool ShowBandsInCustomizationForm { get; set; }
-        public DefaultBoolean AllowHotTrackFields { get; set; }
-        public DefaultBoolean AllowSortAnimation { get; set; }
     }
 
     public class GridOptionsMenu
@@ -124,14 +82,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableColumnMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;
         public bool EnableGroupPanelMenu { get; set; } = true;
-        public bool EnableGroupRowMenu { get; set; }
         public bool ShowAutoFilterRowItem { get; set; } = true;
         public bool ShowDateTimeGroupIntervalItems { get; set; } = true;
         public bool ShowGroupSortSummaryItems { get; set; } = true;
         public bool ShowSplitItem { get; set; } = true;
-        public bool ShowGroupSummaryEditorItem { get; set; }
-        public bool ShowConditionalFormattingItem { get; set; }
-        public bool ShowFooterItem { get; set; }
         public DefaultBoolean ShowAddNewSummaryItem { get; set; }
     }
 
@@ -145,63 +99,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool PrintDetails { get; set; }
         public bool PrintFooter { get; set; } = true;
         public bool PrintGroupFooter { get; set; } = true;
-        public bool PrintHeader { get; set; } = true;
         public bool PrintHorzLines { get; set; } = true;
         public bool PrintVertLines { get; set; } = true;
-        public bool PrintPreview { get; set; }
-        public bool PrintFilterInfo { get; set; }
-        public bool UsePrintStyles { get; set; } = true;
-        public bool PrintSelectedRowsOnly { get; set; }
     }
 
     public class GridOptionsEditForm
     {
         public EditFormModifiedAction ActionOnModifiedRowChange { get; set; }
-        public DefaultBoolean ShowOnDoubleClick { get; set; }
-        public DefaultBoolean ShowOnEnterKey { get; set; }
-        public DefaultBoolean ShowOnF2Key { get; set; }
-        public int FormCaptionFormat { get; set; }
         public int EditFormColumnCount { get; set; } = 3;
-        public DefaultBoolean ShowUpdateCancelPanel { get; set; }
-        public int BindingMode { get; set; }
-    }
-
-    public class GridOptionsDetail
-    {
-        public bool EnableMasterViewMode { get; set; } = true;
-        public bool ShowDetailTabs { get; set; } = true;
-        public bool AllowExpandEmptyDetails { get; set; }
-        public bool AllowZoomDetail { get; set; } = true;
-        public bool SmartDetailExpand { get; set; } = true;
-        public bool AutoZoomDetail { get; set; }
-    }
-
-    public class GridOptionsNavigation
-    {
-        public bool AutoMoveRowFocus { get; set; }
-        public bool AutoFocusNewRow { get; set; }
-        public bool EnterMoveNextColumn { get; set; }
-        public bool UseTabKey { get; set; } = true;
-    }
-
-    public class GridOptionsHint
-    {
-        public bool ShowCellHints { get; set; } = true;
-        public bool ShowColumnHeaderHints { get; set; } = true;
-        public bool ShowFooterHints { get; set; } = true;
-    }
-
-    public class GridOptionsClipboard
-    {
-        public DefaultBoolean AllowCopy { get; set; }
-        public DefaultBoolean CopyColumnHeaders { get; set; }
     }
 
     /// <summary>The table view of a grid.</summary>
     public class GridView : ColumnView
     {
         public GridView() { }
-        public GridView(GridControl grid) { GridControl = grid; }
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
@@ -210,46 +121,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
         public GridOptionsEditForm OptionsEditForm { get; } = new GridOptionsEditForm();
-        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
-        public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
-        public GridOptionsHint OptionsHint { get; } = new GridOptionsHint();
-        public GridOptionsClipboard OptionsClipBoard { get; } = new GridOptionsClipboard();
         public int RowHeight { get; set; } = -1;
         public int ColumnPanelRowHeight { get; set; } = -1;
         public int GroupRowHeight { get; set; } = -1;
         public int FooterPanelHeight { get; set; } = -1;
         public int HorzScrollStep { get; set; }
-        public int IndicatorWidth { get; set; } = -1;
-        public int LevelIndent { get; set; } = -1;
-        public int PreviewIndent { get; set; } = -1;
-        public int PreviewLineCount { get; set; } = -1;
-        public int FixedLineWidth { get; set; } = 2;
-        public string PreviewFieldName { get; set; }
         public Padding UserCellPadding { get; set; }
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
-        public ScrollVisibility HorzScrollVisibility { get; set; } = ScrollVisibility.Auto;
-        public ScrollVisibility ScrollStyle { get; set; }
         public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
-        public string NewItemRowText { get; set; }
         public Rectangle CustomizationFormBounds { get; set; }
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
-        public GridFormatRuleCollection FormatRules { get; } = new GridFormatRuleCollection();
 
         public event RowStyleEventHandler RowStyle;
         public event RowCellStyleEventHandler RowCellStyle;
         public event RowClickEventHandler RowClick;
-        public event RowCellClickEventHandler RowCellClick;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
-        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
-        public event RowCellCustomDrawEventHandler CustomDrawCell;
-        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event CalcRowHeightEventHandler CalcRowHeight;
-        public event EventHandler ShowCustomizationForm;
 
         public GridHitInfo CalcHitInfo(Point p)
         {
@@ -282,24 +173,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             return info;
         }
-
-        public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
-        public void ExpandGroupRow(int rowHandle) { }
-        public void CollapseGroupRow(int rowHandle) { }
-        public bool GetRowExpanded(int rowHandle) => true;
-        public void SetMasterRowExpanded(int rowHandle, bool expand) { }
-        public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
-        public int GetChildRowCount(int rowHandle) => 0;
-        public int GetParentRowHandle(int rowHandle) => GridControl.InvalidRowHandle;
-        public void BestFitColumns() { }
-        public void BestFitColumns(bool fast) { }
-        public void ShowCustomization() => ShowCustomizationForm?.Invoke(this, EventArgs.Empty);
-        public void HideCustomization() { }
-        public void ShowFilterEditor(GridColumn column) { }
-        public void ShowEditForm() => ShowEditor();
-        public void CloseEditForm() => CloseEditor();
-        public void CopyToClipboard() { if (IsShown && GridControl.Grid.GetCellCount(DataGridViewElementStates.Selected) > 0) Clipboard.SetDataObject(GridControl.Grid.GetClipboardContent()); }
 
         internal override RepositoryItem CellItem(int rowHandle, GridColumn column)
         {
@@ -343,7 +216,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var args = new RowClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), e.RowIndex);
             RowClick?.Invoke(this, args);
             if (e.ColumnIndex >= 0)
-                RowCellClick?.Invoke(this, new RowCellClickEventArgs(new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), e.RowIndex, (GridColumn)GridControl.Grid.Columns[e.ColumnIndex].Tag));
+                {}
         }
 
         /// <summary>A click on a button cell: the cell's repository item raises its Click and ButtonClick.</summary>
@@ -370,16 +243,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    public class GridFormatRuleCollection : System.Collections.ObjectModel.Collection<object> { }
-
     // ---- event arguments ----
     public class RowStyleEventArgs : EventArgs
     {
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
-        public bool HighPriority { get; set; }
-        public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridRowCellState State => 0;
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
 
@@ -397,7 +266,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public RowClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; }
         public int RowHandle { get; }
-        public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo HitInfo { get; internal set; }
     }
     public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
 
@@ -405,9 +273,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public RowCellClickEventArgs(MouseEventArgs e, int rowHandle, GridColumn column) : base(e, rowHandle) { Column = column; }
         public GridColumn Column { get; }
-        public object CellValue { get; internal set; }
     }
-    public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
 
     public class CustomRowCellEditEventArgs : EventArgs
     {
@@ -437,8 +303,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class HeaderObjectInfoArgs
     {
         public bool AllowColoring { get; set; }
-        public string Caption { get; set; }
-        public Rectangle Bounds { get; set; }
         public System.Collections.Generic.List<object> InnerElements { get; } = new System.Collections.Generic.List<object>();
     }
 
@@ -447,25 +311,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public FooterCellCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance) { RowHandle = rowHandle; Column = column; }
         public int RowHandle { get; }
         public GridColumn Column { get; }
-        public object Info { get; internal set; }
     }
     public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);
-
-    public class RowIndicatorCustomDrawEventArgs : CustomDrawEventArgs
-    {
-        public RowIndicatorCustomDrawEventArgs(GraphicsCache cache, int rowHandle, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance) { RowHandle = rowHandle; }
-        public int RowHandle { get; }
-        public object Info { get; internal set; }
-    }
-    public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
-
-    public class CalcRowHeightEventArgs : EventArgs
-    {
-        public CalcRowHeightEventArgs(int rowHandle, int rowHeight) { RowHandle = rowHandle; RowHeight = rowHeight; }
-        public int RowHandle { get; }
-        public int RowHeight { get; set; }
-    }
-    public delegate void CalcRowHeightEventHandler(object sender, CalcRowHeightEventArgs e);
 
     public class PopupMenuShowingEventArgs : EventArgs
     {
@@ -481,8 +328,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, Column, ColumnEdge, ColumnButton, ColumnFilterButton, ColumnPanel, RowCell, RowIndicator, RowGroupButton, Row, RowPreview, RowDetail, RowEdge, EmptyRow, GroupPanel, Footer, RowFooter, VScrollBar, HScrollBar }
-    [Flags] public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2, GridFocused = 4 }
+    public enum GridHitTest { None, Column, RowCell, RowIndicator, Row, EmptyRow }
 
     public class GridHitInfo
     {
@@ -493,12 +339,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InRow => HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.Row;
         public bool InRowCell => HitTest == GridHitTest.RowCell;
         public bool InColumn => HitTest == GridHitTest.Column;
-        public bool InColumnPanel => HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel;
-        public bool InGroupRow => false;
-        public bool InGroupColumn => false;
-        public bool InFooter => false;
-        public bool InFilterPanel => false;
-        public bool IsValid => HitTest != GridHitTest.None;
     }
 
     public class BaseViewInfo { }
@@ -521,8 +361,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public string GroupText { get; set; }
         public string GroupValueText { get; set; }
-        public int RowHandle { get; set; }
-        public GridColumn Column { get; set; }
     }
 }
 

@@ -9,10 +9,12 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using X = DocumentFormat.OpenXml.Spreadsheet;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
@@ -25,9 +27,9 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never, ActiveFilterString }
-    public enum ScrollVisibility { Never, Always, Auto }
+    public enum ShowButtonModeEnum { ShowAlways, ShowOnlyInEditor }
+    public enum ShowFilterPanelMode { ShowAlways, Never, ActiveFilterString }
+    public enum ScrollVisibility { Always, Auto }
 
     public class BaseView : Component, ISupportInitialize
     {
@@ -37,40 +39,25 @@ namespace DevExpress.XtraGrid.Views.Base
         public string Name { get; set; }
         public object Tag { get; set; }
         public string PaintStyleName { get; set; }
-        public string ViewCaption { get; set; }
-        public bool IsDetailView => false;
-        public BaseView ParentView => null;
         public object DataSource => GridControl?.DataSource;
         internal bool IsShown => _grid != null && _grid.MainView == this;
-
-        public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event MouseEventHandler MouseDown;
-        public event MouseEventHandler MouseUp;
         public event MouseEventHandler MouseMove;
-        public event KeyEventHandler KeyDown;
-        public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
         public event EventHandler Layout;
-        public event EventHandler GotFocus;
         public event EventHandler LostFocus;
-        public event EventHandler DataSourceChanged;
 
-        internal void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
         internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
         internal void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
-        internal void RaiseMouseUp(MouseEventArgs e) => MouseUp?.Invoke(this, e);
         internal void RaiseMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
-        internal void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
-        internal void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
         internal void RaiseKeyPress(KeyPressEventArgs e) => KeyPress?.Invoke(this, e);
-        internal void RaiseGotFocus() => GotFocus?.Invoke(this, EventArgs.Empty);
         internal void RaiseLostFocus() => LostFocus?.Invoke(this, EventArgs.Empty);
         protected void RaiseLayout() => Layout?.Invoke(this, EventArgs.Empty);
 
         internal virtual void Attach() { }
         internal virtual void Detach() { }
-        internal virtual void OnDataSourceChanged() { DataSourceChanged?.Invoke(this, EventArgs.Empty); }
+        internal virtual void OnDataSourceChanged() { }
         public virtual void RefreshData() { }
         public virtual void LayoutChanged() { }
         public void Invalidate() { if (IsShown) _grid.Grid.Invalidate(); }
@@ -81,9 +68,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BeginInit() => BeginUpdate();
         public void EndInit() => EndUpdate();
         public void Focus() { if (IsShown) _grid.Grid.Focus(); }
-        public bool IsFocusedView => IsShown && _grid.ContainsFocus;
-        public virtual void ShowPrintPreview() { }
-        public virtual void Print() { }
         public virtual void PopulateColumns() { }
     }
 
@@ -115,7 +99,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
         public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
         public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
-        public ColumnViewOptionsLayout OptionsLayout { get; } = new ColumnViewOptionsLayout();
         public bool ActiveFilterEnabled { get; set; } = true;
         public IList<GridColumn> VisibleColumns => Columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex).ToList();
         public IList<GridColumn> SortedColumns => Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex).ToList();
@@ -123,7 +106,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GroupCount { get; set; }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event CellValueChangedEventHandler CellValueChanging;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -135,14 +117,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
         public event ValidateRowEventHandler ValidateRow;
         public event InvalidRowExceptionEventHandler InvalidRowException;
-        public event InvalidValueExceptionEventHandler InvalidValueException;
-        public event EventHandler ColumnFilterChanged;
-        public event EventHandler ColumnChanged;
         public event DragObjectDropEventHandler DragObjectDrop;
         public event DragObjectOverEventHandler DragObjectOver;
-        public event RowObjectEventHandler RowUpdated;
-        public event InitNewRowEventHandler InitNewRow;
-        public event RowDeletedEventHandler RowDeleted;
 
         // ---- data ----
         internal Type FieldType(string field) => Props()?.Find(field, true)?.PropertyType;
@@ -276,18 +252,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowCount => _rows.Count;
         public int DataRowCount => _rows.Count;
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
-        public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
-        public bool IsGroupRow(int rowHandle) => false;
-        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
-        public bool IsFilterRow(int rowHandle) => rowHandle == GridControl.AutoFilterRowHandle;
         public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? _rows[rowHandle] : GridControl.InvalidRowHandle;
         public int GetRowHandle(int dataSourceIndex) { int i = _rows.IndexOf(dataSourceIndex); return i < 0 ? GridControl.InvalidRowHandle : i; }
-        public int GetVisibleRowHandle(int visibleIndex) => IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle;
-        public int GetVisibleIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? rowHandle : -1;
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _source[_rows[rowHandle]] : null;
-        public System.Data.DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as System.Data.DataRowView)?.Row;
-        public object GetFocusedRow() => GetRow(_focused);
-        public System.Data.DataRow GetFocusedDataRow() => GetDataRow(_focused);
         public object GetRowCellValue(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) && column != null ? ValueAt(_rows[rowHandle], column) : null;
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
@@ -296,16 +263,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return c != null ? ValueAt(_rows[rowHandle], c) : GetValue(GetRow(rowHandle), fieldName);
         }
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) && column != null ? DisplayText(_rows[rowHandle], column) : "";
-        public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
         public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(_focused, column);
-        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(_focused, fieldName);
-        public string GetFocusedRowCellDisplayText(GridColumn column) => GetRowCellDisplayText(_focused, column);
-        public string GetFocusedDisplayText() => GetRowCellDisplayText(_focused, FocusedColumn);
-        public object GetFocusedValue() => GetRowCellValue(_focused, FocusedColumn);
-        public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName) =>
-            listSourceRowIndex >= 0 && listSourceRowIndex < _source.Count ? GetValue(_source[listSourceRowIndex], fieldName) : null;
-        public object GetListSourceRowCellValue(int listSourceRowIndex, GridColumn column) =>
-            listSourceRowIndex >= 0 && listSourceRowIndex < _source.Count ? ValueAt(listSourceRowIndex, column) : null;
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
@@ -324,10 +282,7 @@ namespace DevExpress.XtraGrid.Views.Base
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             RefreshRow(rowHandle);
         }
-        public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName }, value);
         public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(_focused, column, value);
-        public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(_focused, fieldName, value);
-        public void SetFocusedValue(object value) => SetRowCellValue(_focused, FocusedColumn, value);
 
         internal static object ConvertTo(object value, Type type)
         {
@@ -347,24 +302,11 @@ namespace DevExpress.XtraGrid.Views.Base
             object ds = ResolveSource();
             if (row is System.Data.DataRowView drv) drv.Delete();
             else if (ds is IList list && !list.IsFixedSize) list.Remove(row);
-            RowDeleted?.Invoke(this, new RowDeletedEventArgs(rowHandle, row));
             RefreshData();
-        }
-        public void DeleteSelectedRows() { foreach (int h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h); }
-        public void AddNewRow()
-        {
-            object ds = ResolveSource();
-            if (ds is System.Data.DataView dv) dv.AddNew().EndEdit();
-            else if (ds is IBindingList bl && bl.AllowNew) bl.AddNew();
-            else return;
-            RefreshData();
-            FocusedRowHandle = _rows.Count - 1;
-            InitNewRow?.Invoke(this, new InitNewRowEventArgs(_focused));
         }
 
         // ---- focus and selection ----
         public int FocusedRowHandle { get { return _focused; } set { SetFocused(value, false); } }
-        public int TopRowIndex { get { return IsShown ? Math.Max(0, GridControl.Grid.FirstDisplayedScrollingRowIndex) : 0; } set { if (IsShown && IsValidRowHandle(value)) GridControl.Grid.FirstDisplayedScrollingRowIndex = value; } }
 
         private void SetFocused(int value, bool force)
         {
@@ -380,7 +322,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn FocusedColumn
         {
             get { return _focusedColumn ?? VisibleColumns.FirstOrDefault(); }
-            set { var old = FocusedColumn; _focusedColumn = value; SyncCurrentCell(); if (old != value) FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(old, value)); }
+            set { var old = FocusedColumn; _focusedColumn = value; SyncCurrentCell(); if (old != value) {} }
         }
 
         private void SyncCurrentCell()
@@ -404,12 +346,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int[] GetSelectedRows() => OptionsSelection.MultiSelect ? _selected.OrderBy(h => h).ToArray() : IsValidRowHandle(_focused) ? new[] { _focused } : new int[0];
         public int SelectedRowsCount => GetSelectedRows().Length;
-        public bool IsRowSelected(int rowHandle) => _selected.Contains(rowHandle);
         public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle) && _selected.Add(rowHandle)) { SyncSelection(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle)); } }
         public void UnselectRow(int rowHandle) { if (_selected.Remove(rowHandle)) { SyncSelection(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle)); } }
         public void SelectRange(int start, int end) { for (int h = Math.Min(start, end); h <= Math.Max(start, end); h++) if (IsValidRowHandle(h)) _selected.Add(h); SyncSelection(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); }
         public void SelectAll() => SelectRange(0, _rows.Count - 1);
-        public void ClearSelection() { _selected.Clear(); SyncSelection(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); }
 
         private void SyncSelection()
         {
@@ -418,29 +358,20 @@ namespace DevExpress.XtraGrid.Views.Base
             try { foreach (DataGridViewRow r in GridControl.Grid.Rows) r.Selected = _selected.Contains(r.Index); }
             finally { _syncing = false; }
         }
-
-        public void MoveFirst() => FocusedRowHandle = 0;
         public void MoveLast() => FocusedRowHandle = _rows.Count - 1;
-        public void MoveNext() => FocusedRowHandle = _focused + 1;
-        public void MovePrev() => FocusedRowHandle = Math.Max(0, _focused - 1);
-        public void MoveBy(int delta) => FocusedRowHandle = _focused + delta;
-        public void MakeRowVisible(int rowHandle) { if (IsShown && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Grid.RowCount) try { GridControl.Grid.FirstDisplayedScrollingRowIndex = rowHandle; } catch (InvalidOperationException) { } }
 
         // ---- sorting and filtering ----
         public void ClearSorting() { BeginUpdate(); SortInfo.Clear(); UpdateLock--; RefreshData(); }
         public void ClearGrouping() { foreach (var c in Columns) c.GroupIndex = -1; }
-        public void ClearColumnsFilter() { ActiveFilter.Clear(); }
         public string ActiveFilterString { get { return ActiveFilter.ToString(); } set { ActiveFilter.SetString(value); } }
         public CriteriaOperator ActiveFilterCriteria { get { return string.IsNullOrEmpty(ActiveFilterString) ? null : new CriteriaOperator(ActiveFilterString); } set { ActiveFilterString = value?.ToString(); } }
         public string FindFilterText { get { return _findText; } set { _findText = value ?? ""; RefreshData(); } }
         public void ApplyFindFilter(string text) => FindFilterText = text;
-        public void ShowFindPanel() { }
-        public void HideFindPanel() { }
-        internal void FilterChanged() { ColumnFilterChanged?.Invoke(this, EventArgs.Empty); RefreshData(); }
+        internal void FilterChanged() { RefreshData(); }
 
         // ---- editing ----
         public BaseEdit ActiveEditor { get; private set; }
-        public bool IsEditing => ActiveEditor != null;
+        internal RepositoryItem EditItem;
         public void ShowEditor() { if (IsShown && GridControl.Grid.CurrentCell != null) GridControl.Grid.BeginEdit(true); }
         public void ShowEditorByMouse() => ShowEditor();
         public void HideEditor() { if (IsShown) GridControl.Grid.CancelEdit(); ActiveEditor = null; }
@@ -452,19 +383,12 @@ namespace DevExpress.XtraGrid.Views.Base
             var e = new ValidateRowEventArgs(_focused, GetRow(_focused));
             ValidateRow?.Invoke(this, e);
             if (!e.Valid) { InvalidRowException?.Invoke(this, new InvalidRowExceptionEventArgs(e.ErrorText, _focused, e.Row)); return false; }
-            RowUpdated?.Invoke(this, new RowObjectEventArgs(_focused, e.Row));
             return true;
         }
         public void SetColumnError(GridColumn column, string errorText) { var k = Tuple.Create(_focused, column); if (string.IsNullOrEmpty(errorText)) _errors.Remove(k); else _errors[k] = errorText; Invalidate(); }
-        public void ClearColumnErrors() { _errors.Clear(); Invalidate(); }
-        public bool HasColumnErrors => _errors.Count > 0;
-        public string GetColumnError(GridColumn column) { string s; return _errors.TryGetValue(Tuple.Create(_focused, column), out s) ? s : ""; }
 
         public void RefreshRow(int rowHandle) { if (IsShown && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Grid.RowCount) GridControl.Grid.InvalidateRow(rowHandle); }
         public void RefreshRowCell(int rowHandle, GridColumn column) => RefreshRow(rowHandle);
-        public void InvalidateRow(int rowHandle) => RefreshRow(rowHandle);
-        public void InvalidateRowCell(int rowHandle, GridColumn column) => RefreshRow(rowHandle);
-        public void InvalidateRows() => Invalidate();
         public void UpdateSummary() => Invalidate();
         public void UpdateTotalSummary() => Invalidate();
 
@@ -481,9 +405,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // ---- layout persistence ----
         public void SaveLayoutToXml(string path) => LayoutXml().Save(path);
-        public void SaveLayoutToStream(Stream stream) => LayoutXml().Save(stream);
         public void RestoreLayoutFromXml(string path) => RestoreLayout(XDocument.Load(path));
-        public void RestoreLayoutFromStream(Stream stream) => RestoreLayout(XDocument.Load(stream));
 
         private XDocument LayoutXml() => new XDocument(new XElement("View", Columns.Select(c => new XElement("Column",
             new XAttribute("Name", c.Name ?? c.FieldName), new XAttribute("VisibleIndex", c.VisibleIndex), new XAttribute("Width", c.Width),
@@ -503,39 +425,25 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             EndUpdate();
         }
-
-        // ---- export ----
-        public void ExportToCsv(string path) => File.WriteAllText(path, Delimited(","), Encoding.UTF8);
-        /// <summary>Writes the shown rows as a tab-separated sheet (the spreadsheet engine is not here).</summary>
-        public void ExportToXlsx(string path) => File.WriteAllText(path, Delimited("\t"), Encoding.UTF8);
-        public void ExportToXls(string path) => ExportToXlsx(path);
-        private string Delimited(string sep)
+        /// <summary>Writes the shown rows (visible columns, display texts) to a one-sheet workbook.</summary>
+        public void ExportToXlsx(string path)
         {
-            var cols = VisibleColumns;
-            var sb = new StringBuilder();
-            sb.AppendLine(string.Join(sep, cols.Select(c => Quote(c.ToString(), sep))));
-            for (int h = 0; h < _rows.Count; h++) sb.AppendLine(string.Join(sep, cols.Select(c => Quote(GetRowCellDisplayText(h, c), sep))));
-            return sb.ToString();
-        }
-        private static string Quote(string s, string sep) => s.Contains(sep) || s.Contains("\"") || s.Contains("\n") ? "\"" + s.Replace("\"", "\"\"") + "\"" : s;
-
-        public override void Print() { using (var pd = new System.Drawing.Printing.PrintDocument()) { pd.PrintPage += PrintPage; pd.Print(); } }
-        public override void ShowPrintPreview()
-        {
-            using (var pd = new System.Drawing.Printing.PrintDocument())
-            using (var dlg = new PrintPreviewDialog { Document = pd })
-            { pd.PrintPage += PrintPage; dlg.ShowDialog(); }
-        }
-        private void PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
-        {
-            var font = Control.DefaultFont;
-            float y = e.MarginBounds.Top;
-            foreach (string line in Delimited("\t").Split('\n'))
+            using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
             {
-                e.Graphics.DrawString(line.TrimEnd('\r').Replace("\t", "    "), font, Brushes.Black, e.MarginBounds.Left, y);
-                y += font.GetHeight(e.Graphics);
+                var book = doc.AddWorkbookPart();
+                book.Workbook = new X.Workbook();
+                var sheet = book.AddNewPart<WorksheetPart>();
+                var data = new X.SheetData();
+                var cols = VisibleColumns;
+                data.Append(SheetRow(cols.Select(c => c.ToString())));
+                for (int h = 0; h < _rows.Count; h++) data.Append(SheetRow(cols.Select(c => GetRowCellDisplayText(h, c))));
+                sheet.Worksheet = new X.Worksheet(data);
+                book.Workbook.AppendChild(new X.Sheets(new X.Sheet { Id = book.GetIdOfPart(sheet), SheetId = 1, Name = "Sheet1" }));
             }
         }
+
+        private static X.Row SheetRow(IEnumerable<string> values) =>
+            new X.Row(values.Select(v => new X.Cell { DataType = X.CellValues.InlineString, InlineString = new X.InlineString(new X.Text(v ?? "")) }));
 
         // ---- showing through the DataGridView ----
         internal override void Attach() { LayoutChanged(); RefreshData(); }
@@ -633,15 +541,15 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (c.ColumnEdit is RepositoryItemLookUpEditBase lu && value is string text) value = lu.GetKeyValueByDisplayText(text) ?? value;
             else if (c.ColumnEdit is RepositoryItemTextEdit te && value is string input)
             {
-                if (!te.AcceptsText(input)) { InvalidValueException?.Invoke(this, new InvalidValueExceptionEventArgs("Invalid value", input)); return; }
+                if (!te.AcceptsText(input)) { return; }
                 value = te.ParseText(input);
             }
             var validate = new BaseContainerValidateEditorEventArgs(value);
             ValidatingEditor?.Invoke(this, validate);
-            if (!validate.Valid) { InvalidValueException?.Invoke(this, new InvalidValueExceptionEventArgs(validate.ErrorText, validate.Value)); return; }
+            if (!validate.Valid) { return; }
             try { SetRowCellValue(e.RowIndex, c, validate.Value); }
             catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException || ex is OverflowException)
-            { InvalidValueException?.Invoke(this, new InvalidValueExceptionEventArgs(ex.Message, validate.Value)); return; }
+            { return; }
             // The cell's repository item tells its handlers, as its in-place editor would.
             RepositoryItem item = CellItem(e.RowIndex, c);
             if (item == null) return;
@@ -682,6 +590,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (c.Cancel) return;
             var col = (GridColumn)GridControl.Grid.Columns[e.ColumnIndex].Tag;
             RepositoryItem item = CellItem(e.RowIndex, col);
+            EditItem = item;
             ActiveEditor = item?.CreateEditor() ?? new TextEdit();
             ActiveEditor.EditValue = GetRowCellValue(e.RowIndex, col);
             ShownEditor?.Invoke(this, EventArgs.Empty);
@@ -691,6 +600,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             BaseEdit editor = ActiveEditor;
             ActiveEditor = null;
+            EditItem = null;
             if (e.RowIndex < _rows.Count && e.ColumnIndex < GridControl.Grid.ColumnCount) CellItem(e.RowIndex, (GridColumn)GridControl.Grid.Columns[e.ColumnIndex].Tag)?.RaiseLeave(editor);
             HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
@@ -714,12 +624,6 @@ namespace DevExpress.XtraGrid.Views.Base
             EndUpdate();
         }
 
-        internal void RaiseDrag(DragObjectDropEventArgs drop, DragObjectOverEventArgs over)
-        {
-            if (drop != null) DragObjectDrop?.Invoke(this, drop);
-            if (over != null) DragObjectOver?.Invoke(this, over);
-        }
-
         internal void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
         {
             if (_syncing) return;
@@ -736,16 +640,12 @@ namespace DevExpress.XtraGrid.Views.Base
         private readonly List<KeyValuePair<GridColumn, ColumnFilterInfo>> _items = new List<KeyValuePair<GridColumn, ColumnFilterInfo>>();
         private string _extra = "";
         internal ViewFilter(ColumnView view) { _view = view; }
-
-        public int Count => _items.Count;
         public void Add(GridColumn column, ColumnFilterInfo info)
         {
             _items.RemoveAll(i => i.Key == column);
             _items.Add(new KeyValuePair<GridColumn, ColumnFilterInfo>(column, info));
             _view.FilterChanged();
         }
-        public void Remove(GridColumn column) { _items.RemoveAll(i => i.Key == column); _view.FilterChanged(); }
-        public void Clear() { _items.Clear(); _extra = ""; _view.FilterChanged(); }
         internal void SetString(string s) { _items.Clear(); _extra = s ?? ""; _view.FilterChanged(); }
         public override string ToString() => string.Join(" And ", _items.Select(i => i.Value.FilterString).Concat(new[] { _extra }).Where(s => !string.IsNullOrEmpty(s)));
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
@@ -762,20 +662,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
-        public bool AutoSelectAllInEditor { get; set; } = true;
-        public bool AllowIncrementalSearch { get; set; }
-        public bool FocusLeaveOnTab { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
         public bool AutoExpandAllGroups { get; set; }
-        public bool AllowFixedGroups { get; set; }
-        public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
         public EditorShowMode EditorShowMode { get; set; }
         public GridEditingMode EditingMode { get; set; }
-        public bool SmartVertScrollBar { get; set; }
-        public bool KeepFocusedRowOnUpdate { get; set; } = true;
-        public bool AllowPartialRedrawOnScrolling { get; set; }
         public DefaultBoolean AllowPartialGroups { get; set; }
         public bool KeepGroupExpandedOnSorting { get; set; }
     }
@@ -787,61 +678,22 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
-        public bool EnableAppearanceHotTrackedRow { get; set; }
-        public bool InvertSelection { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
         public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
-        public int CheckBoxSelectorColumnWidth { get; set; }
-        public bool ResetSelectionClickOutsideCheckboxSelector { get; set; }
     }
-
-    public enum FindMode { Default, Always, FindClick }
-    public enum FindPanelBehavior { Default, Filter, Search }
 
     public class ColumnViewOptionsFind
     {
         public bool AllowFindPanel { get; set; } = true;
-        public bool AlwaysVisible { get; set; }
         public bool ShowCloseButton { get; set; } = true;
         public bool ShowFindButton { get; set; } = true;
-        public bool ShowClearButton { get; set; } = true;
-        public bool ClearFindOnClose { get; set; } = true;
-        public bool HighlightFindResults { get; set; } = true;
-        public FindMode FindMode { get; set; }
-        public FindPanelBehavior Behavior { get; set; }
-        public string FindFilterColumns { get; set; } = "*";
-        public string FindNullPrompt { get; set; }
-        public int FindDelay { get; set; }
     }
 
     public class ColumnViewOptionsFilter
     {
         public bool AllowFilterEditor { get; set; } = true;
-        public bool AllowColumnMRUFilterList { get; set; } = true;
-        public bool AllowMRUFilterList { get; set; } = true;
-        public DefaultBoolean ShowAllTableValuesInCheckedFilterPopup { get; set; }
-        public DefaultBoolean ShowAllTableValuesInFilterPopup { get; set; }
-        public int MaxCheckedListItemCount { get; set; }
         public bool AllowFilterIncrementalSearch { get; set; }
-    }
-
-    public class ColumnViewOptionsLayout
-    {
-        public bool StoreAllOptions { get; set; }
-        public bool StoreAppearance { get; set; }
-        public bool StoreDataSettings { get; set; } = true;
-        public bool StoreVisualOptions { get; set; } = true;
-        public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
-    }
-
-    public class OptionsColumnLayout
-    {
-        public bool AddNewColumns { get; set; } = true;
-        public bool RemoveOldColumns { get; set; } = true;
-        public bool StoreLayout { get; set; } = true;
-        public bool StoreAppearance { get; set; }
-        public bool StoreAllOptions { get; set; }
     }
 
     // ---- event arguments ----
@@ -859,7 +711,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn PrevFocusedColumn { get; }
         public GridColumn FocusedColumn { get; }
     }
-    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
 
     public class CellValueChangedEventArgs : EventArgs
     {
@@ -878,8 +729,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; }
         public string DisplayText { get; set; }
         public int ListSourceRowIndex { get; }
-        public int GroupRowHandle => 0;
-        public bool IsForGroupRow => false;
     }
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
@@ -892,7 +741,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; set; }
         public bool IsGetData { get; }
         public bool IsSetData => !IsGetData;
-        public object Row { get; internal set; }
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
@@ -902,7 +750,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowHandle { get; }
         public object Row { get; }
     }
-    public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
 
     public class ValidateRowEventArgs : RowObjectEventArgs
     {
@@ -917,7 +764,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public ExceptionEventArgs(string errorText, Exception exception) { ErrorText = errorText; Exception = exception; }
         public string ErrorText { get; set; }
         public Exception Exception { get; }
-        public string WindowCaption { get; set; }
         public ExceptionMode ExceptionMode { get; set; }
     }
 
@@ -934,13 +780,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public InvalidValueExceptionEventArgs(string errorText, object value) : base(errorText, null) { Value = value; }
         public object Value { get; set; }
     }
-    public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
-
-    public class InitNewRowEventArgs : EventArgs { public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; } public int RowHandle { get; } }
-    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
 
     public class RowDeletedEventArgs : RowObjectEventArgs { public RowDeletedEventArgs(int rowHandle, object row) : base(rowHandle, row) { } }
-    public delegate void RowDeletedEventHandler(object sender, RowDeletedEventArgs e);
 
     /// <summary>Where a dragged object would land.</summary>
     public class PositionInfo
@@ -962,7 +803,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public DragObjectOverEventArgs(object dragObject, PositionInfo dropInfo) { DragObject = dragObject; DropInfo = dropInfo; }
         public object DragObject { get; }
         public PositionInfo DropInfo { get; set; }
-        public bool CanDrop { get; set; } = true;
     }
     public delegate void DragObjectOverEventHandler(object sender, DragObjectOverEventArgs e);
 
@@ -974,7 +814,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public Rectangle Bounds { get; }
         public AppearanceObject Appearance { get; }
         public bool Handled { get; set; }
-        public void DefaultDraw() { }
     }
 
     public class RowObjectCustomDrawEventArgs : CustomDrawEventArgs
@@ -982,20 +821,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public RowObjectCustomDrawEventArgs(GraphicsCache cache, int rowHandle, object info, Rectangle bounds, AppearanceObject appearance) : base(cache, bounds, appearance) { RowHandle = rowHandle; Info = info; }
         public int RowHandle { get; }
         public object Info { get; }
-        public object Painter => null;
     }
     public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
-
-    public class RowCellCustomDrawEventArgs : CustomDrawEventArgs
-    {
-        public RowCellCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, object cellValue, string displayText, Rectangle bounds, AppearanceObject appearance)
-            : base(cache, bounds, appearance) { RowHandle = rowHandle; Column = column; CellValue = cellValue; DisplayText = displayText; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object CellValue { get; }
-        public string DisplayText { get; set; }
-    }
-    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 }
 
 namespace DevExpress.Data.Filtering
@@ -1005,7 +832,6 @@ namespace DevExpress.Data.Filtering
     {
         private readonly string _text;
         public CriteriaOperator(string text) { _text = text; }
-        public static CriteriaOperator Parse(string text, params object[] parameters) => string.IsNullOrEmpty(text) ? null : new CriteriaOperator(text);
         public override string ToString() => _text;
     }
 }
@@ -1014,7 +840,6 @@ namespace DevExpress.XtraGrid.Columns
 {
     public class ColumnFilterInfo
     {
-        public ColumnFilterInfo() { }
         public ColumnFilterInfo(string filterString, string displayText) { FilterString = filterString; DisplayText = displayText; }
         public string FilterString { get; } = "";
         public string DisplayText { get; } = "";
@@ -1026,6 +851,5 @@ namespace DevExpress.Xpf.Grid
     public class ShowingEditorEventArgs : CancelEventArgs
     {
         public GridColumn Column { get; set; }
-        public int RowHandle { get; set; }
     }
 }

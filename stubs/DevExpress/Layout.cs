@@ -15,57 +15,40 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutMode { Regular, Flow, Table }
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutMode { Regular, Table }
+    public enum LayoutVisibility { Always, Never, OnlyInRuntime }
 
     public struct Padding
     {
-        public Padding(int all) : this(all, all, all, all) { }
         public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
         public int Left { get; set; }
         public int Right { get; set; }
         public int Top { get; set; }
         public int Bottom { get; set; }
-        public int All { get { return Left; } set { Left = Right = Top = Bottom = value; } }
     }
 }
 
 namespace DevExpress.XtraLayout
 {
-    public enum TextAlignModeItem { Default, AutoSize, CustomSize, UseParentOptions }
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 
     public class LayoutAppearanceCollection
     {
         public AppearanceObject Control { get; } = new AppearanceObject();
-        public AppearanceObject ControlDisabled { get; } = new AppearanceObject();
-        public AppearanceObject ControlFocused { get; } = new AppearanceObject();
-        public AppearanceObject ControlReadOnly { get; } = new AppearanceObject();
-        public AppearanceObject DisabledLayoutGroupCaption { get; } = new AppearanceObject();
-        public AppearanceObject DisabledLayoutItem { get; } = new AppearanceObject();
     }
 
     public class OptionsCustomizationForm
     {
         public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
-        public bool ShowLoadButton { get; set; } = true;
-        public bool ShowSaveButton { get; set; } = true;
     }
 
     public class LayoutOptionsView
     {
         public bool ShareLookAndFeelWithChildren { get; set; } = true;
-        public bool UseDefaultDragAndDropRendering { get; set; } = true;
-        public bool EnableIndentsInGroupsWithoutBorders { get; set; }
-        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
-        public bool DrawItemBorders { get; set; }
-        public bool HighlightFocusedItem { get; set; }
     }
 
     public class OptionsItemText
     {
         public int TextToControlDistance { get; set; } = 5;
-        public TextAlignModeItem TextAlignMode { get; set; }
     }
 
     public class LayoutControl : Panel, IStyleController, ISupportInitialize
@@ -82,23 +65,14 @@ namespace DevExpress.XtraLayout
         }
         public bool AllowCustomization { get; set; } = true;
         public LayoutAppearanceCollection Appearance { get; } = new LayoutAppearanceCollection();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
         public LayoutOptionsView OptionsView { get; } = new LayoutOptionsView();
-        public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         AppearanceObject IStyleController.Appearance => Appearance.Control;
 
         public void BeginUpdate() => _lock++;
         public void EndUpdate() { if (--_lock <= 0) { _lock = 0; Arrange(); } }
         public void BeginInit() => BeginUpdate();
         public void EndInit() => EndUpdate();
-        public void BestFit() => Arrange();
-        public LayoutControlItem GetItemByControl(Control control) => All(_root).OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
-        public LayoutControlGroup AddGroup(string text) => _root.AddGroup(text);
-        public LayoutControlItem AddItem(string text, Control control) => _root.AddItem(text, control);
-
-        private static IEnumerable<BaseLayoutItem> All(LayoutControlGroup g) =>
-            g == null ? Enumerable.Empty<BaseLayoutItem>() : g.Items.SelectMany(i => new[] { i }.Concat(i is LayoutControlGroup sub ? All(sub) : Enumerable.Empty<BaseLayoutItem>()));
 
         protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); Arrange(); }
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); Arrange(); }
@@ -138,10 +112,10 @@ namespace DevExpress.XtraLayout
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Paint(e.Graphics, _root);
+            PaintGroup(e.Graphics, _root);
         }
 
-        private void Paint(Graphics gr, LayoutControlGroup g)
+        private void PaintGroup(Graphics gr, LayoutControlGroup g)
         {
             if (g == null) return;
             if (g.GroupBordersVisible)
@@ -151,7 +125,7 @@ namespace DevExpress.XtraLayout
             }
             foreach (BaseLayoutItem item in g.Items)
             {
-                if (item is LayoutControlGroup sub) Paint(gr, sub);
+                if (item is LayoutControlGroup sub) PaintGroup(gr, sub);
                 else if (item is LayoutControlItem ci && ci.TextVisible && ci.Visibility != LayoutVisibility.Never)
                     TextRenderer.DrawText(gr, ci.Text, Font, new Rectangle(ci.Bounds.X + 2, ci.Bounds.Y + 2, ci.TextSize.Width, ci.Bounds.Height - 4), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
                 else if (item is SimpleLabelItem li)
@@ -171,37 +145,24 @@ namespace DevExpress.XtraLayout
         private LayoutVisibility _visibility;
 
         internal LayoutControl Owner;
-        internal Rectangle Bounds;
+        internal Rectangle Bounds { get; set; }
         public LayoutControlGroup Parent { get; internal set; }
         public string Name { get; set; }
         public string Text { get { return _text; } set { _text = value ?? ""; Changed(); } }
         public string CustomizationFormText { get; set; }
         public Point Location { get { return _location; } set { _location = value; Changed(); } }
         public Size Size { get { return _size; } set { _size = value; Changed(); } }
-        public int Width { get { return _size.Width; } set { Size = new Size(value, _size.Height); } }
-        public int Height { get { return _size.Height; } set { Size = new Size(_size.Width, value); } }
-        public Size MinSize { get; set; }
-        public Size MaxSize { get; set; }
-        public SizeConstraintsType SizeConstraintsType { get; set; }
         public bool TextVisible { get { return _textVisible; } set { _textVisible = value; Changed(); } }
         public Size TextSize { get; set; }
         public LayoutVisibility Visibility { get { return _visibility; } set { _visibility = value; Changed(); } }
         public bool AllowHotTrack { get; set; } = true;
-        public bool AllowHide { get; set; } = true;
-        public object Tag { get; set; }
         public DevExpress.XtraLayout.Utils.Padding Padding { get; set; }
-        public DevExpress.XtraLayout.Utils.Padding Spacing { get; set; }
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
-        public TextAlignModeItem TextAlignMode { get; set; }
-        public Locations TextLocation { get; set; }
         public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
         public LayoutControl LayoutControl => Owner ?? Parent?.LayoutControl;
-        public bool IsHidden => _visibility == LayoutVisibility.Never;
 
         internal void Changed() => LayoutControl?.Arrange();
     }
-
-    public enum Locations { Default, Left, Top, Right, Bottom }
 
     public class OptionsTableLayoutItem
     {
@@ -215,25 +176,15 @@ namespace DevExpress.XtraLayout
     {
         private Control _control;
         public LayoutControlItem() { }
-        public LayoutControlItem(LayoutControl layout, Control control) { Owner = layout; Control = control; }
         public Control Control { get { return _control; } set { _control = value; Changed(); } }
-        public ContentAlignment ControlAlignment { get; set; }
-        public LayoutControlItemImageOptions ImageOptions { get; } = new LayoutControlItemImageOptions();
-        public void RestoreFromCustomization() => Visibility = LayoutVisibility.Always;
-        public void HideToCustomization() => Visibility = LayoutVisibility.Never;
     }
 
-    public class LayoutControlItemImageOptions { public Image Image { get; set; } }
-
     public class EmptySpaceItem : BaseLayoutItem { public EmptySpaceItem() { TextVisible = false; } }
-    public class SimpleSeparator : BaseLayoutItem { }
-    public class SplitterItem : BaseLayoutItem { }
     public class SimpleLabelItem : BaseLayoutItem { }
 
     public class ColumnDefinition
     {
         public ColumnDefinition() { }
-        public ColumnDefinition(double width, SizeType sizeType) { Width = width; SizeType = sizeType; }
         public double Width { get; set; }
         public SizeType SizeType { get; set; }
     }
@@ -241,7 +192,6 @@ namespace DevExpress.XtraLayout
     public class RowDefinition
     {
         public RowDefinition() { }
-        public RowDefinition(double height, SizeType sizeType) { Height = height; SizeType = sizeType; }
         public double Height { get; set; }
         public SizeType SizeType { get; set; }
     }
@@ -280,23 +230,11 @@ namespace DevExpress.XtraLayout
         public LayoutGroupItemCollection Items { get; }
         public bool GroupBordersVisible { get; set; } = true;
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
-        public bool ExpandButtonVisible { get; set; }
-        public bool Expanded { get; set; } = true;
         public LayoutMode LayoutMode { get; set; }
         public OptionsTableLayoutGroup OptionsTableLayoutGroup { get; } = new OptionsTableLayoutGroup();
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         public DevExpress.XtraLayout.Utils.Padding CaptionImagePadding { get; set; }
         public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceTabPage { get; } = new AppearanceObject();
-
-        public LayoutControlItem AddItem(string text, Control control)
-        {
-            var item = new LayoutControlItem { Text = text, Control = control, Location = new Point(0, Items.Sum(i => i.Size.Height)), Size = new Size(Size.Width, control?.Height + 4 ?? 24) };
-            Items.Add(item);
-            return item;
-        }
-        public LayoutControlGroup AddGroup(string text) { var g = new LayoutControlGroup { Text = text }; Items.Add(g); return g; }
-        public EmptySpaceItem AddEmptySpace() { var i = new EmptySpaceItem(); Items.Add(i); return i; }
 
         internal Rectangle CellBounds(BaseLayoutItem item, Rectangle content)
         {

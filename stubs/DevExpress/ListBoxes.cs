@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors
             list.Dock = DockStyle.Fill;
             list.IntegralHeight = false;
             Controls.Add(list);
-            list.SelectedIndexChanged += (s, e) => { SelectedIndexChanged?.Invoke(this, EventArgs.Empty); SelectedValueChanged?.Invoke(this, EventArgs.Empty); };
+            list.SelectedIndexChanged += (s, e) => { SelectedIndexChanged?.Invoke(this, EventArgs.Empty); };
             list.Click += (s, e) => OnClick(e);
             list.DoubleClick += (s, e) => OnDoubleClick(e);
             list.MouseDown += (s, e) => OnMouseDown(e);
@@ -36,37 +36,19 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler SelectedIndexChanged;
-        public event EventHandler SelectedValueChanged;
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public IStyleController StyleController { get; set; }
-        public BorderStyles BorderStyle { get; set; }
         public bool UseDisabledStatePainter { get; set; }
-        public bool HotTrackItems { get; set; }
-        public int ItemHeight { get { return List.ItemHeight; } set { List.ItemHeight = value; } }
         public object DataSource { get { return List.DataSource; } set { List.DataSource = value; } }
         public string DisplayMember { get { return List.DisplayMember; } set { List.DisplayMember = value; } }
         public string ValueMember { get { return List.ValueMember; } set { List.ValueMember = value; } }
         public SelectionMode SelectionMode { get { return List.SelectionMode; } set { List.SelectionMode = value; } }
-        public bool SortOrder { get; set; }
         public int ItemCount => List.Items.Count;
         public int SelectedIndex { get { return List.SelectedIndex; } set { List.SelectedIndex = value; } }
         public object SelectedItem { get { return List.SelectedItem; } set { List.SelectedItem = value; } }
-        public object SelectedValue { get { return List.SelectedValue; } set { List.SelectedValue = value; } }
         public SelectedItemCollection SelectedItems => new SelectedItemCollection(List.SelectedItems.Cast<object>());
-        public int[] SelectedIndices => List.SelectedIndices.Cast<int>().ToArray();
-        public int TopIndex { get { return List.TopIndex; } set { List.TopIndex = value; } }
         public int IndexFromPoint(Point p) { int i = List.IndexFromPoint(p); return i == ListBox.NoMatches ? -1 : i; }
         public string GetItemText(int index) => index >= 0 && index < List.Items.Count ? List.GetItemText(List.Items[index]) : "";
-        public object GetItem(int index) => List.Items[index];
-        public object GetItemValue(int index) { object item = List.Items[index]; return string.IsNullOrEmpty(ValueMember) ? item : System.ComponentModel.TypeDescriptor.GetProperties(item).Find(ValueMember, true)?.GetValue(item); }
         public BaseListBoxViewInfo GetViewInfo() => new BaseListBoxViewInfo(List.Items.Count * Math.Max(1, List.ItemHeight) > List.ClientSize.Height);
-        public void SetSelected(int index, bool value) => List.SetSelected(index, value);
-        public void UnSelectAll() => List.ClearSelected();
-        public void SelectAll() { for (int i = 0; i < List.Items.Count; i++) List.SetSelected(i, true); }
-        public void BeginUpdate() => List.BeginUpdate();
-        public void EndUpdate() => List.EndUpdate();
-        public void Refresh(bool all) => List.Refresh();
 
         public class SelectedItemCollection : List<object>
         {
@@ -78,18 +60,8 @@ namespace DevExpress.XtraEditors
     {
         private readonly ListBox.ObjectCollection _items;
         internal ListBoxItemCollection(ListBox.ObjectCollection items) { _items = items; }
-        public int Count => _items.Count;
-        public object this[int index] { get { return _items[index]; } set { _items[index] = value; } }
         public int Add(object item) => _items.Add(item);
         public void AddRange(object[] items) => _items.AddRange(items);
-        public void Insert(int index, object item) => _items.Insert(index, item);
-        public void Remove(object item) => _items.Remove(item);
-        public void RemoveAt(int index) => _items.RemoveAt(index);
-        public void Clear() => _items.Clear();
-        public bool Contains(object item) => _items.Contains(item);
-        public int IndexOf(object item) => _items.IndexOf(item);
-        public void BeginUpdate() { }
-        public void EndUpdate() { }
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -121,7 +93,6 @@ namespace DevExpress.XtraEditors
         public ListBoxDrawItemEventArgs(GraphicsCache cache, AppearanceObject appearance, Rectangle bounds, object item, int index, DrawItemState state)
         { Cache = cache; Appearance = appearance; Bounds = bounds; Item = item; Index = index; State = state; }
         public GraphicsCache Cache { get; }
-        public Graphics Graphics => Cache.Graphics;
         public AppearanceObject Appearance { get; }
         public Rectangle Bounds { get; }
         public object Item { get; }
@@ -146,7 +117,6 @@ namespace DevExpress.XtraEditors
                 var item = _items[e.Index];
                 if (!item.Enabled) { e.NewValue = e.CurrentValue; return; }
                 var checking = new ItemCheckingEventArgs(e.Index, e.NewValue, e.CurrentValue);
-                ItemChecking?.Invoke(this, checking);
                 if (checking.Cancel) { e.NewValue = e.CurrentValue; return; }
                 item.CheckState = checking.NewValue;
                 ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(e.Index, item.CheckState));
@@ -154,9 +124,7 @@ namespace DevExpress.XtraEditors
         }
 
         public CheckedListBoxItemCollection Items { get { return _items; } }
-        public bool CheckOnClick { get { return Box.CheckOnClick; } set { Box.CheckOnClick = value; } }
         public event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
-        public event ItemCheckingEventHandler ItemChecking;
 
         /// <summary>Shows the given items (shared, so checks land in them).</summary>
         internal void Show(CheckedListBoxItemCollection items) { _items = items; RefreshItems(); }
@@ -171,14 +139,6 @@ namespace DevExpress.XtraEditors
             }
             finally { _filling = false; }
         }
-
-        public bool GetItemChecked(int index) => _items[index].CheckState == CheckState.Checked;
-        public CheckState GetItemCheckState(int index) => _items[index].CheckState;
-        public void SetItemChecked(int index, bool value) => SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked);
-        public void SetItemCheckState(int index, CheckState state) { _items[index].CheckState = state; if (index < Box.Items.Count) Box.SetItemCheckState(index, state); }
-        public void CheckAll() { for (int i = 0; i < _items.Count; i++) SetItemChecked(i, true); }
-        public void UnCheckAll() { for (int i = 0; i < _items.Count; i++) SetItemChecked(i, false); }
-        public IEnumerable<object> CheckedItems => _items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value);
     }
 }
 

@@ -16,11 +16,11 @@ namespace DevExpress.XtraBars.Navigation
 {
     public enum ElementStyle { Group, Item }
     public enum ExpandElementMode { Single, Multiple }
-    public enum ScrollBarMode { Default, Auto, Touch, TouchInertiaAnimated, Hidden }
+    public enum ScrollBarMode { Auto, Touch, TouchInertiaAnimated }
     public enum HeaderElementType { Text, Image, HeaderControl, ContextButtons }
-    public enum HeaderElementAlignment { Left, Right }
-    public enum ImageLayoutMode { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Stretch, Squeeze, ZoomInside }
-    public enum TileBarItemSize { Default, Medium, Wide, Large }
+    public enum HeaderElementAlignment { Right }
+    public enum ImageLayoutMode { TopLeft }
+    public enum TileBarItemSize { Wide }
 
     public class StateAppearances
     {
@@ -28,7 +28,6 @@ namespace DevExpress.XtraBars.Navigation
         public AppearanceObject Hovered { get; } = new AppearanceObject();
         public AppearanceObject Pressed { get; } = new AppearanceObject();
         public AppearanceObject Disabled { get; } = new AppearanceObject();
-        public AppearanceObject Selected { get; } = new AppearanceObject();
     }
 
     public class AccordionControlAppearances
@@ -37,7 +36,6 @@ namespace DevExpress.XtraBars.Navigation
         public StateAppearances Group { get; } = new StateAppearances();
         public StateAppearances Item { get; } = new StateAppearances();
         public StateAppearances ItemWithContainer { get; } = new StateAppearances();
-        public AppearanceObject Hint { get; } = new AppearanceObject();
     }
 
     public class HeaderElementInfo
@@ -57,7 +55,6 @@ namespace DevExpress.XtraBars.Navigation
     {
         public Image Image { get; set; }
         public ImageLayoutMode ImageLayoutMode { get; set; }
-        public Size ImageSize { get; set; }
     }
 
     public class AccordionControlElementCollection : Collection<AccordionControlElement>
@@ -77,10 +74,8 @@ namespace DevExpress.XtraBars.Navigation
         internal AccordionControl Owner;
 
         public AccordionControlElement() { Elements = new AccordionControlElementCollection(Changed); }
-        public AccordionControlElement(ElementStyle style) : this() { Style = style; }
         public string Name { get; set; }
         public string Text { get { return _text; } set { _text = value ?? ""; Changed(); } }
-        public string Hint { get; set; }
         public object Tag { get; set; }
         public ElementStyle Style { get; set; }
         public bool Expanded { get { return _expanded; } set { if (_expanded == value) return; _expanded = value; Changed(); } }
@@ -92,8 +87,6 @@ namespace DevExpress.XtraBars.Navigation
         public AccordionImageOptions ImageOptions { get; } = new AccordionImageOptions();
         public Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
         public StateAppearances Appearance { get; } = new StateAppearances();
-        public Control HeaderControl { get; set; }
-        public AccordionControl AccordionControl => Owner;
         public event EventHandler Click;
         internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
         private void Changed() => Owner?.Rebuild();
@@ -131,21 +124,13 @@ namespace DevExpress.XtraBars.Navigation
         public AccordionControlAppearances Appearance { get; } = new AccordionControlAppearances();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public IStyleController StyleController { get; set; }
-        public bool AllowItemSelection { get; set; }
         public AccordionControlElement SelectedElement { get; set; }
-        public bool ShowGroupExpandButtons { get; set; } = true;
-        public bool ShowItemExpandButtons { get; set; } = true;
         public event ElementClickEventHandler ElementClick;
         public event ExpandStateChangedEventHandler ExpandStateChanged;
-        public event ExpandStateChangedEventHandler ExpandStateChanging;
 
         public IEnumerable<AccordionControlElement> GetElements() => Elements.SelectMany(e => e.Tree());
         public void BeginUpdate() => _lock++;
         public void EndUpdate() { if (--_lock <= 0) { _lock = 0; Rebuild(); } }
-        public void ExpandAll() { foreach (var e in GetElements()) e.Expanded = true; }
-        public void CollapseAll() { foreach (var e in GetElements()) e.Expanded = false; }
-        public void ExpandElement(AccordionControlElement e) => e.Expanded = true;
-        public void CollapseElement(AccordionControlElement e) => e.Expanded = false;
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Rebuild(); }
 
@@ -202,7 +187,6 @@ namespace DevExpress.XtraBars.Navigation
             if (args.Handled) return;
             e.RaiseClick();
             if (e.Style == ElementStyle.Item && e.ContentContainer == null) { SelectedElement = e; return; }
-            ExpandStateChanging?.Invoke(this, new ExpandStateChangedEventArgs(e));
             bool expand = !e.Expanded;
             BeginUpdate();
             if (expand && ExpandElementMode == ExpandElementMode.Single)
@@ -216,8 +200,6 @@ namespace DevExpress.XtraBars.Navigation
     public class TileBarDropDownOptions
     {
         public Color BeakColor { get; set; }
-        public int Height { get; set; }
-        public DefaultBoolean CloseOnOuterClick { get; set; }
     }
 
     public class TileBarGroup : TileGroup
@@ -228,23 +210,18 @@ namespace DevExpress.XtraBars.Navigation
 
     public class TileBarItemCollection : Collection<TileItem>
     {
-        public void AddRange(TileItem[] items) { foreach (var i in items) Add(i); }
     }
 
     public class TileBarItem : TileItem
     {
         public TileBarItemSize ItemSize { get; set; }
         public TileBarDropDownOptions DropDownOptions { get; } = new TileBarDropDownOptions();
-        public Control DropDownControl { get; set; }
-        public void ShowDropDown() { }
-        public void HideDropDown() { }
     }
 
     public class TileBarGroupCollection : Collection<TileBarGroup>
     {
         private readonly Action _changed;
         internal TileBarGroupCollection(Action changed) { _changed = changed; }
-        public void AddRange(TileBarGroup[] groups) { foreach (var g in groups) Add(g); }
         protected override void InsertItem(int index, TileBarGroup item) { base.InsertItem(index, item); _changed(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _changed(); }
         protected override void ClearItems() { base.ClearItems(); _changed(); }
@@ -257,12 +234,9 @@ namespace DevExpress.XtraBars.Navigation
         public TileBarGroupCollection Groups { get; }
         public bool AllowDrag { get; set; }
         public bool AllowSelectedItem { get; set; }
-        public bool AllowGlyphSkinning { get; set; }
         public TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
-        public AppearanceObject AppearanceGroupText { get; } = new AppearanceObject();
         public TileBarDropDownOptions DropDownOptions { get; } = new TileBarDropDownOptions();
         public int IndentBetweenItems { get; set; }
-        public int IndentBetweenGroups { get; set; }
         public TileItemContentAlignment ItemBackgroundImageAlignment { get; set; }
         public Padding ItemPadding { get; set; }
         public int MaxId { get; set; }
@@ -271,9 +245,7 @@ namespace DevExpress.XtraBars.Navigation
         public int WideTileWidth { get; set; } = 150;
         public int ItemSize { get; set; } = 40;
         public TileItem SelectedItem { get; set; }
-        public TileBarDropDownShowMode DropDownShowMode { get; set; }
         public event TileItemClickEventHandler ItemClick;
-        public event TileItemClickEventHandler ItemPress;
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Rebuild(); }
 
@@ -299,45 +271,30 @@ namespace DevExpress.XtraBars.Navigation
         public void PerformClick(TileItem item)
         {
             var e = new TileItemEventArgs(item);
-            ItemPress?.Invoke(this, e);
             if (AllowSelectedItem) SelectedItem = item;
             item.RaiseItemClick(e);
             ItemClick?.Invoke(this, e);
         }
     }
-
-    public enum TileBarDropDownShowMode { Default, ItemClick, ItemDoubleClick }
 }
 
 namespace DevExpress.XtraEditors
 {
-    public enum TileItemContentAlignment { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Manual }
-    public enum TileControlScrollMode { Default, None, ScrollBar, ScrollButtons, Touch }
-    public enum TileItemSize { Default, Small, Medium, Wide, Large }
-    public enum TileItemImageScaleMode { Default, NoScale, Stretch, ZoomInside, ZoomOutside, Squeeze }
+    public enum TileItemContentAlignment { TopLeft, TopCenter, TopRight, MiddleCenter }
+    public enum TileControlScrollMode { ScrollButtons }
 
     public class TileItemAppearances
     {
         public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Hovered { get; } = new AppearanceObject();
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
-        public AppearanceObject Selected { get; } = new AppearanceObject();
-        public AppearanceObject Disabled { get; } = new AppearanceObject();
-        public AppearanceObject Checked => Selected;
     }
 
     public class TileItemElement
     {
         public string Text { get; set; } = "";
         public TileItemContentAlignment TextAlignment { get; set; }
-        public TileItemContentAlignment ImageAlignment { get; set; }
         public Point TextLocation { get; set; }
-        public Point ImageLocation { get; set; }
-        public Image Image { get; set; }
-        public Size ImageSize { get; set; }
-        public TileItemImageScaleMode ImageScaleMode { get; set; }
         public TileItemAppearances Appearance { get; } = new TileItemAppearances();
-        public TileItemElementImageOptions ImageOptions { get; } = new TileItemElementImageOptions();
         public int Width { get; set; }
         public int Height { get; set; }
         public bool StretchHorizontal { get; set; }
@@ -347,17 +304,8 @@ namespace DevExpress.XtraEditors
         public AnchorAlignment AnchorAlignment { get; set; }
     }
 
-    public class TileItemElementImageOptions
-    {
-        public Image Image { get; set; }
-        public TileItemContentAlignment ImageAlignment { get; set; }
-        public Size ImageSize { get; set; }
-        public TileItemImageScaleMode ImageScaleMode { get; set; }
-    }
-
     public class TileItemElementCollection : Collection<TileItemElement>
     {
-        public void AddRange(TileItemElement[] elements) { foreach (var e in elements) Add(e); }
     }
 
     public interface ITileItem
@@ -374,33 +322,22 @@ namespace DevExpress.XtraEditors
         public object Tag { get; set; }
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
-        public bool Checked { get; set; }
-        public TileItemSize ItemSize { get; set; }
         public TileItemElementCollection Elements { get; } = new TileItemElementCollection();
         public TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
-        public TileItemContentAlignment TextAlignment { get { return Elements.Count > 0 ? Elements[0].TextAlignment : TileItemContentAlignment.Default; } set { Element0().TextAlignment = value; } }
         public string Text { get { return Elements.Count > 0 ? Elements[0].Text : ""; } set { Element0().Text = value; } }
-        public Image Image { get; set; }
-        public TileItemElementImageOptions ImageOptions { get; } = new TileItemElementImageOptions();
-        public bool AllowGlyphSkinning { get; set; }
-        public event TileItemClickEventHandler ItemClick;
-        public event TileItemClickEventHandler ItemPress;
-        public event TileItemClickEventHandler RightItemClick;
-        internal void RaiseItemClick(TileItemEventArgs e) { ItemPress?.Invoke(this, e); ItemClick?.Invoke(this, e); }
+        internal void RaiseItemClick(TileItemEventArgs e) { }
         private TileItemElement Element0() { if (Elements.Count == 0) Elements.Add(new TileItemElement()); return Elements[0]; }
     }
 
     public class TileGroup : Component
     {
         public string Name { get; set; }
-        public string Text { get; set; }
         public TileBarItemCollectionBase Items { get; } = new TileBarItemCollectionBase();
         internal virtual IEnumerable<TileItem> AllItems => Items;
     }
 
     public class TileBarItemCollectionBase : Collection<TileItem>
     {
-        public void AddRange(TileItem[] items) { foreach (var i in items) Add(i); }
     }
 
     public class TileItemEventArgs : EventArgs

@@ -14,21 +14,19 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
-    public enum FillMode { Empty, Solid, Gradient, Hatch }
-    public enum RectangleGradientMode { TopToBottom, BottomToTop, LeftToRight, RightToLeft, TopLeftToBottomRight, BottomRightToTopLeft, TopRightToBottomLeft, BottomLeftToTopRight, FromCenterHorizontal, ToCenterHorizontal, FromCenterVertical, ToCenterVertical }
-    public enum ScaleType { Qualitative, Numerical, DateTime, Auto }
+    public enum FillMode { Gradient }
+    public enum RectangleGradientMode { BottomRightToTopLeft }
+    public enum ScaleType { Numerical }
 
     public class FillOptionsBase { }
-    public class RectangleGradientFillOptions : FillOptionsBase { public RectangleGradientMode GradientMode { get; set; } public Color Color2 { get; set; } }
+    public class RectangleGradientFillOptions : FillOptionsBase { public RectangleGradientMode GradientMode { get; set; } }
     public class FillStyle { public FillMode FillMode { get; set; } public FillOptionsBase Options { get; set; } }
-    public class SeriesViewBase : ISupportInitialize { public Color Color { get; set; } public void BeginInit() { } public void EndInit() { } }
-    public class SideBySideBarSeriesView : SeriesViewBase { public FillStyle FillStyle { get; } = new FillStyle(); public double BarWidth { get; set; } }
+    public class SeriesViewBase : ISupportInitialize { public void BeginInit() { } public void EndInit() { } }
+    public class SideBySideBarSeriesView : SeriesViewBase { public FillStyle FillStyle { get; } = new FillStyle(); }
 
     public class SeriesPoint
     {
-        public SeriesPoint() { }
         public SeriesPoint(object argument, params object[] values) { Argument = argument; Values = values; }
-        public SeriesPoint(object argument, params double[] values) { Argument = argument; Values = values.Cast<object>().ToArray(); }
         public object Argument { get; set; }
         public object[] Values { get; set; }
     }
@@ -48,32 +46,24 @@ namespace DevExpress.XtraCharts
         public void BeginInit() { }
         public void EndInit() { }
         public Series() { }
-        public Series(string name, ViewType viewType) { Name = name; }
         public string Name { get; set; }
         public SeriesPointCollection Points { get; } = new SeriesPointCollection();
         public SeriesViewBase View { get; set; }
         public string ArgumentDataMember { get; set; }
         public DataMemberCollection ValueDataMembers { get; } = new DataMemberCollection();
         public ScaleType ValueScaleType { get; set; }
-        public ScaleType ArgumentScaleType { get; set; }
-        public object DataSource { get; set; }
-        public bool Visible { get; set; } = true;
-        public string LegendText { get; set; }
     }
-
-    public enum ViewType { Bar, Line, Pie, Area, Point, StackedBar }
 
     public class SeriesCollection : Collection<Series>
     {
-        public Series this[string name] => this.FirstOrDefault(s => s.Name == name);
         public void AddRange(Series[] series) { foreach (var s in series) Add(s); }
     }
 
-    public class AxisBase { public string VisibleInPanesSerializable { get; set; } public bool Visible { get; set; } = true; }
+    public class AxisBase { public string VisibleInPanesSerializable { get; set; } }
     public class Diagram : ISupportInitialize { public void BeginInit() { } public void EndInit() { } }
-    public class XYDiagram : Diagram { public AxisBase AxisX { get; } = new AxisBase(); public AxisBase AxisY { get; } = new AxisBase(); public bool Rotated { get; set; } }
-    public class Legend { public string Name { get; set; } public bool Visible { get; set; } = true; }
-    public class BorderOptions { public Color Color { get; set; } public bool Visible { get; set; } = true; }
+    public class XYDiagram : Diagram { public AxisBase AxisX { get; } = new AxisBase(); public AxisBase AxisY { get; } = new AxisBase(); }
+    public class Legend { public string Name { get; set; } }
+    public class BorderOptions { public Color Color { get; set; } }
 
     /// <summary>An inert chart: keeps its series, data source and diagram, and draws only its frame.</summary>
     public class ChartControl : Control, ISupportInitialize
@@ -86,9 +76,7 @@ namespace DevExpress.XtraCharts
         public Legend Legend { get; } = new Legend();
         public BorderOptions BorderOptions { get; } = new BorderOptions();
         public string AppearanceNameSerializable { get; set; }
-        public string PaletteName { get; set; }
         public new ControlBindingsCollection DataBindings { get { return base.DataBindings; } set { } }
-        public void RefreshData() => Invalidate();
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -109,9 +97,7 @@ namespace DevExpress.XtraGauges.Core.Drawing
     public class BrushObject { }
     public class SolidBrushObject : BrushObject
     {
-        public SolidBrushObject() { }
         public SolidBrushObject(string color) { Color = color; }
-        public SolidBrushObject(Color color) { Color = ColorTranslator.ToHtml(color); }
         public string Color { get; set; }
     }
     public class TextShapeAppearance { public Font Font { get; set; } public BrushObject TextBrush { get; set; } }
@@ -120,8 +106,8 @@ namespace DevExpress.XtraGauges.Core.Drawing
 
 namespace DevExpress.XtraGauges.Core.Model
 {
-    public enum LabelOrientation { LeftToRight, BottomToTop, TopToBottom, Radial, Tangent }
-    public enum TickmarkShapeType { Default, Circular_Style28_1, Circular_Style28_2 }
+    public enum LabelOrientation { LeftToRight }
+    public enum TickmarkShapeType { Circular_Style28_1, Circular_Style28_2 }
 
     public class MajorTickmark
     {
@@ -129,16 +115,12 @@ namespace DevExpress.XtraGauges.Core.Model
         public float ShapeOffset { get; set; }
         public TickmarkShapeType ShapeType { get; set; }
         public LabelOrientation TextOrientation { get; set; }
-        public float TextOffset { get; set; }
-        public bool ShowText { get; set; } = true;
-        public bool ShowTick { get; set; } = true;
     }
 
     public class MinorTickmark
     {
         public float ShapeOffset { get; set; }
         public TickmarkShapeType ShapeType { get; set; }
-        public bool ShowTick { get; set; } = true;
     }
 }
 
@@ -167,7 +149,6 @@ namespace DevExpress.XtraGauges.Win.Base
     {
         public Image Image { get; set; }
         public PointF2D Position { get; set; }
-        public SizeF Size { get; set; }
     }
 }
 
@@ -186,13 +167,10 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
         public PointF2D Center { get; set; }
         public float StartAngle { get; set; }
         public float EndAngle { get; set; }
-        public float RadiusX { get; set; }
-        public float RadiusY { get; set; }
         public int MajorTickCount { get; set; }
         public int MinorTickCount { get; set; }
         public MajorTickmark MajorTickmark { get; } = new MajorTickmark();
         public MinorTickmark MinorTickmark { get; } = new MinorTickmark();
-        public float MinValue { get; set; }
         public float MaxValue { get; set; }
         public float Value { get; set; }
     }
@@ -203,9 +181,6 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
         public bool RoundedCaps { get; set; }
         public bool ShowBackground { get; set; }
         public float StartOffset { get; set; }
-        public float EndOffset { get; set; }
-        public float Value => ArcScale?.Value ?? 0;
-        public BaseShapeAppearance AppearanceRangeBar { get; } = new BaseShapeAppearance();
     }
 
     public class GaugeElementCollection<T> : Collection<T>
@@ -220,18 +195,17 @@ namespace DevExpress.XtraGauges.Win.Gauges.Circular
         public GaugeElementCollection<ArcScaleComponent> Scales { get; } = new GaugeElementCollection<ArcScaleComponent>();
         public GaugeElementCollection<ArcScaleRangeBarComponent> RangeBars { get; } = new GaugeElementCollection<ArcScaleRangeBarComponent>();
         public GaugeElementCollection<LabelComponent> Labels { get; } = new GaugeElementCollection<LabelComponent>();
-        public GaugeElementCollection<ImageIndicatorComponent> ImageIndicators { get; } = new GaugeElementCollection<ImageIndicatorComponent>();
     }
 }
 
 namespace DevExpress.XtraNavBar
 {
-    public enum LinkSelectionModeType { None, OneInGroup, OneInControl, OneInGroupAndAllowAutoSelect }
-    public enum NavBarDragDrop { Default, None, AllowDrag, AllowDrop }
-    public enum NavBarGroupStyle { Default, LargeIconsText, SmallIconsText, LargeIconsList, SmallIconsList, ControlContainer }
-    public enum NavBarImage { Default, Small, Large }
-    public enum NavBarViewKind { Default, ExplorerBar, NavigationPane, SideBar }
-    public enum SkinExplorerBarViewScrollStyle { Default, ScrollBar, ScrollButtons }
+    public enum LinkSelectionModeType { None, OneInGroup }
+    public enum NavBarDragDrop { None }
+    public enum NavBarGroupStyle { SmallIconsText }
+    public enum NavBarImage { Small }
+    public enum NavBarViewKind { ExplorerBar }
+    public enum SkinExplorerBarViewScrollStyle { ScrollButtons }
 
     public class NavBarAppearances
     {
@@ -246,10 +220,9 @@ namespace DevExpress.XtraNavBar
         public AppearanceObject ItemDisabled { get; } = new AppearanceObject();
         public AppearanceObject ItemHotTracked { get; } = new AppearanceObject();
         public AppearanceObject ItemPressed { get; } = new AppearanceObject();
-        public AppearanceObject Hint { get; } = new AppearanceObject();
     }
 
-    public class OptionsNavPane { public int ExpandedWidth { get; set; } public bool ShowExpandButton { get; set; } = true; }
+    public class OptionsNavPane { public int ExpandedWidth { get; set; } }
 
     public class NavBarItemLink
     {
@@ -257,7 +230,6 @@ namespace DevExpress.XtraNavBar
         public NavBarItem Item { get; }
         public NavBarGroup Group { get; internal set; }
         public string Caption => Item.Caption;
-        public bool Visible => Item.Visible;
     }
 
     public class NavBarItemLinkCollection : Collection<NavBarItemLink>
@@ -265,7 +237,6 @@ namespace DevExpress.XtraNavBar
         private readonly Action _changed;
         internal NavBarItemLinkCollection(Action changed) { _changed = changed; }
         public void AddRange(NavBarItemLink[] links) { foreach (var l in links) Add(l); }
-        public NavBarItemLink Add(NavBarItem item) { var l = new NavBarItemLink(item); Add(l); return l; }
         protected override void InsertItem(int index, NavBarItemLink item) { base.InsertItem(index, item); _changed?.Invoke(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _changed?.Invoke(); }
     }
@@ -289,18 +260,14 @@ namespace DevExpress.XtraNavBar
     public class NavBarItem : NavElement
     {
         public NavBarItem() { Links = new NavBarItemLinkCollection(null); }
-        public NavBarItem(string caption) : this() { Caption = caption; }
         public NavBarItemLinkCollection Links { get; }
         public bool Enabled { get; set; } = true;
-        public event NavBarLinkEventHandler LinkClicked;
-        internal void RaiseLinkClicked(NavBarLinkEventArgs e) => LinkClicked?.Invoke(this, e);
     }
 
     public class NavBarGroup : NavElement
     {
         private bool _expanded;
         public NavBarGroup() { ItemLinks = new NavBarItemLinkCollection(() => { foreach (var l in ItemLinks) l.Group = this; Owner?.Rebuild(); }); }
-        public NavBarGroup(string caption) : this() { Caption = caption; }
         public NavBarItemLinkCollection ItemLinks { get; }
         public bool Expanded { get { return _expanded; } set { _expanded = value; Owner?.Rebuild(); } }
         public NavBarGroupStyle GroupStyle { get; set; }
@@ -308,8 +275,6 @@ namespace DevExpress.XtraNavBar
         public int SelectedLinkIndex { get; set; } = -1;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceBackground { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHotTracked { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
     }
 
     public class NavElementCollection<T> : Collection<T> where T : NavElement
@@ -317,7 +282,6 @@ namespace DevExpress.XtraNavBar
         private readonly NavBarControl _owner;
         internal NavElementCollection(NavBarControl owner) { _owner = owner; }
         public void AddRange(T[] items) { foreach (var i in items) Add(i); }
-        public T this[string name] => this.FirstOrDefault(i => i.Name == name);
         protected override void InsertItem(int index, T item) { base.InsertItem(index, item); item.Owner = _owner; _owner.Rebuild(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _owner.Rebuild(); }
     }
@@ -335,7 +299,6 @@ namespace DevExpress.XtraNavBar
         public NavBarItemLink Link { get; internal set; }
         public bool InGroupCaption => Group != null && Link == null;
         public bool InGroupButton => InGroupCaption;
-        public bool InLink => Link != null;
     }
 
     /// <summary>Group captions with their link buttons below; a caption click toggles the group, a link click raises LinkClicked.</summary>
@@ -359,19 +322,13 @@ namespace DevExpress.XtraNavBar
         public int ExplorerBarGroupOuterIndent { get; set; }
         public bool ExplorerBarStretchLastGroup { get; set; }
         public Cursor HotTrackedGroupCursor { get; set; }
-        public Cursor HotTrackedItemCursor { get; set; }
         public NavBarViewKind PaintStyleKind { get; set; }
         public SkinExplorerBarViewScrollStyle SkinExplorerBarViewScrollStyle { get; set; }
         public object View { get; set; }
-        public object SmallImages { get; set; }
-        public object LargeImages { get; set; }
         public event NavBarLinkEventHandler LinkClicked;
-        public event NavBarLinkEventHandler LinkPressed;
 
         public void BeginInit() => _lock++;
         public void EndInit() { if (--_lock <= 0) { _lock = 0; Rebuild(); } }
-        public void BeginUpdate() => BeginInit();
-        public void EndUpdate() => EndInit();
         public ViewInfo.ExplorerBarNavBarViewInfo GetViewInfo() => new ViewInfo.ExplorerBarNavBarViewInfo(this);
 
         public NavBarHitInfo CalcHitInfo(Point p)
@@ -418,9 +375,7 @@ namespace DevExpress.XtraNavBar
             if (target is NavBarGroup g) { ActiveGroup = g; g.Expanded = !g.Expanded; return; }
             var link = (NavBarItemLink)target;
             var e = new NavBarLinkEventArgs(link);
-            LinkPressed?.Invoke(this, e);
             if (LinkSelectionMode != LinkSelectionModeType.None) SelectedLink = link;
-            link.Item.RaiseLinkClicked(e);
             LinkClicked?.Invoke(this, e);
         }
     }
@@ -432,7 +387,6 @@ namespace DevExpress.XtraNavBar.ViewInfo
     {
         internal NavGroupInfoArgs(NavBarGroup group) { Group = group; }
         public NavBarGroup Group { get; }
-        public Rectangle Bounds { get; internal set; }
     }
 
     public class ExplorerBarNavBarViewInfo
@@ -471,16 +425,15 @@ namespace DevExpress.XtraTreeList
 {
     using DevExpress.XtraTreeList.Columns;
 
-    public class TreeListAppearances { public AppearanceObject Lines { get; } = new AppearanceObject(); public AppearanceObject Row { get; } = new AppearanceObject(); }
+    public class TreeListAppearances { public AppearanceObject Lines { get; } = new AppearanceObject(); }
     public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; }
-    public class TreeListOptionsView { public bool ShowIndentAsRowStyle { get; set; } public bool ShowRoot { get; set; } = true; public bool ShowColumns { get; set; } = true; }
+    public class TreeListOptionsView { public bool ShowIndentAsRowStyle { get; set; } public bool ShowRoot { get; set; } = true; }
 
     /// <summary>Nodes appended by value arrays, shown in a WinForms TreeView (the first visible column's value as text).</summary>
     public class TreeList : TreeView, ISupportInitialize
     {
         private readonly List<TreeNode> _byId = new List<TreeNode>();
         public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection();
-        public TreeListAppearances Appearance { get; } = new TreeListAppearances();
         public TreeListAppearances AppearancePrint { get; } = new TreeListAppearances();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
@@ -497,17 +450,12 @@ namespace DevExpress.XtraTreeList
             _byId.Add(node);
             return node;
         }
-        public TreeNode AppendNode(object nodeData, TreeNode parentNode)
-        {
-            int id = parentNode == null ? -1 : _byId.IndexOf(parentNode);
-            return AppendNode(nodeData, id);
-        }
     }
 }
 
 namespace DevExpress.XtraBars.Localization
 {
-    public enum BarString { SkinGalleryText, None }
+    public enum BarString { SkinGalleryText }
 
     /// <summary>Texts of the bars' own captions; the active one can be replaced.</summary>
     public class BarLocalizer

@@ -16,7 +16,6 @@ namespace DevExpress.DataAccess.ObjectBinding
 {
     public class Parameter
     {
-        public Parameter() { }
         public Parameter(string name, Type type, object value) { Name = name; Type = type; Value = value; }
         public string Name { get; set; }
         public Type Type { get; set; }
@@ -25,7 +24,6 @@ namespace DevExpress.DataAccess.ObjectBinding
 
     public class ParameterList : Collection<Parameter>
     {
-        public void AddRange(Parameter[] parameters) { foreach (var p in parameters) Add(p); }
     }
 
     /// <summary>How the data source's object is created: the default one uses the parameterless constructor.</summary>
@@ -97,11 +95,9 @@ namespace DevExpress.XtraReports.UI
     public class XtraReport : Component, DevExpress.XtraReports.IReport
     {
         public object DataSource { get; set; }
-        public string DataMember { get; set; }
         public string Name { get; set; }
         public string DisplayName { get; set; }
         public bool Landscape { get; set; }
-        public PaperKind PaperKind { get; set; } = PaperKind.A4;
         public System.Drawing.Printing.Margins Margins { get; set; } = new System.Drawing.Printing.Margins(50, 50, 50, 50);
         public Font Font { get; set; } = new Font("Arial", 9f);
 
@@ -149,19 +145,12 @@ namespace DevExpress.XtraReports.UI
                 e.HasMorePages = next < lines.Count;
             };
         }
-
-        public void CreateDocument() => GetLines();
-        public void Print() { using (var d = new PrintDocument()) { PrintTo(d); d.Print(); } }
-        public void ShowPreviewDialog() => new ReportPrintTool(this).ShowPreviewDialog();
-        public void ShowRibbonPreviewDialog() => ShowPreviewDialog();
-        public void ExportToText(string path) => System.IO.File.WriteAllLines(path, GetLines());
     }
 
     public class ReportPrintTool : IDisposable
     {
         private readonly DevExpress.XtraReports.IReport _report;
         public ReportPrintTool(DevExpress.XtraReports.IReport report) { _report = report; }
-        public DevExpress.XtraReports.IReport Report => _report;
 
         public void ShowPreviewDialog()
         {
@@ -173,10 +162,6 @@ namespace DevExpress.XtraReports.UI
             }
         }
         public void ShowRibbonPreviewDialog() => ShowPreviewDialog();
-        public void ShowPreview() => ShowPreviewDialog();
-        public void ShowRibbonPreview() => ShowPreviewDialog();
-        public void Print() { using (var d = new PrintDocument()) { _report.PrintTo(d); d.Print(); } }
-        public bool? PrintDialog() { using (var d = new PrintDocument()) using (var dlg = new PrintDialog { Document = d }) { if (dlg.ShowDialog() != DialogResult.OK) return false; _report.PrintTo(d); d.Print(); return true; } }
         public void Dispose() { }
     }
 }

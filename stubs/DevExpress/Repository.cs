@@ -15,7 +15,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, Numeric, DateTime, DateTimeAdvancingCaret, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None, Numeric, RegEx }
 
     public class MaskProperties
     {
@@ -23,15 +23,8 @@ namespace DevExpress.XtraEditors.Mask
         public MaskType MaskType { get; set; }
         public bool UseMaskAsDisplayFormat { get; set; }
         public bool ShowPlaceHolders { get; set; } = true;
-        public char PlaceHolder { get; set; } = '_';
         public bool IgnoreMaskBlank { get; set; } = true;
-        public bool BeepOnError { get; set; }
-        public bool SaveLiteral { get; set; } = true;
-        public System.Globalization.CultureInfo Culture { get; set; }
-        public DevExpress.XtraEditors.Mask.AutoCompleteType AutoComplete { get; set; }
     }
-
-    public enum AutoCompleteType { Default, None, Strong, Optimistic }
 }
 
 namespace DevExpress.XtraEditors.Repository
@@ -48,8 +41,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; }
         public bool AutoHeight { get; set; } = true;
         public bool ReadOnly { get { return _readOnly; } set { _readOnly = value; OnChanged(); } }
-        public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
         public string NullText { get; set; } = "";
         public BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -60,29 +51,28 @@ namespace DevExpress.XtraEditors.Repository
         public FormatInfo EditFormat { get; } = new FormatInfo();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public ContextMenuStrip ContextMenuStrip { get; set; }
-        public DefaultBoolean AllowFocused { get; set; }
-        public bool ExportMode { get; set; }
         public bool UseReadOnlyAppearance { get; set; } = true;
         public BorderStyles ButtonsStyle { get; set; }
 
         public event EventHandler EditValueChanged;
-        public event ChangingEventHandler EditValueChanging;
         public event ConvertEditValueEventHandler ParseEditValue;
-        public event ConvertEditValueEventHandler FormatEditValue;
         public event EventHandler Leave;
         public event EventHandler Enter;
         public event EventHandler Click;
         public event MouseEventHandler MouseUp;
-        public event MouseEventHandler MouseDown;
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
-        public event CancelEventHandler Validating;
 
         internal void RaiseEditValueChanged(object editor) => EditValueChanged?.Invoke(editor, EventArgs.Empty);
-        internal void RaiseEditValueChanging(object editor, ChangingEventArgs e) => EditValueChanging?.Invoke(editor, e);
         internal void RaiseLeave(object editor) => Leave?.Invoke(editor, EventArgs.Empty);
         internal void RaiseClick(object editor) => Click?.Invoke(editor, EventArgs.Empty);
+        internal void RaiseEnter(object editor) => Enter?.Invoke(editor, EventArgs.Empty);
+        internal void RaiseMouseUp(object editor, MouseEventArgs e) => MouseUp?.Invoke(editor, e);
+        internal void RaiseKeyDown(object editor, KeyEventArgs e) => KeyDown?.Invoke(editor, e);
+        internal void RaiseKeyUp(object editor, KeyEventArgs e) => KeyUp?.Invoke(editor, e);
+        internal void RaiseKeyPress(object editor, KeyPressEventArgs e) => KeyPress?.Invoke(editor, e);
+        internal void RaiseParseEditValue(object editor, ConvertEditValueEventArgs e) => ParseEditValue?.Invoke(editor, e);
 
         /// <summary>Copies the settings and handlers of another item of the same kind.</summary>
         public virtual void Assign(RepositoryItem item)
@@ -97,13 +87,9 @@ namespace DevExpress.XtraEditors.Repository
         public virtual string GetDisplayText(object editValue)
         {
             var e = new ConvertEditValueEventArgs(editValue);
-            FormatEditValue?.Invoke(this, e);
             if (e.Handled) return e.Value?.ToString() ?? "";
             return editValue == null || editValue == DBNull.Value ? NullText ?? "" : DisplayFormat.GetDisplayText(editValue);
         }
-
-        public void BeginUpdate() { }
-        public void EndUpdate() => OnChanged();
         public void BeginInit() { }
         public void EndInit() => OnChanged();
         public virtual BaseEdit CreateEditor() => new TextEdit();
@@ -116,13 +102,9 @@ namespace DevExpress.XtraEditors.Repository
         private char _passwordChar;
         public int MaxLength { get { return _maxLength; } set { _maxLength = value; OnChanged(); } }
         public char PasswordChar { get { return _passwordChar; } set { _passwordChar = value; OnChanged(); } }
-        public bool UseSystemPasswordChar { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
         public MaskProperties Mask { get; } = new MaskProperties();
         public bool HideSelection { get; set; }
-        public HorzAlignment NullValuePromptShowForEmptyValue { get; set; }
-        public string NullValuePrompt { get; set; }
-        public bool AllowNullInput { get; set; } = true;
         public override BaseEdit CreateEditor() => new TextEdit();
 
         /// <summary>Whether finished input satisfies the mask (a number for Numeric, a full match for RegEx).</summary>
@@ -131,8 +113,8 @@ namespace DevExpress.XtraEditors.Repository
             if (string.IsNullOrEmpty(text)) return true;
             switch (Mask.MaskType)
             {
-                case MaskType.Numeric: decimal d; return decimal.TryParse(text, System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowCurrencySymbol, Mask.Culture ?? System.Globalization.CultureInfo.CurrentCulture, out d);
-                case MaskType.RegEx: case MaskType.Regular: return System.Text.RegularExpressions.Regex.IsMatch(text, "^(?:" + Mask.EditMask + ")$");
+                case MaskType.Numeric: decimal d; return decimal.TryParse(text, System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowCurrencySymbol, System.Globalization.CultureInfo.CurrentCulture, out d);
+                case MaskType.RegEx: return System.Text.RegularExpressions.Regex.IsMatch(text, "^(?:" + Mask.EditMask + ")$");
                 default: return true;
             }
         }
@@ -142,13 +124,13 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (Mask.MaskType != MaskType.Numeric) return text;
             decimal d;
-            return decimal.TryParse(text, System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowCurrencySymbol, Mask.Culture ?? System.Globalization.CultureInfo.CurrentCulture, out d) ? (object)d : null;
+            return decimal.TryParse(text, System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowCurrencySymbol, System.Globalization.CultureInfo.CurrentCulture, out d) ? (object)d : null;
         }
 
         public override string GetDisplayText(object editValue)
         {
             if (Mask.MaskType == MaskType.Numeric && Mask.UseMaskAsDisplayFormat && editValue is IFormattable f && !string.IsNullOrEmpty(Mask.EditMask))
-                try { return f.ToString(Mask.EditMask, Mask.Culture); } catch (FormatException) { }
+                try { return f.ToString(Mask.EditMask, null); } catch (FormatException) { }
             return base.GetDisplayText(editValue);
         }
     }
@@ -165,9 +147,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemHyperLinkEdit : RepositoryItemTextEdit
     {
-        public string Caption { get; set; }
-        public bool SingleClick { get; set; }
-        public event EventHandler OpenLink;
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -186,56 +165,41 @@ namespace DevExpress.XtraEditors.Repository
         public EditorButtonCollection Buttons { get; }
         public TextEditStyles TextEditStyle { get { return _textEditStyle; } set { _textEditStyle = value; OnChanged(); } }
         public event ButtonPressedEventHandler ButtonClick;
-        public event ButtonPressedEventHandler ButtonPressed;
-        internal void RaiseButtonClick(object editor, ButtonPressedEventArgs e) { ButtonPressed?.Invoke(editor, e); ButtonClick?.Invoke(editor, e); }
+        internal void RaiseButtonClick(object editor, ButtonPressedEventArgs e) { ButtonClick?.Invoke(editor, e); }
         public override BaseEdit CreateEditor() => new ButtonEdit();
     }
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
-        public event CancelEventHandler QueryPopUp;
-        public event EventHandler Popup;
         public event ClosedEventHandler Closed;
         public event EventHandler BeforePopup;
+        internal void RaiseBeforePopup(object editor) => BeforePopup?.Invoke(editor, EventArgs.Empty);
+        internal void RaiseClosed(object editor) => Closed?.Invoke(editor, new ClosedEventArgs());
         public Size PopupFormMinSize { get; set; }
-        public Size PopupFormSize { get; set; }
         public PopupBorderStyles PopupBorderStyle { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
         public int DropDownRows { get; set; } = 7;
-        public bool ShowPopupShadow { get; set; }
     }
 
-    public enum ShowDropDown { SingleClick, DoubleClick, Never }
+    public enum ShowDropDown { SingleClick }
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         public RepositoryItemComboBox() { Items = new ComboBoxItemCollection(OnChanged);  }
         public ComboBoxItemCollection Items { get; }
-        public bool Sorted { get; set; }
         public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
-        public bool ImmediatePopup { get; set; }
         public event EventHandler SelectedIndexChanged;
-        public event EventHandler SelectedValueChanged;
+        internal void RaiseSelectedIndexChanged(object editor) => SelectedIndexChanged?.Invoke(editor, EventArgs.Empty);
         public override BaseEdit CreateEditor() => new ComboBoxEdit();
     }
 
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         public RepositoryItemDateEdit() {  DisplayFormat.FormatType = FormatType.DateTime; DisplayFormat.FormatString = "d"; }
-        public DateTime MinValue { get; set; }
-        public DateTime MaxValue { get; set; }
         public DateTime NullDate { get; set; } = DateTime.MinValue;
         public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
-        public DefaultBoolean ShowToday { get; set; }
-        public DefaultBoolean ShowClear { get; set; }
-        public DevExpress.XtraEditors.Repository.CalendarView CalendarView { get; set; }
-        public VistaCalendarViewStyle VistaCalendarViewStyle { get; set; }
-        public DefaultBoolean VistaDisplayMode { get; set; }
         public override BaseEdit CreateEditor() => new DateEdit();
     }
-
-    public enum CalendarView { Default, Classic, Vista, TouchUI }
-    [Flags] public enum VistaCalendarViewStyle { Default = 0, MonthView = 1, YearView = 2, YearsGroupView = 4, CenturyView = 8 }
 
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit { }
 
@@ -243,8 +207,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public decimal MinValue { get; set; }
         public decimal MaxValue { get; set; }
-        public decimal Increment { get; set; } = 1;
-        public bool IsFloatValue { get; set; } = true;
         public override BaseEdit CreateEditor() => new SpinEdit();
     }
 
@@ -254,22 +216,18 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get { return _caption; } set { _caption = value; OnChanged(); } }
         public object ValueChecked { get; set; } = true;
         public object ValueUnchecked { get; set; } = false;
-        public object ValueGrayed { get; set; }
-        public bool AllowGrayed { get; set; }
         public string DisplayValueChecked { get; set; }
         public string DisplayValueUnchecked { get; set; }
-        public string DisplayValueGrayed { get; set; }
         public CheckStyles CheckStyle { get; set; }
         public StyleIndeterminate NullStyle { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public event EventHandler CheckedChanged;
-        public event EventHandler CheckStateChanged;
-        internal void RaiseCheckedChanged(object editor) { CheckedChanged?.Invoke(editor, EventArgs.Empty); CheckStateChanged?.Invoke(editor, EventArgs.Empty); }
+        internal void RaiseCheckedChanged(object editor) { CheckedChanged?.Invoke(editor, EventArgs.Empty); }
         public override BaseEdit CreateEditor() => new CheckEdit();
         public override object CreateViewInfo() => new DevExpress.XtraEditors.ViewInfo.CheckEditViewInfo(this);
 
         public override string GetDisplayText(object editValue) =>
-            Equals(editValue, ValueChecked) ? DisplayValueChecked ?? "Checked" : Equals(editValue, ValueUnchecked) ? DisplayValueUnchecked ?? "Unchecked" : DisplayValueGrayed ?? "";
+            Equals(editValue, ValueChecked) ? DisplayValueChecked ?? "Checked" : Equals(editValue, ValueUnchecked) ? DisplayValueUnchecked ?? "Unchecked" : "";
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem
@@ -278,22 +236,14 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemRadioGroup() { Items = new RadioGroupItemCollection(OnChanged); }
         public RadioGroupItemCollection Items { get; }
         public RadioGroupItemsLayout ItemsLayout { get { return _itemsLayout; } set { _itemsLayout = value; OnChanged(); } }
-        public int Columns { get; set; }
-        public bool EnableFocusRect { get; set; }
-        public event EventHandler SelectedIndexChanged;
         public override BaseEdit CreateEditor() => new RadioGroup();
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
-        public PictureSizeMode SizeMode { get; set; } = PictureSizeMode.Clip;
         public Image InitialImage { get; set; }
-        public Image ErrorImage { get; set; }
         public ContentAlignment PictureAlignment { get; set; }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-        public DefaultBoolean ShowMenu { get; set; }
-        public bool ShowZoomSubMenu { get; set; }
-        public bool ShowScrollBars { get; set; }
         public double ZoomPercent { get; set; } = 100;
         public double ZoomAccelerationFactor { get; set; } = 1;
         public PictureEditCaption Caption { get; } = new PictureEditCaption();
@@ -310,9 +260,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public ISearchControlClient Client { get; set; }
         public bool ShowMRUButton { get; set; }
-        public bool ShowClearButton { get; set; } = true;
-        public bool ShowSearchButton { get; set; } = true;
-        public int FindDelay { get; set; }
     }
 
     /// <summary>Look-up settings: rows from DataSource, DisplayMember shown, ValueMember kept as the edit value.</summary>
@@ -343,7 +290,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public object GetDataSourceRowByKeyValue(object keyValue) => Rows().FirstOrDefault(r => Equals(ValueOf(r, ValueMember), keyValue) || (keyValue != null && Equals(ValueOf(r, ValueMember)?.ToString(), keyValue.ToString()) && !(keyValue is string && ValueOf(r, ValueMember) is string)));
         public object GetKeyValueByDisplayText(string displayText) => ValueOf(Rows().FirstOrDefault(r => Equals(ValueOf(r, DisplayMember)?.ToString(), displayText)), ValueMember);
-        public object GetDisplayValueByKeyValue(object keyValue) => ValueOf(GetDataSourceRowByKeyValue(keyValue), DisplayMember);
 
         public override string GetDisplayText(object editValue)
         {
@@ -363,8 +309,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowFooter { get; set; } = true;
         public bool ShowLines { get; set; } = true;
         public int AutoSearchColumnIndex { get; set; }
-        public bool HeaderClickMode { get; set; }
-        public bool AllowDropDownWhenReadOnly { get; set; }
 
         public void PopulateColumns()
         {
@@ -380,13 +324,9 @@ namespace DevExpress.XtraEditors.Repository
     {
         
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
-        public char SeparatorChar { get; set; } = ',';
+        private const char SeparatorChar = ',';
         public bool SelectAllItemVisible { get; set; } = true;
         public bool ItemAutoHeight { get; set; }
-        public bool ShowButtons { get; set; } = true;
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
 
         internal string GetCheckedItems() =>
             string.Join(SeparatorChar + " ", Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value?.ToString()));
@@ -415,17 +355,16 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum ButtonPredefines { Ellipsis, Delete, OK, Plus, Minus, Redo, Undo, Down, Up, Left, Right, SpinUp, SpinDown, SpinLeft, SpinRight, Combo, DropDown, Close, Glyph, Clear, Search, Separator }
-    public enum CameraMenuItemVisibility { Auto, Always, Never }
-    public enum StyleIndeterminate { Unchecked, Checked, Grayed, Inactive }
-    public enum CheckStyles { Standard, Radio, UserDefined }
-    public enum BestFitMode { None, BestFit, BestFitResizePopup }
-    public enum ExceptionMode { DisplayError, ThrowException, NoAction, Ignore }
-    public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
-    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
-    public enum SearchMode { OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
+    public enum ButtonPredefines { Ellipsis, Delete, Plus, Combo, DropDown, Glyph, Search }
+    public enum CameraMenuItemVisibility { Auto }
+    public enum StyleIndeterminate { Unchecked, Checked }
+    public enum CheckStyles { Standard }
+    public enum BestFitMode { BestFit }
+    public enum ExceptionMode { NoAction }
+    public enum PopupBorderStyles { Simple }
+    public enum SearchMode { OnlyInPopup }
 
     public class EditorButtonImageOptions
     {
@@ -458,7 +397,6 @@ namespace DevExpress.XtraEditors.Controls
         public int Index { get; internal set; }
         public Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }
         public EditorButtonImageOptions ImageOptions { get; private set; } = new EditorButtonImageOptions();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -480,7 +418,6 @@ namespace DevExpress.XtraEditors.Controls
         private int _updating;
         public ComboBoxItemCollection(Action changed) { _changed = changed; }
         public void AddRange(object[] items) { BeginUpdate(); foreach (var i in items) Add(i); EndUpdate(); }
-        public void AddRange(ICollection items) { BeginUpdate(); foreach (var i in items) Add(i); EndUpdate(); }
         public void BeginUpdate() => _updating++;
         public void EndUpdate() { if (--_updating <= 0) { _updating = 0; _changed(); } }
         private void Changed() { if (_updating == 0) _changed(); }
@@ -492,14 +429,10 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItem
     {
-        public RadioGroupItem() { }
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
-        public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
-        public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description, enabled) { Tag = tag; }
         public object Value { get; set; }
         public string Description { get; set; }
         public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
     }
 
     public class RadioGroupItemCollection : Collection<RadioGroupItem>
@@ -514,18 +447,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CheckedListBoxItem
     {
-        public CheckedListBoxItem() { }
         public CheckedListBoxItem(object value) { Value = value; }
-        public CheckedListBoxItem(object value, bool isChecked) : this(value) { CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked; }
-        public CheckedListBoxItem(object value, string description) : this(value) { Description = description; }
-        public CheckedListBoxItem(object value, CheckState checkState) : this(value) { CheckState = checkState; }
-        public CheckedListBoxItem(object value, string description, CheckState checkState) : this(value, description) { CheckState = checkState; }
-        public CheckedListBoxItem(object value, string description, CheckState checkState, bool enabled) : this(value, description, checkState) { Enabled = enabled; }
         public object Value { get; set; }
         public string Description { get; set; }
         public CheckState CheckState { get; set; }
         public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
         public override string ToString() => Description ?? Value?.ToString() ?? "";
     }
 
@@ -535,12 +461,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Contains(object value) => value is CheckedListBoxItem item ? base.Contains(item) : this.Any(i => Equals(i.Value, value));
         public int IndexOf(object value) { if (value is CheckedListBoxItem item) return base.IndexOf(item); for (int i = 0; i < Count; i++) if (Equals(this[i].Value, value)) return i; return -1; }
         public int Add(object value) { base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); return Count - 1; }
-        public int Add(object value, bool isChecked) { base.Add(new CheckedListBoxItem(value, isChecked)); return Count - 1; }
-        public int Add(object value, string description) { base.Add(new CheckedListBoxItem(value, description)); return Count - 1; }
-        public int Add(object value, CheckState checkState, bool enabled) { base.Add(new CheckedListBoxItem(value, null, checkState, enabled)); return Count - 1; }
-        public int Add(object value, string description, CheckState checkState, bool enabled) { base.Add(new CheckedListBoxItem(value, description, checkState, enabled)); return Count - 1; }
-        public void AddRange(CheckedListBoxItem[] items) { foreach (var i in items) base.Add(i); }
-        public void AddRange(object[] items) { foreach (var i in items) Add(i); }
     }
 
     public class LookUpColumnInfo
@@ -550,6 +470,7 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, string caption) : this(fieldName) { Caption = caption; }
         public LookUpColumnInfo(string fieldName, int width) : this(fieldName) { Width = width; }
         public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption) { Width = width; }
+        public LookUpColumnInfo(string fieldName, int width, string caption) : this(fieldName, caption, width) { }
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment)
             : this(fieldName, caption, width) { FormatType = formatType; FormatString = formatString; Visible = visible; Alignment = alignment; }
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder)
@@ -598,8 +519,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ClosedEventArgs : EventArgs
     {
-        public ClosedEventArgs(PopupCloseMode mode) { CloseMode = mode; }
-        public PopupCloseMode CloseMode { get; }
     }
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 
@@ -618,7 +537,6 @@ namespace DevExpress.XtraEditors.Controls
         public CheckState NewValue { get; set; }
         public CheckState OldValue { get; }
     }
-    public delegate void ItemCheckingEventHandler(object sender, ItemCheckingEventArgs e);
 
     public class BaseContainerValidateEditorEventArgs : EventArgs
     {
@@ -638,8 +556,6 @@ namespace DevExpress.XtraEditors.ViewInfo
         public CheckEditViewInfo(DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit item) { Item = item; }
         public DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit Item { get; }
         public object EditValue { get; set; }
-        public Rectangle Bounds { get; set; }
-        public void CalcViewInfo(Graphics g) { }
     }
 
     public class BaseListBoxViewInfo

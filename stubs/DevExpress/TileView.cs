@@ -13,19 +13,10 @@ using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid.Views.Tile
 {
-    public enum TileViewOrientation { Default, Horizontal, Vertical }
 
     public class TileViewAppearances
     {
         public AppearanceObject ItemNormal { get; } = new AppearanceObject();
-        public AppearanceObject ItemFocused { get; } = new AppearanceObject();
-        public AppearanceObject ItemSelected { get; } = new AppearanceObject();
-        public AppearanceObject ItemHovered { get; } = new AppearanceObject();
-        public AppearanceObject ItemPressed { get; } = new AppearanceObject();
-        public AppearanceObject ItemDisabled { get; } = new AppearanceObject();
-        public AppearanceObject EmptySpace { get; } = new AppearanceObject();
-        public AppearanceObject GroupText { get; } = new AppearanceObject();
-        public AppearanceObject ViewCaption { get; } = new AppearanceObject();
     }
 
     public class TileViewOptionsTiles
@@ -34,33 +25,16 @@ namespace DevExpress.XtraGrid.Views.Tile
         public Padding ItemPadding { get; set; }
         public Padding Padding { get; set; }
         public int IndentBetweenItems { get; set; }
-        public int IndentBetweenGroups { get; set; }
         public int RowCount { get; set; }
         public int ColumnCount { get; set; }
         public Orientation Orientation { get; set; }
         public VertAlignment VerticalContentAlignment { get; set; }
-        public HorzAlignment HorizontalContentAlignment { get; set; }
         public bool HighlightFocusedTileOnGridLoad { get; set; }
-        public bool ShowGroupText { get; set; } = true;
-        public DefaultBoolean AllowPressAnimation { get; set; }
-        public DefaultBoolean AllowItemHover { get; set; }
-        public TileViewLayoutMode LayoutMode { get; set; }
-        public int GroupTextPadding { get; set; }
-        public bool StretchItems { get; set; }
     }
-
-    public enum TileViewLayoutMode { Default, Kanban, List }
 
     public class TileViewColumnSet
     {
         public GridColumn EnabledColumn { get; set; }
-        public GridColumn CheckedColumn { get; set; }
-        public GridColumn GroupColumn { get; set; }
-        public GridColumn BackgroundImageColumn { get; set; }
-        public GridColumn ExtraLargeTileColumn { get; set; }
-        public GridColumn LargeTileColumn { get; set; }
-        public GridColumn MediumTileColumn { get; set; }
-        public GridColumn SmallTileColumn { get; set; }
     }
 
     public class TileViewItemElement : TileItemElement
@@ -70,15 +44,12 @@ namespace DevExpress.XtraGrid.Views.Tile
 
     public class TileViewItemElementCollection : Collection<TileViewItemElement>
     {
-        public void AddRange(TileViewItemElement[] elements) { foreach (var e in elements) Add(e); }
     }
 
     public class TileViewItem
     {
         internal TileViewItem(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
-        public bool Checked { get; set; }
-        public bool Enabled { get; set; } = true;
     }
 
     public class TileViewItemClickEventArgs : EventArgs
@@ -100,8 +71,6 @@ namespace DevExpress.XtraGrid.Views.Tile
     {
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
         public bool InItem => RowHandle >= 0;
-        public bool InItemElement => InItem;
-        public TileViewItem Item => InItem ? new TileViewItem(RowHandle) : null;
         public Point HitPoint { get; internal set; }
     }
 
@@ -114,7 +83,6 @@ namespace DevExpress.XtraGrid.Views.Tile
         public ContextItemCollection ContextButtons { get; } = new ContextItemCollection();
         public ContextButtonOptions ContextButtonOptions { get; } = new ContextButtonOptions();
         public event TileViewItemClickEventHandler ItemClick;
-        public event TileViewItemClickEventHandler ItemDoubleClick;
         public event ContextItemClickEventHandler ContextButtonClick;
         public event TileViewContextButtonCustomizeEventHandler ContextButtonCustomize;
 
@@ -130,7 +98,7 @@ namespace DevExpress.XtraGrid.Views.Tile
             if (e.RowIndex < 0) return;
             if (e.Button == MouseButtons.Right) { ShowContextButtons(e.RowIndex); return; }
             FocusedRowHandle = e.RowIndex;
-            (e.Clicks > 1 ? ItemDoubleClick : ItemClick)?.Invoke(this, new TileViewItemClickEventArgs(new TileViewItem(e.RowIndex)));
+            if (e.Clicks == 1) ItemClick?.Invoke(this, new TileViewItemClickEventArgs(new TileViewItem(e.RowIndex)));
         }
 
         private void ShowContextButtons(int rowHandle)

@@ -8,17 +8,17 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { True, False }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum Trimming { EllipsisCharacter }
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
-    public enum AnchorAlignment { Default, Left, Top, Right, Bottom }
-    public enum ContextItemAlignment { TopNear, TopFar, BottomNear, BottomFar, CenterNear, CenterFar, NearCenter, FarCenter }
+    public enum AnchorAlignment { Top, Right, Bottom }
+    public enum ContextItemAlignment { CenterNear, CenterFar }
     public enum ContextItemVisibility { Auto, Visible, Hidden }
-    public enum ToolTipAnchor { Default, Object, Cursor }
+    public enum ToolTipAnchor { Default }
 
     /// <summary>Which of an appearance's values are in force.</summary>
     public class AppearanceOptions
@@ -49,9 +49,7 @@ namespace DevExpress.Utils
         public Color BorderColor { get; set; }
         public Font Font { get { return _font ?? Control.DefaultFont; } set { _font = value; } }
         public Image Image { get; set; }
-        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
         public FontStyle FontStyleDelta { get; set; }
-        public float FontSizeDelta { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
 
@@ -66,17 +64,6 @@ namespace DevExpress.Utils
 
         internal static StringAlignment Align(HorzAlignment h) =>
             h == HorzAlignment.Center ? StringAlignment.Center : h == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
-
-        public void Assign(AppearanceObject source)
-        {
-            BackColor = source.BackColor; BackColor2 = source.BackColor2; ForeColor = source.ForeColor;
-            BorderColor = source.BorderColor; _font = source._font; Image = source.Image;
-        }
-
-        public void Reset()
-        {
-            BackColor = BackColor2 = ForeColor = BorderColor = Color.Empty; _font = null; Image = null;
-        }
     }
 
     public class SerializableAppearanceObject : AppearanceObject { }
@@ -114,15 +101,13 @@ namespace DevExpress.Utils
     public class ToolTipControlInfo
     {
         public ToolTipControlInfo() { }
-        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
         public object Object { get; set; }
         public string Text { get; set; }
-        public string Title { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public ToolTipType ToolTipType { get; set; }
     }
 
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+    public enum ToolTipType { SuperTip }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
     {
@@ -137,13 +122,8 @@ namespace DevExpress.Utils
     public class ToolTipController : Component
     {
         private readonly ToolTip _tip = new ToolTip();
-        public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-        public ToolTipAnchor ToolTipAnchor { get; set; }
-        public int InitialDelay { get { return _tip.InitialDelay; } set { _tip.InitialDelay = value; } }
-        public int AutoPopDelay { get { return _tip.AutoPopDelay; } set { _tip.AutoPopDelay = value; } }
-        public bool AllowHtmlText { get; set; }
 
         public void AddClientControl(Control control)
         {
@@ -155,9 +135,6 @@ namespace DevExpress.Utils
                 if (_tip.GetToolTip(control) != (text ?? "")) _tip.SetToolTip(control, text);
             };
         }
-
-        public void SetToolTip(Control control, string text) => _tip.SetToolTip(control, text);
-        public void HideHint() { _tip.Active = false; _tip.Active = true; }
     }
 
     public class ToolTipTitleItem { public string Text { get; set; } }
@@ -180,12 +157,11 @@ namespace DevExpress.Utils
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum SummaryItemType { Sum, Custom, None }
+    public enum UnboundColumnType { Bound, Decimal, DateTime, String }
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs() { }
         public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
         public CollectionChangeAction Action { get; }
         public int ControllerRow { get; }
@@ -200,7 +176,7 @@ namespace DevExpress.Data.Utils
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat, Style3D, Office2003, Skin }
 
     /// <summary>Skin and style choice; kept but not drawn.</summary>
     public class UserLookAndFeel
@@ -209,7 +185,6 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "";
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
         public Color SkinMaskColor { get; set; }
         public Color SkinMaskColor2 { get; set; }
         public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; }
@@ -221,17 +196,9 @@ namespace DevExpress.Utils
     /// <summary>Drawing helpers over a Graphics.</summary>
     public class GraphicsCache : IDisposable
     {
-        public GraphicsCache(Graphics g) { Graphics = g; }
-        public GraphicsCache(PaintEventArgs e) : this(e.Graphics) { }
         public Graphics Graphics { get; }
         public void FillRectangle(Brush brush, Rectangle r) => Graphics.FillRectangle(brush, r);
-        public void FillRectangle(Color color, Rectangle r) { using (var b = new SolidBrush(color)) Graphics.FillRectangle(b, r); }
-        public void DrawRectangle(Pen pen, Rectangle r) => Graphics.DrawRectangle(pen, r);
         public void DrawString(string s, Font font, Brush brush, Rectangle r, StringFormat format) => Graphics.DrawString(s, font, brush, r, format);
-        public void DrawString(string s, Font font, Brush brush, RectangleF r, StringFormat format) => Graphics.DrawString(s, font, brush, r, format);
-        public Brush GetSolidBrush(Color color) => new SolidBrush(color);
-        public Pen GetPen(Color color) => new Pen(color);
-        public Font GetFont(Font font, FontStyle style) => new Font(font, style);
         public void Dispose() { }
     }
 }
@@ -244,13 +211,11 @@ namespace DevExpress.Utils.Menu
         public DXMenuItem() { }
         public DXMenuItem(string caption) { Caption = caption; }
         public DXMenuItem(string caption, EventHandler click) : this(caption) { if (click != null) Click += click; }
-        public DXMenuItem(string caption, EventHandler click, Image image) : this(caption, click) { Image = image; }
         public string Caption { get; set; }
         public Image Image { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public bool BeginGroup { get; set; }
-        public object Tag { get; set; }
         public event EventHandler Click;
         internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);
 
@@ -262,19 +227,11 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    public class DXMenuCheckItem : DXMenuItem
-    {
-        public DXMenuCheckItem() { }
-        public DXMenuCheckItem(string caption, bool check) : base(caption) { Checked = check; }
-        public bool Checked { get; set; }
-    }
-
     public class DXMenuItemCollection : List<DXMenuItem> { }
 
     public class DXSubMenuItem : DXMenuItem
     {
         public DXSubMenuItem() { }
-        public DXSubMenuItem(string caption) : base(caption) { }
         public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
 
         internal override ToolStripItem ToToolStrip()

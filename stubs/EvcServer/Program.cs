@@ -15,7 +15,7 @@ namespace EvcServer
             using (new EvcServer(port, id, secret, dataFile) { Down = Array.IndexOf(args, "--down") >= 0, Log = Console.Out }.Start())
             {
                 Console.WriteLine($"EVC server on http://127.0.0.1:{port}/ (store {dataFile}); press Enter to stop.");
-                Console.ReadLine();
+                if (Console.ReadLine() == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             }
             return 0;
         }

@@ -44,6 +44,11 @@ namespace OpenSpaceServer
         {
             if (m_StoreFile != null && File.Exists(m_StoreFile))
                 Service.Load(m_StoreFile);
+            // Mono's WCF listener holds pool threads while it waits for requests; a client in the
+            // same process must not wait for a free one.
+            int workers, ports;
+            ThreadPool.GetMinThreads(out workers, out ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, 32), Math.Max(ports, 32));
             m_Host = new ServiceHost(Service);
             // One call at a time: with several waiting receivers Mono's WCF HTTP listener now and
             // then loses a request, and the caller waits out its send timeout.

@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using RemoteEntryWebModels;
+using RemotePayrollEntryComponents.UI;
+using RemotePayrollEntryComponents.UI.Helpers.Wrapper;
+
+namespace Host
+{
+    /// <summary>
+    /// Remote payroll entry screens (020): the remote user's own application (RPE.ShowAuth) and the
+    /// COM wrappers the host payroll application shows. A user is played by the input's "Steps",
+    /// run one by one on the message loop: Set (control Name, Text), Check (Name, Checked), Select
+    /// (Name, Item), a click (Name, or a control's Text; posted, so a dialog it opens runs on),
+    /// Screenshot (Path), Wait (ms).
+    /// "Index" picks the n-th control of that name. Every message box shown is printed.
+    /// </summary>
+    internal static class RpeScreensCommands
+    {
+        /// <summary>Jobs 1-5: the standalone application, from sign-in on, in a work folder holding its settings.</summary>
+        public static int App(string[] args)
+        {
+            var input = Open(Program.Arg(args, 0));
+            var workDir = Path.Combine(Path.GetTempPath(), (string)input["WorkDir"] ?? "rpe-app");
+            Directory.CreateDirectory(workDir);
+            foreach (var file in Directory.GetFiles((string)input["ConfigDir"]))
+                File.Copy(file, Path.Combine(workDir, Path.GetFileName(file)), true);
+            Environment.CurrentDirectory = workDir;
+            RPE rpe = null;
+            Run(() =>
+            {
+                var form = new Form { Text = "Remote Payroll Entry", Size = new Size(1280, 800), StartPosition = FormStartPosition.Manual };
+                rpe = new RPE { Dock = DockStyle.Fill };
+                form.Controls.Add(rpe);
+                form.Show();
+                rpe.ShowAuth();
+            }, input["Steps"], () => rpe != null && rpe.ForceQuit);
+            Console.WriteLine("work folder {0}: {1}", workDir, string.Join(", ", Directory.GetFiles(workDir).Select(Path.GetFileName).OrderBy(f => f)));
+            return 0;
+        }
+
+        /// <summary>Job 6: ViewPayrollWrapper on an export file; the amend file is written on save.</summary>
+        public static int ViewPayroll(string[] args)
+        {
+            var input = Open(Program.Arg(args, 0));
+            var amendFile = Path.Combine(Path.GetTempPath(), (string)input["AmendFile"]);
+            ViewPayrollWrapper wrapper = null;
+            Run(() =>
+            {
+                wrapper = Window(new ViewPayrollWrapper(), input);
+                wrapper.CloseButtonClickedEvent += () => Console.WriteLine("event: CloseButtonClicked");
+                wrapper.FormClosedEvent += () => Console.WriteLine("event: FormClosed");
+                wrapper.Initialise((string)input["OpenFile"], amendFile, (bool)input["EditingEnabled"], (string)input["Key"]);
+                foreach (var note in input["Notes"] ?? new JArray())
+                    wrapper.AddTabPageNoteForAmendEmployees((string)note["Page"], (string)note["Note"]);
+                wrapper.ShowViewPayroll(false);
+            }, input["Steps"], () => false);
+            wrapper.Dispose();
+            Console.WriteLine("amend file {0}: {1}", amendFile, File.Exists(amendFile) ? "written" : "not written");
+            return 0;
+        }
+
+        /// <summary>Job 7: ProvisionUserWrapper: link and unlink remote users per frequency.</summary>
+        public static int Provision(string[] args)
+        {
+            var input = Open(Program.Arg(args, 0));
+            ProvisionUserWrapper wrapper = null;
+            Run(() =>
+            {
+                wrapper = Window(new ProvisionUserWrapper(), input);
+                wrapper.ProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => Console.WriteLine("event: ProvisionedFrequencySaved {0} {1} {2}", email, frequency, payrollEmail);
+                wrapper.UnProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => Console.WriteLine("event: UnProvisionedFrequencySaved {0} {1} {2}", email, frequency, payrollEmail);
+                wrapper.Initialise((string)input["ConfigDir"], (string)input["PID"], (string)input["ProductCode"], (string)input["LicenceKey"], (int)input["CompanyRefNo"],
+                    (string)input["PayeRef"], (string)input["CompanyName"]);
+                foreach (var row in input["Frequencies"])
+                    wrapper.AddPayFrequency(row["Frequency"].ToObject<PayFrequency>(), (bool)row["Available"], (string)row["Email"]);
+                wrapper.ShowProvisionUsers(false);
+            }, input["Steps"], () => false);
+            Console.WriteLine("Dirty: {0}, RemotePayrollId: {1}", wrapper.Dirty, wrapper.RemotePayrollId);
+            wrapper.Dispose();
+            return 0;
+        }
+
+        /// <summary>Job 8: ConfigureTimesheetWrapper: the timesheet layout back to the host.</summary>
+        public static int TimesheetConfig(string[] args)
+        {
+            var input = Open(Program.Arg(args, 0));
+            ConfigureTimesheetWrapper wrapper = null;
+            Run(() =>
+            {
+                wrapper = Window(new ConfigureTimesheetWrapper(), input);
+                wrapper.SaveClickedEvent += () => Console.WriteLine("event: SaveClicked");
+                wrapper.OKClickedEvent += () => Console.WriteLine("event: OKClicked");
+                wrapper.SetTSConfig(input["TimesheetConfiguration"].ToObject<TimesheetConfiguration>());
+                wrapper.ResetAvailableFields();
+                foreach (var field in input["AvailableFields"] ?? new JArray())
+                    wrapper.AddAvailableField(field.ToObject<TimesheetField>());
+                wrapper.AddDefaultFields();
+                wrapper.Initialise();
+                wrapper.ShowConfigureTimesheet(false);
+            }, input["Steps"], () => false);
+            var config = wrapper.TSConfig;
+            Console.WriteLine("IsDirty: {0}", wrapper.IsDirty);
+            Console.WriteLine("TSConfig: {0}", config == null ? "none" : string.Join(", ", (config.TimesheetFields ?? new List<TimesheetField>()).Select(f => f.ColumnAlias)));
+            wrapper.Dispose();
+            return 0;
+        }
+
+        /// <summary>Job 8: EnterPassPhraseDialogWrapper, for a new pass phrase or for a file.</summary>
+        public static int PassPhrase(string[] args)
+        {
+            var input = Open(Program.Arg(args, 0));
+            EnterPassPhraseDialogWrapper wrapper = null;
+            Run(() =>
+            {
+                wrapper = Window(new EnterPassPhraseDialogWrapper(), input);
+                wrapper.PasswordValidatedEvent += () => Console.WriteLine("event: PasswordValidated, success {0}, pass phrase {1}", wrapper.GetAuthSuccess(), wrapper.GetPassword());
+                if (input["File"] == null)
+                    wrapper.Initialise_ForPasswordSet();
+                else
+                    wrapper.Initialise_ForFile((string)input["File"]);
+                wrapper.ShowEnterPassPhraseDialogBox(false);
+            }, input["Steps"], () => false);
+            wrapper.Dispose();
+            return 0;
+        }
+
+        /// <summary>Job 8: GenericRadioButtonPickerWrapper: the items picked back to the host.</summary>
+        public static int Picker(string[] args)
+        {
+            var input = Open(Program.Arg(args, 0));
+            GenericRadioButtonPickerWrapper wrapper = null;
+            Run(() =>
+            {
+                wrapper = Window(new GenericRadioButtonPickerWrapper(), input);
+                wrapper.ItemsSelectedEvent += () => Console.WriteLine("event: ItemsSelected: {0}", string.Join(", ", wrapper.GetSelectedItems() ?? new string[0]));
+                wrapper.Initialise((string)input["List"], (bool)input["MultiSelect"]);
+                wrapper.Caption = (string)input["Caption"];
+                wrapper.ShowForm(false);
+            }, input["Steps"], () => false);
+            wrapper.Dispose();
+            return 0;
+        }
+
+        /// <summary>The window's optional title and size, as the host sets them before Initialise.</summary>
+        private static T Window<T>(T wrapper, JObject input) where T : BaseWrapper
+        {
+            if (input["Title"] != null) wrapper.Title = (string)input["Title"];
+            if (input["Width"] != null) wrapper.Width = (int)input["Width"];
+            if (input["Height"] != null) wrapper.Height = (int)input["Height"];
+            return wrapper;
+        }
+
+        private static JObject Open(string path)
+        {
+            var input = JObject.Parse(File.ReadAllText(path));
+            var dir = Path.GetDirectoryName(Path.GetFullPath(path));
+            foreach (var name in new[] { "ConfigDir", "OpenFile", "File" })
+                if (input[name] != null)
+                    input[name] = Path.Combine(dir, (string)input[name]);
+            Environment.SetEnvironmentVariable("SignInUser", (string)input["SignInUser"]);
+            Environment.SetEnvironmentVariable("SignInKey", (string)input["SignInKey"]);
+            return input;
+        }
+
+        /// <summary>
+        /// Starts the job on the message loop, then posts the steps to it one by one from another
+        /// thread, so a step also runs while a dialog opened by the job or an earlier step waits.
+        /// </summary>
+        private static void Run(Action start, JToken steps, Func<bool> ended)
+        {
+            var queue = new Queue<JToken>(steps ?? new JArray());
+            var shown = new HashSet<Form>();
+            var pump = new Form();
+            var handle = pump.Handle;
+            System.Threading.Timer timer = null;
+            Action tick = () =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && shown.Add(f)).ToList())
+                    Console.WriteLine("message: {0}: {1}", box.Text, box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
+                if (queue.Count == 0 || ended())
+                {
+                    timer.Dispose();
+                    foreach (var box in shown.Where(f => !f.IsDisposed))
+                        box.Close();
+                    Application.ExitThread();
+                    return;
+                }
+                try
+                {
+                    Step(queue.Dequeue());
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Error: step failed: " + ex.Message);
+                }
+            };
+            pump.BeginInvoke(start);
+            timer = new System.Threading.Timer(_ => pump.BeginInvoke(tick), null, 1000, 700);
+            Application.Run();
+        }
+
+        private static void Step(JToken step)
+        {
+            var name = (string)step["Name"];
+            if (step["Wait"] != null)
+            {
+                Wait((int)step["Wait"]);
+                return;
+            }
+            if (step["Screenshot"] != null)
+            {
+                var path = Path.GetFullPath((string)step["Screenshot"]);
+                var bounds = Screen.PrimaryScreen.Bounds;
+                using (var bitmap = new Bitmap(bounds.Width, bounds.Height))
+                {
+                    using (var g = Graphics.FromImage(bitmap))
+                        g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
+                    bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                Console.WriteLine("screenshot: " + path);
+                return;
+            }
+            var control = Find(name, (int?)step["Index"] ?? 0);
+            if (control == null)
+                throw new InvalidOperationException("no control " + name);
+            if (step["Set"] != null)
+                control.Text = (string)step["Set"];
+            else if (step["Check"] != null)
+                ((dynamic)control).Checked = (bool)step["Check"];
+            else if (step["Select"] != null && control is TreeView)
+                ((TreeView)control).SelectedNode = Nodes(((TreeView)control).Nodes).First(n => n.Text == (string)step["Select"]);
+            else if (step["Select"] != null)
+                ((dynamic)control).SelectedItem = (string)step["Select"];
+            else if (control is Button)
+                control.BeginInvoke((Action)((Button)control).PerformClick);
+            else
+                control.BeginInvoke((Action)(() => control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty })));
+        }
+
+        private static void Wait(int ms)
+        {
+            var until = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>The index-th visible control, topmost form first, whose Name (or else Text) is name.</summary>
+        private static Control Find(string name, int index)
+        {
+            var controls = Application.OpenForms.Cast<Form>().Reverse().SelectMany(All).Where(c => c.Visible).ToList();
+            var named = controls.Where(c => c.Name == name).ToList();
+            if (named.Count == 0)
+                named = controls.Where(c => c.Text == name).ToList();
+            return index < named.Count ? named[index] : null;
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (var grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+    }
+}
