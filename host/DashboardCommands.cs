@@ -83,6 +83,8 @@ namespace Host
                     addEdit.CurrentItem.Name = "";
                     confirm.Invoke(addEdit, new object[] { addEdit, EventArgs.Empty });
                 }
+                else if (new[] { "Assign", "Unassign", "TempReassign" }.Contains(((string)action).Split(':')[0]))
+                    Ownership(form, ((string)action).Split(':'));
                 else
                     // The burger menu's own click handlers, as a click on the menu item runs them.
                     typeof(BureauDashboardForm).GetMethod("mnuBurger" + (string)action + "_Click", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -165,6 +167,48 @@ namespace Host
             else
                 InvocationService.InvokeDashboardForm(InvocationService.InvokableForms.Dashboard, properties);
             return BureauDashboardForm.Instance;
+        }
+
+        /// <summary>
+        /// Client ownership as its screens save it: Assign:client:user (what the assign screen saves
+        /// for each ticked client, once its OleDb audit connection opens), Unassign:client (the
+        /// unassign screen's save), TempReassign:client:user (the client ticked on the client list,
+        /// the temporary reassign button, the user chosen, Save). Then the temporary reassign screen
+        /// is opened for every listed client and its rows printed.
+        /// </summary>
+        private static void Ownership(BureauDashboardForm form, string[] step)
+        {
+            int client = int.Parse(step[1]);
+            if (step[0] == "Assign")
+                new AssignClients().UpdateAssignment(new operatorAssignments { companyID = client, operatorID = int.Parse(step[2]) });
+            else if (step[0] == "Unassign")
+                new AssignClients().UpdateCompanyAssignment(new operatorAssignments { companyID = client, operatorID = 0 });
+            else
+            {
+                OpenReassign(form, c => c == client);
+                var users = (System.Collections.Generic.Dictionary<int, int>)form.ActiveControl.GetType().GetField("_tempAssignedUsers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.ActiveControl);
+                users[client] = int.Parse(step[2]);
+                Console.WriteLine("  Save: {0}", ((DaltaRen.UI.Controls.Base.BureauUserControl)form.ActiveControl).SaveChanges());
+            }
+            OpenReassign(form, c => true);
+            foreach (DaltaRen.UI.Controls.GridDashboardRecord row in (IList)Find<DevExpress.XtraGrid.GridControl>((Control)form.ActiveControl).DataSource)
+                Console.WriteLine("  client {0} {1}: assigned to \"{2}\", temporarily to \"{3}\"", row.ClientNo, row.ClientName, row.AssignedTo, row.TempAssignedTo);
+        }
+
+        /// <summary>Ticks the chosen clients on the client list and presses its temporary reassign button.</summary>
+        private static void OpenReassign(BureauDashboardForm form, Func<int, bool> tick)
+        {
+            form.SetActiveControl(BureauControlId.ClientList, true);
+            Pump();
+            var list = form.ActiveControl;
+            foreach (DaltaRen.Data.Models.Client row in (IList)list.GetType().GetField("_clientList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list))
+                row.Selected = tick(row.ClientID);
+            foreach (var handler in new[] { "UpdateSelectedItemCount", "cmdTempAssignCilents_Click" })
+            {
+                var method = list.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+                method.Invoke(list, method.GetParameters().Length == 0 ? null : new object[] { list, EventArgs.Empty });
+            }
+            Pump();
         }
 
         private static T Find<T>(Control parent) where T : Control

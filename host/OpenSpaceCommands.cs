@@ -130,8 +130,12 @@ namespace Host
         /// </summary>
         private static Controller Create(XElement input, bool withDocuments)
         {
+            // Mono's HttpWebRequest continues on the caller's synchronization context: with the
+            // WinForms one the upload's Progress window would install, a service call waits on itself.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             var controller = new Controller();
             var errorFile = Path.GetFullPath((string)input.Element("ErrorFile") ?? "OpenSpace_Errors.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(errorFile));
             File.Delete(errorFile);
             controller.OSConfiguration = new Configuration { WebAddress = (string)input.Element("WebAddress"), BindgingFile = "Bindings.xml", ErrorFile = errorFile };
             controller.EndPointBinding.BindingConfigFilePath = AppDomain.CurrentDomain.BaseDirectory;

@@ -23,7 +23,7 @@ namespace OpenSpaceServer
 
         public string FilesAddress { get; private set; }
 
-        /// <param name="baseAddress">e.g. http://127.0.0.1:8731/ (the file endpoints take the next port)</param>
+        /// <param name="baseAddress">e.g. http://127.0.0.1:8731/</param>
         /// <param name="accounts">user name to password</param>
         /// <param name="storeFile">where the service's store is loaded from and saved to; null keeps it in memory only</param>
         public Server(string baseAddress, IDictionary<string, string> accounts, string storeFile = null)
@@ -32,11 +32,7 @@ namespace OpenSpaceServer
             if (!baseAddress.EndsWith("/"))
                 baseAddress += "/";
             ServiceAddress = baseAddress + "fileservices.svc";
-            // The file endpoints answer on the next port: requests to a second HttpListener on the
-            // WCF listener's port are now and then lost under Mono.
-            var files = new UriBuilder(baseAddress);
-            files.Port++;
-            FilesAddress = files.Uri + "files/";
+            FilesAddress = baseAddress + "files/";
             Service = new FileService(accounts, FilesAddress);
         }
 
@@ -44,18 +40,9 @@ namespace OpenSpaceServer
         {
             if (m_StoreFile != null && File.Exists(m_StoreFile))
                 Service.Load(m_StoreFile);
-            // Mono's WCF listener holds pool threads while it waits for requests; a client in the
-            // same process must not wait for a free one.
-            int workers, ports;
-            ThreadPool.GetMinThreads(out workers, out ports);
-            ThreadPool.SetMinThreads(Math.Max(workers, 32), Math.Max(ports, 32));
             m_Host = new ServiceHost(Service);
-            // One call at a time: with several waiting receivers Mono's WCF HTTP listener now and
-            // then loses a request, and the caller waits out its send timeout.
-            m_Host.Description.Behaviors.Add(new System.ServiceModel.Description.ServiceThrottlingBehavior { MaxConcurrentCalls = 1, MaxConcurrentSessions = 1, MaxConcurrentInstances = 1 });
             var endpoint = m_Host.AddServiceEndpoint(typeof(IDFFileService), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, ServiceAddress);
             endpoint.Behaviors.Add(new MessageHeaderBehavior());
-            endpoint.Behaviors.Add(new CloseConnectionBehavior());
             m_Host.Open();
             m_Files = new HttpListener();
             m_Files.Prefixes.Add(FilesAddress);
@@ -98,7 +85,6 @@ namespace OpenSpaceServer
                 }
                 finally
                 {
-                    context.Response.KeepAlive = false;
                     context.Response.Close();
                 }
             }
@@ -131,36 +117,6 @@ namespace OpenSpaceServer
                 if (m_StoreFile != null)
                     Service.Save(m_StoreFile);
             }
-        }
-    }
-
-    /// <summary>
-    /// Answers each call with "Connection: close": Mono's HTTP listener now and then drops a request
-    /// sent on a kept-alive connection, and the caller then waits out its send timeout.
-    /// </summary>
-    internal class CloseConnectionBehavior : System.ServiceModel.Description.IEndpointBehavior, System.ServiceModel.Dispatcher.IDispatchMessageInspector
-    {
-        public void AddBindingParameters(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Channels.BindingParameterCollection bindingParameters) { }
-
-        public void ApplyClientBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.ClientRuntime clientRuntime) { }
-
-        public void ApplyDispatchBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.EndpointDispatcher endpointDispatcher)
-        {
-            endpointDispatcher.DispatchRuntime.MessageInspectors.Add(this);
-        }
-
-        public void Validate(System.ServiceModel.Description.ServiceEndpoint endpoint) { }
-
-        public object AfterReceiveRequest(ref System.ServiceModel.Channels.Message request, IClientChannel channel, InstanceContext instanceContext)
-        {
-            return null;
-        }
-
-        public void BeforeSendReply(ref System.ServiceModel.Channels.Message reply, object correlationState)
-        {
-            var property = new System.ServiceModel.Channels.HttpResponseMessageProperty();
-            property.Headers[HttpResponseHeader.Connection] = "close";
-            reply.Properties[System.ServiceModel.Channels.HttpResponseMessageProperty.Name] = property;
         }
     }
 }

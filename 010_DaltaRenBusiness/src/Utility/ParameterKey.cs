@@ -36,7 +36,7 @@ namespace DaltaRen.Business.Utility
 		FromStatus,
 		[Description("isPending")]
 		IsPending,
-		[Description("office")]
+		[Description("selectedClientList")]
 		Office,
 		[Description("refreshErrWarn")]
 		RefreshErrWarn,

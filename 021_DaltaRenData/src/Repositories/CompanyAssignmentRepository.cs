@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using DaltaRen.Data.Extensions;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.QueryBuilders.Base;
@@ -72,7 +73,9 @@ namespace DaltaRen.Data.Repositories
         /// <returns></returns>
         public IEnumerable<int> GetAssignedCompanies(int UserID)
         {
-            // Returns an empty list, never null, when there is no data provider or no rows.
+            // Returns an empty list, never null, when there are no rows.
+            if (dataProvider == null)
+                return Get().Where(a => a.OperatorID == UserID && a.TaxYear == null).Select(a => a.CompanyID).ToList();
             var Companies = new List<int>();
             if (dataProvider != null)
             {
@@ -107,6 +110,12 @@ namespace DaltaRen.Data.Repositories
             // Order matters: permanent assignments first, then this user's companies reassigned
             // away for the period are removed, then companies temporarily given to the user are
             // added.
+            if (dataProvider == null)
+            {
+                var period = ForPeriod(TaxYear, PayFrequency, PayPeriod);
+                return GetAssignedCompanies(UserID).Where(c => !period.Any(a => a.CompanyID == c && a.OperatorID != UserID))
+                    .Concat(period.Where(a => a.OperatorID == UserID).Select(a => a.CompanyID)).ToList();
+            }
             var Companies = new List<int>();
             if (dataProvider != null)
             {
@@ -187,15 +196,15 @@ namespace DaltaRen.Data.Repositories
                         // the row ID used by SetCompanyAssignment.
                         return (int) results.Rows[0][1];
                     }
-                    // -1 means no assignment, and is also returned when there is no data provider.
+                    // -1 means no assignment.
                     return -1;
                 }
+                return Get().FirstOrDefault(a => a.CompanyID == companyID && a.TaxYear == null)?.OperatorID ?? -1;
             }
             catch (Exception)
             {
                 throw;
             }
-            return -1;
         }
 
         /// <summary>
@@ -224,12 +233,12 @@ namespace DaltaRen.Data.Repositories
                     }
                     return -1;
                 }
+                return ForPeriod(TaxYear, PayFrequency, PayPeriod).FirstOrDefault(a => a.CompanyID == companyID)?.OperatorID ?? -1;
             }
             catch (Exception)
             {
                 throw;
             }
-            return -1;
         }
 
         /// <summary>
@@ -239,6 +248,14 @@ namespace DaltaRen.Data.Repositories
         /// <param name="UserID"> User ID </param>
         public void SetCompanyAssignment(int companyID, int UserID)
         {
+            if (dataProvider == null)
+            {
+                // The same delete then create on the stored rows.
+                var current = Get().FirstOrDefault(a => a.CompanyID == companyID && a.TaxYear == null);
+                if (current != null)
+                    DeleteItem(current.ID);
+                CreateItem(new CompanyAssignment { CompanyID = companyID, OperatorID = UserID });
+            }
             if (dataProvider != null)
             {
                 // Delete then create, so the company ends with one fresh assignment row; only the
@@ -271,6 +288,12 @@ namespace DaltaRen.Data.Repositories
         /// <param name="UserID"> User ID </param>
         public void UpdateAssignCompany(int companyID, int UserID)
         {
+            if (dataProvider == null)
+                foreach (var assignment in Get().Where(a => a.CompanyID == companyID))
+                {
+                    assignment.OperatorID = UserID;
+                    UpdateItem(assignment);
+                }
             if (dataProvider != null)
             {
                 // Arguments go user first, then company, the reverse of the other calls here.
@@ -290,6 +313,13 @@ namespace DaltaRen.Data.Repositories
         /// <param name="PayPeriod"> Pay Period </param>
         public void SetCompanyTempAssignment(int companyID, int UserID, int TaxYear, char PayFrequency, int PayPeriod)
         {
+            if (dataProvider == null)
+            {
+                var current = ForPeriod(TaxYear, PayFrequency, PayPeriod).FirstOrDefault(a => a.CompanyID == companyID);
+                if (current != null)
+                    DeleteItem(current.ID);
+                CreateItem(new CompanyAssignment { CompanyID = companyID, OperatorID = UserID, TaxYear = TaxYear, PayFrequency = PayFrequency.ToString(), PayPeriod = PayPeriod });
+            }
             if (dataProvider != null)
             {
                 var queryDef = queryBuilder.NamedReadQuery(BaseQueryBuilder.NamedReadQuerries.CompanyTempAssignment,
@@ -327,6 +357,9 @@ namespace DaltaRen.Data.Repositories
         /// <param name="PayPeriod"> Pay Period </param>
         public void DeleteCompanyTempAssignment(int companyID, int UserID, int TaxYear, char PayFrequency, int PayPeriod)
         {
+            if (dataProvider == null)
+                foreach (var assignment in ForPeriod(TaxYear, PayFrequency, PayPeriod).Where(a => a.CompanyID == companyID))
+                    DeleteItem(assignment.ID);
             if (dataProvider != null)
             {
                 // The filter is built as text; the pay frequency has single quotes doubled for the
@@ -446,6 +479,8 @@ namespace DaltaRen.Data.Repositories
         /// <returns></returns>
         private IEnumerable<int> AllCompanies()
         {
+            if (dataProvider == null)
+                return BaseRepository<Company>._items.Select(c => c.ID).ToList();
             var Companies = new List<int>();
 
             if (dataProvider != null)
@@ -471,6 +506,9 @@ namespace DaltaRen.Data.Repositories
         /// <returns></returns>
         private IEnumerable<int> AllCompaniesWithoutRestriction(int userID)
         {
+            // In memory there are no group permissions, so nothing is restricted.
+            if (dataProvider == null)
+                return AllCompanies();
             var Companies = new List<int>();
 
             if (dataProvider != null)
@@ -545,6 +583,14 @@ namespace DaltaRen.Data.Repositories
         }
 
         #endregion
+
+        /// <summary>
+        /// In memory, the temporary assignments of a period: the rows carrying that period.
+        /// </summary>
+        private IEnumerable<CompanyAssignment> ForPeriod(int TaxYear, char PayFrequency, int PayPeriod)
+        {
+            return Get().Where(a => a.TaxYear == TaxYear && a.PayFrequency == PayFrequency.ToString() && a.PayPeriod == PayPeriod).ToList();
+        }
 
         /// <summary>
         /// Column order must be ID, OperatorID, TaxYear, PayFrequency, PayPeriod. CompanyID is not

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Linq;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Enums;
 using DaltaRen.Data.Repositories.Base;
@@ -54,13 +55,10 @@ namespace DaltaRen.Data.Repositories
         #endregion
 
         #region Data access methods
-        /// <summary>
-        /// Without a provider, every in-memory report comes back, whatever reportPackID is passed.
-        /// </summary>
         public IEnumerable<ReportPackReport> GetReportPackReportsInReportPack(int reportPackID)
         {
             if (this.dataProvider == null)
-                return _items;
+                return Get().Where(r => r.ReportPackID == reportPackID).ToList();
 
             ReportPackReport reportPackReport = null;
             List<ReportPackReport> list = new List<ReportPackReport>();

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Linq;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Enums;
 using DaltaRen.Data.Repositories.Base;
@@ -66,13 +67,10 @@ namespace DaltaRen.Data.Repositories
         #endregion
 
         #region Data access methods
-        /// <summary>
-        /// Without a provider, every in-memory pack comes back, whatever template ID is passed.
-        /// </summary>
         public IEnumerable<ReportPack> GetReportPacksInReportPackTemplate(int reportPackTemplateID)
         {
             if (this.dataProvider == null)
-                return _items;
+                return Get().Where(p => p.ReportPackTemplateID == reportPackTemplateID).ToList();
 
             ReportPack reportPack = null;
             List<ReportPack> list = new List<ReportPack>();

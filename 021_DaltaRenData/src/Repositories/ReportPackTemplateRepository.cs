@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using DaltaRen.Data.Extensions;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Providers.Interfaces;
@@ -67,13 +68,12 @@ namespace DaltaRen.Data.Repositories
             return record;
         }
         /// <summary>
-        /// Returns the last row matched for the company, or null when nothing matches or when there
-        /// is no data provider. When a company has several templates, only the last one read is
-        /// returned.
+        /// Returns the last row matched for the company, or null when nothing matches. When a
+        /// company has several templates, only the last one read is returned.
         /// </summary>
         public ReportPackTemplate GetReportPackTemplateForClient(int companyID)
         {
-            if (dataProvider == null) return null;
+            if (dataProvider == null) return Get().LastOrDefault(t => t.CompanyID == companyID);
             ReportPackTemplate reportPackTemplateRecord = null;
             var queryDef = queryBuilder.BuildReadQuery<ReportPackTemplateRepository>(
                 this,
@@ -90,13 +90,11 @@ namespace DaltaRen.Data.Repositories
             return reportPackTemplateRecord;
         }
         /// <summary>
-        /// Returns every template for the company, or an empty list when no rows come back. It
-        /// returns null, not an empty list, when there is no data provider, so callers need to
-        /// check for that.
+        /// Returns every template for the company, or an empty list when no rows come back.
         /// </summary>
         public IEnumerable<ReportPackTemplate> GetReportPackTemplatesByCompanyID(int companyID)
         {
-            if (dataProvider == null) return null;
+            if (dataProvider == null) return Get().Where(t => t.CompanyID == companyID).ToList();
             ReportPackTemplate reportPackTemplateRecord = null;
             var reportPackTemplateList = new List<ReportPackTemplate>();
             var queryDef = queryBuilder.BuildReadQuery<ReportPackTemplateRepository>(

@@ -45,7 +45,20 @@ namespace DaltaRen.Data.Repositories
 
         public IEnumerable<TaskListTask> GetItems(Dictionary<string, object> parameters)
         {
-            return Get(parameters);
+            var tasks = Get(parameters);
+            // In memory each row takes the status of its task's audit record for the period, as
+            // the view does.
+            if (dataProvider == null)
+                foreach (var task in tasks)
+                {
+                    var audit = BaseRepository<ChecklistTaskAudit>._items.LastOrDefault(a => a.ChecklistTaskID == task.AuditTaskID && a.PeriodID == task.PeriodID);
+                    if (audit != null)
+                    {
+                        task.AuditID = audit.ID;
+                        task.StatusID = audit.Status;
+                    }
+                }
+            return tasks;
         }
 
         public void UpdateItem(TaskListTask item)

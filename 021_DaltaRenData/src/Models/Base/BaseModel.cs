@@ -17,5 +17,10 @@ namespace DaltaRen.Data.Models.Base
         {
             return IncludeID ? new object[] { ID } : new object[0];
         }
+
+        internal BaseModel Copy()
+        {
+            return (BaseModel)MemberwiseClone();
+        }
     }
 }

@@ -59,9 +59,7 @@ namespace DaltaRen.Data.Repositories.Base
             if (dataProvider == null)
             {
                 //...remove from internal store...
-                T item = Get(ID);
-                // Get(ID) uses Single, so an unknown ID throws instead of this returning false.
-                return _items.Remove(item);
+                return _items.RemoveAll(i => i.ID == ID) > 0;
             }
             else
             {
@@ -72,15 +70,14 @@ namespace DaltaRen.Data.Repositories.Base
         }
 
         /// <summary>
-        /// In memory this returns the shared list itself, not a copy, so callers see later changes
-        /// to it.
+        /// In memory this returns copies of the stored items, as a provider read makes new ones.
         /// </summary>
         protected IEnumerable<T> Get()
         {
             if (dataProvider == null)
             {
                 //...read internal store and convert to an IEnumerable<T>
-                return _items;
+                return _items.Select(i => (T)i.Copy()).ToList();
             }
             else
             {
@@ -110,7 +107,7 @@ namespace DaltaRen.Data.Repositories.Base
             if (dataProvider == null)
             {
                 //...read internal store and convert to an IEnumerable<T>
-                return _items;
+                return Get();
             }
             else
             {
@@ -138,8 +135,8 @@ namespace DaltaRen.Data.Repositories.Base
         {
             if (dataProvider == null)
             {
-                // Throws if no item has this ID, or if more than one does.
-                return _items.Single(i => i.ID == ID);
+                // Null when no item has this ID, as with a provider; throws if more than one does.
+                return (T)_items.SingleOrDefault(i => i.ID == ID)?.Copy();
             }
             else
             {
