@@ -191,6 +191,7 @@ namespace Host
                 Console.WriteLine("  Save: {0}", ((DaltaRen.UI.Controls.Base.BureauUserControl)form.ActiveControl).SaveChanges());
             }
             OpenReassign(form, c => true);
+            Console.WriteLine("  {0}", form.ActiveControl.GetType().Name);
             foreach (DaltaRen.UI.Controls.GridDashboardRecord row in (IList)Find<DevExpress.XtraGrid.GridControl>((Control)form.ActiveControl).DataSource)
                 Console.WriteLine("  client {0} {1}: assigned to \"{2}\", temporarily to \"{3}\"", row.ClientNo, row.ClientName, row.AssignedTo, row.TempAssignedTo);
         }
