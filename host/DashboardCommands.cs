@@ -83,6 +83,25 @@ namespace Host
                     addEdit.CurrentItem.Name = "";
                     confirm.Invoke(addEdit, new object[] { addEdit, EventArgs.Empty });
                 }
+                else if (((string)action).StartsWith("NewTemplate:"))
+                {
+                    // On the named screen: Add, type the name, confirm; then the screen is opened
+                    // again to show what was kept.
+                    var step = ((string)action).Split(':');
+                    var id = (BureauControlId)Enum.Parse(typeof(BureauControlId), step[1]);
+                    form.SetActiveControl(id, true);
+                    Pump();
+                    var addEdit = Find<AddEditControl>((Control)form.ActiveControl);
+                    var confirm = typeof(AddEditControl).GetMethod("cmdAddConfirm_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    confirm.Invoke(addEdit, new object[] { addEdit, EventArgs.Empty });
+                    addEdit.CurrentItem.Name = step[2];
+                    confirm.Invoke(addEdit, new object[] { addEdit, EventArgs.Empty });
+                    Pump();
+                    form.SetActiveControl(BureauControlId.Dashboard, true);
+                    form.SetActiveControl(id, true);
+                    Pump();
+                    Print((Control)form.ActiveControl, "  ");
+                }
                 else if (new[] { "Assign", "Unassign", "TempReassign" }.Contains(((string)action).Split(':')[0]))
                     Ownership(form, ((string)action).Split(':'));
                 else
@@ -172,9 +191,9 @@ namespace Host
         /// <summary>
         /// Client ownership as its screens save it: Assign:client:user (what the assign screen saves
         /// for each ticked client, once its OleDb audit connection opens), Unassign:client (the
-        /// unassign screen's save), TempReassign:client:user (the client ticked on the client list,
-        /// the temporary reassign button, the user chosen, Save). Then the temporary reassign screen
-        /// is opened for every listed client and its rows printed.
+        /// unassign screen's save), TempReassign:client:user (the temporary reassign screen opened
+        /// for that client as the client list's button opens it, the user chosen, Save). Then that
+        /// screen is opened for every listed client and its rows printed.
         /// </summary>
         private static void Ownership(BureauDashboardForm form, string[] step)
         {
@@ -185,30 +204,23 @@ namespace Host
                 new AssignClients().UpdateCompanyAssignment(new operatorAssignments { companyID = client, operatorID = 0 });
             else
             {
-                OpenReassign(form, c => c == client);
+                OpenReassign(form, new System.Collections.Generic.List<int> { client });
                 var users = (System.Collections.Generic.Dictionary<int, int>)form.ActiveControl.GetType().GetField("_tempAssignedUsers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.ActiveControl);
                 users[client] = int.Parse(step[2]);
                 Console.WriteLine("  Save: {0}", ((DaltaRen.UI.Controls.Base.BureauUserControl)form.ActiveControl).SaveChanges());
             }
-            OpenReassign(form, c => true);
-            Console.WriteLine("  {0}", form.ActiveControl.GetType().Name);
-            foreach (DaltaRen.UI.Controls.GridDashboardRecord row in (IList)Find<DevExpress.XtraGrid.GridControl>((Control)form.ActiveControl).DataSource)
+            OpenReassign(form, DIContainer.Get<IClientListService>().GetItems().Select(c => c.ClientID).Distinct().ToList());
+            var grid = (DevExpress.XtraGrid.GridControl)form.ActiveControl.GetType().GetField("GridDashboard", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.ActiveControl);
+            foreach (DaltaRen.UI.Controls.GridDashboardRecord row in (IList)grid.DataSource)
                 Console.WriteLine("  client {0} {1}: assigned to \"{2}\", temporarily to \"{3}\"", row.ClientNo, row.ClientName, row.AssignedTo, row.TempAssignedTo);
         }
 
-        /// <summary>Ticks the chosen clients on the client list and presses its temporary reassign button.</summary>
-        private static void OpenReassign(BureauDashboardForm form, Func<int, bool> tick)
+        /// <summary>Opens the temporary reassign screen for the clients, as the client list's button does with the ticked ones.</summary>
+        private static void OpenReassign(BureauDashboardForm form, System.Collections.Generic.List<int> clients)
         {
-            form.SetActiveControl(BureauControlId.ClientList, true);
-            Pump();
-            var list = form.ActiveControl;
-            foreach (DaltaRen.Data.Models.Client row in (IList)list.GetType().GetField("_clientList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list))
-                row.Selected = tick(row.ClientID);
-            foreach (var handler in new[] { "UpdateSelectedItemCount", "cmdTempAssignCilents_Click" })
-            {
-                var method = list.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
-                method.Invoke(list, method.GetParameters().Length == 0 ? null : new object[] { list, EventArgs.Empty });
-            }
+            var parameters = new DaltaRen.Business.Utility.ControlParameters();
+            parameters.Parameters.Add(DaltaRen.Business.Utility.EnumHelper.GetDescription(DaltaRen.Business.Utility.ParameterKey.SelectedClientList), clients);
+            form.SetActiveControl(BureauControlId.TemporarilyReassignClients, parameters, true);
             Pump();
         }
 
@@ -277,6 +289,8 @@ namespace Host
                 var list = source as IList ?? (source as IListSource)?.GetList();
                 if (list != null)
                     Console.WriteLine("{0}{1}: {2} rows", indent, control.Name, list.Count);
+                if ((control as AddEditControl)?.Items != null)
+                    Console.WriteLine("{0}{1}: {2}", indent, control.Name, string.Join(", ", ((AddEditControl)control).Items.Select(i => i.Name)));
                 Print(control, indent);
             }
         }

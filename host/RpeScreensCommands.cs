@@ -59,9 +59,11 @@ namespace Host
                 foreach (var note in input["Notes"] ?? new JArray())
                     wrapper.AddTabPageNoteForAmendEmployees((string)note["Page"], (string)note["Note"]);
                 wrapper.ShowViewPayroll(false);
-            }, input["Steps"], () => false);
-            wrapper.Dispose();
-            Console.WriteLine("amend file {0}: {1}", amendFile, File.Exists(amendFile) ? "written" : "not written");
+            }, input["Steps"], () => false, () =>
+            {
+                wrapper.Dispose();
+                Console.WriteLine("amend file {0}: {1}", amendFile, File.Exists(amendFile) ? "written" : "not written");
+            });
             return 0;
         }
 
@@ -80,9 +82,11 @@ namespace Host
                 foreach (var row in input["Frequencies"])
                     wrapper.AddPayFrequency(row["Frequency"].ToObject<PayFrequency>(), (bool)row["Available"], (string)row["Email"]);
                 wrapper.ShowProvisionUsers(false);
-            }, input["Steps"], () => false);
-            Console.WriteLine("Dirty: {0}, RemotePayrollId: {1}", wrapper.Dirty, wrapper.RemotePayrollId);
-            wrapper.Dispose();
+            }, input["Steps"], () => false, () =>
+            {
+                Console.WriteLine("Dirty: {0}, RemotePayrollId: {1}", wrapper.Dirty, wrapper.RemotePayrollId);
+                wrapper.Dispose();
+            });
             return 0;
         }
 
@@ -103,11 +107,13 @@ namespace Host
                 wrapper.AddDefaultFields();
                 wrapper.Initialise();
                 wrapper.ShowConfigureTimesheet(false);
-            }, input["Steps"], () => false);
-            var config = wrapper.TSConfig;
-            Console.WriteLine("IsDirty: {0}", wrapper.IsDirty);
-            Console.WriteLine("TSConfig: {0}", config == null ? "none" : string.Join(", ", (config.TimesheetFields ?? new List<TimesheetField>()).Select(f => f.ColumnAlias)));
-            wrapper.Dispose();
+            }, input["Steps"], () => false, () =>
+            {
+                var config = wrapper.TSConfig;
+                Console.WriteLine("IsDirty: {0}", wrapper.IsDirty);
+                Console.WriteLine("TSConfig: {0}", config == null ? "none" : string.Join(", ", (config.TimesheetFields ?? new List<TimesheetField>()).Select(f => f.ColumnAlias)));
+                wrapper.Dispose();
+            });
             return 0;
         }
 
@@ -125,8 +131,10 @@ namespace Host
                 else
                     wrapper.Initialise_ForFile((string)input["File"]);
                 wrapper.ShowEnterPassPhraseDialogBox(false);
-            }, input["Steps"], () => false);
-            wrapper.Dispose();
+            }, input["Steps"], () => false, () =>
+            {
+                wrapper.Dispose();
+            });
             return 0;
         }
 
@@ -142,8 +150,10 @@ namespace Host
                 wrapper.Initialise((string)input["List"], (bool)input["MultiSelect"]);
                 wrapper.Caption = (string)input["Caption"];
                 wrapper.ShowForm(false);
-            }, input["Steps"], () => false);
-            wrapper.Dispose();
+            }, input["Steps"], () => false, () =>
+            {
+                wrapper.Dispose();
+            });
             return 0;
         }
 
@@ -170,13 +180,14 @@ namespace Host
 
         /// <summary>
         /// Starts the job on the message loop, then posts the steps to it one by one from another
-        /// thread, so a step also runs while a dialog opened by the job or an earlier step waits.
+        /// thread, so a step also runs while a dialog opened by the job or an earlier step waits;
+        /// finish (the host's reading of the results and Dispose) runs on the loop at the end.
         /// </summary>
-        private static void Run(Action start, JToken steps, Func<bool> ended)
+        private static void Run(Action start, JToken steps, Func<bool> ended, Action finish = null)
         {
             var queue = new Queue<JToken>(steps ?? new JArray());
             var shown = new HashSet<Form>();
-            var pump = new Form();
+            var pump = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = new Point(-2000, -2000), Size = new Size(1, 1) };
             var handle = pump.Handle;
             System.Threading.Timer timer = null;
             Action tick = () =>
@@ -188,7 +199,8 @@ namespace Host
                     timer.Dispose();
                     foreach (var box in shown.Where(f => !f.IsDisposed))
                         box.Close();
-                    Application.ExitThread();
+                    finish?.Invoke();
+                    pump.Close();
                     return;
                 }
                 try
@@ -202,7 +214,7 @@ namespace Host
             };
             pump.BeginInvoke(start);
             timer = new System.Threading.Timer(_ => pump.BeginInvoke(tick), null, 1000, 700);
-            Application.Run();
+            Application.Run(pump);
         }
 
         private static void Step(JToken step)
