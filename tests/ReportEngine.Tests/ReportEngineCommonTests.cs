@@ -25,6 +25,17 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void ExportPickListsShowEachFormatAndDestinationOnceWithItsDescription()
+        {
+            var formats = typeof(ExportFormats).ToList().Cast<KeyValuePair<Enum, string>>().ToList();
+            var destinations = typeof(ExportDestinations).ToList().Cast<KeyValuePair<Enum, string>>().ToList();
+
+            Assert.Equal(8, formats.Count);
+            Assert.Equal("Adobe Acrobat (.pdf)", formats[0].Value);
+            Assert.Equal(new[] { "Application", "Disk File" }, destinations.Select(d => d.Value));
+        }
+
+        [Fact]
         public void SqlCommandBuilderChainsJoinsBracketsConditionsAndOrders()
         {
             var sql = new SQLCommandBuilder.SQLCommandBuilder();

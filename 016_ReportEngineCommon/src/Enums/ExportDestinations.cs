@@ -20,8 +20,11 @@ namespace ReportEngine.Common.Enums
         /// </summary>
         [Description("Disk File")]
         Disk = 1,
+        [Description("Application")]
         Preview = App,
+        [Description("Disk File")]
         File = Disk,
+        [Description("Disk File")]
         Path = Disk,
     }
 }

@@ -57,7 +57,9 @@ namespace ReportEngine.Common.Enums
         /// </summary>
         [Description("Separated Values (.csv)")]
         CSV = 7,
+        [Description("Adobe Acrobat (.pdf)")]
         Unknown = PDF,
+        [Description("Password Protected PDF (.pdf)")]
         EncryptedPDF = PasswordProtectedPDF,
     }
 }

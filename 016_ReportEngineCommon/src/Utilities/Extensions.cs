@@ -37,7 +37,9 @@ namespace ReportEngine.Common.Utilities
 
 			foreach (Enum value in enumValues)
 			{
-				list.Add(new System.Collections.Generic.KeyValuePair<Enum, string>(value, value.GetDescription()));
+				var item = new System.Collections.Generic.KeyValuePair<Enum, string>(value, value.GetDescription());
+				if (!list.Contains(item)) // a second name of a member gives the same pair
+					list.Add(item);
 			}
 
 			return list;
