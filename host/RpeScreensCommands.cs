@@ -39,8 +39,8 @@ namespace Host
                 form.Controls.Add(rpe);
                 form.Show();
                 rpe.ShowAuth();
-            }, input["Steps"], () => rpe != null && rpe.ForceQuit);
-            Console.WriteLine("work folder {0}: {1}", workDir, string.Join(", ", Directory.GetFiles(workDir).Select(Path.GetFileName).OrderBy(f => f)));
+            }, input["Steps"], () => rpe != null && rpe.ForceQuit,
+                () => Console.WriteLine("work folder {0}: {1}", workDir, string.Join(", ", Directory.GetFiles(workDir).Select(Path.GetFileName).OrderBy(f => f))));
             return 0;
         }
 
@@ -49,6 +49,7 @@ namespace Host
         {
             var input = Open(Program.Arg(args, 0));
             var amendFile = Path.Combine(Path.GetTempPath(), (string)input["AmendFile"]);
+            Environment.CurrentDirectory = (string)input["ConfigDir"];
             ViewPayrollWrapper wrapper = null;
             Run(() =>
             {
@@ -71,13 +72,14 @@ namespace Host
         public static int Provision(string[] args)
         {
             var input = Open(Program.Arg(args, 0));
+            var pid = Pid(input);
             ProvisionUserWrapper wrapper = null;
             Run(() =>
             {
                 wrapper = Window(new ProvisionUserWrapper(), input);
                 wrapper.ProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => Console.WriteLine("event: ProvisionedFrequencySaved {0} {1} {2}", email, frequency, payrollEmail);
                 wrapper.UnProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => Console.WriteLine("event: UnProvisionedFrequencySaved {0} {1} {2}", email, frequency, payrollEmail);
-                wrapper.Initialise((string)input["ConfigDir"], (string)input["PID"], (string)input["ProductCode"], (string)input["LicenceKey"], (int)input["CompanyRefNo"],
+                wrapper.Initialise((string)input["ConfigDir"], pid, (string)input["ProductCode"], (string)input["LicenceKey"], (int)input["CompanyRefNo"],
                     (string)input["PayeRef"], (string)input["CompanyName"]);
                 foreach (var row in input["Frequencies"])
                     wrapper.AddPayFrequency(row["Frequency"].ToObject<PayFrequency>(), (bool)row["Available"], (string)row["Email"]);
@@ -157,6 +159,16 @@ namespace Host
             return 0;
         }
 
+        /// <summary>The input's PID, else the PID of the signed-in user's payroll of the input's company name.</summary>
+        private static string Pid(JObject input)
+        {
+            var pid = (string)input["PID"];
+            var c = new RemoteEntryPayrollModule.RemoteEntryPayrollController();
+            if (string.IsNullOrEmpty(pid) && c.LoadRPESettingsFromDirectory((string)input["ConfigDir"], false, false))
+                pid = c.PayrollAPI.GetPayrollsAsync().Result?.FirstOrDefault(p => p.Name == (string)input["CompanyName"])?.PID ?? "";
+            return pid;
+        }
+
         /// <summary>The window's optional title and size, as the host sets them before Initialise.</summary>
         private static T Window<T>(T wrapper, JObject input) where T : BaseWrapper
         {
@@ -181,13 +193,14 @@ namespace Host
         /// <summary>
         /// Starts the job on the message loop, then posts the steps to it one by one from another
         /// thread, so a step also runs while a dialog opened by the job or an earlier step waits;
-        /// finish (the host's reading of the results and Dispose) runs on the loop at the end.
+        /// finish (the host's reading of the results and Dispose) runs on the loop at the end, and
+        /// the process ends there.
         /// </summary>
         private static void Run(Action start, JToken steps, Func<bool> ended, Action finish = null)
         {
             var queue = new Queue<JToken>(steps ?? new JArray());
             var shown = new HashSet<Form>();
-            var pump = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = new Point(-2000, -2000), Size = new Size(1, 1) };
+            var pump = new Form();
             var handle = pump.Handle;
             System.Threading.Timer timer = null;
             Action tick = () =>
@@ -200,7 +213,9 @@ namespace Host
                     foreach (var box in shown.Where(f => !f.IsDisposed))
                         box.Close();
                     finish?.Invoke();
-                    pump.Close();
+                    // The job is over; a harness the wrapper leaves open must not keep the run going.
+                    Console.Out.Flush();
+                    Environment.Exit(0);
                     return;
                 }
                 try
@@ -214,7 +229,7 @@ namespace Host
             };
             pump.BeginInvoke(start);
             timer = new System.Threading.Timer(_ => pump.BeginInvoke(tick), null, 1000, 700);
-            Application.Run(pump);
+            Application.Run();
         }
 
         private static void Step(JToken step)

@@ -101,10 +101,10 @@ namespace RemotePayrollEntryComponents.UI
             lblTitle = new Label { Text = "Enter a pass phrase to protect the export file", Location = new Point(12, 12), Size = new Size(336, 20) };
             txtPassword = new TextBox { Name = "txtPassword", UseSystemPasswordChar = true, Location = new Point(12, 40), Size = new Size(336, 20) };
             txtConfirm = new TextBox { Name = "txtConfirm", UseSystemPasswordChar = true, Location = new Point(12, 68), Size = new Size(336, 20) };
-            chkMinimumLength = new CheckBox { Text = "At least 8 characters", Enabled = false, Location = new Point(12, 96), Size = new Size(160, 20) };
-            chkUpperChar = new CheckBox { Text = "An upper case letter", Enabled = false, Location = new Point(180, 96), Size = new Size(160, 20) };
-            chkLowerChar = new CheckBox { Text = "A lower case letter", Enabled = false, Location = new Point(12, 118), Size = new Size(160, 20) };
-            chkNumberOrSymbol = new CheckBox { Text = "A number or symbol", Enabled = false, Location = new Point(180, 118), Size = new Size(160, 20) };
+            chkMinimumLength = new CheckBox { Name = "chkMinimumLength", Text = "At least 8 characters", Enabled = false, Location = new Point(12, 96), Size = new Size(160, 20) };
+            chkUpperChar = new CheckBox { Name = "chkUpperChar", Text = "An upper case letter", Enabled = false, Location = new Point(180, 96), Size = new Size(160, 20) };
+            chkLowerChar = new CheckBox { Name = "chkLowerChar", Text = "A lower case letter", Enabled = false, Location = new Point(12, 118), Size = new Size(160, 20) };
+            chkNumberOrSymbol = new CheckBox { Name = "chkNumberOrSymbol", Text = "A number or symbol", Enabled = false, Location = new Point(180, 118), Size = new Size(160, 20) };
             btnOK = new Button { Name = "btnOK", Text = "OK", Location = new Point(192, 148) };
             btnCancel = new Button { Name = "btnCancel", Text = "Cancel", Location = new Point(273, 148) };
             txtPassword.TextChanged += (s, e) => ValidatePassword();

@@ -12,9 +12,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
-using X = DocumentFormat.OpenXml.Spreadsheet;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
@@ -428,22 +425,11 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Writes the shown rows (visible columns, display texts) to a one-sheet workbook.</summary>
         public void ExportToXlsx(string path)
         {
-            using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
-            {
-                var book = doc.AddWorkbookPart();
-                book.Workbook = new X.Workbook();
-                var sheet = book.AddNewPart<WorksheetPart>();
-                var data = new X.SheetData();
-                var cols = VisibleColumns;
-                data.Append(SheetRow(cols.Select(c => c.ToString())));
-                for (int h = 0; h < _rows.Count; h++) data.Append(SheetRow(cols.Select(c => GetRowCellDisplayText(h, c))));
-                sheet.Worksheet = new X.Worksheet(data);
-                book.Workbook.AppendChild(new X.Sheets(new X.Sheet { Id = book.GetIdOfPart(sheet), SheetId = 1, Name = "Sheet1" }));
-            }
+            var cols = VisibleColumns;
+            var rows = new List<IEnumerable<string>> { cols.Select(c => c.ToString()) };
+            for (int h = 0; h < _rows.Count; h++) { int row = h; rows.Add(cols.Select(c => GetRowCellDisplayText(row, c))); }
+            Workbook.Write(path, rows);
         }
-
-        private static X.Row SheetRow(IEnumerable<string> values) =>
-            new X.Row(values.Select(v => new X.Cell { DataType = X.CellValues.InlineString, InlineString = new X.InlineString(new X.Text(v ?? "")) }));
 
         // ---- showing through the DataGridView ----
         internal override void Attach() { LayoutChanged(); RefreshData(); }
@@ -851,5 +837,31 @@ namespace DevExpress.Xpf.Grid
     public class ShowingEditorEventArgs : CancelEventArgs
     {
         public GridColumn Column { get; set; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    using DocumentFormat.OpenXml;
+    using DocumentFormat.OpenXml.Packaging;
+    using X = DocumentFormat.OpenXml.Spreadsheet;
+
+    /// <summary>A one-sheet workbook of text cells (kept apart so only exporting needs the Open XML library).</summary>
+    internal static class Workbook
+    {
+        public static void Write(string path, IEnumerable<IEnumerable<string>> rows)
+        {
+            using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
+            {
+                var book = doc.AddWorkbookPart();
+                book.Workbook = new X.Workbook();
+                var sheet = book.AddNewPart<WorksheetPart>();
+                var data = new X.SheetData();
+                foreach (var row in rows)
+                    data.Append(new X.Row(row.Select(v => new X.Cell { DataType = X.CellValues.InlineString, InlineString = new X.InlineString(new X.Text(v ?? "")) })));
+                sheet.Worksheet = new X.Worksheet(data);
+                book.Workbook.AppendChild(new X.Sheets(new X.Sheet { Id = book.GetIdOfPart(sheet), SheetId = 1, Name = "Sheet1" }));
+            }
+        }
     }
 }
