@@ -15,7 +15,8 @@ namespace Host
     /// <summary>
     /// Remote payroll entry screens (020): the remote user's own application (RPE.ShowAuth) and the
     /// COM wrappers the host payroll application shows. A user is played by the input's "Steps",
-    /// run one by one on the message loop: Set (control Name, Text), Check (Name, Checked), Select
+    /// run one by one on the message loop: Set (control Name, Text; with Cell and Row, a grid cell
+    /// under that column caption), Check (Name, Checked), Select
     /// (Name, Item), a click (Name, or a control's Text; posted, so a dialog it opens runs on),
     /// Screenshot (Path), Wait (ms).
     /// "Index" picks the n-th control of that name. Every message box shown is printed.
@@ -50,18 +51,17 @@ namespace Host
             var input = Open(Program.Arg(args, 0));
             var amendFile = Path.Combine(Path.GetTempPath(), (string)input["AmendFile"]);
             Environment.CurrentDirectory = (string)input["ConfigDir"];
-            ViewPayrollWrapper wrapper = null;
-            Run(() =>
+            // Loaded before the message loop runs: the file load waits on its own tasks, which
+            // would otherwise queue behind that wait on the loop.
+            var wrapper = Window(new ViewPayrollWrapper(), input);
+            wrapper.CloseButtonClickedEvent += () => Console.WriteLine("event: CloseButtonClicked");
+            wrapper.FormClosedEvent += () => Console.WriteLine("event: FormClosed");
+            wrapper.Initialise((string)input["OpenFile"], amendFile, (bool)input["EditingEnabled"], (string)input["Key"]);
+            foreach (var note in input["Notes"] ?? new JArray())
+                wrapper.AddTabPageNoteForAmendEmployees((string)note["Page"], (string)note["Note"]);
+            Run(() => wrapper.ShowViewPayroll(false), input["Steps"], () => false, () =>
             {
-                wrapper = Window(new ViewPayrollWrapper(), input);
-                wrapper.CloseButtonClickedEvent += () => Console.WriteLine("event: CloseButtonClicked");
-                wrapper.FormClosedEvent += () => Console.WriteLine("event: FormClosed");
-                wrapper.Initialise((string)input["OpenFile"], amendFile, (bool)input["EditingEnabled"], (string)input["Key"]);
-                foreach (var note in input["Notes"] ?? new JArray())
-                    wrapper.AddTabPageNoteForAmendEmployees((string)note["Page"], (string)note["Note"]);
-                wrapper.ShowViewPayroll(false);
-            }, input["Steps"], () => false, () =>
-            {
+                Console.WriteLine("harness {0}", wrapper.ID);
                 wrapper.Dispose();
                 Console.WriteLine("amend file {0}: {1}", amendFile, File.Exists(amendFile) ? "written" : "not written");
             });
@@ -227,7 +227,17 @@ namespace Host
                     Console.WriteLine("Error: step failed: " + ex.Message);
                 }
             };
-            pump.BeginInvoke(start);
+            pump.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    start();
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Error: " + ex);
+                }
+            }));
             timer = new System.Threading.Timer(_ => pump.BeginInvoke(tick), null, 1000, 700);
             Application.Run();
         }
@@ -256,7 +266,16 @@ namespace Host
             var control = Find(name, (int?)step["Index"] ?? 0);
             if (control == null)
                 throw new InvalidOperationException("no control " + name);
-            if (step["Set"] != null)
+            if (step["Cell"] != null)
+            {
+                var grid = control as DataGridView ?? All(control).OfType<DataGridView>().First();
+                var column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == (string)step["Cell"]);
+                grid.CurrentCell = grid.Rows[(int?)step["Row"] ?? 0].Cells[column.Index];
+                grid.BeginEdit(true);
+                grid.CurrentCell.Value = (string)step["Set"];
+                grid.EndEdit();
+            }
+            else if (step["Set"] != null)
                 control.Text = (string)step["Set"];
             else if (step["Check"] != null)
                 ((dynamic)control).Checked = (bool)step["Check"];

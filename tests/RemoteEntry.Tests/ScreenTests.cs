@@ -73,7 +73,9 @@ namespace RemoteEntry.Tests
             Find<Button>(prvu, "btnLinkOrRemove").PerformClick();
             Assert.True(PumpUntil(() => saved.Count == 2, 40));
             Assert.Equal(new[] { "linked remote@zeta.test Weekly", "removed remote@zeta.test Weekly" }, saved);
-            Assert.Contains(_f.Controller().PayrollAPI.GetPayrollsAsync().Result, p => p.PID == wrapper.RemotePayrollId && p.Name == "Zeta Ltd");
+            // Off the UI thread: its synchronization context waits for a loop nobody pumps here.
+            var payrolls = System.Threading.Tasks.Task.Run(() => _f.Controller().PayrollAPI.GetPayrollsAsync()).Result;
+            Assert.Contains(payrolls, p => p.PID == wrapper.RemotePayrollId && p.Name == "Zeta Ltd");
             wrapper.Dispose();
         }
 
@@ -107,6 +109,7 @@ namespace RemoteEntry.Tests
             wrapper.ItemsSelectedEvent += () => selected.Add(wrapper.GetSelectedItem());
             Assert.True(wrapper.SetSelectedItem("Monthly"));
             Assert.False(wrapper.SetSelectedItem("Yearly"));
+            wrapper.ShowForm(false);
             var picker = (Control)typeof(GenericRadioButtonPickerWrapper).GetField("vpform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
             Find<Button>(picker, "btnSelect").PerformClick();
             Assert.Equal(new[] { "Monthly" }, selected);
