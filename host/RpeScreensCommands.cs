@@ -207,6 +207,8 @@ namespace Host
             {
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && shown.Add(f)).ToList())
                     Console.WriteLine("message: {0}: {1}", box.Text, box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
+                if (DateTime.Now < _resumeAt)
+                    return;
                 if (queue.Count == 0 || ended())
                 {
                     timer.Dispose();
@@ -247,7 +249,7 @@ namespace Host
             var name = (string)step["Name"];
             if (step["Wait"] != null)
             {
-                Wait((int)step["Wait"]);
+                _resumeAt = DateTime.Now.AddMilliseconds((int)step["Wait"]);
                 return;
             }
             if (step["Screenshot"] != null)
@@ -272,7 +274,11 @@ namespace Host
                 var column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == (string)step["Cell"]);
                 grid.CurrentCell = grid.Rows[(int?)step["Row"] ?? 0].Cells[column.Index];
                 grid.BeginEdit(true);
-                grid.CurrentCell.Value = (string)step["Set"];
+                // Typed into the cell's editor, as a user does; committed when the edit ends.
+                if (grid.EditingControl != null)
+                    grid.EditingControl.Text = (string)step["Set"];
+                else
+                    grid.CurrentCell.Value = (string)step["Set"];
                 grid.EndEdit();
             }
             else if (step["Set"] != null)
@@ -283,21 +289,20 @@ namespace Host
                 ((TreeView)control).SelectedNode = Nodes(((TreeView)control).Nodes).First(n => n.Text == (string)step["Select"]);
             else if (step["Select"] != null)
                 ((dynamic)control).SelectedItem = (string)step["Select"];
+            else if (control.Parent?.GetType().Name == "TileBar")
+                // A menu tile: clicked through its bar when the tile itself is enabled (the bar's button may lag behind).
+                control.BeginInvoke((Action)(() => { if (((dynamic)control.Tag).Enabled) ((dynamic)control.Parent).PerformClick((dynamic)control.Tag); }));
             else if (control is Button)
                 control.BeginInvoke((Action)((Button)control).PerformClick);
             else
                 control.BeginInvoke((Action)(() => control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty })));
         }
 
-        private static void Wait(int ms)
-        {
-            var until = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
+        /// <summary>
+        /// The next step runs not before this time. A wait does not pump messages itself: a dialog
+        /// opened meanwhile must be able to return once a later step closes it.
+        /// </summary>
+        private static DateTime _resumeAt;
 
         /// <summary>The index-th visible control, topmost form first, whose Name (or else Text) is name.</summary>
         private static Control Find(string name, int index)

@@ -27,7 +27,7 @@ namespace RemotePayrollEntryComponents.Dao {
 
         int GetUserAccounts();
         int GetUserAccounts(string filter);
-        void SignOut(bool softSignOutOnly);
+        void SignOut(bool softSignOutOnly = false);
 
         //Payroll Entry
         bool SaveAccount(string password = null);

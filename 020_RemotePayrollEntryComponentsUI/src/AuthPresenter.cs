@@ -145,7 +145,7 @@ namespace RemotePayrollEntryComponents.UI
             // the session from belonging to another user.
             if (username != email)
             {
-                _dao.SignOut(false);
+                _dao.SignOut();
             }
 
             if (!string.IsNullOrWhiteSpace(username))

@@ -119,7 +119,7 @@ namespace RemotePayrollEntryComponents.UI
             {
                 vSalaryPeriod = Convert.ToDecimal(valuePeriod);
             }
-            EmployeeSalary employeeSalary = new EmployeeSalary(payrollId, payrollPeriodId, timesheetField.PFID, employeeId, vSalaryAnnual, vSalaryPeriod, null);
+            EmployeeSalary employeeSalary = new EmployeeSalary(payrollId, payrollPeriodId, timesheetField.PFID, employeeId, vSalaryAnnual, vSalaryPeriod);
             employeeSalary.Field = timesheetField;
             employeeSalary.IsStandard = IsStandard();
             employeeTimesheetData.Salaries.Add(employeeSalary);

@@ -30,6 +30,8 @@ namespace RemotePayrollEntryComponents.UI
             this.Controls.Add(this.lblMessage);
             this.BackColor = System.Drawing.Color.White;
             this.Name = "ProgressControl";
+            // Hidden until shown (the views set Visible = true when they show it).
+            this.Visible = false;
         }
 
         public string Caller { get; set; }

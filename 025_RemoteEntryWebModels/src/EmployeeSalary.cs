@@ -73,7 +73,7 @@ namespace RemoteEntryWebModels
 
         public EmployeeSalary() { }
 
-        public EmployeeSalary(string pid, Int64 ppid, Int64 pfid, Int64 eid, decimal? annualSalary, decimal? periodSalary, int? periodsToAdvance) {
+        public EmployeeSalary(string pid, Int64 ppid, Int64 pfid, Int64 eid, decimal? annualSalary, decimal? periodSalary, int? periodsToAdvance = null) {
             this.EID = eid;
             this.PID = pid;
             this.PPID = ppid;

@@ -174,8 +174,8 @@ namespace RemoteEntryWebModels
         RPE = 0,
         [Description("HR Integration")]
         HRIntegration,
-        [Description("Remote Payroll Entry")]
-        Payroll = RPE,
+        [Description("Payroll")]
+        Payroll = 2,
         [Description("HR Integration")]
         JalviFen = HRIntegration
     }

@@ -97,6 +97,16 @@ namespace DevExpress.XtraEditors
         public BorderStyles ButtonStyle { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public IStyleController StyleController { get; set; }
+        private object _imageList;
+        private int _imageIndex = -1;
+        /// <summary>The image list and index of the button's image; an index outside the list shows no image.</summary>
+        public new object ImageList { get { return _imageList; } set { _imageList = value; ShowImage(); } }
+        public new int ImageIndex { get { return _imageIndex; } set { _imageIndex = value; ShowImage(); } }
+        private void ShowImage()
+        {
+            if (_imageList is System.Windows.Forms.ImageList list)
+                Image = _imageIndex >= 0 && _imageIndex < list.Images.Count ? list.Images[_imageIndex] : null;
+        }
     }
 
     public class VScrollBar : System.Windows.Forms.VScrollBar { }

@@ -28,7 +28,7 @@ namespace DevExpress.XtraGrid
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
 
-        internal readonly DataGridView Grid = new DataGridView
+        internal readonly GridTable Grid = new GridTable
         {
             Dock = DockStyle.Fill, VirtualMode = true, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
             AllowUserToResizeRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
@@ -45,7 +45,8 @@ namespace DevExpress.XtraGrid
             Grid.CellValueNeeded += (s, e) => View?.OnCellValueNeeded(e);
             Grid.CellValuePushed += (s, e) => View?.OnCellValuePushed(e);
             Grid.CurrentCellChanged += (s, e) => View?.OnCurrentCellChanged();
-            Grid.SelectionChanged += (s, e) => View?.OnGridSelectionChanged();
+            Grid.SelectionChanged += (s, e) => { if (!Grid.Rebinding) View?.OnGridSelectionChanged(); };
+            Grid.Rebound += () => View?.ShowSelection();
             Grid.CellBeginEdit += (s, e) => View?.OnCellBeginEdit(e);
             Grid.CellEndEdit += (s, e) => View?.OnCellEndEdit(e);
             Grid.RowValidating += (s, e) => View?.OnRowValidating(e);
@@ -99,6 +100,25 @@ namespace DevExpress.XtraGrid
         public void ForceInitialize() => _mainView?.RefreshData();
         public void BeginInit() { }
         public void EndInit() => _mainView?.RefreshData();
+    }
+
+    /// <summary>The grid's DataGridView; the selection it clears when moved to another parent (a rebind) or disposed is not the view's.</summary>
+    internal class GridTable : DataGridView
+    {
+        internal bool Rebinding;
+        internal event Action Rebound;
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            Rebinding = true;
+            try { base.OnBindingContextChanged(e); }
+            finally { Rebinding = false; }
+            Rebound?.Invoke();
+        }
+        protected override void Dispose(bool disposing)
+        {
+            Rebinding = true;
+            base.Dispose(disposing);
+        }
     }
 
     public class ViewRepositoryCollection : Collection<BaseView>
@@ -229,7 +249,18 @@ namespace DevExpress.XtraGrid.Columns
             get { return _visibleIndex; }
             set { _visibleIndex = value; _visible = value >= 0; ViewCore?.LayoutChanged(); }
         }
-        public ColumnSortOrder SortOrder { get { return _sortOrder; } set { _sortOrder = value; if (value != ColumnSortOrder.None) SortIndex = Math.Max(SortIndex, 0); ViewCore?.RefreshData(); } }
+        /// <summary>A column that becomes sorted is sorted after those already sorted (unless its SortIndex was given).</summary>
+        public ColumnSortOrder SortOrder
+        {
+            get { return _sortOrder; }
+            set
+            {
+                if (value == ColumnSortOrder.None) SortIndex = -1;
+                else if (SortIndex < 0) SortIndex = ViewCore?.Columns.Count(c => c != this && c.SortOrder != ColumnSortOrder.None) ?? 0;
+                _sortOrder = value;
+                ViewCore?.RefreshData();
+            }
+        }
         public int SortIndex { get; set; } = -1;
         public int GroupIndex { get; set; } = -1;
         public FixedStyle Fixed { get; set; }

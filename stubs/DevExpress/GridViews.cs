@@ -266,7 +266,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsValidRowHandle(rowHandle) || column == null) return;
             int src = _rows[rowHandle];
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             if (column.IsUnbound)
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, src, value, false));
             else
@@ -347,6 +346,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public void UnselectRow(int rowHandle) { if (_selected.Remove(rowHandle)) { SyncSelection(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle)); } }
         public void SelectRange(int start, int end) { for (int h = Math.Min(start, end); h <= Math.Max(start, end); h++) if (IsValidRowHandle(h)) _selected.Add(h); SyncSelection(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); }
         public void SelectAll() => SelectRange(0, _rows.Count - 1);
+
+        internal void ShowSelection() { SyncCurrentCell(); SyncSelection(); }
 
         private void SyncSelection()
         {
@@ -533,6 +534,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var validate = new BaseContainerValidateEditorEventArgs(value);
             ValidatingEditor?.Invoke(this, validate);
             if (!validate.Valid) { return; }
+            // An edit (not a set from code) tells CellValueChanging before the value is stored.
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, c, validate.Value));
             try { SetRowCellValue(e.RowIndex, c, validate.Value); }
             catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException || ex is OverflowException)
             { return; }

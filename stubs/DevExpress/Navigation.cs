@@ -256,6 +256,7 @@ namespace DevExpress.XtraBars.Navigation
             foreach (var g in Groups)
                 foreach (var item in g.Items)
                 {
+                    item.Owner = this;
                     if (!item.Visible) continue;
                     var b = new Button { Text = item.Text, Tag = item, Enabled = item.Enabled, Width = (item as TileBarItem)?.ItemSize == TileBarItemSize.Wide ? WideTileWidth : ItemSize * 2, Height = Math.Max(ItemSize, Height - 8), FlatStyle = FlatStyle.Flat };
                     if (item.AppearanceItem.Normal.Options.UseBackColor) b.BackColor = item.AppearanceItem.Normal.BackColor;
@@ -320,11 +321,15 @@ namespace DevExpress.XtraEditors
         public string Name { get; set; }
         public int Id { get; set; }
         public object Tag { get; set; }
-        public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
+        private bool _visible = true, _enabled = true;
+        internal DevExpress.XtraBars.Navigation.TileBar Owner;
+        public bool Visible { get { return _visible; } set { _visible = value; Changed(); } }
+        public bool Enabled { get { return _enabled; } set { _enabled = value; Changed(); } }
         public TileItemElementCollection Elements { get; } = new TileItemElementCollection();
         public TileItemAppearances AppearanceItem { get; } = new TileItemAppearances();
-        public string Text { get { return Elements.Count > 0 ? Elements[0].Text : ""; } set { Element0().Text = value; } }
+        public string Text { get { return Elements.Count > 0 ? Elements[0].Text : ""; } set { Element0().Text = value; Changed(); } }
+        /// <summary>A shown bar rebuilds its buttons, so they follow the item.</summary>
+        private void Changed() { if (Owner != null && Owner.IsHandleCreated) Owner.Rebuild(); }
         internal void RaiseItemClick(TileItemEventArgs e) { }
         private TileItemElement Element0() { if (Elements.Count == 0) Elements.Add(new TileItemElement()); return Elements[0]; }
     }

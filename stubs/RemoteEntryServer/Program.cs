@@ -1,7 +1,7 @@
 // Starts the replacement remote entry / HR server for host runs:
 //   RemoteEntryServer.exe <settings.json>
 // settings: { "Port": 5080, "SignInKey": "...", "PageSize": 50, "HRUser": "...", "HRPassword": "...",
-//             "HRCompanies": [ { "ID": 1, "Name": "..." } ] }
+//             "HRCompanies": [ { "ID": 1, "Name": "..." } ], "Settings": [ PayrollPeriodSettings (the schemas it holds) ] }
 using System;
 using System.IO;
 using Newtonsoft.Json.Linq;
@@ -26,6 +26,8 @@ namespace RemoteEntryServer
             };
             foreach (JObject company in (JArray)settings["HRCompanies"] ?? new JArray())
                 server.HRCompanies.Add(company);
+            foreach (JObject schema in (JArray)settings["Settings"] ?? new JArray())
+                server.Collection("settings").Add(schema);
             server.Start();
             Console.WriteLine("listening on " + server.BaseUrl);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);

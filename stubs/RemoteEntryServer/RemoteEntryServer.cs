@@ -183,7 +183,9 @@ namespace RemoteEntryServer
             {
                 if (Users.Any(u => Is((string)u["EmailAddress"], (string)posted["EmailAddress"])))
                     throw new HttpError(409, "A user with this email address exists.");
-                posted["SID"] = Guid.NewGuid().ToString();
+                // The directory's object id for this email, the oid the sign-in stand-in puts in his token.
+                using (var md5 = MD5.Create())
+                    posted["SID"] = new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(((string)posted["EmailAddress"]).Trim().ToLowerInvariant()))).ToString();
                 Users.Add(posted);
                 return posted;
             }
@@ -216,8 +218,10 @@ namespace RemoteEntryServer
             if (Match(s, "payrolls", "periods") && method == "POST")
             {
                 var period = Parse(body);
-                Payroll(oid, (string)period["PID"]);
+                var owner = Payroll(oid, (string)period["PID"]);
                 period["PPID"] = _nextId++;
+                // The service names the period's schema after its payroll: the custom schema, else the product code.
+                period["SchemaName"] = ((string)owner["CustomSchemaName"] ?? (string)owner["ProductCode"] ?? "").Trim().ToLower();
                 Collection("payrolls/" + period["PID"] + "/periods").Add(period);
                 return period;
             }
