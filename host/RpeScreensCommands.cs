@@ -18,7 +18,7 @@ namespace Host
     /// run one by one on the message loop: Set (control Name, Text; with Cell and Row, a grid cell
     /// under that column caption), Check (Name, Checked), Select
     /// (Name, Item), a click (Name, or a control's Text; posted, so a dialog it opens runs on),
-    /// Screenshot (Path), Wait (ms).
+    /// Date (a DateEdit's value), Screenshot (Path), Wait (ms).
     /// "Index" picks the n-th control of that name. Every message box shown is printed.
     /// </summary>
     internal static class RpeScreensCommands
@@ -283,6 +283,8 @@ namespace Host
             }
             else if (step["Set"] != null)
                 control.Text = (string)step["Set"];
+            else if (step["Date"] != null)
+                ((dynamic)control).EditValue = (DateTime)step["Date"];
             else if (step["Check"] != null)
                 ((dynamic)control).Checked = (bool)step["Check"];
             else if (step["Select"] != null && control is TreeView)

@@ -83,7 +83,7 @@ namespace RemotePayrollEntryComponents.UI
                     {
                         Caption = "Off Payroll Worker",
                         ColumnIndex = 1,
-                        ControlType = RemoteEntryWebModels.TabControlType.RadioButton,
+                        ControlType = RemoteEntryWebModels.TabControlType.CheckBox,
                         DataObjectName = "EmploymentDetails.OffPayrollWorker",
                         ExistingEmpsOnly = false,
                         MaxLength = 0,

@@ -549,13 +549,12 @@ namespace RemotePayrollEntryComponents.UI
 				}
 
 				// Combo rules are fired only after every tab exists, because a rule's target can
-				// sit on a later tab. The list is null when no combo has rules, and the foreach
-				// then throws into the catch below.
-				foreach (var ctrl in _controlsWithRulesToFireOnLoad)
+				// sit on a later tab. The list is null when no combo has rules.
+				foreach (var ctrl in _controlsWithRulesToFireOnLoad ?? new List<Control>())
 				{
 					Cbo_SelectedIndexChanged(ctrl, null);
 				}
-				_controlsWithRulesToFireOnLoad.Clear();
+				_controlsWithRulesToFireOnLoad?.Clear();
 				_controlsWithRulesToFireOnLoad = null;
 
 				tabEmployeeDetails.SelectedTabPageIndex = selectedTabPageIndex;
