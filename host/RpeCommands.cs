@@ -20,7 +20,7 @@ namespace Host
         public static int Send(string[] args)
         {
             JObject input;
-            var c = Open(Program.Arg(args, 0), out input);
+            var c = Open(Program.Arg(args, 0), out input, args);
             if (c == null) return 2;
             foreach (var d in Items<Department>(input, "Departments")) c.SendTimesheetAddDepartment(d);
             foreach (var a in Items<AccountGroup>(input, "AccountGroups")) c.SendTimesheetAddAccountGroup(a);
@@ -88,7 +88,7 @@ namespace Host
         public static int Unlock(string[] args)
         {
             JObject input;
-            var c = Open(Program.Arg(args, 0), out input);
+            var c = Open(Program.Arg(args, 0), out input, args);
             if (c == null) return 2;
             var pid = Pid(c, input);
             c.UnlockTimesheet(null, pid, (string)input["Frequency"], (int)input["Period"], (int)input["TaxYear"]);
@@ -160,9 +160,15 @@ namespace Host
             return 0;
         }
 
-        private static RemoteEntryPayrollController Open(string path, out JObject input)
+        private static RemoteEntryPayrollController Open(string path, out JObject input, string[] args = null)
         {
             input = JObject.Parse(File.ReadAllText(path));
+            // An optional "taxYear period" after the input file picks another period of the same payroll.
+            if (args != null && args.Length > 2)
+            {
+                input["TaxYear"] = int.Parse(args[1]);
+                input["Period"] = int.Parse(args[2]);
+            }
             input["ConfigDir"] = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), (string)input["ConfigDir"]);
             Environment.SetEnvironmentVariable("SignInUser", (string)input["SignInUser"]);
             Environment.SetEnvironmentVariable("SignInKey", (string)input["SignInKey"]);

@@ -306,13 +306,15 @@ namespace Host
         /// </summary>
         private static DateTime _resumeAt;
 
-        /// <summary>The index-th visible control, topmost form first, whose Name (or else Text) is name.</summary>
+        /// <summary>The index-th visible control, topmost form first, whose Name (or else Text, or else type name) is name.</summary>
         private static Control Find(string name, int index)
         {
             var controls = Application.OpenForms.Cast<Form>().Reverse().SelectMany(All).Where(c => c.Visible).ToList();
             var named = controls.Where(c => c.Name == name).ToList();
             if (named.Count == 0)
                 named = controls.Where(c => c.Text == name).ToList();
+            if (named.Count == 0)
+                named = controls.Where(c => c.GetType().Name == name).ToList();
             return index < named.Count ? named[index] : null;
         }
 

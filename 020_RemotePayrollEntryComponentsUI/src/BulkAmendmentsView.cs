@@ -21,8 +21,10 @@ namespace RemotePayrollEntryComponents.UI
             _title = "Bulk Employee Amendments ({0})";
             Name = "BulkAmendmentsView";
             btnEdit.Visible = false;
-            cboDepartment = new ComboBox { Name = "cboDepartment", DropDownStyle = ComboBoxStyle.DropDownList, Width = 180, Dock = DockStyle.Right };
-            btnApply = new Button { Name = "btnApply", Text = "Apply Department", Width = 120, Dock = DockStyle.Right };
+            btnSave.Location = btnEdit.Location;
+            btnSave.Visible = true;
+            cboDepartment = new ComboBox { Name = "cboDepartment", DropDownStyle = ComboBoxStyle.DropDownList, Width = 110, Location = new System.Drawing.Point(300, 30) };
+            btnApply = new Button { Name = "btnApply", Text = "Apply Department", Width = 115, Location = new System.Drawing.Point(415, 29), ForeColor = System.Drawing.Color.Black };
             btnApply.Click += btnApply_Click;
             pnlCommands.Controls.Add(cboDepartment);
             pnlCommands.Controls.Add(btnApply);
@@ -54,7 +56,7 @@ namespace RemotePayrollEntryComponents.UI
             foreach (Employee shown in GetEmployeeList())
             {
                 Employee employee = shown;
-                _dao.UpdateDepartmentOnEmployee(ref employee, _payrollPeriod.PID, cboDepartment.SelectedItem.ToString());
+                _dao.UpdateDepartmentOnEmployeeByName(ref employee, _payrollPeriod.PID, cboDepartment.SelectedItem.ToString());
             }
             IsDirty = true;
             RefreshData();

@@ -65,15 +65,15 @@ namespace RemotePayrollEntryComponents.UI
 
         private void InitializeComponent()
         {
-            lblTitle = new Label { Location = new Point(12, 12), Size = new Size(336, 20) };
-            txtPassword = new TextBox { Name = "txtPassword", UseSystemPasswordChar = true, Location = new Point(12, 40), Size = new Size(336, 20) };
-            btnOK = new Button { Name = "btnOK", Text = "OK", Location = new Point(192, 72) };
-            btnCancel = new Button { Name = "btnCancel", Text = "Cancel", Location = new Point(273, 72) };
+            lblTitle = new Label { Location = new Point(12, 12), Size = new Size(436, 20) };
+            txtPassword = new TextBox { Name = "txtPassword", UseSystemPasswordChar = true, Location = new Point(12, 40), Size = new Size(436, 20) };
+            btnOK = new Button { Name = "btnOK", Text = "OK", Location = new Point(292, 72) };
+            btnCancel = new Button { Name = "btnCancel", Text = "Cancel", Location = new Point(373, 72) };
             btnOK.Click += btnOK_Click;
             btnCancel.Click += btnCancel_Click;
             Controls.AddRange(new Control[] { lblTitle, txtPassword, btnOK, btnCancel });
             BackColor = Color.White;
-            Size = new Size(360, 108);
+            Size = new Size(460, 108);
             Name = "IAV";
         }
     }

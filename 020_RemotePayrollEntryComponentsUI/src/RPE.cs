@@ -688,7 +688,7 @@ namespace RemotePayrollEntryComponents.UI
 
             // The override warning is shown once any payroll has non empty override results; it is
             // never hidden again here.
-            if (_dao.AccountSettings.Payrolls.Where(x => x.InjectDeveloperOverridesResults != null && !x.InjectDeveloperOverridesResults.IsEmpty).Count() > 0)
+            if (_dao.AccountSettings.Payrolls?.Where(x => x.InjectDeveloperOverridesResults != null && !x.InjectDeveloperOverridesResults.IsEmpty).Count() > 0)
             {
                 pnlOverrideWarning.Visible = true;
             }

@@ -105,7 +105,7 @@ namespace RemotePayrollEntryComponents.UI
                 // and company ref instead.
                 if (importPayroll.PID != null)
                 {
-                    existingPayroll = _dao.AccountSettings.Payrolls.FirstOrDefault(pr => pr.PID == importPayroll.PID);
+                    existingPayroll = _dao.AccountSettings.Payrolls?.FirstOrDefault(pr => pr.PID == importPayroll.PID);
                 }
                 else if (_dao.AccountSettings.Payrolls != null)
                 {

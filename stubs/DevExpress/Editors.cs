@@ -401,7 +401,7 @@ namespace DevExpress.XtraEditors
         public object SelectedItem
         {
             get { int i = SelectedIndex; return i >= 0 ? ItemsCore[i] : EditValue; }
-            set { EditValue = ItemValue(value); }
+            set { int before = SelectedIndex; EditValue = ItemValue(value); if (SelectedIndex != before) SelectedIndexChanged?.Invoke(this, EventArgs.Empty); }
         }
 
         public void ShowPopup() { Fill(); Combo.DroppedDown = true; }

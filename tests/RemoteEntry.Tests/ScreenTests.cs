@@ -4,7 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using RemoteEntryWebModels;
+using RemotePayrollEntryComponents.Dao;
 using RemotePayrollEntryComponents.UI;
 using RemotePayrollEntryComponents.UI.Helpers.Wrapper;
 using Xunit;
@@ -37,6 +40,136 @@ namespace RemoteEntry.Tests
                 System.Threading.Thread.Sleep(20);
             }
             return condition();
+        }
+
+        /// <summary>Runs the action and answers each message box it shows with OK; their texts.</summary>
+        private static List<string> Messages(Action action)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 200, Enabled = true })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && seen.Add(f)).ToList())
+                    {
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    }
+                };
+                action();
+                PumpUntil(() => texts.Count > 0, 3);
+            }
+            return texts;
+        }
+
+        private const string Key = "view-key";
+
+        /// <summary>One weekly period: hours (at most 40) and a bonus for two employees of the Works department.</summary>
+        private static Payroll ExportPayroll()
+        {
+            return JObject.Parse(@"{ PID: 'acme', Name: 'Acme Ltd', Departments: [ { ProductID: 1, Name: 'Sales' }, { ProductID: 2, Name: 'Works' } ],
+                Periods: [ { PID: 'acme', Name: 'Acme Ltd', TaxYear: 2026, PeriodNo: 1, PayFrequency: 0, Status: 1,
+                Employees: [ { Code: 'E1', Surname: 'Ames', Forename: 'A', Dept: 'Works', DepartmentId: 2, EmploymentDetails: {} }, { Code: 'E2', Surname: 'Bell', Forename: 'B', Dept: 'Works', DepartmentId: 2, EmploymentDetails: {} } ],
+                TimesheetConfig: { Name: 'Weekly', PayFrequency: 0, TimesheetFields: [
+                    { PFID: 12, ColumnAlias: 'Basic Hours', Type: 10, DisplayNo: 1, Visible: true, ShowHours: true, MaxValue: 40 },
+                    { PFID: 11, ColumnAlias: 'Bonus', Type: 2, DisplayNo: 2, Visible: true } ] } } ] }").ToObject<Payroll>();
+        }
+
+        /// <summary>
+        /// Opens the period through ViewPayrollWrapper from an export file; a saved "Bonus only"
+        /// template also names a field (PFID 13) this period lacks.
+        /// </summary>
+        private RPE OpenExportFile(ViewPayrollWrapper wrapper, string amend)
+        {
+            var file = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + ".json");
+            var payroll = ExportPayroll();
+            Assert.True(_f.Controller().SavePayrollToFile(payroll, file, Key));
+            var template = new TimesheetConfiguration { TID = 1, ConfigurationType = TimesheetConfigurationType.enmPayrollEntry, Name = "Bonus only", PayFrequency = PayFrequency.Weekly, TimesheetFields = new List<TimesheetField>
+                { payroll.Periods[0].TimesheetConfig.TimesheetFields[1], new TimesheetField { PFID = 13, ColumnAlias = "Commission", Type = ElementType.Adjustment, DisplayNo = 3, Visible = true } } };
+            new PayrollDao(true).SaveTimesheetConfigToFile(payroll.Periods[0], template);
+            wrapper.Initialise(file, amend, true, Key);
+            wrapper.ShowViewPayroll(false);
+            var rpe = (RPE)typeof(ViewPayrollWrapper).GetField("vpform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
+            Assert.True(PumpUntil(() => rpe.Controls.Find("grdEmployees", true).Any(c => c.Visible)));
+            return rpe;
+        }
+
+        /// <summary>Types into the cell under the column caption, as a user does, then clicks Save.</summary>
+        private static void EnterAndSave(RPE rpe, params (string Column, int Row, string Value)[] cells)
+        {
+            var grid = rpe.Controls.Find("grdEmployees", true).First(c => c.Visible).Controls.OfType<DataGridView>().First();
+            foreach (var cell in cells)
+            {
+                grid.CurrentCell = grid.Rows[cell.Row].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == cell.Column).Index];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = cell.Value;
+                grid.EndEdit();
+            }
+            rpe.Controls.Find("btnSave", true).OfType<Button>().First(b => b.Visible).PerformClick();
+            PumpUntil(() => false, 1);
+        }
+
+        [Fact]
+        public void ViewPayroll_HoursAndBonusEntered_AreSavedToTheAmendFile()
+        {
+            var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
+            var wrapper = new ViewPayrollWrapper();
+            var rpe = OpenExportFile(wrapper, amend);
+            EnterAndSave(rpe, ("Basic Hours", 0, "37.5"), ("Bonus", 1, "150"));
+            var saved = JsonConvert.SerializeObject(_f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees);
+            Assert.Contains("37.5", saved);
+            Assert.Contains("150", saved);
+            rpe.DisposeApp();
+            wrapper.Dispose();
+            rpe.Dispose();
+        }
+
+        [Fact]
+        public void BulkAmendment_DepartmentGivenToEveryEmployee_IsSaved()
+        {
+            var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
+            var payroll = ExportPayroll();
+            var dao = new PayrollDao(true, null, amend, true, Key) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Payrolls = new List<Payroll> { payroll } }, SelectedPayrollPeriod = payroll.Periods[0] };
+            var view = new BulkAmendmentsView(dao);
+            view.InitView();
+            Find<ComboBox>(view, "cboDepartment").SelectedItem = "Sales";
+            Find<Button>(view, "btnApply").PerformClick();
+            Assert.True(view.Save());
+            Assert.All(_f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees, e => Assert.Equal("Sales 1", e.Dept + " " + e.DepartmentId));
+            view.Dispose();
+        }
+
+        [Fact]
+        public void PayrollGrid_HoursOverTheFieldMaximum_AreRefusedUntilCorrected()
+        {
+            var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
+            var wrapper = new ViewPayrollWrapper();
+            var rpe = OpenExportFile(wrapper, amend);
+            Assert.Equal(new[] { "Errors were found during save. Please correct the highlighted fields then try again" }, Messages(() => EnterAndSave(rpe, ("Basic Hours", 0, "45"))));
+            Assert.False(File.Exists(amend));
+            Assert.Empty(Messages(() => EnterAndSave(rpe, ("Basic Hours", 0, "40"))));
+            Assert.True(File.Exists(amend));
+            rpe.DisposeApp();
+            wrapper.Dispose();
+            rpe.Dispose();
+        }
+
+        [Fact]
+        public void Template_Applied_ShowsItsFields_AndWarnsOfOnesThisPeriodLacks()
+        {
+            var wrapper = new ViewPayrollWrapper();
+            var rpe = OpenExportFile(wrapper, Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json"));
+            var card = rpe.Controls.Find("pnlTemplatesButtons", true).First().Controls.OfType<TemplateCardControl>().First(c => c.TemplateName == "Bonus only");
+            // The columns are built twice for this product, so the warning comes once per pass.
+            Assert.Equal(new[] { "One or more pay elements configured in the Bonus only template cannot be used this period." },
+                Messages(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(card, new object[] { EventArgs.Empty })).Distinct());
+            var grid = rpe.Controls.Find("grdEmployees", true).First(c => c.Visible).Controls.OfType<DataGridView>().First();
+            var shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToList();
+            Assert.Contains("Commission (Unavailable)", shown);
+            rpe.DisposeApp();
+            wrapper.Dispose();
+            rpe.Dispose();
         }
 
         [Fact]
