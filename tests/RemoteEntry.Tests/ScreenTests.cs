@@ -141,6 +141,40 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void ExportThenImport_WithItsPassPhrase_BringsThePeriodIntoAnotherAccount()
+        {
+            var payroll = ExportPayroll();
+            // Export is offered once the period is submitted.
+            payroll.Periods[0].Status = PayrollStatus.Submitted;
+            var source = new PayrollDao(true, null, null, true, Key) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Username = "remote@acme.test", Payrolls = new List<Payroll> { payroll } }, SelectedPayrollPeriod = payroll.Periods[0] };
+            var export = new SettingsView(source);
+            export.InitView();
+            Messages(() =>
+            {
+                Find<Button>(export, "btnExport").PerformClick();
+                Find<TextBox>(export, "txtPassword").Text = Find<TextBox>(export, "txtConfirm").Text = "Export2026!";
+                Find<Button>(export, "btnOK").PerformClick();
+            });
+            var file = Directory.GetFiles(_f.ConfigDir, "RPE0000*Remote.json").Single();
+
+            var target = new PayrollDao(true, null, null, true, Key) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Username = "office@acme.test" } };
+            var import = new SettingsView(target);
+            import.InitView();
+            // As if the file was picked in the open dialog.
+            ((OpenFileDialog)typeof(SettingsView).GetField("dlgOpen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(import)).FileName = file;
+            import.ShowImportAuth(file);
+            Find<TextBox>(import, "txtPassword").Text = "Wrong2026!";
+            Assert.Equal(new[] { "The file is not in the correct format for importing into Remote Payroll Entry" }, Messages(() => Find<Button>(import, "btnOK").PerformClick()));
+            Assert.Null(target.AccountSettings.Payrolls);
+            import.ShowImportAuth(file);
+            Find<TextBox>(import, "txtPassword").Text = "Export2026!";
+            Assert.Empty(Messages(() => Find<Button>(import, "btnOK").PerformClick()));
+            Assert.Equal(new[] { "acme 2026/1 Closed 2" }, target.AccountSettings.Payrolls.SelectMany(p => p.Periods).Select(p => p.PID + " " + p.TaxYear + "/" + p.PeriodNo + " " + p.Status + " " + p.Employees.Count));
+            export.Dispose();
+            import.Dispose();
+        }
+
+        [Fact]
         public void PayrollGrid_HoursOverTheFieldMaximum_AreRefusedUntilCorrected()
         {
             var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
