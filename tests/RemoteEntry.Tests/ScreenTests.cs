@@ -42,8 +42,8 @@ namespace RemoteEntry.Tests
             return condition();
         }
 
-        /// <summary>Runs the action and answers each message box it shows with OK; their texts.</summary>
-        private static List<string> Messages(Action action)
+        /// <summary>Runs the action and answers each message box it shows with the button (OK); their texts.</summary>
+        private static List<string> Messages(Action action, string button = "OK")
         {
             var texts = new List<string>();
             var seen = new HashSet<Form>();
@@ -54,7 +54,7 @@ namespace RemoteEntry.Tests
                     foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && seen.Add(f)).ToList())
                     {
                         texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                        box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
                     }
                 };
                 action();
@@ -221,6 +221,46 @@ namespace RemoteEntry.Tests
             Assert.True(PumpUntil(() => rpe.Controls.Find("pnlContent", true).Any(p => p.Controls.OfType<DashboardView>().Any())));
             Assert.True(File.Exists(Path.Combine(_f.ConfigDir, "RPESys_payroll@acme.test.json")));
             form.Dispose();
+        }
+
+        [Fact]
+        public void Dashboard_DownloadSaveAndSubmit_SendsThePeriodToPayroll()
+        {
+            // A user of its own, in a folder of its own, so the dashboard holds this payroll only.
+            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, "dashboard")).FullName;
+            foreach (var name in new[] { "RPESettings.json", "AzureSettings.json" })
+                File.Copy(Path.Combine(_f.ConfigDir, name), Path.Combine(dir, name), true);
+            Environment.CurrentDirectory = dir;
+            Environment.SetEnvironmentVariable("SignInUser", "dash@acme.test");
+            var form = new Form();
+            try
+            {
+                var c = _f.Controller();
+                c.SendTimesheetAddEmployee(new Employee { ProductEID = 201, Code = "D1", Surname = "Dale", PaymentFrequency = PayFrequency.Weekly });
+                c.SendTimesheet(null, "", "W", 1, 2026, "RALVERO", "LK-2", 8, "Dash Ltd", "123/D", new DateTime(2026, 4, 10), false,
+                    new TimesheetConfiguration { PayFrequency = PayFrequency.Weekly, TimesheetFields = new List<TimesheetField> { new TimesheetField { ColumnAlias = "Bonus", Type = ElementType.Adjustment, ProductID = 2 } } }, DateTime.MinValue, DateTime.MinValue, false);
+                var pid = c.WorkflowResult.Payroll.PID;
+                c.UnlockTimesheet(null, pid, "W", 1, 2026);
+                var rpe = new RPE { Dock = DockStyle.Fill };
+                form.Controls.Add(rpe);
+                form.Show();
+                rpe.ShowAuth();
+                Assert.True(PumpUntil(() => rpe.Controls.Find("txtConfirm", true).Any(x => x.Visible)));
+                Find<TextBox>(rpe, "txtPassword").Text = Find<TextBox>(rpe, "txtConfirm").Text = "Offline2026!";
+                Find<Button>(rpe, "btnSignIn").PerformClick();
+                Assert.True(PumpUntil(() => rpe.Controls.Find("btnGetNewTimesheet", true).Any(x => x.Visible && x.Enabled)));
+                Assert.Contains("There is a new timesheet available for 2026/2027 Weekly - Week 1. Do you want to download this now?", Messages(() => Find<Button>(rpe, "btnGetNewTimesheet").PerformClick(), "Yes").Single());
+                Assert.Equal(new[] { "2026/2027 Weekly - Week 1 was saved successfully." }, Messages(() => Find<Button>(rpe, "btnSaveToCloud").PerformClick()));
+                Assert.Equal(new[] { "The payroll data for 2026/2027 Weekly - Week 1 has been successfully sent and is ready for download by the payroll user." }, Messages(() => Find<Button>(rpe, "btnSubmit").PerformClick()));
+                Assert.Equal(PayrollStatus.Submitted, System.Threading.Tasks.Task.Run(() => c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid)).Result.Single().Status);
+                rpe.DisposeApp();
+            }
+            finally
+            {
+                form.Dispose();
+                Environment.CurrentDirectory = _f.ConfigDir;
+                Environment.SetEnvironmentVariable("SignInUser", "payroll@acme.test");
+            }
         }
 
         [Fact]
