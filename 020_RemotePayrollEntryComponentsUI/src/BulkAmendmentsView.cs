@@ -23,8 +23,8 @@ namespace RemotePayrollEntryComponents.UI
             btnEdit.Visible = false;
             btnSave.Location = btnEdit.Location;
             btnSave.Visible = true;
-            cboDepartment = new ComboBox { Name = "cboDepartment", DropDownStyle = ComboBoxStyle.DropDownList, Width = 110, Location = new System.Drawing.Point(300, 30) };
-            btnApply = new Button { Name = "btnApply", Text = "Apply Department", Width = 115, Location = new System.Drawing.Point(415, 29), ForeColor = System.Drawing.Color.Black };
+            cboDepartment = new ComboBox { Name = "cboDepartment", DropDownStyle = ComboBoxStyle.DropDownList, Width = 180, Location = new System.Drawing.Point(370, 8) };
+            btnApply = new Button { Name = "btnApply", Text = "Apply Department", Size = new System.Drawing.Size(180, 30), Location = new System.Drawing.Point(370, 40), ForeColor = System.Drawing.Color.Black };
             btnApply.Click += btnApply_Click;
             pnlCommands.Controls.Add(cboDepartment);
             pnlCommands.Controls.Add(btnApply);
