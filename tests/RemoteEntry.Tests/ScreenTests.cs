@@ -95,10 +95,37 @@ namespace RemoteEntry.Tests
             return rpe;
         }
 
+        /// <summary>The payroll entry grid of the view shown.</summary>
+        private static DataGridView Grid(RPE rpe)
+        {
+            return rpe.Controls.Find("grdEmployees", true).First(c => c.Visible).Controls.OfType<DataGridView>().First();
+        }
+
+        /// <summary>Ends the view as the app does on closing, then the wrapper and the control.</summary>
+        private static void Close(ViewPayrollWrapper wrapper, RPE rpe)
+        {
+            rpe.DisposeApp();
+            wrapper.Dispose();
+            rpe.Dispose();
+        }
+
+        /// <summary>Starts the app in the form at RPE.ShowAuth and signs in, setting the offline password.</summary>
+        private static RPE SignIn(Form form)
+        {
+            var rpe = new RPE { Dock = DockStyle.Fill };
+            form.Controls.Add(rpe);
+            form.Show();
+            rpe.ShowAuth();
+            Assert.True(PumpUntil(() => rpe.Controls.Find("txtConfirm", true).Any(c => c.Visible)));
+            Find<TextBox>(rpe, "txtPassword").Text = Find<TextBox>(rpe, "txtConfirm").Text = "Offline2026!";
+            Find<Button>(rpe, "btnSignIn").PerformClick();
+            return rpe;
+        }
+
         /// <summary>Types into the cell under the column caption, as a user does, then clicks Save.</summary>
         private static void EnterAndSave(RPE rpe, params (string Column, int Row, string Value)[] cells)
         {
-            var grid = rpe.Controls.Find("grdEmployees", true).First(c => c.Visible).Controls.OfType<DataGridView>().First();
+            var grid = Grid(rpe);
             foreach (var cell in cells)
             {
                 grid.CurrentCell = grid.Rows[cell.Row].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == cell.Column).Index];
@@ -120,9 +147,7 @@ namespace RemoteEntry.Tests
             var saved = JsonConvert.SerializeObject(_f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees);
             Assert.Contains("37.5", saved);
             Assert.Contains("150", saved);
-            rpe.DisposeApp();
-            wrapper.Dispose();
-            rpe.Dispose();
+            Close(wrapper, rpe);
         }
 
         [Fact]
@@ -184,9 +209,7 @@ namespace RemoteEntry.Tests
             Assert.False(File.Exists(amend));
             Assert.Empty(Messages(() => EnterAndSave(rpe, ("Basic Hours", 0, "40"))));
             Assert.True(File.Exists(amend));
-            rpe.DisposeApp();
-            wrapper.Dispose();
-            rpe.Dispose();
+            Close(wrapper, rpe);
         }
 
         [Fact]
@@ -198,26 +221,17 @@ namespace RemoteEntry.Tests
             // The columns are built twice for this product, so the warning comes once per pass.
             Assert.Equal(new[] { "One or more pay elements configured in the Bonus only template cannot be used this period." },
                 Messages(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(card, new object[] { EventArgs.Empty })).Distinct());
-            var grid = rpe.Controls.Find("grdEmployees", true).First(c => c.Visible).Controls.OfType<DataGridView>().First();
+            var grid = Grid(rpe);
             var shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToList();
             Assert.Contains("Commission (Unavailable)", shown);
-            rpe.DisposeApp();
-            wrapper.Dispose();
-            rpe.Dispose();
+            Close(wrapper, rpe);
         }
 
         [Fact]
         public void App_FirstSignIn_SetsTheOfflinePasswordAndOpensTheDashboard()
         {
-            var rpe = new RPE();
             var form = new Form();
-            form.Controls.Add(rpe);
-            form.Show();
-            rpe.ShowAuth();
-            Assert.True(PumpUntil(() => rpe.Controls.Find("txtConfirm", true).Any(c => c.Visible)));
-            Find<TextBox>(rpe, "txtPassword").Text = "Offline2026!";
-            Find<TextBox>(rpe, "txtConfirm").Text = "Offline2026!";
-            Find<Button>(rpe, "btnSignIn").PerformClick();
+            var rpe = SignIn(form);
             Assert.True(PumpUntil(() => rpe.Controls.Find("pnlContent", true).Any(p => p.Controls.OfType<DashboardView>().Any())));
             Assert.True(File.Exists(Path.Combine(_f.ConfigDir, "RPESys_payroll@acme.test.json")));
             form.Dispose();
@@ -241,13 +255,7 @@ namespace RemoteEntry.Tests
                     new TimesheetConfiguration { PayFrequency = PayFrequency.Weekly, TimesheetFields = new List<TimesheetField> { new TimesheetField { ColumnAlias = "Bonus", Type = ElementType.Adjustment, ProductID = 2 } } }, DateTime.MinValue, DateTime.MinValue, false);
                 var pid = c.WorkflowResult.Payroll.PID;
                 c.UnlockTimesheet(null, pid, "W", 1, 2026);
-                var rpe = new RPE { Dock = DockStyle.Fill };
-                form.Controls.Add(rpe);
-                form.Show();
-                rpe.ShowAuth();
-                Assert.True(PumpUntil(() => rpe.Controls.Find("txtConfirm", true).Any(x => x.Visible)));
-                Find<TextBox>(rpe, "txtPassword").Text = Find<TextBox>(rpe, "txtConfirm").Text = "Offline2026!";
-                Find<Button>(rpe, "btnSignIn").PerformClick();
+                var rpe = SignIn(form);
                 Assert.True(PumpUntil(() => rpe.Controls.Find("btnGetNewTimesheet", true).Any(x => x.Visible && x.Enabled)));
                 Assert.Contains("There is a new timesheet available for 2026/2027 Weekly - Week 1. Do you want to download this now?", Messages(() => Find<Button>(rpe, "btnGetNewTimesheet").PerformClick(), "Yes").Single());
                 Assert.Equal(new[] { "2026/2027 Weekly - Week 1 was saved successfully." }, Messages(() => Find<Button>(rpe, "btnSaveToCloud").PerformClick()));
