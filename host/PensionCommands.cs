@@ -60,7 +60,7 @@ namespace Host
             };
             controller.MessageEvent += m => Console.WriteLine("Message [{0}]: {1}{2}", m.Severity, m.Description, string.IsNullOrEmpty(m.Detail) ? "" : " - " + m.Detail);
             controller.AuditFileEvent += f => Console.WriteLine("Audit file: " + f.XDoc);
-            var configuration = new Configuration();
+            var configuration = controller.Configuration;
             Fill(configuration, input.Element("Configuration"));
             controller.Configuration = configuration;
             controller.SetCredentials((string)input.Attribute("Username"), (string)input.Attribute("Password"));

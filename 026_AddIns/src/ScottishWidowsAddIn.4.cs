@@ -435,10 +435,9 @@ namespace AddIns
 
                                     XmlSerializer formatSpecXmlSerializer = new XmlSerializer(typeof(List<Formats<string, string, string>>));
 
-                                    // The format file shares the mapping file's name with "XML"
-                                    // replaced by "FORMAT" after upper-casing the whole path, so
-                                    // the folder path must not hold "XML" elsewhere.
-                                    using (Stream formatSpecStream = File.Open(fileName.ToUpper().Replace("XML", "FORMAT"), FileMode.Open))
+                                    // The format file sits beside the mapping file, named as its
+                                    // file name upper-cased with "XML" replaced by "FORMAT".
+                                    using (Stream formatSpecStream = File.Open(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToUpper().Replace("XML", "FORMAT")), FileMode.Open))
                                     {
                                         formatList = (List<Formats<string, string, string>>)formatSpecXmlSerializer.Deserialize(XmlReader.Create(formatSpecStream, CreateSafeReaderSettings()));
                                     }

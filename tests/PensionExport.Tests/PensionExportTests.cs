@@ -54,14 +54,17 @@ namespace PensionExport.Tests
             var messages = new List<string>();
             controller.MessageEvent += m => { lock (messages) messages.Add(m.Description); };
             controller.ProgressChangedEvent += m => { if (m.Message == "File Creation Complete.") done.Set(); };
-            var configuration = new Configuration { Mode = ModeType.fileOnly, LogMethod = LogMethodType.publish, LogLevel = LogType.info };
+            var configuration = controller.Configuration;
+            configuration.Mode = ModeType.fileOnly;
+            configuration.LogMethod = LogMethodType.publish;
             configuration.FileNameAndLocations.FileOutputLocation = Path.Combine(_temp, "SW.csv");
             controller.Configuration = configuration;
             controller.SetDestination(WebService.updateContributions, "");
-            foreach (var m in new[] { new { Id = "E001", Surname = "Smith", Pay = 2500.0 }, new { Id = "E002", Surname = "Jones", Pay = 3100.5 } })
+            foreach (var m in new[] { new { Id = "E001", Surname = "Smith", Born = new DateTime(1980, 2, 1), Pay = 2500.0 }, new { Id = "E002", Surname = "Jones", Born = DateTime.MinValue, Pay = 3100.5 } })
             {
                 controller.Detail.Member.UniqueRecordIdentifier = m.Id;
                 controller.Detail.Member.Surname = m.Surname;
+                controller.Detail.Member.DateOfBirth = m.Born;
                 controller.Detail.Schedule.PensionableEarnings = m.Pay;
                 controller.AddDetail();
             }
@@ -71,8 +74,8 @@ namespace PensionExport.Tests
             var lines = File.ReadAllLines(Path.Combine(_temp, "SW.csv"));
             Assert.Equal(3, lines.Length);
             Assert.StartsWith("Member ID,", lines[0].TrimStart('\uFEFF'));
-            Assert.StartsWith("E001,,,,Smith,,,2500,", lines[1]);
-            Assert.StartsWith("E002,,,,Jones,,,3100.5,", lines[2]);
+            Assert.StartsWith("E001,,,,Smith,01/02/1980,,2500.00,", lines[1]);
+            Assert.StartsWith("E002,,,,Jones,,,3100.50,", lines[2]);
             lock (messages) Assert.Contains("Building CSV file completed for 2 employees.", messages);
         }
 
