@@ -1,6 +1,7 @@
 // Replacement OpenSpace file service: the IDFFileService operations the MELRIRIA controller calls.
-// Keeps the clients, client users and files (with their metadata) it is sent, per account; checks
-// the user name and password of each request and answers the contract's faults.
+// Keeps the clients (notifications, consent), client users (notifications, approvers) and files
+// (metadata, e-approval flags and approvers) it is sent, per account; checks the user name and
+// password of each request and answers the contract's faults.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,14 +25,15 @@ namespace OpenSpaceServer
         {
             public int Id;
             public string FirstName, LastName, Email, JobTitle;
-            public bool ReceiveNotifications;
+            public bool ReceiveNotifications, CanApprove;
         }
 
         public class StoredFile
         {
-            public string Id, Name, Description, PartnerReference, UploadedBy;
+            public string Id, Name, Description, PartnerReference, UploadedBy, ApprovalType, ApprovalMessage;
             public long Length;
-            public bool EApproval, Complete;
+            public bool EApproval, RequireEApprovalAllUsers, Complete;
+            public List<int> Approvers = new List<int>();
             public DateTime Uploaded;
             public DFMetadata[] Metadata;
             public byte[] Content;
@@ -143,7 +145,9 @@ namespace OpenSpaceServer
             {
                 FileIdentifier = f.Id, FileName = f.Name, FileDescription = f.Description, FileSize = f.Length, FileSizeSpecified = true,
                 uploadDateTime = f.Uploaded, uploadDateTimeSpecified = true, PartnerReference = f.PartnerReference, UploadedBy = f.UploadedBy,
-                UploadedByAccount = f.UploadedBy, AccountUploadedFile = true, eApprovalDocument = f.EApproval, Metadata = f.Metadata,
+                UploadedByAccount = f.UploadedBy, AccountUploadedFile = true, eApprovalDocument = f.EApproval, eApprovalDocumentSpecified = true,
+                eApprovalType = f.ApprovalType, eApprovalCustomSigningStatment = f.ApprovalMessage, eApprovalClientConsentGiven = c.Consent,
+                eApprovalClientConsentGivenSpecified = true, Metadata = f.Metadata,
                 BrarozoInternalId = c.InternalId, BrarozoVisibleId = c.VisibleId, BrarozoClientName = c.Name, BrarozoClientType = c.ClientType
             };
         }
@@ -219,7 +223,7 @@ namespace OpenSpaceServer
                     UserInfoList = client.Users.Select(u => new UserInfo
                     {
                         Id = u.Id, ClientUserIdentifier = u.Id.ToString(), ClientCompanyIdentifier = client.CompanyId, FirstName = u.FirstName,
-                        LastName = u.LastName, Email = u.Email, JobTitle = u.JobTitle, ReceiveNotifications = u.ReceiveNotifications
+                        LastName = u.LastName, Email = u.Email, JobTitle = u.JobTitle, ReceiveNotifications = u.ReceiveNotifications, CanApprove = u.CanApprove
                     }).ToArray()
                 };
             }
@@ -258,11 +262,37 @@ namespace OpenSpaceServer
                     clients.Add(client = new StoredClient { CompanyId = Guid.NewGuid().ToString(), Name = request.ClientName, VisibleId = request.ClientReference, InternalId = request.BrarozoClientInternalId });
                 client.ClientType = request.BrarozoClientType;
                 client.Consent = request.ClientConsentGiven;
+                // The request's client user (found by e-mail, added when asked) takes the client's notification option.
+                if (request.clientUserOverrideDefaultNotificationOption)
+                    client.Notifications = request.clientUserDefaultNotificationOption;
+                var user = string.IsNullOrEmpty(request.clientUserEmail) ? null : client.Users.Find(u => string.Equals(u.Email, request.clientUserEmail, StringComparison.OrdinalIgnoreCase));
+                bool added = user == null && request.CreateClientUserIfRequired && !string.IsNullOrEmpty(request.clientUserEmail);
+                if (added)
+                    client.Users.Add(user = new StoredUser { Id = m_NextUserId++, FirstName = request.clientUserFirstName, LastName = request.clientUserLastName, Email = request.clientUserEmail, JobTitle = request.clientUserJobTitle });
+                if (added || (user != null && request.clientUserOverrideDefaultNotificationOption))
+                    user.ReceiveNotifications = client.Notifications;
                 var file = new StoredFile
                 {
                     Id = Guid.NewGuid().ToString(), Name = request.FileName, Description = request.FileDescription, PartnerReference = request.PartnerReference,
                     UploadedBy = request.Username, Length = request.Length, EApproval = request.eApprovalUpload, Metadata = request.Metadata2
                 };
+                if (request.eApprovalUpload)
+                {
+                    file.ApprovalType = request.ApprovalType;
+                    file.ApprovalMessage = request.CustomApprovalMessage;
+                    file.RequireEApprovalAllUsers = request.RequireEApprovalAllUsers;
+                    foreach (var approver in request.EApprovalUsers ?? new ClientUserData[0])
+                    {
+                        var approving = client.Users.Find(u => u.Id == approver.PersonId);
+                        if (approving == null)
+                            continue;
+                        approving.CanApprove = approver.RequestEApproval;
+                        if (approver.RequestEApproval)
+                            file.Approvers.Add(approver.PersonId);
+                    }
+                    if (file.Approvers.Count == 0)
+                        throw new FaultException<DFNoUsersSetForClient>(new DFNoUsersSetForClient(), "No approving user set for client " + client.VisibleId);
+                }
                 client.Files.Add(file);
                 return new FileUploadRequestResult { ClientCompanyIdentifier = client.CompanyId, FileIdentifier = file.Id, UploadToken = m_FilesAddress + file.Id };
             }

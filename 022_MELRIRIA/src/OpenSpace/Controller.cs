@@ -865,6 +865,7 @@ namespace MELRIRIA.OpenSpace
                         doc.UploadedByAccount = file.UploadedByAccount;
                         doc.UploadDate = (DateTime)file.uploadDateTime; ;
                         doc.PartnerReference = file.PartnerReference;
+                        doc.IsEApproval = file.eApprovalDocument;
                         fileList.Add(doc);
                     }
 
