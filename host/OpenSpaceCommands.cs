@@ -15,20 +15,27 @@ namespace Host
     /// The service is started in-process at the input's WebAddress, keeping its store in
     /// openspace-server-store.xml, unless one is running there already. Input: an XML file (see
     /// host/examples/openspace); the endpoint binding is Bindings.xml beside Host.exe, and the
-    /// config's client endpoint (Host.exe.config) serves the calls made without it.
+    /// config's client endpoint (Host.exe.config) serves the calls made without it. A job stops at
+    /// the first call that fails, prints the messages 022 collected and exits 2.
     /// </summary>
     public static class OpenSpaceCommands
     {
         private const string StoreFile = "openspace-server-store.xml";
 
-        /// <summary>openspace-login &lt;input.xml&gt;: log-in test and site status.</summary>
+        /// <summary>openspace-login &lt;input.xml&gt;: connection check, log-in test and site status.</summary>
         public static int Login(string[] args)
         {
             var input = XElement.Load(Program.Arg(args, 0));
             using (StartServer(input))
             {
                 var controller = Create(input, false);
-                Console.WriteLine("LoginTest: " + controller.LoginTest());
+                if (controller == null)
+                    return 2;
+                Console.WriteLine("Connected: " + controller.Connected());
+                var login = controller.LoginTest();
+                Console.WriteLine("LoginTest: " + login);
+                if (!login)
+                    return 2;
                 var site = controller.CheckSiteStatus();
                 Console.WriteLine("Site status: {0} ({1})", site.Status, site.StatusDescription);
                 Console.WriteLine("Site reachable: " + controller.OpenSpaceSiteReachable());
@@ -43,18 +50,24 @@ namespace Host
             using (StartServer(input))
             {
                 var controller = Create(input, true);
+                if (controller == null)
+                    return 2;
                 var client = (Client)controller.OpenSpaceAccount.Clients[0];
                 var companyId = controller.CreateClient(client.ClientInternalID);
                 Console.WriteLine("CreateClient {0}: {1}", client.ClientVisibleID, companyId == "" ? "(failed)" : companyId);
+                if (companyId == "")
+                    return 2;
                 var users = input.Element("Client").Elements("User").Select(u => new ClientUser
                 {
                     Forename = (string)u.Attribute("Forename"), Surname = (string)u.Attribute("Surname"), Email = (string)u.Attribute("Email"),
                     ReceiveNotifications = (bool?)u.Attribute("ReceiveNotifications") ?? false
                 }).ToList();
                 controller.AddClientUser(new ArrayList(users), client.ClientInternalID);
+                if (PrintErrors(input) != 0)
+                    return 2;
                 Console.WriteLine("Clients:");
                 foreach (Client c in controller.GetClientInfo() ?? new ArrayList())
-                    Console.WriteLine("  {0} {1} internal {2} company {3}", c.ClientVisibleID, c.ClientName, c.ClientInternalID, c.ClientCompanyIdentifier);
+                    Console.WriteLine("  {0} {1} internal {2} company {3} consent {4}", c.ClientVisibleID, c.ClientName, c.ClientInternalID, c.ClientCompanyIdentifier, c.ClientConsentGiven);
                 var listed = PrintUsers(controller, client.ClientVisibleID);
                 var delete = input.Element("Client").Elements("User").Where(u => (bool?)u.Attribute("Delete") == true).Select(u => (string)u.Attribute("Email")).ToList();
                 if (delete.Count > 0)
@@ -68,17 +81,45 @@ namespace Host
             }
         }
 
-        /// <summary>openspace-upload &lt;input.xml&gt;: upload the client's documents, then list its files.</summary>
+        /// <summary>
+        /// openspace-upload &lt;input.xml&gt;: upload the client's documents (as e-approval ones to
+        /// the Approver users, when asked), then list its files. Silent hides the progress window,
+        /// UseDocumentName names the files by the documents' names, CancelAfter clicks the progress
+        /// window's Cancel after that many documents.
+        /// </summary>
         public static int Upload(string[] args)
         {
             var input = XElement.Load(Program.Arg(args, 0));
             using (StartServer(input))
             {
                 var controller = Create(input, true);
+                if (controller == null)
+                    return 2;
                 var client = (Client)controller.OpenSpaceAccount.Clients[0];
-                controller.OpenSpaceProgressEvent += percentage => Console.WriteLine("Progress: {0}%", percentage);
+                var approvers = input.Element("Client").Elements("Approver").Select(a => (string)a.Attribute("Email")).ToList();
+                if (approvers.Count > 0)
+                    foreach (var user in (controller.GetClientUserInfo(client.ClientVisibleID) ?? new ArrayList()).Cast<UserInfo>().Where(u => approvers.Contains(u.Email)))
+                    {
+                        user.CanApprove = true;
+                        client.AddEApprovalUser(user);
+                        Console.WriteLine("Approver: {0} <{1}>", user.Id, user.Email);
+                    }
+                if (PrintErrors(input) != 0)
+                    return 2;
+                var cancelAfter = (int?)input.Element("CancelAfter");
+                int sent = 0;
+                controller.OpenSpaceProgressEvent += percentage =>
+                {
+                    Console.WriteLine("Progress: {0}%", percentage);
+                    if (++sent == cancelAfter)
+                        foreach (var progress in System.Windows.Forms.Application.OpenForms.OfType<Progress>().ToList())
+                        {
+                            Console.WriteLine("Cancel clicked in \"{0}\"", progress.Message);
+                            progress.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "Cancel").PerformClick();
+                        }
+                };
                 controller.OpenSpaceDocumentUploadedEvent += document => Console.WriteLine("Uploaded: {0} as {1}", document.DocumentName, document.Guid);
-                var uploaded = controller.UploadFile(client.ClientInternalID);
+                var uploaded = controller.UploadFile(client.ClientInternalID, (bool?)input.Element("Silent") ?? false, (bool?)input.Element("UseDocumentName") ?? false);
                 Console.WriteLine("UploadFile: " + uploaded);
                 if (!uploaded)
                 {
@@ -99,6 +140,8 @@ namespace Host
             using (StartServer(input))
             {
                 var controller = Create(input, false);
+                if (controller == null)
+                    return 2;
                 var client = (Client)controller.OpenSpaceAccount.Clients[0];
                 var folder = Path.GetFullPath((string)input.Element("DownloadFolder"));
                 controller.DownloadFile(client.ClientInternalID, (DateTime)input.Element("From"), (DateTime)input.Element("To"), folder);
@@ -115,10 +158,38 @@ namespace Host
             using (StartServer(input))
             {
                 var controller = Create(input, false);
+                if (controller == null)
+                    return 2;
                 var client = (Client)controller.OpenSpaceAccount.Clients[0];
                 var names = input.Elements("Delete").Select(d => (string)d).ToList();
                 foreach (var document in PrintFiles(controller, client).Where(d => names.Contains(d.DocumentName)))
-                    Console.WriteLine("Delete {0}: {1}", document.DocumentName, controller.Delete(0, document.Guid));
+                {
+                    var deleted = controller.Delete(0, document.Guid);
+                    Console.WriteLine("Delete {0}: {1}", document.DocumentName, deleted);
+                    if (!deleted)
+                    {
+                        PrintErrors(input);
+                        return 2;
+                    }
+                }
+                PrintFiles(controller, client);
+                return PrintErrors(input);
+            }
+        }
+
+        /// <summary>openspace-list &lt;input.xml&gt;: the client as OpenSpace keeps it: consent, users (notifications, approvers), files (e-approval).</summary>
+        public static int List(string[] args)
+        {
+            var input = XElement.Load(Program.Arg(args, 0));
+            using (StartServer(input))
+            {
+                var controller = Create(input, false);
+                if (controller == null)
+                    return 2;
+                var client = (Client)controller.OpenSpaceAccount.Clients[0];
+                foreach (Client c in controller.GetClientGUID(client.ClientVisibleID) ?? new ArrayList())
+                    Console.WriteLine("Client {0} {1} company {2} consent {3}", c.ClientVisibleID, c.ClientName, c.ClientCompanyIdentifier, c.ClientConsentGiven);
+                PrintUsers(controller, client.ClientVisibleID);
                 PrintFiles(controller, client);
                 return PrintErrors(input);
             }
@@ -126,7 +197,9 @@ namespace Host
 
         /// <summary>
         /// The controller as the payroll application sets it up: configuration, binding file, and
-        /// the account with its client (and, with documents, the client's documents).
+        /// the account with its client (and, with documents, the client's documents), then the
+        /// client's notification and consent settings; null, with 022's messages printed, when a
+        /// step is refused.
         /// </summary>
         private static Controller Create(XElement input, bool withDocuments)
         {
@@ -146,18 +219,23 @@ namespace Host
                 ClientInternalID = (string)c.Attribute("InternalID"), ClientVisibleID = (string)c.Attribute("VisibleID"), ClientReference = (string)c.Attribute("VisibleID"),
                 ClientName = (string)c.Attribute("Name"), ClientType = (int?)c.Attribute("Type") ?? 0, ClientEmail = (string)c.Attribute("Email"),
                 ClientUserFirstName = (string)c.Attribute("FirstName"), ClientUserlastName = (string)c.Attribute("LastName"),
-                NotificationsOn = (bool?)c.Attribute("Notifications") ?? false, ClientConsentGiven = (bool?)c.Attribute("Consent") ?? false,
-                ClientCompanyIdentifier = (string)c.Attribute("CompanyID")
+                CreateClientIfNotExist = (bool?)c.Attribute("CreateIfNotExist") ?? false, ClientCompanyIdentifier = (string)c.Attribute("CompanyID")
             };
             if (withDocuments)
                 foreach (var d in c.Elements("Document"))
-                    if (!client.AddDocument(new Document { FilePath = Path.GetFullPath((string)d.Attribute("Path")), DocumentName = (string)d.Attribute("Name"), Description = (string)d.Attribute("Description") }))
-                        foreach (MELRIRIA.Validation.ValidationError error in client.ValidationsErrors)
-                            Console.WriteLine("Validation: {0} {1}", error.Level, error.Message);
-            account.AddClient(client);
+                    if (!client.AddDocument(new Document
+                    {
+                        FilePath = Path.GetFullPath((string)d.Attribute("Path")), DocumentName = (string)d.Attribute("Name"), Description = (string)d.Attribute("Description"),
+                        IsEApproval = (bool?)d.Attribute("EApproval") ?? false, ApprovalMessage = (string)d.Attribute("ApprovalMessage")
+                    }))
+                        return Refused(client.ValidationsErrors);
+            if (!account.AddClient(client))
+                return Refused(account.ValidationsErrors);
             if (!controller.AddOpenSpaceAccount(account))
-                foreach (MELRIRIA.Validation.ValidationError error in controller.ValidationsErrors)
-                    Console.WriteLine("Validation: {0} {1}", error.Level, error.Message);
+                return Refused(controller.ValidationsErrors);
+            controller.OpenSpaceAccount.SetClientNotifications(client.ClientVisibleID, (bool?)c.Attribute("Notifications") ?? false);
+            controller.OpenSpaceAccount.SetClientConsent(client.ClientVisibleID, (bool?)c.Attribute("Consent") ?? false);
+            controller.OpenSpaceAccount.GetClient(client.ClientInternalID).RequireEApprovalAllUsers = (bool?)c.Attribute("RequireEApprovalAllUsers") ?? false;
             // The payroll application keeps the company id OpenSpace gave the client; here it is looked up.
             var stored = controller.OpenSpaceAccount.GetClient(client.ClientInternalID);
             if (stored != null && stored.ClientCompanyIdentifier == null)
@@ -166,12 +244,20 @@ namespace Host
             return controller;
         }
 
+        /// <summary>Prints the validation errors 022 collected for a refused step; null, as no controller is set up.</summary>
+        private static Controller Refused(ArrayList errors)
+        {
+            foreach (MELRIRIA.Validation.ValidationError error in errors)
+                Console.WriteLine("Validation: {0} {1}", error.Level, error.Message);
+            return null;
+        }
+
         private static List<UserInfo> PrintUsers(Controller controller, string visibleId)
         {
             var users = (controller.GetClientUserInfo(visibleId) ?? new ArrayList()).Cast<UserInfo>().ToList();
             Console.WriteLine("Users of {0}:", visibleId);
             foreach (var u in users)
-                Console.WriteLine("  {0} {1} {2} <{3}> notifications {4}", u.Id, u.FirstName, u.LastName, u.Email, u.ReceiveNotifications);
+                Console.WriteLine("  {0} {1} {2} <{3}> notifications {4} approver {5}", u.Id, u.FirstName, u.LastName, u.Email, u.ReceiveNotifications, u.CanApprove);
             return users;
         }
 
@@ -180,7 +266,7 @@ namespace Host
             var files = client.ClientCompanyIdentifier == null ? new List<Document>() : controller.GetFileListInfo(client.ClientInternalID).Cast<Document>().ToList();
             Console.WriteLine("Files of {0}:", client.ClientVisibleID);
             foreach (var d in files)
-                Console.WriteLine("  {0} {1} \"{2}\" uploaded {3:u} by {4}", d.DocumentID, d.DocumentName, d.Description, d.UploadDate, d.UploadedBy);
+                Console.WriteLine("  {0} {1} \"{2}\" uploaded {3:u} by {4}{5}", d.DocumentID, d.DocumentName, d.Description, d.UploadDate, d.UploadedBy, d.IsEApproval ? " e-approval" : "");
             return files;
         }
 

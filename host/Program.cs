@@ -49,6 +49,7 @@ namespace Host
             { "openspace-upload", new Command { Usage = "openspace-upload <input.xml>", Run = OpenSpaceCommands.Upload } },
             { "openspace-download", new Command { Usage = "openspace-download <input.xml>", Run = OpenSpaceCommands.Download } },
             { "openspace-delete", new Command { Usage = "openspace-delete <input.xml>", Run = OpenSpaceCommands.Delete } },
+            { "openspace-list", new Command { Usage = "openspace-list <input.xml>", Run = OpenSpaceCommands.List } },
             { "dashboard", new Command { Usage = "dashboard <dashboard.json>", Run = DashboardCommands.Dashboard } },
             { "batch", new Command { Usage = "batch <batch.json>", Run = DashboardCommands.Batch } },
             { "evc-submit", new Command { Usage = "evc-submit <input.json> [--server-down]", Run = EvcCommands.Submit } },
