@@ -117,6 +117,61 @@ namespace OpenSpace.Tests
         }
 
         [Fact]
+        public void NotificationsAndConsentReachTheService()
+        {
+            var controller = Create("31", "Op3nSpace!", "g.txt");
+            var client = controller.OpenSpaceAccount.GetClient("31");
+            client.ClientEmail = "eve@acme.example";
+            client.CreateClientIfNotExist = true;
+            controller.OpenSpaceAccount.SetClientNotifications("V31", true);
+            controller.OpenSpaceAccount.SetClientConsent("V31", true);
+            Assert.True(controller.UploadFile("31", true));
+            Assert.True(Assert.Single(controller.GetClientGUID("V31").Cast<Client>()).ClientConsentGiven);
+            var user = Assert.Single(controller.GetClientUserInfo("V31").Cast<UserInfo>());
+            Assert.Equal("eve@acme.example", user.Email);
+            Assert.True(user.ReceiveNotifications);
+        }
+
+        [Fact]
+        public void EApprovalUploadIsListedWithItsFlagAndApprover()
+        {
+            var controller = Create("32");
+            controller.CreateClient("32");
+            controller.AddClientUser(new ArrayList { new ClientUser { Forename = "Fay", Surname = "Grant", Email = "fay@acme.example" } }, "32");
+            var client = controller.OpenSpaceAccount.GetClient("32");
+            var path = Path.Combine(m_Service.Folder, "h.txt");
+            File.WriteAllText(path, "to approve");
+            Assert.True(client.AddDocument(new Document { FilePath = path, DocumentName = "h.txt", Description = "Approve h", IsEApproval = true, ApprovalMessage = "Please approve" }));
+            var user = (UserInfo)controller.GetClientUserInfo("V32")[0];
+            user.CanApprove = true;
+            client.AddEApprovalUser(user);
+            Assert.True(controller.UploadFile("32", true));
+            Assert.True(Assert.Single(controller.GetFileListInfo("32").Cast<Document>()).IsEApproval);
+            Assert.True(((UserInfo)controller.GetClientUserInfo("V32")[0]).CanApprove);
+        }
+
+        [Fact]
+        public void UploadUnderTheDocumentName()
+        {
+            var controller = Create("33");
+            var path = Path.Combine(m_Service.Folder, "k.txt");
+            File.WriteAllText(path, "payslips");
+            Assert.True(controller.OpenSpaceAccount.GetClient("33").AddDocument(new Document { FilePath = path, DocumentName = "March payslips", Description = "Payslips" }));
+            Assert.True(controller.UploadFile("33", true, true));
+            Assert.Equal("March payslips", Assert.Single(controller.GetFileListInfo("33").Cast<Document>()).DocumentName);
+        }
+
+        [Fact]
+        public void CancelInTheProgressWindowStopsTheUpload()
+        {
+            var controller = Create("34", "Op3nSpace!", "i.txt", "j.txt");
+            controller.OpenSpaceProgressEvent += p =>
+                System.Windows.Forms.Application.OpenForms.OfType<Progress>().Single().Controls.OfType<System.Windows.Forms.Button>().Single().PerformClick();
+            Assert.False(controller.UploadFile("34"));
+            Assert.Equal(new[] { "i.txt" }, controller.GetFileListInfo("34").Cast<Document>().Select(d => d.DocumentName));
+        }
+
+        [Fact]
         public void DownloadWritesTheFilesByteForByte()
         {
             var controller = Create("40", "Op3nSpace!", "c.txt", "d.txt");
@@ -165,6 +220,9 @@ namespace OpenSpace.Tests
             Assert.False(client.AddDocument(new Document()));
             Assert.Equal(new[] { "Document has no file path", "Document has no name", "Document has no description" },
                 client.ValidationsErrors.Cast<MELRIRIA.Validation.ValidationError>().Select(e => e.Message));
+            var account = new Account();
+            Assert.False(account.AddClient(new Client { ClientInternalID = "1", ClientVisibleID = "V1", ClientName = " " }));
+            Assert.Equal("Client name is not present", Assert.Single(account.ValidationsErrors.Cast<MELRIRIA.Validation.ValidationError>()).Message);
             var controller = Create("70");
             Assert.False(controller.UploadFile("70", true));
             var error = Assert.Single(controller.ValidationsErrors.Cast<MELRIRIA.Validation.ValidationError>());
