@@ -30,10 +30,10 @@ namespace ReportEngine.Tests
             Assert.Equal(0, Qpdf("--check \"" + pdf + "\""));
 
             var protector = new PdfPwdProtected();
-            Assert.True(protector.PasswordPDF(pdf, "secret", "Payroll Product"), protector.Error);
+            Assert.True(protector.PasswordPDF(pdf, "se\"cret -1", "Payroll Product"), protector.Error);
 
             Assert.NotEqual(0, Qpdf("--check \"" + pdf + "\""));
-            Assert.Equal(0, Qpdf("--password=secret --check \"" + pdf + "\""));
+            Assert.Equal(0, Qpdf("\"--password=se\\\"cret -1\" --check \"" + pdf + "\""));
             Assert.True(File.Exists(Path.Combine(folder, "encryptlog.txt")));
         }
     }
