@@ -125,6 +125,9 @@ public class Engine : IEngine, IDisposable
             else
                 report = factory.MakeReport(ArwPageNumber);
 
+            // MakeReport gives null when no page list is found for the report: nothing to show.
+            if (report == null) return null;
+
             ((AbstractReport)report).ReportEntry = factory.ReportEntry;
 
             // An invalid report type never shows a progress window, and ProcessReport will cancel

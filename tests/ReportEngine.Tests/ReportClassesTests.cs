@@ -38,6 +38,21 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void BankingRowsMakeTheClassOfPageTwoAndKeepBothPages()
+        {
+            var options = Options();
+            var factory = new ReportFactoryController(318, 0, ReportType.Banking, new ReportPrerequisites(), options, "Northern Bank BACS", "", 0);
+
+            var report = factory.MakeReport(new System.Collections.Generic.List<string> { "BacsSchedule", "NorthernBankBACS" });
+
+            Assert.IsType<NorthernBankBACS>(report);
+            Assert.Equal(2, options.Page);
+            Assert.Equal(new[] { "BacsSchedule", "NorthernBankBACS" }, report.Pages);
+            Assert.IsType<BacsSchedule>(factory.MakeReport(new System.Collections.Generic.List<string> { "BacsSchedule" }));
+            Assert.Equal(1, options.Page);
+        }
+
+        [Fact]
         public void StatementsReadTheDatabaseThatHoldsTheirTables()
         {
             Func<AbstractReport, string, DBType> database = (report, key) => report.SqlStatements.Single(s => s.Key == key).DBase;

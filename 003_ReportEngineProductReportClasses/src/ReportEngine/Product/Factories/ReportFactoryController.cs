@@ -63,7 +63,6 @@ namespace ReportEngine.Product.Factories
 
         public IReport MakeReport()
         {
-            IReport report = null;
             List<string> reportPages = null;
             DatabaseAdmin dbAdmin = null;
 
@@ -84,6 +83,32 @@ namespace ReportEngine.Product.Factories
                     ReportEntry = new ReportTableEntry(LibraryId, Options.DBPathReportLibrary.Trim() + "\\Library.mdb", "Library");
                 }
 
+                // Null when neither the system table nor the library has pages.
+                return MakeReport(reportPages);
+            }
+            catch (Exception error)
+            {
+                Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, error, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name,
+                                                            System.Reflection.MethodBase.GetCurrentMethod().Name), Options);
+                throw;
+            }
+            finally
+            {
+                reportPages = null;
+                dbAdmin = null;
+            }
+        }
+
+        /// <summary>
+        /// Makes the report from the page names of its report table row (Page1 to Page10, blanks
+        /// left out). Returns null when the list is null or empty.
+        /// </summary>
+        public IReport MakeReport(List<string> reportPages)
+        {
+            IReport report = null;
+
+            try
+            {
                 if (reportPages != null && reportPages.Count > 0)
                 {
                     for (int i = 0; i < reportPages.Count; i++)
@@ -151,20 +176,11 @@ namespace ReportEngine.Product.Factories
                     report.Pages = reportPages;
                 }
 
-                // Null when neither the system table nor the library has pages.
                 return report;
-            }
-            catch (Exception error)
-            {
-                Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, error, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name,
-                                                            System.Reflection.MethodBase.GetCurrentMethod().Name), Options);
-                throw;
             }
             finally
             {
                 report = null;
-                reportPages = null;
-                dbAdmin = null;
             }
         }
 
