@@ -1,8 +1,22 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml.Linq;
 using AdvancedReportWriterEncryption;
 using PDFPasswordProtected;
+using ReportEngine.Common.Enums;
+using ReportEngine.Common.Logging;
+using ReportEngine.Common.ReportClasses.Base;
+using ReportEngine.Common.Utilities;
+using ReportEngine.Product.Factories;
+using ARWEncryption = AdvancedReportWriterEncryption.ARWEncryption;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace Host
 {
@@ -49,122 +63,272 @@ namespace Host
         }
 
         /// <summary>
-        /// Runs one report the way the payroll application does: fills ReportOptions and
-        /// ReportPrerequisites from the input, then Engine.Initialise, GetReport, ProcessReport (or
-        /// ExportReport for an export) and DestroyReport, printing each step and then the log.
+        /// Runs one report the way the payroll application does: fills ReportOptions (its folders in
+        /// Windows form), ReportPrerequisites and the DynamicParameters from the input, then
+        /// Engine.Initialise, GetReport, ProcessReport (or ExportReport for an export) and
+        /// DestroyReport, answering each dialog through its own buttons and printing each step, the
+        /// progress, the files written and the log. The run works on a copy of the input's
+        /// application and company folders, as it writes there, and removes the copy at the end.
         /// </summary>
         public static int Report(string[] args)
         {
             var input = Path.GetFullPath(Program.Arg(args, 0));
-            var x = System.Xml.Linq.XElement.Load(input).Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value);
+            var root = XElement.Load(input);
+            var x = root.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value);
             Func<string, int> number = key => x.ContainsKey(key) ? int.Parse(x[key]) : 0;
-            // The run works on a copy of the application and company folders, as it writes there.
             var work = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
-            Func<string, string> copy = key =>
-            {
-                var from = Path.Combine(Path.GetDirectoryName(input), x[key]);
-                var to = Path.Combine(work, x[key]);
-                Directory.CreateDirectory(to);
-                foreach (var file in Directory.Exists(from) ? Directory.GetFiles(from, "*", SearchOption.AllDirectories) : new string[0])
-                {
-                    var target = Path.Combine(to, file.Substring(from.Length + 1));
-                    Directory.CreateDirectory(Path.GetDirectoryName(target));
-                    File.Copy(file, target);
-                }
-                return to;
-            };
-            var app = copy("applicationFolder");
-            var company = copy("companyFolder");
-            var type = (ReportEngine.Common.Enums.ReportType)Enum.Parse(typeof(ReportEngine.Common.Enums.ReportType), x["type"]);
-
-            var options = new ReportEngine.Common.Utilities.ReportOptions();
-            var periodStart = new DateTime(number("taxYear"), 4, 6);
-            options.Initialise(Path.Combine(app, "Reports") + "\\", Path.Combine(company, "DATA.MDB"), "",
-                (ReportEngine.Common.Enums.Output_Destination)Enum.Parse(typeof(ReportEngine.Common.Enums.Output_Destination), x["destination"]),
-                ReportEngine.Common.Enums.Output_FileType.PDF, 1, false, false, periodStart, periodStart.AddYears(1).AddDays(-1),
-                periodStart, periodStart, ReportEngine.Common.Enums.SortOrder.Code, number("weekNo"), number("monthNo"), 0, 0, false,
-                number("taxYear"), 0, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart,
-                ReportEngine.Common.Enums.LetterCategory.All_Letters, company, app, number("taxYear"), "", app, number("operator"),
-                number("company"), x["companyName"]);
-            options.PayrollProduct = (ReportEngine.Common.Enums.Product)Enum.Parse(typeof(ReportEngine.Common.Enums.Product), x["product"]);
-            options.ExportFileLocation = Path.Combine(work, "export", x["page"] + ".pdf");
-            var prerequisites = new ReportEngine.Common.Utilities.ReportPrerequisites();
-            prerequisites.Initialise(options.CompanyDBPath);
-            Console.WriteLine("options: {0} {1}, tax year {2}, week {3}, month {4}, {5} to {6}", options.PayrollProduct, options.CompanyDBPath,
-                options.TaxYear, options.WeekNo, options.MonthNo, options.OutputDestination, options.RDLCLocation);
-
-            // The user's part: each message box the run shows is printed and answered with OK.
-            var answer = new System.Windows.Forms.Timer { Interval = 200 };
-            answer.Tick += (sender, e) =>
-            {
-                foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList())
-                {
-                    var text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                    Console.WriteLine("dialog \"{0}\": {1} -> OK", form.Text, text == null ? "" : text.GetValue(form));
-                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
-                }
-            };
-            answer.Start();
-            var engine = new ReportEngine.Engine();
-            engine.Initialise(number("id"), type, ref prerequisites, ref options, x["name"], "", 0);
-            ReportEngine.Common.ReportClasses.Base.IReport report = null;
+            Timer answering = null;
             try
             {
-                report = engine.GetReport();
-                Console.WriteLine("GetReport: {0}", report == null ? "no report" : report.GetType().FullName);
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine("GetReport: Error {0}: {1}", e.GetType().Name, e.Message);
+                Func<string, string> copy = key =>
+                {
+                    var from = Path.Combine(Path.GetDirectoryName(input), x[key]);
+                    var to = Path.Combine(work, x[key]);
+                    Directory.CreateDirectory(to);
+                    foreach (var file in Directory.Exists(from) ? Directory.GetFiles(from, "*", SearchOption.AllDirectories) : new string[0])
+                    {
+                        var target = Path.Combine(to, file.Substring(from.Length + 1));
+                        Directory.CreateDirectory(Path.GetDirectoryName(target));
+                        File.Copy(file, target);
+                    }
+                    // The payroll application gives its folders in Windows form; MONO_IOMAP=all maps the "\".
+                    return to.Replace('/', '\\');
+                };
+                var app = copy("applicationFolder");
+                var company = copy("companyFolder");
+                var copied = Directory.GetFiles(work, "*", SearchOption.AllDirectories).ToDictionary(f => f, File.GetLastWriteTimeUtc);
+                var type = (ReportType)Enum.Parse(typeof(ReportType), x["type"]);
+
+                var options = new ReportOptions();
+                var periodStart = new DateTime(number("taxYear"), 4, 6);
+                options.Initialise(app + "\\Reports\\", company + "\\DATA.MDB", "",
+                    (Output_Destination)Enum.Parse(typeof(Output_Destination), x["destination"]),
+                    Output_FileType.PDF, 1, false, false, periodStart, periodStart.AddYears(1).AddDays(-1),
+                    periodStart, periodStart, SortOrder.Code, number("weekNo"), number("monthNo"), 0, 0, false,
+                    number("taxYear"), 0, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart,
+                    LetterCategory.All_Letters, company, app, number("taxYear"), "", app, number("operator"),
+                    number("company"), x["companyName"]);
+                options.PayrollProduct = (Product)Enum.Parse(typeof(Product), x["product"]);
+                if (root.Elements("DynamicParameter").Any())
+                    options.DynamicParameters = Parameters(root);
+                var prerequisites = new ReportPrerequisites();
+                prerequisites.Initialise(options.CompanyDBPath);
+                Console.WriteLine("options: {0} {1}, tax year {2}, week {3}, month {4}, {5}, layouts {6}", options.PayrollProduct, options.CompanyDBPath,
+                    options.TaxYear, options.WeekNo, options.MonthNo, options.OutputDestination, options.RDLCLocation);
+                foreach (DynamicParameter parameter in options.DynamicParameters ?? new DynamicParameters())
+                    Console.WriteLine("DynamicParameter {0}: {1}", parameter.Name, parameter.Value);
+
+                var exports = new List<string>();
+                answering = AnswerDialogs(root, Path.Combine(Path.GetDirectoryName(input), "out"), exports);
+                var engine = new ReportEngine.Engine();
+                engine.Initialise(number("id"), type, ref prerequisites, ref options, x["name"], "", 0);
+                IReport report = null;
+                try
+                {
+                    report = engine.GetReport();
+                    Console.WriteLine("GetReport: {0}", report == null ? "no page list for report " + x["id"] : report.GetType().FullName);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("GetReport: Error {0}: {1}", e.GetType().Name, e.Message);
+                }
+                finally
+                {
+                    foreach (var file in Directory.GetFiles(options.RDLCLocation, "*.rdlx*", SearchOption.AllDirectories))
+                        Console.WriteLine("layout: {0}", file.Substring(app.Length + 1).Replace("\\/", "/"));
+                }
+                if (report == null)
+                {
+                    // E32-sys.mdb's DefaultReportTable row for the id cannot be read here (Mono has no
+                    // OleDb): the input's <DefaultReportTable> stands in for it, its pages going to the
+                    // product's MakeReport and its description to the report, as GetReport would.
+                    var row = root.Element("DefaultReportTable") ?? new XElement("DefaultReportTable");
+                    var pages = Enumerable.Range(1, 10).Select(i => (string)row.Attribute("Page" + i)).Where(p => !string.IsNullOrWhiteSpace(p)).ToList();
+                    try
+                    {
+                        report = new ReportFactoryController(number("id"), options.LibraryId, type, prerequisites, options, x["name"], "", 0).MakeReport(pages);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("MakeReport: Error {0}: {1}", e.GetType().Name, e.Message);
+                    }
+                    if (report == null)
+                    {
+                        Console.WriteLine("no report for the pages \"{0}\"", string.Join(", ", pages));
+                        return 2;
+                    }
+                    ((AbstractReport)report).ReportDescriptionOverride = (string)row.Attribute("Description");
+                    Console.WriteLine("DefaultReportTable row (from the input): {0} -> MakeReport: {1} ({2}, \"{3}\"), pages {4}, page {5}", string.Join(", ", pages),
+                        report.GetType().FullName, report.Type, report.EarnieReportDescription, string.Join(", ", report.Pages), options.Page);
+                }
+                var progress = new List<int>();
+                report.PercentComplete += (percent, r, destination, format) => progress.Add(percent);
+                var export = options.OutputDestination == Output_Destination.Export;
+                try
+                {
+                    var produced = export ? engine.ExportReport(report) : engine.ProcessReport(report, null);
+                    Console.WriteLine("{0}: {1}, {2} viewer(s), progress {3}", export ? "ExportReport" : "ProcessReport", produced, report.Viewers.Count, string.Join(" ", progress));
+                    if (produced && report.Viewers.Count > 0)
+                    {
+                        // On screen the payroll application hosts the product's viewer control, which
+                        // flushes the log from Error up: what is logged so far goes to the log first.
+                        Logger.Instance.Flush(options.ErrorLogPath, Logger.LogType.logDEBUG, true);
+                        var control = new ReportEngine.UserControls.ReportViewerControl();
+                        control.Initialise(report, null, null);
+                        control.ShowReport();
+                        Console.WriteLine("ReportViewerControl.ShowReport: tabs {0}", string.Join(", ", report.Viewers.Select(v => v.LocalReport.DisplayName)));
+                    }
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("ProcessReport: Error {0}: {1}", e.GetType().Name, e.Message);
+                }
+                engine.DestroyReport(report);
+                Console.WriteLine("DestroyReport: done");
+
+                foreach (var file in exports)
+                {
+                    Console.WriteLine("export {0}: {1}", file, File.Exists(file) ? new FileInfo(file).Length + " bytes" : "not written");
+                    // The plain PDF rendering keeps its text lines readable: print what reached it.
+                    var text = File.Exists(file) ? File.ReadAllText(file, Encoding.GetEncoding("ISO-8859-1")) : "";
+                    if (text.Contains("/Encrypt"))
+                        Console.WriteLine("  | (encrypted)");
+                    else
+                        foreach (Match line in Regex.Matches(text, @"\(((?:\\.|[^\\)])*)\) Tj"))
+                            Console.WriteLine("  | " + Regex.Replace(line.Groups[1].Value, @"\\(.)", "$1"));
+                }
+                Logger.Instance.Flush(options.ErrorLogPath, Logger.LogType.logDEBUG, true);
+                var written = Directory.GetFiles(work, "*", SearchOption.AllDirectories).Where(f => !copied.ContainsKey(f) || copied[f] != File.GetLastWriteTimeUtc(f)).ToList();
+                if (type == ReportType.Banking)
+                {
+                    var bank = Path.GetFullPath(new ExportController().GetBACSLocation(options.ApplicationPath, options.CompanyID, options.ReportPackBACSOutputLocation));
+                    var files = written.Where(f => Path.GetDirectoryName(f) == bank.TrimEnd('/') && !f.EndsWith(".xml")).Select(Path.GetFileName).ToList();
+                    Console.WriteLine("bank file (page 2 {0}) in {1}: {2}", report.Pages.Count > 1 ? report.Pages[1] : "missing", bank, files.Count > 0 ? string.Join(", ", files) : "none written");
+                }
+                foreach (var file in written)
+                {
+                    Console.WriteLine("written in the copy: {0} ({1} bytes)", file.Substring(work.Length + 1), new FileInfo(file).Length);
+                    if (file.EndsWith(".xml"))
+                        Console.WriteLine("  | " + string.Join(", ", XElement.Load(file).Elements().Select(e => e.Name.LocalName + " " + e.Value)));
+                    if (file.EndsWith("log.txt"))
+                        foreach (var entry in File.ReadAllLines(file).Where(l => l.Length > 20).GroupBy(l => l.Substring(20)))
+                            Console.WriteLine("  | {0} x {1}", entry.Count(), entry.Key);
+                }
+                return 0;
             }
             finally
             {
-                foreach (var file in Directory.GetFiles(options.RDLCLocation, "*.rdlx*", SearchOption.AllDirectories))
-                    Console.WriteLine("layout: {0}", file.Substring(app.Length + 1).Replace("\\/", "/"));
+                if (answering != null)
+                    answering.Stop();
+                if (Directory.Exists(work))
+                    Directory.Delete(work, true);
+                Console.WriteLine("removed the run's copy {0}", work);
             }
-            if (report == null)
-            {
-                // The page names come from E32-sys.mdb, which cannot be read here: the product's
-                // factory is given the page the input names, as MakeReport would after reading it.
-                Console.WriteLine("page {0} (from the input) -> ReportFactory.Make", x["page"]);
-                options.Page = 1;
-                report = ReportEngine.Product.Factories.ReportFactory.Make(type, prerequisites, options, x["page"]);
-                report.Pages = new System.Collections.Generic.List<string> { x["page"] };
-                Console.WriteLine("report: {0} ({1}, {2})", report.GetType().FullName, report.Type, report.EarnieReportDescription);
-            }
-            try
-            {
-                var produced = options.OutputDestination == ReportEngine.Common.Enums.Output_Destination.Export
-                    ? engine.ExportReport(report) : engine.ProcessReport(report, null);
-                Console.WriteLine("{0}: {1}, {2} viewer(s)", options.OutputDestination == ReportEngine.Common.Enums.Output_Destination.Export ? "ExportReport" : "ProcessReport",
-                    produced, report.Viewers.Count);
-                if (produced && report.Viewers.Count > 0)
-                {
-                    // On screen the payroll application hosts the product's viewer control, which
-                    // flushes the log from Error up: what is logged so far goes to the log first.
-                    ReportEngine.Common.Logging.Logger.Instance.Flush(options.ErrorLogPath, ReportEngine.Common.Logging.Logger.LogType.logDEBUG, true);
-                    var control = new ReportEngine.UserControls.ReportViewerControl();
-                    control.Initialise(report, null, null);
-                    control.ShowReport();
-                    Console.WriteLine("ReportViewerControl.ShowReport: tabs {0}", string.Join(", ", report.Viewers.Select(v => v.LocalReport.DisplayName)));
-                }
-                if (File.Exists(options.ExportFileLocation))
-                    Console.WriteLine("written: {0} ({1} bytes)", options.ExportFileLocation, new FileInfo(options.ExportFileLocation).Length);
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine("ProcessReport: Error {0}: {1}", e.GetType().Name, e.Message);
-            }
-            engine.DestroyReport(report);
-            Console.WriteLine("DestroyReport: done");
+        }
 
-            ReportEngine.Common.Logging.Logger.Instance.Flush(options.ErrorLogPath, ReportEngine.Common.Logging.Logger.LogType.logDEBUG, true);
-            var log = Path.Combine(app, "ReportLogging", "log.txt");
-            Console.WriteLine("log {0}:", log);
-            if (File.Exists(log))
-                foreach (var entry in File.ReadAllLines(log).Where(l => l.Length > 20).GroupBy(l => l.Substring(20)))
-                    Console.WriteLine("{0} x {1}", entry.Count(), entry.Key);
-            return 0;
+        /// <summary>
+        /// The DynamicParameters the payroll application passes: a &lt;DynamicParameter Name Value/&gt;
+        /// holds a value; one holding an element holds an object of the ReportEngineCommon class of
+        /// that name, filled as a COM client fills it: attributes set as properties, each child
+        /// element made the same way and handed to the object's Add... method that takes it.
+        /// </summary>
+        private static DynamicParameters Parameters(XElement input)
+        {
+            Func<XElement, object> make = null;
+            make = element =>
+            {
+                var type = typeof(DynamicParameters).Assembly.GetTypes().First(t => t.IsPublic && t.Name == element.Name.LocalName);
+                var item = Activator.CreateInstance(type);
+                foreach (var attribute in element.Attributes())
+                {
+                    var property = type.GetProperty(attribute.Name.LocalName);
+                    property.SetValue(item, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, attribute.Value)
+                        : Convert.ChangeType(attribute.Value, property.PropertyType, CultureInfo.InvariantCulture), null);
+                }
+                foreach (var child in element.Elements().Select(make))
+                    type.GetMethods().First(m => m.Name.StartsWith("Add") && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == child.GetType())
+                        .Invoke(item, new[] { child });
+                return item;
+            };
+            var parameters = new DynamicParameters();
+            foreach (var parameter in input.Elements("DynamicParameter"))
+            {
+                var value = parameter.HasElements ? make(parameter.Elements().First()) : (string)parameter.Attribute("Value");
+                parameters.Add(new DynamicParameter((string)parameter.Attribute("Name"), (string)parameter.Attribute("Description") ?? "", value, value));
+            }
+            return parameters;
+        }
+
+        /// <summary>
+        /// The user's part: every modal form the run shows is printed and answered with its own
+        /// buttons. An &lt;answer form="FormClass" control="option or text" click="button"/&gt; in
+        /// the input names what to choose or type in the form's named controls before the button
+        /// (else the form's accept button) is clicked; an option the form does not offer, or the
+        /// form shown again after its own check refused the answer, is answered with Cancel. A save
+        /// dialog keeps the file name the code gives it and saves in <paramref name="folder"/>;
+        /// message boxes get their first button.
+        /// </summary>
+        private static Timer AnswerDialogs(XElement input, string folder, List<string> exports)
+        {
+            var answers = input.Elements("answer").ToDictionary(a => (string)a.Attribute("form"));
+            var answered = new HashSet<Form>();
+            Func<Control, IEnumerable<Control>> all = null;
+            all = control => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(all(c)));
+            Func<Form, string, Button> button = (form, name) => all(form).OfType<Button>().FirstOrDefault(b => b.Name == name || b.Text.Replace("&", "") == name);
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (form == null || form.DialogResult != DialogResult.None)
+                    return;
+                var said = new List<string>();
+                var message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (message != null)
+                    said.Add("\"" + message.GetValue(form) + "\"");
+                XElement answer;
+                var click = form.AcceptButton as Button ?? button(form, "OK") ?? all(form).OfType<Button>().FirstOrDefault();
+                if (!answered.Add(form))
+                {
+                    said.Add("shown again");
+                    click = form.CancelButton as Button ?? button(form, "Cancel");
+                }
+                else if (answers.TryGetValue(form.GetType().Name, out answer))
+                {
+                    click = button(form, (string)answer.Attribute("click") ?? "") ?? click;
+                    foreach (var value in answer.Attributes().Where(a => a.Name != "form" && a.Name != "click"))
+                    {
+                        var control = form.Controls.Find(value.Name.LocalName, true).First();
+                        var box = control as ComboBox;
+                        var offered = box == null ? new List<string>() : box.Items.Cast<object>().Select(box.GetItemText).ToList();
+                        if (box != null && !offered.Contains(value.Value))
+                        {
+                            said.Add(control.Name + " \"" + value.Value + "\" not offered (" + string.Join(", ", offered) + ")");
+                            click = form.CancelButton as Button ?? button(form, "Cancel");
+                            break;
+                        }
+                        if (box != null)
+                            box.SelectedIndex = offered.IndexOf(value.Value);
+                        else if (control is CheckBox)
+                            ((CheckBox)control).Checked = bool.Parse(value.Value);
+                        else
+                            control.Text = value.Value;
+                        var secret = control is TextBox && (((TextBox)control).UseSystemPasswordChar || ((TextBox)control).PasswordChar != '\0');
+                        said.Add(control.Name + " " + (secret ? "typed (" + value.Value.Length + " characters)" : "\"" + value.Value + "\""));
+                    }
+                }
+                else if (form.GetType().DeclaringType == typeof(CommonDialog) && all(form).OfType<ComboBox>().Any(c => c.DropDownStyle == ComboBoxStyle.DropDown))
+                {
+                    var name = all(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    Directory.CreateDirectory(folder);
+                    said.Add("file name \"" + name.Text + "\", saved in " + folder);
+                    name.Text = Path.Combine(folder, name.Text);
+                    exports.Add(name.Text);
+                }
+                Console.WriteLine("dialog {0} \"{1}\": {2} -> {3}", form.GetType().Name, form.Text, string.Join("; ", said), click.Text.Replace("&", ""));
+                form.BeginInvoke((Action)click.PerformClick);
+            };
+            timer.Start();
+            return timer;
         }
     }
 }

@@ -5,10 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
+using ReportEngine.Common.Forms;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.Utilities;
 using Xunit;
@@ -33,6 +35,40 @@ namespace ReportEngine.Tests
             Assert.Equal(8, formats.Count);
             Assert.Equal("Adobe Acrobat (.pdf)", formats[0].Value);
             Assert.Equal(new[] { "Application", "Disk File" }, destinations.Select(d => d.Value));
+        }
+
+        [Fact]
+        public void PasswordFormRefusesAShortPasswordAndTakesOneTypedTwice()
+        {
+            var form = new PasswordProtectForm();
+            var messages = new List<string>();
+            var typed = new Queue<string>(new[] { "short", "Pay \"roll\" 1" });
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var top = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault();
+                if (top != null && top != form)
+                {
+                    // The form's check answers with a message box: read it and click its button.
+                    messages.Add((string)top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(top));
+                    top.Controls.OfType<System.Windows.Forms.Button>().First().PerformClick();
+                }
+                else if (typed.Count > 0 && form.Visible)
+                {
+                    var password = typed.Dequeue();
+                    form.Controls.Find("txtPassword", true)[0].Text = password;
+                    form.Controls.Find("txtConfirmation", true)[0].Text = password;
+                    form.BeginInvoke((Action)((System.Windows.Forms.Button)form.AcceptButton).PerformClick);
+                }
+            };
+            timer.Start();
+
+            var result = form.ShowDialog();
+            timer.Stop();
+
+            Assert.Equal(System.Windows.Forms.DialogResult.OK, result);
+            Assert.Equal(new[] { "Passwords needs to be 8 or more characters" }, messages);
+            Assert.Equal("Pay \"roll\" 1", form.Password);
         }
 
         [Fact]
