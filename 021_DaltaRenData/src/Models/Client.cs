@@ -19,6 +19,14 @@ namespace DaltaRen.Data.Models
         public DateTime? ReEnrolDate { get; set; }
         public string OperatorName { get; set; }
         public string TempOperatorName { get; set; }
+        public int OperatorID { get; set; }
+        /// <summary>
+        /// The period the view is selected by (its p_ parameters); in memory the rows are
+        /// selected by these.
+        /// </summary>
+        public int TaxYear { get; set; }
+        public string PayFrequency { get; set; }
+        public int PayPeriod { get; set; }
         public int ChecklistID { get; set; }
         public int TaskID { get; set; }
         public int Sequence { get; set; }

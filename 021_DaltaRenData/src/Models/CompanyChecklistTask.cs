@@ -9,6 +9,14 @@ namespace DaltaRen.Data.Models
     public class CompanyChecklistTask : BaseModel
     {
         public int PeriodID { get; set; }
+        public int CompanyID { get; set; }
+        /// <summary>
+        /// The period the view is selected by (its p_ parameters); in memory the rows are
+        /// selected by these.
+        /// </summary>
+        public int TaxYear { get; set; }
+        public string PayFrequency { get; set; }
+        public int PayPeriod { get; set; }
         public DateTime DueDate { get; set; }
         public int DueIn { get; set; }
         public int ChecklistTaskID { get; set; }

@@ -15,6 +15,13 @@ namespace DaltaRen.Data.Models
         public int OperatorID { get; set; }
         public string OperatorName { get; set; }
         public int PeriodID { get; set; }
+        /// <summary>
+        /// The period the view is selected by (its p_ parameters); in memory the rows are
+        /// selected by these.
+        /// </summary>
+        public int TaxYear { get; set; }
+        public string PayFrequency { get; set; }
+        public int PayPeriod { get; set; }
         public DateTime DueDate { get; set; }
         public int DueIn { get; set; }
         public int TaskID { get; set; }

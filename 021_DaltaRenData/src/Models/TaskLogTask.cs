@@ -11,6 +11,14 @@ namespace DaltaRen.Data.Models
         public int ChecklistTaskAuditID { get; set; }
         public int CompanyID { get; set; }
         public string CompanyName { get; set; }
+        public int OperatorID { get; set; }
+        /// <summary>
+        /// The period the view is selected by (its p_ parameters); in memory the rows are
+        /// selected by these.
+        /// </summary>
+        public int TaxYear { get; set; }
+        public string PayFrequency { get; set; }
+        public int PayPeriod { get; set; }
         public string TaskName { get; set; }
         public int RunType { get; set; }
         /// <summary>

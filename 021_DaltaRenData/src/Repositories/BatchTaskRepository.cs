@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Providers.Interfaces;
 using DaltaRen.Data.QueryBuilders.Interfaces;
@@ -74,9 +75,9 @@ namespace DaltaRen.Data.Repositories
 
         public IEnumerable<BatchTask> GetItemsWithBatchID(int batchID)
         {
-            // In memory the batch ID is ignored and every BatchTask is returned.
+            // In memory the stored rows of that batch, as the query selects.
             if (dataProvider == null) // we are using in-memory storage
-                return (_items);
+                return Get().Where(t => t.BatchID == batchID).ToList();
 
             BatchTask batchTask = null;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Linq;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Repositories.Base;
 using DaltaRen.Data.Providers.Interfaces;
@@ -87,6 +88,9 @@ namespace DaltaRen.Data.Repositories
                     }
                 }
             }
+            else
+                // In memory: the stored rows the named query counts.
+                Count = Get().Count(e => e.IsError && !e.IsResolved && InPeriod(e, TaxYear, PayFrequency, PayPeriod) && (!e.CompanyID.HasValue || Array.IndexOf(CompanyIDs, e.CompanyID) >= 0));
 
             return Count;
         }
@@ -119,6 +123,9 @@ namespace DaltaRen.Data.Repositories
                     }
                 }
             }
+            else
+                // In memory: the stored rows the filter selects.
+                list.AddRange(Get().Where(e => e.IsResolved && InPeriod(e, TaxYear, PayFrequency, PayPeriod) && Array.IndexOf(CompanyIDs, e.CompanyID) >= 0));
 
             return list;
         }
@@ -149,6 +156,8 @@ namespace DaltaRen.Data.Repositories
                     }
                 }
             }
+            else
+                list.AddRange(Get().Where(e => e.IsError && !e.IsResolved && InPeriod(e, TaxYear, PayFrequency, PayPeriod) && (!e.CompanyID.HasValue || Array.IndexOf(CompanyIDs, e.CompanyID) >= 0)));
 
             return list;
         }
@@ -182,6 +191,8 @@ namespace DaltaRen.Data.Repositories
                     }
                 }
             }
+            else
+                Count = Get().Count(e => !e.IsError && !e.IsResolved && InPeriod(e, TaxYear, PayFrequency, PayPeriod) && (!e.CompanyID.HasValue || Array.IndexOf(CompanyIDs, e.CompanyID) >= 0));
 
             return Count;
         }
@@ -212,6 +223,8 @@ namespace DaltaRen.Data.Repositories
                     }
                 }
             }
+            else
+                list.AddRange(Get().Where(e => !e.IsError && !e.IsResolved && InPeriod(e, TaxYear, PayFrequency, PayPeriod) && Array.IndexOf(CompanyIDs, e.CompanyID) >= 0));
 
             return list;
         }
@@ -240,6 +253,8 @@ namespace DaltaRen.Data.Repositories
                     }
                 }
             }
+            else
+                list.AddRange(Get().Where(e => !e.IsError && !e.IsResolved && e.RunBatchID == RunBatchID));
 
             return list;
         }
@@ -265,8 +280,18 @@ namespace DaltaRen.Data.Repositories
                     }
                 }
             }
+            else
+                list.AddRange(Get().Where(e => e.IsError && !e.IsResolved && e.RunBatchID == RunBatchID));
 
             return list;
+        }
+
+        /// <summary>
+        /// In memory, whether a row is of the period the queries select.
+        /// </summary>
+        private static bool InPeriod(ErrorWarning e, int TaxYear, char PayFrequency, int PayPeriod)
+        {
+            return e.TaxYear == TaxYear && e.PayFrequency == PayFrequency.ToString() && e.PayPeriod == PayPeriod;
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
+using System.Linq;
 using DaltaRen.Data.Models;
 using DaltaRen.Data.Models.Enums;
 using DaltaRen.Data.Repositories.Base;
@@ -93,6 +94,14 @@ namespace DaltaRen.Data.Repositories
                         list.Add(item);
                     }
                 }
+            }
+            else
+            {
+                // In memory: the stored rows the filter selects, from the start date's midnight to
+                // the end's minute.
+                DateTime end = p_EndDate.Date.AddHours(p_EndDate.Hour).AddMinutes(p_EndDate.Minute);
+                list.AddRange(Get().Where(m => m.DateDownloaded >= p_StartDate.Date && m.DateDownloaded <= end
+                    && (FilterType == "Processed" ? m.IsProcessed : FilterType == "Matched" ? m.IsProcessed || m.IsMatched : FilterType != "Unmatched" || (!m.IsProcessed && !m.IsMatched))));
             }
 
             return list;

@@ -18,7 +18,14 @@ namespace DaltaRen.Data.Repositories
             : base(dataProvider, queryBuilder)
         {
             var test = this.dataProvider;
-
+            // With no data provider, the two run batches that the sample run batch companies
+            // point at are seeded (run 1 left company 3 not completed), so a new run takes the
+            // next free ID, 3, and none of the sample companies.
+            if (this.dataProvider == null && _items.Count == 0)
+            {
+                CreateItem(new RunBatch { BatchID = 1, Status = Models.Enums.RunBatchStatus.Failed });
+                CreateItem(new RunBatch { BatchID = 2, Status = Models.Enums.RunBatchStatus.Completed });
+            }
         }
 
         public int CreateItem(RunBatch item)

@@ -58,6 +58,10 @@ namespace DaltaRen.Data.Repositories
                         task.StatusID = audit.Status;
                     }
                 }
+            // In memory p_IncludeCompleted 0 leaves out the tasks done (finished or not required),
+            // as the view does.
+            if (dataProvider == null && parameters.ContainsKey("p_IncludeCompleted") && 0.Equals(parameters["p_IncludeCompleted"]))
+                tasks = tasks.Where(t => t.StatusID == (int)TaskStatus.NotStarted).ToList();
             return tasks;
         }
 
@@ -68,18 +72,15 @@ namespace DaltaRen.Data.Repositories
 
         /// <summary>
         /// A task counts as outstanding only when its due date is strictly before today. A task due
-        /// today is not counted. The result is always 0 when there is no data provider.
+        /// today is not counted. In memory the same count is made of the stored rows.
         /// </summary>
         public int GetOutstandingTaskCount(Dictionary<string, object> parameters)
         {
             var count = 0;
-            if (dataProvider != null)
+            var items = GetItems(parameters);
+            foreach (var item in items)
             {
-                var items = GetItems(parameters);
-                foreach (var item in items)
-                {
-                    if (item.DueDate < System.DateTime.Today) count++;
-                }
+                if (item.DueDate < System.DateTime.Today) count++;
             }
             return count;
         }
@@ -112,6 +113,15 @@ namespace DaltaRen.Data.Repositories
                         totalNoOfTasks += taskCount;
                         if ((int)row["Status"] == 1) noOfTasksComplete = noOfTasksComplete + taskCount;
                     }
+                }
+            }
+            else
+            {
+                // In memory: the stored rows grouped by status, as the summary query counts them.
+                foreach (var status in GetItems(parameters).GroupBy(t => t.StatusID))
+                {
+                    totalNoOfTasks += status.Count();
+                    if (status.Key == 1) noOfTasksComplete = noOfTasksComplete + status.Count();
                 }
             }
         }
@@ -147,6 +157,14 @@ namespace DaltaRen.Data.Repositories
                         if (taskCount == totalTaskCount) noOfClientsComplete = noOfClientsComplete + 1;
                     }
                 }
+            }
+            else
+            {
+                // In memory: the stored rows grouped by client; a client is complete when every
+                // task is done (finished or not required).
+                var clients = GetItems(parameters).GroupBy(t => t.ClientID).ToList();
+                totalNoOfClients = clients.Count;
+                noOfClientsComplete = clients.Count(c => c.All(t => t.StatusID != (int)TaskStatus.NotStarted));
             }
         }
 
@@ -201,6 +219,15 @@ namespace DaltaRen.Data.Repositories
                         // 3.9 adds 3.
                         summary.TaskCount = summary.TaskCount + (int) System.Math.Truncate((double)row["Tasks"]);
                     }
+                }
+            }
+            else
+            {
+                // In memory: the stored rows due in the range, counted by due date.
+                foreach (var day in GetItems(parameters).Where(t => summaries.ContainsKey(t.DueDate.Date)).GroupBy(t => t.DueDate.Date))
+                {
+                    summaries[day.Key].ClientCount = day.Select(t => t.ClientID).Distinct().Count();
+                    summaries[day.Key].TaskCount = day.Count();
                 }
             }
             return summaries.Values.ToList();

@@ -100,14 +100,24 @@ namespace DaltaRen.Data.Repositories.Base
         }
 
         /// <summary>
-        /// In memory the parameters are ignored and every item is returned unfiltered.
+        /// In memory each parameter selects by the item's property of its name less the "p_"
+        /// prefix (p_TaxYear by TaxYear), keeping the items whose value reads the same. A parameter
+        /// no property holds selects nothing out, nor does an ID of 0 (the dashboard's "All
+        /// clients" sends operator 0).
         /// </summary>
         protected IEnumerable<T> Get(Dictionary<string, object> parameters)
         {
             if (dataProvider == null)
             {
                 //...read internal store and convert to an IEnumerable<T>
-                return Get();
+                IEnumerable<T> items = Get();
+                foreach (var parameter in parameters)
+                {
+                    var property = typeof(T).GetProperty(parameter.Key.StartsWith("p_") ? parameter.Key.Substring(2) : parameter.Key);
+                    if (property != null && !(parameter.Key.EndsWith("ID") && 0.Equals(parameter.Value)))
+                        items = items.Where(i => Convert.ToString(property.GetValue(i)) == Convert.ToString(parameter.Value)).ToList();
+                }
+                return items;
             }
             else
             {
