@@ -616,7 +616,19 @@ namespace DevExpress.XtraEditors
     public class PictureEdit : BaseEdit
     {
         private readonly PictureBox _pic = new PictureBox { SizeMode = PictureBoxSizeMode.Zoom };
-        public PictureEdit() { Host(_pic); }
+        public PictureEdit()
+        {
+            Host(_pic);
+            _pic.Paint += (s, e) =>
+            {
+                // The caption is drawn over the picture, centred at its foot.
+                PictureEditCaption caption = Properties.Caption;
+                if (string.IsNullOrEmpty(caption.Text)) return;
+                using (var brush = new SolidBrush(caption.Appearance.ForeColor.IsEmpty ? ForeColor : caption.Appearance.ForeColor))
+                using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Far })
+                    e.Graphics.DrawString(caption.Text, caption.Appearance.Font, brush, _pic.ClientRectangle, format);
+            };
+        }
         protected override RepositoryItem CreateProperties() => new RepositoryItemPictureEdit();
         public new RepositoryItemPictureEdit Properties => (RepositoryItemPictureEdit)PropertiesCore;
         protected override void ShowValue(object value)
@@ -627,6 +639,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnPropertiesChanged();
             if (_pic.Image == null && Properties.InitialImage != null) _pic.Image = Properties.InitialImage;
+            _pic.Invalidate();
         }
     }
 

@@ -145,6 +145,7 @@ namespace DevExpress.XtraGrid.Views.Base
             object ds = ResolveSource();
             _props = null;
             _source = ds is IEnumerable e && !(ds is string) ? e.Cast<object>().ToList() : new List<object>();
+            _rows = new List<int>();
             if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && ds != null) PopulateColumns();
             LayoutChanged();
             ApplyOrder();
@@ -161,7 +162,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private void ApplyOrder()
         {
             IEnumerable<int> rows = Enumerable.Range(0, _source.Count);
-            var conditions = ActiveFilterEnabled ? ActiveFilter.Conditions().ToList() : new List<Tuple<string, string, string>>();
+            var conditions = ActiveFilterEnabled ? ActiveFilter.Conditions().ToList() : new List<Tuple<string, string, object>>();
             if (conditions.Count > 0) rows = rows.Where(i => conditions.All(c => Matches(_source[i], c)));
             if (!string.IsNullOrEmpty(_findText))
             {
@@ -199,16 +200,34 @@ namespace DevExpress.XtraGrid.Views.Base
             catch (ArgumentException) { return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCulture); }
         }
 
-        private bool Matches(object row, Tuple<string, string, string> c)
+        private bool Matches(object row, Tuple<string, string, object> c)
         {
+            if (!(c.Item3 is string) || c.Item2.Contains("<") || c.Item2.Contains(">"))
+            {
+                // A date (#MM/dd/yyyy#) or a number, or an order, compares by value.
+                object value = GetValue(row, c.Item1);
+                if (value == null || value == DBNull.Value) return false;
+                int r;
+                try { r = CompareValues(Convert.ChangeType(value, c.Item3.GetType(), CultureInfo.InvariantCulture), c.Item3); }
+                catch (Exception e) when (e is InvalidCastException || e is FormatException) { return false; }
+                switch (c.Item2)
+                {
+                    case "<": return r < 0;
+                    case "<=": return r <= 0;
+                    case ">": return r > 0;
+                    case ">=": return r >= 0;
+                    case "<>": return r != 0;
+                    default: return r == 0;
+                }
+            }
             string text = Convert.ToString(GetValue(row, c.Item1), CultureInfo.CurrentCulture) ?? "";
             switch (c.Item2)
             {
                 case "LIKE":
-                    string pattern = "^" + Regex.Escape(c.Item3).Replace("%", ".*").Replace("_", ".") + "$";
+                    string pattern = "^" + Regex.Escape((string)c.Item3).Replace("%", ".*").Replace("_", ".") + "$";
                     return Regex.IsMatch(text, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                case "<>": return !string.Equals(text, c.Item3, StringComparison.OrdinalIgnoreCase);
-                default: return string.Equals(text, c.Item3, StringComparison.OrdinalIgnoreCase);
+                case "<>": return !string.Equals(text, (string)c.Item3, StringComparison.OrdinalIgnoreCase);
+                default: return string.Equals(text, (string)c.Item3, StringComparison.OrdinalIgnoreCase);
             }
         }
 
@@ -473,6 +492,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 g.MultiSelect = OptionsSelection.MultiSelect;
             }
             finally { _syncing = false; }
+            // The DataGridView drops its rows with its columns: the shown rows are put back.
+            if (g.ColumnCount > 0) ShowRows();
             RaiseLayout();
         }
 
@@ -639,10 +660,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public override string ToString() => string.Join(" And ", _items.Select(i => i.Value.FilterString).Concat(new[] { _extra }).Where(s => !string.IsNullOrEmpty(s)));
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
 
-        internal IEnumerable<Tuple<string, string, string>> Conditions()
+        /// <summary>The conditions as field, operator and value: text ('x'), a date (#MM/dd/yyyy#) or a number.</summary>
+        internal IEnumerable<Tuple<string, string, object>> Conditions()
         {
-            foreach (Match m in Regex.Matches(ToString(), @"\[(?<f>[^\]]+)\]\s*(?<op>LIKE|=|<>)\s*'(?<v>(?:[^']|'')*)'", RegexOptions.IgnoreCase))
-                yield return Tuple.Create(m.Groups["f"].Value, m.Groups["op"].Value.ToUpperInvariant(), m.Groups["v"].Value.Replace("''", "'"));
+            foreach (Match m in Regex.Matches(ToString(), @"\[(?<f>[^\]]+)\]\s*(?<op>LIKE|<=|>=|<>|=|<|>)\s*(?:'(?<v>(?:[^']|'')*)'|#(?<d>[^#]*)#|(?<n>-?\d+(?:\.\d+)?))", RegexOptions.IgnoreCase))
+                yield return Tuple.Create(m.Groups["f"].Value, m.Groups["op"].Value.ToUpperInvariant(),
+                    m.Groups["d"].Success ? DateTime.Parse(m.Groups["d"].Value, CultureInfo.InvariantCulture)
+                    : m.Groups["n"].Success ? decimal.Parse(m.Groups["n"].Value, CultureInfo.InvariantCulture) : (object)m.Groups["v"].Value.Replace("''", "'"));
         }
     }
 

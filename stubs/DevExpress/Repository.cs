@@ -241,6 +241,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
+        public RepositoryItemPictureEdit() { Caption.Changed = OnChanged; }
         public Image InitialImage { get; set; }
         public ContentAlignment PictureAlignment { get; set; }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
@@ -250,9 +251,12 @@ namespace DevExpress.XtraEditors.Repository
         public override BaseEdit CreateEditor() => new PictureEdit();
     }
 
+    /// <summary>Text drawn over the picture; a new text redraws the editor.</summary>
     public class PictureEditCaption
     {
-        public string Text { get; set; }
+        private string _text;
+        internal Action Changed;
+        public string Text { get { return _text; } set { _text = value; Changed?.Invoke(); } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
