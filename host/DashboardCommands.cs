@@ -102,6 +102,18 @@ namespace Host
                     Pump();
                     Print((Control)form.ActiveControl, "  ");
                 }
+                else if ((string)action == "RunBatch")
+                {
+                    // On the Batch Processing screen: Run Batch, with the first batch and its
+                    // clients ticked; the dashboard's completion message is answered once the
+                    // batch processor it starts (DaltaRen.BatchProcessor.exe) has exited.
+                    form.SetActiveControl(BureauControlId.ClientBatchProcessing, true);
+                    Pump();
+                    var run = Find<Button>((Control)form.ActiveControl, b => b.Text == "Run Batch");
+                    run.PerformClick();
+                    for (int i = 0; i < 240 && !run.Enabled; i++)
+                        Pump();
+                }
                 else if (new[] { "Assign", "Unassign", "TempReassign" }.Contains(((string)action).Split(':')[0]))
                     Ownership(form, ((string)action).Split(':'));
                 else
@@ -224,11 +236,11 @@ namespace Host
             Pump();
         }
 
-        private static T Find<T>(Control parent) where T : Control
+        private static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
         {
             foreach (Control control in parent.Controls)
             {
-                var found = control as T ?? Find<T>(control);
+                var found = control is T t && (match == null || match(t)) ? t : Find(control, match);
                 if (found != null)
                     return found;
             }
@@ -287,8 +299,11 @@ namespace Host
                     continue;
                 var source = control.GetType().GetProperty("DataSource")?.GetValue(control);
                 var list = source as IList ?? (source as IListSource)?.GetList();
+                var view = (control as DevExpress.XtraGrid.GridControl)?.MainView as DevExpress.XtraGrid.Views.Base.ColumnView;
                 if (list != null)
-                    Console.WriteLine("{0}{1}: {2} rows", indent, control.Name, list.Count);
+                    Console.WriteLine("{0}{1}: {2} rows{3}", indent, control.Name, list.Count, view != null ? ", " + view.RowCount + " shown" : "");
+                else if (control is ListBox box && box.Items.Count > 0)
+                    Console.WriteLine("{0}{1}: {2}", indent, control.GetType().Name, string.Join(", ", box.Items.Cast<object>().Select(box.GetItemText)));
                 if ((control as AddEditControl)?.Items != null)
                     Console.WriteLine("{0}{1}: {2}", indent, control.Name, string.Join(", ", ((AddEditControl)control).Items.Select(i => i.Name)));
                 Print(control, indent);
