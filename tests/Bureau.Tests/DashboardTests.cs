@@ -153,7 +153,6 @@ namespace Bureau.Tests
         [Fact]
         public void BatchProcessorRunsTheDashboardsBatchOfTwoCompaniesFromItsCommandLine()
         {
-            Add(new RunBatch { ID = 1, Status = RunBatchStatus.Completed }, new RunBatch { ID = 2, Status = RunBatchStatus.Completed });
             Add(new Task { ID = 911, Name = "Import", Arg01 = "[YEAR]", Arg02 = "[FREQ]", Arg03 = "[PERIOD]" });
             Add(new Batch { ID = 911, Name = "Month end", CompanyGroupID = 911 });
             Add(new BatchTask { ID = 911, BatchID = 911, TaskID = 911, Sequence = 1 });
