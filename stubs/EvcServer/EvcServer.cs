@@ -213,6 +213,11 @@ namespace EvcServer
                 return;
             }
             employer["wrOptIn"] = optIn;
+            // Opting out deletes the employer's employees, with their pay periods and year-to-dates.
+            if (!optIn)
+                foreach (var list in new[] { Employees, PayPeriods, YearToDates })
+                    foreach (var item in list.Cast<JObject>().Where(i => Text(i["employerID"]) == Text(employer["employerId"])).ToList())
+                        list.Remove(item);
             Save();
             Reply(context, 200, employer);
         }
