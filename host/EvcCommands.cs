@@ -53,7 +53,9 @@ namespace Host
 
         /// <summary>
         /// evc-optin &lt;input.json&gt;: the management grid with the input's employers; the
-        /// employer named by "switch" is opted in or out from its row's button.
+        /// employer named by "switch" is opted in or out from its row's button. The payroll
+        /// application's own values for each employer, which are not in its JSON, are
+        /// "employeeCount" and "wrOptInChangedDate".
         /// </summary>
         public static int OptIn(string[] args)
         {
@@ -62,7 +64,13 @@ namespace Host
             controller.Initialize(Mode(input), true, false);
             controller.OnEmployerUpdate += employer =>
                 Console.WriteLine($"OnEmployerUpdate: {employer.EmployerId} {employer.OptInOptOutStatusText} ({employer.WROptInChangedDate:u})");
-            var employers = input["employers"].Select(e => controller.AddEmployer(Fill(new EVCEmployer(), (JObject)e))).ToList();
+            var employers = input["employers"].Select(e =>
+            {
+                var employer = Fill(new EVCEmployer(), (JObject)e);
+                employer.EmployeeCount = (int?)e["employeeCount"] ?? 0;
+                employer.WROptInChangedDate = (DateTime?)e["wrOptInChangedDate"] ?? default(DateTime);
+                return controller.AddEmployer(employer);
+            }).ToList();
             using (StartServer(controller, args.Contains("--server-down")))
             using (new FormDriver { Switch = employers.FirstOrDefault(e => e.EmployerId == (string)input["switch"]) })
             {
@@ -105,6 +113,31 @@ namespace Host
                 PrintErrors(controller);
             }
             return 0;
+        }
+
+        /// <summary>
+        /// evc-encrypt &lt;value&gt; [--decrypt]: EncryptString of a settings value, then DecryptString
+        /// of the result; with --decrypt the value is taken as an encrypted one and decrypted.
+        /// </summary>
+        public static int Encrypt(string[] args)
+        {
+            var publisher = new EVCPublisherController();
+            var value = Program.Arg(args, 0);
+            try
+            {
+                if (!args.Contains("--decrypt"))
+                {
+                    value = publisher.EncryptString(value);
+                    Console.WriteLine("Encrypted: " + value);
+                }
+                Console.WriteLine("Decrypted: " + publisher.DecryptString(value));
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine($"DecryptString failed: {ex.GetType().Name}: {ex.Message}");
+                return 2;
+            }
         }
 
         private static SubmissionMode Mode(JObject input) =>
@@ -186,6 +219,8 @@ namespace Host
                 {
                     if (form is EVCProgressForm || !form.Visible || !handled.Add(form)) continue;
                     Console.WriteLine($"[{form.Text}]");
+                    var boxText = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
+                    if (boxText != null) Console.WriteLine("  " + boxText.ToString().Replace(Environment.NewLine, " "));
                     Print(form, "  ");
                     var answer = Controls(form).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "OK" }.Contains(b.Text.Replace("&", "")));
                     if (answer != null && form.GetType().Namespace?.StartsWith("System.Windows.Forms") == true)

@@ -11,8 +11,8 @@ using Newtonsoft.Json.Linq;
 namespace Host
 {
     /// <summary>
-    /// myePayWindow (023): publish an employer's data and documents, and the errors list. The
-    /// portal URLs come from Brarozo.Payroll.Components.MyePayWindowPublisher.dll.config
+    /// myePayWindow (023): sign-in, publish an employer's data and documents, and the errors
+    /// list. The portal URLs come from Brarozo.Payroll.Components.MyePayWindowPublisher.dll.config
     /// (stubs/MyePayWindowServer on 127.0.0.1:5023).
     /// </summary>
     internal static class MepwCommands
@@ -80,6 +80,28 @@ namespace Host
             foreach (var item in ui.Items.Where(i => !(i is Employer)))
                 Console.WriteLine("{0} {1}: sent={2} blocked={3}{4}", item.TypeAKA, (item as IMEPWReport)?.UserUID ?? (item as Employee)?.UserUID ?? (item as AnalysisGroup)?.Name,
                     item.IsSent, item.IsBlocked, item.HasError ? " errors: " + string.Join("; ", item.Errors) : "");
+            return result == DialogResult.Yes ? 0 : 2;
+        }
+
+        /// <summary>mepw-login input.json: {username, password}; the sign-in form's Log in is clicked.</summary>
+        public static int Login(string[] args)
+        {
+            var input = JObject.Parse(File.ReadAllText(Program.Arg(args, 0)));
+            var ui = new MEPWLoginUI { Username = (string)input["username"], Password = (string)input["password"] };
+            DialogResult result;
+            using (new FormDriver(form =>
+            {
+                if (!(form is MEPWLoginForm)) return FormDriver.AnswerMessageBox(form);
+                FormDriver.Find<Button>(form, "loginButton").PerformClick();
+                if (form.DialogResult == DialogResult.None)
+                {
+                    Console.WriteLine("Login form: " + FormDriver.Find<Label>(form, "messageLabel").Text);
+                    FormDriver.Find<Button>(form, "cancelButton").PerformClick();
+                }
+                return true;
+            }))
+                result = ui.ShowLoginDialog(new MepwCaller());
+            Console.WriteLine("ShowLoginDialog: " + result);
             return result == DialogResult.Yes ? 0 : 2;
         }
 

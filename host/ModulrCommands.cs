@@ -13,7 +13,7 @@ namespace Host
 {
     /// <summary>
     /// Modulr faster payments (019): log-in check, publish payments (with the errors list for
-    /// rejected ones) and config value encryption. The Modulr URLs come from
+    /// rejected ones), the payments audit and config value encryption. The Modulr URLs come from
     /// Brarozo.Payroll.Components.ModulrPublisher.dll.config (stubs/ModulrServer on 127.0.0.1:5019).
     /// </summary>
     internal static class ModulrCommands
@@ -44,12 +44,40 @@ namespace Host
         /// modulr-publish input.json: {username, password, accounts:[{accountName, sourceAccount}],
         /// chooseAccount, payments:[...], fixRow}. Accounts and payments are added in OnPopulate.
         /// </summary>
-        public static int Publish(string[] args)
+        public static int Publish(string[] args) => Send(JObject.Parse(File.ReadAllText(Program.Arg(args, 0))), false);
+
+        /// <summary>
+        /// modulr-audit input.json: the publish input with {year, month, week}. The period's
+        /// payments are shown in the audit form, then sent through ShowAuditDialog.
+        /// </summary>
+        public static int Audit(string[] args)
         {
             var input = JObject.Parse(File.ReadAllText(Program.Arg(args, 0)));
+            var audit = new ModulrAuditUI { Year = (int?)input["year"] ?? 0, Month = (int?)input["month"] ?? 0, Week = (int?)input["week"] ?? 0 };
+            foreach (var p in input["payments"]) ModulrCaller.Fill(audit.AddPayment(), p);
+            DialogResult result;
+            using (new FormDriver(form =>
+            {
+                var grid = form.Controls.Find("paymentsDataGridView", true).OfType<DataGridView>().FirstOrDefault();
+                if (grid == null) return false;
+                Console.WriteLine("Audit form \"{0}\": {1} row(s)", form.Text, grid.Rows.Count);
+                Console.WriteLine("  " + string.Join(" | ", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText)));
+                foreach (DataGridViewRow row in grid.Rows)
+                    Console.WriteLine("  " + string.Join(" | ", row.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => c.FormattedValue)));
+                form.Close();
+                return true;
+            }))
+                result = audit.ShowAuditForm(new ModulrCaller());
+            Console.WriteLine("ShowAuditForm: " + result);
+            return Send(input, true);
+        }
+
+        /// <summary>The publish (or audit) dialog for the input's accounts and payments.</summary>
+        private static int Send(JObject input, bool audit)
+        {
             var ui = new ModulrPublishUI { Username = (string)input["username"], Password = (string)input["password"] };
             var caller = new ModulrCaller { Input = input };
-            DialogResult result;
+            var result = DialogResult.None;
             using (new FormDriver(form =>
             {
                 if (form is ModulrPaymentDetailsForm)
@@ -60,11 +88,20 @@ namespace Host
                     FormDriver.Find<Button>(form, "okButton").PerformClick();
                     return true;
                 }
+                if (form is ModulrLoginForm)
+                {
+                    Console.WriteLine("Login form: " + FormDriver.Find<Label>(form, "messageLabel").Text);
+                    FormDriver.Find<Button>(form, "cancelButton").PerformClick();
+                    return true;
+                }
                 return FormDriver.AnswerMessageBox(form);
             }))
-                result = ui.ShowPublishDialog(caller, false);
+            {
+                if (audit) ui.ShowAuditDialog(caller, false);
+                else result = ui.ShowPublishDialog(caller, false);
+            }
 
-            Console.WriteLine("ShowPublishDialog: " + result);
+            Console.WriteLine(audit ? "ShowAuditDialog returned" : "ShowPublishDialog: " + result);
             foreach (var error in ui.Errors) Console.WriteLine("Error " + error);
             var payments = caller.Payments;
             foreach (var p in payments)
@@ -72,7 +109,7 @@ namespace Host
                     p.HasError ? " errors: " + string.Join("; ", p.Errors) : "");
 
             if (payments.Any(p => p.HasError)) ShowErrors(payments, caller, (int?)input["fixRow"] ?? 0);
-            return result == DialogResult.Yes ? 0 : 2;
+            return result == DialogResult.Yes || audit && payments.Any() && payments.All(p => p.IsSent) ? 0 : 2;
         }
 
         /// <summary>The errors list as the host fills it from the rejected payments.</summary>
@@ -134,24 +171,27 @@ namespace Host
             }
 
             foreach (var p in Input["payments"])
-            {
-                var payment = publishUI.AddPayment();
-                payment.EmployeeID = (int)p["employeeId"];
-                payment.EmployeeCode = (string)p["employeeCode"];
-                payment.Forename = (string)p["forename"];
-                payment.Surname = (string)p["surname"];
-                payment.Destination.Name = (string)p["name"];
-                payment.Destination.SortCode = (string)p["sortCode"];
-                payment.Destination.AccountNumber = (string)p["accountNumber"];
-                payment.Amount = (decimal)p["amount"];
-                payment.Reference = (string)p["reference"];
-                payment.SetPaymentDate((DateTime)p["paymentDate"]);
-                payment.MonthNo = (int?)p["month"] ?? 0;
-                payment.WeekNo = (int?)p["week"] ?? 0;
-                payment.Year = (int?)p["year"] ?? 0;
-                Payments.Add(payment);
-            }
+                Payments.Add(Fill(publishUI.AddPayment(), p));
             Console.WriteLine("OnPopulate: {0} account(s), {1} payment(s)", Input["accounts"].Count(), Payments.Count);
+        }
+
+        /// <summary>Fills a payment from the input's payment p.</summary>
+        public static Payment Fill(Payment payment, JToken p)
+        {
+            payment.EmployeeID = (int)p["employeeId"];
+            payment.EmployeeCode = (string)p["employeeCode"];
+            payment.Forename = (string)p["forename"];
+            payment.Surname = (string)p["surname"];
+            payment.Destination.Name = (string)p["name"];
+            payment.Destination.SortCode = (string)p["sortCode"];
+            payment.Destination.AccountNumber = (string)p["accountNumber"];
+            payment.Amount = (decimal)p["amount"];
+            payment.Reference = (string)p["reference"];
+            payment.SetPaymentDate((DateTime)p["paymentDate"]);
+            payment.MonthNo = (int?)p["month"] ?? 0;
+            payment.WeekNo = (int?)p["week"] ?? 0;
+            payment.Year = (int?)p["year"] ?? 0;
+            return payment;
         }
 
         public void OnUpdate(ModulrPublishUI publishUI) => Console.WriteLine("OnUpdate: sent {0} of {1}", Payments.Count(p => p.IsSent), Payments.Count);

@@ -29,8 +29,10 @@ namespace Host
             { "pension-errors", new Command { Usage = "pension-errors <errors.xml>", Run = PensionCommands.Errors } },
             { "modulr-login", new Command { Usage = "modulr-login <login.json>", Run = ModulrCommands.Login } },
             { "modulr-publish", new Command { Usage = "modulr-publish <publish.json>", Run = ModulrCommands.Publish } },
+            { "modulr-audit", new Command { Usage = "modulr-audit <audit.json>", Run = ModulrCommands.Audit } },
             { "modulr-encrypt", new Command { Usage = "modulr-encrypt <value>", Run = ModulrCommands.Encrypt } },
             { "mepw-publish", new Command { Usage = "mepw-publish <publish.json>", Run = MepwCommands.Publish } },
+            { "mepw-login", new Command { Usage = "mepw-login <login.json>", Run = MepwCommands.Login } },
             { "mepw-errors", new Command { Usage = "mepw-errors <errors.json>", Run = MepwCommands.Errors } },
             { "rpe-send", new Command { Usage = "rpe-send <send.json> [taxYear period]", Run = RpeCommands.Send } },
             { "rpe-get", new Command { Usage = "rpe-get <get.json>", Run = RpeCommands.Get } },
@@ -55,6 +57,7 @@ namespace Host
             { "evc-optin", new Command { Usage = "evc-optin <input.json>", Run = EvcCommands.OptIn } },
             { "evc-delete", new Command { Usage = "evc-delete <input.json>", Run = EvcCommands.Delete } },
             { "evc-sar", new Command { Usage = "evc-sar <input.json>", Run = EvcCommands.Sar } },
+            { "evc-encrypt", new Command { Usage = "evc-encrypt <value> [--decrypt]", Run = EvcCommands.Encrypt } },
         };
 
         [STAThread]
