@@ -110,6 +110,17 @@ namespace Publishers.Tests
         }
 
         [Fact]
+        public void SettingsValueEncryptsAndDecryptsBack_PlainValueDoesNotDecrypt()
+        {
+            var publisher = new EVCPublisherController();
+            var encrypted = publisher.EncryptString("Data Source=payroll");
+
+            Assert.NotEqual("Data Source=payroll", encrypted);
+            Assert.Equal("Data Source=payroll", publisher.DecryptString(encrypted));
+            Assert.ThrowsAny<Exception>(() => publisher.DecryptString("Data Source=payroll"));
+        }
+
+        [Fact]
         public void Sar_KnownEmployeeShowsTheSarForm_UnknownIsNotFound()
         {
             using (var evc = new EvcFixture())

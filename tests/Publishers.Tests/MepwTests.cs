@@ -47,9 +47,12 @@ namespace Publishers.Tests
 
         public void Dispose() => server.Stop();
 
-        private MEPWPublishUI Connect(string password = "pw")
+        private MEPWPublishUI Connect(string password = "pw") => Connect(new MEPWPublishUI(), password);
+
+        private T Connect<T>(T ui, string password) where T : MEPWLoginUI
         {
-            var ui = new MEPWPublishUI { Username = "bureau", Password = password };
+            ui.Username = "bureau";
+            ui.Password = password;
             ui.LoadConfiguration(new MepwSettings
             {
                 myePayWindowUri = server.Url, AuthenticationServiceUri = server.Url,
@@ -148,6 +151,27 @@ namespace Publishers.Tests
 
             Assert.Equal(new[] { "OnFixError Cara Dunn" }, host.Calls);
             Assert.Empty(Application.OpenForms.OfType<MEPWErrorsForm>());
+        }
+
+        [Fact]
+        public void LoginCallsOnLogin_EmptyPasswordIsAskedFor()
+        {
+            var messages = new List<string>();
+            Action<Form> logIn = form =>
+            {
+                UserDriver.Find<Button>(form, "loginButton").PerformClick();
+                if (form.DialogResult != DialogResult.None) return;
+                messages.Add(UserDriver.Find<Label>(form, "messageLabel").Text);
+                UserDriver.Find<Button>(form, "cancelButton").PerformClick();
+            };
+            using (new UserDriver(logIn))
+            {
+                Assert.Equal(DialogResult.Yes, Connect(new MEPWLoginUI(), "pw").ShowLoginDialog(host));
+                Assert.Equal(DialogResult.Cancel, Connect(new MEPWLoginUI(), "").ShowLoginDialog(host));
+            }
+
+            Assert.Equal(new[] { "OnLogin" }, host.Calls);
+            Assert.Equal(new[] { "Password required" }, messages);
         }
 
         [Fact]

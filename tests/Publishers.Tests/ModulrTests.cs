@@ -191,6 +191,50 @@ namespace Publishers.Tests
         }
 
         [Fact]
+        public void AuditFormListsThePeriodsPayments()
+        {
+            var audit = new ModulrAuditUI { Year = 2027, Month = 1 };
+            foreach (var code in new[] { "E010", "E011" })
+            {
+                var payment = audit.AddPayment();
+                payment.EmployeeCode = code;
+                payment.Destination.SortCode = "608371";
+            }
+            var rows = new List<string>();
+            using (new UserDriver(form =>
+            {
+                foreach (DataGridViewRow row in UserDriver.Find<DataGridView>(form, "paymentsDataGridView").Rows)
+                    rows.Add((string)row.Cells[0].FormattedValue);
+                form.Close();
+            }))
+                audit.ShowAuditForm(host);
+
+            Assert.Equal(new[] { "E010", "E011" }, rows);
+        }
+
+        [Fact]
+        public void AuditDialogWithoutPasswordAsksForItAndSendsNothing()
+        {
+            var ui = Connect(new ModulrPublishUI(), "");
+            host.Populate = u => Populate(u);
+            string message = null;
+            using (new UserDriver(form =>
+            {
+                if (form is ModulrLoginForm)
+                {
+                    message = UserDriver.Find<Label>(form, "messageLabel").Text;
+                    UserDriver.Find<Button>(form, "cancelButton").PerformClick();
+                }
+                else ChooseWages(form);
+            }))
+                ui.ShowAuditDialog(host);
+
+            Assert.Equal("Password required", message);
+            Assert.Empty(server.Batches);
+            Assert.Equal(new[] { "OnPopulate" }, host.Calls);
+        }
+
+        [Fact]
         public void ConfigValueEncryptsAndDecryptsBack()
         {
             var ui = new ModulrLoginUI();
