@@ -609,8 +609,9 @@ namespace RemotePayrollEntryComponents.UI
                             }
                             else if (timesheetField.Type == ElementType.Salary)         // salary
                             {
-                                // Salary fields pass their value as the salary and rate fields
-                                // pass it as the rate. The other argument is left null.
+                                // Salary (annual salary) fields pass their value as the annual
+                                // salary and rate (period salary) fields pass it as the period
+                                // salary. The other argument is left null.
                                 SaveEmployeeSalaries(employeeTimesheetData, timesheetField, periodId, payrollPeriodId, employeeId, valueP, null);
                             }
                             else if (timesheetField.Type == ElementType.Rate)           // rate

@@ -284,21 +284,11 @@ namespace RemoteEntryWebModels
         [Category("Other")]
         Hidden,
         [Category("Other")]
-        Salary,
-        [Category("Other")]
         Accumulator,
         [Category("Other")]
         Balance,
         [Category("Other")]
-        Calculated,
-        [Category("Other")]
         CalculatedCurrency,
-        [Category("Other")]
-        Date,
-        [Category("Other")]
-        DateRange,
-        [Category("Other")]
-        HolidayDates,
         [Category("Other")]
         NULL_CommunityServiceHourToDate,
         [Category("Other")]
@@ -308,19 +298,11 @@ namespace RemoteEntryWebModels
         [Category("Other")]
         OpeningPaymentPeriod,
         [Category("Other")]
-        Paid,
-        [Category("Other")]
         PermanentVariation,
         [Category("Other")]
         PermanentVariationAccum,
         [Category("Other")]
-        Quantity,
-        [Category("Other")]
-        Rate,
-        [Category("Other")]
         RecurringOccurrenceVariation,
-        [Category("Other")]
-        SSPDates,
         [Category("Other")]
         Shape,
         [Category("Other")]
@@ -328,17 +310,35 @@ namespace RemoteEntryWebModels
         [Category("Other")]
         SubstituteRate,
         [Category("Other")]
-        System,
-        [Category("Other")]
-        Unpaid,
-        [Category("Other")]
-        User,
-        [Category("Other")]
         Variation,
         [Category("Other")]
         YearToDate,
+        [Category("Payment Deductions")]
+        User = Adjustment,
+        [Category("Payment Deductions")]
+        System = Adjustment,
+        [Category("Payment Deductions")]
+        Calculated = Adjustment,
+        [Category("Hours")]
+        Quantity = Hours,
         [Category("Other")]
-        Holday = Holiday,
+        Salary = AnnualSalary,
+        [Category("Other")]
+        Rate = PeriodSalary,
+        [Category("Other")]
+        Date = Holiday,
+        [Category("Other")]
+        DateRange = Holiday,
+        [Category("Other")]
+        HolidayDates = Holiday,
+        [Category("Other")]
+        Holday = HolidayNumberofDaysOrHours,
+        [Category("Other")]
+        Paid = HolidayYear,
+        [Category("Other")]
+        Unpaid = HolidayPeriod,
+        [Category("Other")]
+        SSPDates = Sickness,
         [Category("Hours")]
         Hour = Hours,
         [Category("Hours")]
