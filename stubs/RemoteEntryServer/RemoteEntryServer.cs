@@ -27,6 +27,10 @@ namespace RemoteEntryServer
             { "sapp", "ESAPPID" }, { "spp", "ESPPID" }, { "wp", "WDID" }, { "shpp", "ESSHPID" }, { "reminders", "RID" }, { "deleted", "EID" }
         };
         private static readonly string[] Singular = { "smp", "sap", "sapp", "spp", "wp" };
+        /// <summary>What the period update (UpdatePayrollPeriodDateChangedAsync) sets; the rest of the period stays.</summary>
+        private static readonly string[] PeriodUpdate = { "DateChanged", "Status", "PayFrequency" };
+        /// <summary>The payroll's own values a period carries, as the payroll sends them.</summary>
+        private static readonly string[] PeriodOfPayroll = { "Name", "ProductCode", "LicenceKey", "CompanyRefNo" };
 
         private readonly object _lock = new object();
         private readonly Dictionary<string, List<JObject>> _collections = new Dictionary<string, List<JObject>>(StringComparer.OrdinalIgnoreCase);
@@ -139,6 +143,8 @@ namespace RemoteEntryServer
             if (Is(first, "email") || Match(s, "users", "resetpassword"))
             {
                 var mail = Parse(body);
+                if (Match(s, "users", "resetpassword") && !Users.Any(u => Is((string)u["EmailAddress"], (string)mail["EmailAddress"])))
+                    throw new HttpError(404, "No user with the email address " + mail["EmailAddress"] + ".");
                 mail["Endpoint"] = string.Join("/", s);
                 Mails.Add(mail);
                 Log?.Invoke("mail " + mail["Endpoint"] + ": " + mail.ToString(Formatting.None));
@@ -149,6 +155,7 @@ namespace RemoteEntryServer
             if (Match(s, "users", "payrolls") && method == "POST")
             {
                 var access = Parse(body);
+                Payroll(oid, (string)access["PID"]);
                 Access.RemoveAll(a => Same(a, access, "SID") && Same(a, access, "PID"));
                 Access.Add(access);
                 return access;
@@ -220,6 +227,8 @@ namespace RemoteEntryServer
                 var period = Parse(body);
                 var owner = Payroll(oid, (string)period["PID"]);
                 period["PPID"] = _nextId++;
+                foreach (var name in PeriodOfPayroll)
+                    period[name] = owner[name] ?? period[name];
                 // The service names the period's schema after its payroll: the custom schema, else the product code.
                 period["SchemaName"] = ((string)owner["CustomSchemaName"] ?? (string)owner["ProductCode"] ?? "").Trim().ToLower();
                 Collection("payrolls/" + period["PID"] + "/periods").Add(period);
@@ -251,10 +260,10 @@ namespace RemoteEntryServer
                 return Collection(prefix + "periods");
             if (Match(rest, "periods", null) && method == "PUT")
             {
-                var period = Parse(body);
-                FindPeriod(pid, long.Parse(rest[1]));
-                Collection(prefix + "periods").RemoveAll(p => (long)p["PPID"] == long.Parse(rest[1]));
-                Collection(prefix + "periods").Add(period);
+                var update = Parse(body);
+                var period = FindPeriod(pid, long.Parse(rest[1]));
+                foreach (var name in PeriodUpdate)
+                    period[name] = update[name];
                 return period;
             }
             if (Match(rest, "periods", null, "permanently") && method == "DELETE")
@@ -338,6 +347,9 @@ namespace RemoteEntryServer
                     return true;
                 default:
                     var item = Parse(body);
+                    // An employee's period data is sent to the period (POST .../Data), not kept in his record.
+                    if (last == "employees")
+                        item.Remove("PeriodData");
                     var value = item[key];
                     if (value == null || value.Type == JTokenType.Null || (string)value == "" || (string)value == "0")
                         item[key] = key == "RID" ? (JToken)(_nextId++).ToString() : _nextId++;
