@@ -2,19 +2,23 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using RemoteEntryPayrollModule;
 using RemotePayrollEntryComponents.Dao;
 
 namespace RemotePayrollEntryComponents.UI
 {
     /// <summary>
-    /// Import pass phrase entry for one file. AuthCompletedEvent carries the pass phrase, or
-    /// success false on Cancel; the file is opened with it by the caller.
+    /// Import pass phrase entry for one file. The pass phrase must open the file (through the DAO
+    /// given, else a controller of its own); AuthCompletedEvent then carries it, or success false
+    /// on Cancel.
     /// </summary>
     public class IAV : UserControl, IImportAuthView
     {
         public delegate void AuthComplete(string password, bool authSuccess);
         public event AuthComplete AuthCompletedEvent;
 
+        private readonly IPayrollDao _dao;
+        private string _fileName;
         private Label lblTitle;
         private TextBox txtPassword;
         private Button btnOK;
@@ -26,6 +30,8 @@ namespace RemotePayrollEntryComponents.UI
 
         public IAV(string fileName, IPayrollDao dao)
         {
+            _fileName = fileName;
+            _dao = dao;
             InitializeComponent();
         }
 
@@ -33,6 +39,7 @@ namespace RemotePayrollEntryComponents.UI
 
         public void InitView(string fileName)
         {
+            _fileName = fileName;
             lblTitle.Text = "Enter the pass phrase for " + Path.GetFileName(fileName ?? "");
             txtPassword.Text = "";
         }
@@ -53,6 +60,12 @@ namespace RemotePayrollEntryComponents.UI
             if (String.IsNullOrWhiteSpace(Password))
             {
                 ShowErrorMessage("Please enter the pass phrase.", "Import", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            var payroll = _dao != null ? _dao.LoadPayrollFromFile(_fileName, Password) : new RemoteEntryPayrollController().LoadPayrollFromFile(_fileName, Password);
+            if (payroll == null)
+            {
+                ShowErrorMessage("The file is not in the correct format for importing into Remote Payroll Entry", "Import Timesheet", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             AuthCompletedEvent?.Invoke(Password, true);
