@@ -78,8 +78,7 @@ namespace Host
             if (payroll?.Periods == null || payroll.Periods[0].Employees == null)
                 return Fail("no timesheet got back");
             foreach (var e in payroll.Periods[0].Employees)
-                Console.WriteLine("{0} {1}: {2}", e.Code, e.Surname, string.Join(", ",
-                    (e.PeriodData?.Adjustments ?? new List<EmployeeAdjustment>()).Select(a => (a.Field?.ColumnAlias ?? a.PFID.ToString()) + " = " + a.Value)));
+                Console.WriteLine("{0} {1}: {2}", e.Code, e.Surname, string.Join(", ", Entries(e.PeriodData ?? new TimesheetPeriodData())));
             Console.WriteLine("period status on the server: {0}", c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid).Result.First(p => p.PPID == payroll.Periods[0].PPID).Status);
             return 0;
         }
@@ -191,6 +190,20 @@ namespace Host
             if (string.IsNullOrEmpty(pid))
                 pid = c.PayrollAPI.GetPayrollsAsync().Result?.FirstOrDefault(p => p.Name == (string)input["Name"])?.PID ?? "";
             return pid;
+        }
+
+        /// <summary>Every entry of an employee's period data, under its kind and field.</summary>
+        private static IEnumerable<string> Entries(TimesheetPeriodData d)
+        {
+            Func<TimesheetField, object, string> field = (f, pfid) => f?.ColumnAlias ?? pfid?.ToString();
+            Func<DateTime?, string> date = v => v?.ToString("yyyy-MM-dd");
+            return (d.Adjustments ?? new List<EmployeeAdjustment>()).Select(a => "adjustment " + field(a.Field, a.PFID) + " = " + a.Value)
+                .Concat((d.Hours ?? new List<EmployeeHour>()).Select(h => "hours " + field(h.Field, h.PFID) + " = " + h.Hours + (h.PayRate == null ? "" : " at " + h.PayRate)))
+                .Concat((d.Salaries ?? new List<EmployeeSalary>()).Select(s => "salary " + field(s.Field, s.PFID) + " = " + (s.AnnualSalary != null ? s.AnnualSalary + " a year" : s.PeriodSalary + " a period")))
+                .Concat((d.Holidays ?? new List<EmployeeHoliday>()).Select(h => "holiday " + field(h.Field, h.PFID) + " " + date(h.StartDate) + " to " + date(h.EndDate)
+                    + (h.HolidayNumberOfDaysOrHours == null ? "" : ", " + h.HolidayNumberOfDaysOrHours + " days or hours") + (h.TaxYear == null ? "" : ", paid in " + h.TaxYear + "/" + h.TaxPeriod)))
+                .Concat((d.Sickness ?? new List<EmployeeSickness>()).Select(s => "sickness " + field(s.Field, s.PFID) + " " + date(s.StartDate) + " to " + date(s.EndDate)))
+                .Concat((d.StatPayments ?? new List<EmployeeStatPayment>()).Select(p => "statutory payment " + field(p.Field, p.PFID) + " (" + p.Type + ") = " + p.Value));
         }
 
         private static IEnumerable<T> Items<T>(JObject input, string name)

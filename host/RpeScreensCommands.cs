@@ -51,19 +51,19 @@ namespace Host
             var input = Open(Program.Arg(args, 0));
             var amendFile = Path.Combine(Path.GetTempPath(), (string)input["AmendFile"]);
             Environment.CurrentDirectory = (string)input["ConfigDir"];
-            // Loaded before the message loop runs: the file load waits on its own tasks, which
-            // would otherwise queue behind that wait on the loop.
             var wrapper = Window(new ViewPayrollWrapper(), input);
             wrapper.CloseButtonClickedEvent += () => Console.WriteLine("event: CloseButtonClicked");
             wrapper.FormClosedEvent += () => Console.WriteLine("event: FormClosed");
-            wrapper.Initialise((string)input["OpenFile"], amendFile, (bool)input["EditingEnabled"], (string)input["Key"]);
-            foreach (var note in input["Notes"] ?? new JArray())
-                wrapper.AddTabPageNoteForAmendEmployees((string)note["Page"], (string)note["Note"]);
             Run(() => wrapper.ShowViewPayroll(false), input["Steps"], () => false, () =>
             {
                 Console.WriteLine("harness {0}", wrapper.ID);
                 wrapper.Dispose();
                 Console.WriteLine("amend file {0}: {1}", amendFile, File.Exists(amendFile) ? "written" : "not written");
+            }, () =>
+            {
+                wrapper.Initialise((string)input["OpenFile"], amendFile, (bool)input["EditingEnabled"], (string)input["Key"]);
+                foreach (var note in input["Notes"] ?? new JArray())
+                    wrapper.AddTabPageNoteForAmendEmployees((string)note["Page"], (string)note["Note"]);
             });
             return 0;
         }
@@ -194,20 +194,24 @@ namespace Host
         /// Starts the job on the message loop, then posts the steps to it one by one from another
         /// thread, so a step also runs while a dialog opened by the job or an earlier step waits;
         /// finish (the host's reading of the results and Dispose) runs on the loop at the end, and
-        /// the process ends there.
+        /// the process ends there. load runs first, before the loop: the file load waits on its own
+        /// tasks, which would otherwise queue behind that wait on the loop; a message box it shows
+        /// is printed and answered by the steps all the same.
         /// </summary>
-        private static void Run(Action start, JToken steps, Func<bool> ended, Action finish = null)
+        private static void Run(Action start, JToken steps, Func<bool> ended, Action finish = null, Action load = null)
         {
             var queue = new Queue<JToken>(steps ?? new JArray());
             var shown = new HashSet<Form>();
             var pump = new Form();
             var handle = pump.Handle;
             System.Threading.Timer timer = null;
+            // Between the load and the start no step runs.
+            var starting = false;
             Action tick = () =>
             {
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox") && shown.Add(f)).ToList())
                     Console.WriteLine("message: {0}: {1}", box.Text, box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
-                if (DateTime.Now < _resumeAt)
+                if (DateTime.Now < _resumeAt || starting)
                     return;
                 if (queue.Count == 0 || ended())
                 {
@@ -229,8 +233,12 @@ namespace Host
                     Console.WriteLine("Error: step failed: " + ex.Message);
                 }
             };
+            timer = new System.Threading.Timer(_ => pump.BeginInvoke(tick), null, 1000, 700);
+            load?.Invoke();
+            starting = true;
             pump.BeginInvoke((Action)(() =>
             {
+                starting = false;
                 try
                 {
                     start();
@@ -240,7 +248,6 @@ namespace Host
                     Console.WriteLine("Error: " + ex);
                 }
             }));
-            timer = new System.Threading.Timer(_ => pump.BeginInvoke(tick), null, 1000, 700);
             Application.Run();
         }
 
