@@ -114,6 +114,8 @@ namespace RemoteEntry.Tests
             Assert.Contains("Remote", user.Roles);
             Assert.Equal("WM", user.PayrollAccess.PayFrequencies);
             Assert.True(c.ResetUserPassword(null, "remote@users.test").Result);
+            Assert.False(c.ResetUserPassword(null, "nobody@users.test").Result);
+            Assert.False(c.PayrollAPI.AddUserPayrollAccessAsync("no-such-payroll", "remote@users.test", "W").Result);
             Assert.True(c.UnProvisionUser(null, pid, "remote@users.test", "").Result);
 
             Assert.Empty(c.PayrollAPI.GetPayrollUsersAsync(pid).Result);

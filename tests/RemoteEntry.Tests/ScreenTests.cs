@@ -190,8 +190,9 @@ namespace RemoteEntry.Tests
             import.ShowImportAuth(file);
             Find<TextBox>(import, "txtPassword").Text = "Wrong2026!";
             Assert.Equal(new[] { "The file is not in the correct format for importing into Remote Payroll Entry" }, Messages(() => Find<Button>(import, "btnOK").PerformClick()));
+            // Refused by the pass phrase dialog itself, which stays open for another try.
+            Assert.Single(import.Controls.OfType<IAV>());
             Assert.Null(target.AccountSettings.Payrolls);
-            import.ShowImportAuth(file);
             Find<TextBox>(import, "txtPassword").Text = "Export2026!";
             Assert.Empty(Messages(() => Find<Button>(import, "btnOK").PerformClick()));
             Assert.Equal(new[] { "acme 2026/1 Closed 2" }, target.AccountSettings.Payrolls.SelectMany(p => p.Periods).Select(p => p.PID + " " + p.TaxYear + "/" + p.PeriodNo + " " + p.Status + " " + p.Employees.Count));
@@ -238,7 +239,7 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
-        public void Dashboard_DownloadSaveAndSubmit_SendsThePeriodToPayroll()
+        public void Dashboard_EntriesTypedSavedAndSubmitted_ComeBackToPayrollEachUnderItsKind()
         {
             // A user of its own, in a folder of its own, so the dashboard holds this payroll only.
             var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, "dashboard")).FullName;
@@ -252,15 +253,31 @@ namespace RemoteEntry.Tests
                 var c = _f.Controller();
                 c.SendTimesheetAddEmployee(new Employee { ProductEID = 201, Code = "D1", Surname = "Dale", PaymentFrequency = PayFrequency.Weekly });
                 c.SendTimesheet(null, "", "W", 1, 2026, "RALVERO", "LK-2", 8, "Dash Ltd", "123/D", new DateTime(2026, 4, 10), false,
-                    new TimesheetConfiguration { PayFrequency = PayFrequency.Weekly, TimesheetFields = new List<TimesheetField> { new TimesheetField { ColumnAlias = "Bonus", Type = ElementType.Adjustment, ProductID = 2 } } }, DateTime.MinValue, DateTime.MinValue, false);
+                    new TimesheetConfiguration { PayFrequency = PayFrequency.Weekly, TimesheetFields = new List<TimesheetField> { new TimesheetField { ColumnAlias = "Basic Hours", Type = ElementType.Hours, ProductID = 1 },
+                        new TimesheetField { ColumnAlias = "Bonus", Type = ElementType.Adjustment, ProductID = 2 }, new TimesheetField { ColumnAlias = "Salary", Type = ElementType.AnnualSalary, ProductID = 3 },
+                        new TimesheetField { ColumnAlias = "Holiday", Type = ElementType.Holiday, ProductID = 4 } } }, DateTime.MinValue, DateTime.MinValue, false);
                 var pid = c.WorkflowResult.Payroll.PID;
                 c.UnlockTimesheet(null, pid, "W", 1, 2026);
                 var rpe = SignIn(form);
                 Assert.True(PumpUntil(() => rpe.Controls.Find("btnGetNewTimesheet", true).Any(x => x.Visible && x.Enabled)));
                 Assert.Contains("There is a new timesheet available for 2026/2027 Weekly - Week 1. Do you want to download this now?", Messages(() => Find<Button>(rpe, "btnGetNewTimesheet").PerformClick(), "Yes").Single());
+                Action<string> tile = text => Find<Control>(rpe, "tbrMenu").Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
+                tile("Payroll Entry");
+                Assert.True(PumpUntil(() => rpe.Controls.Find("grdEmployees", true).Any(g => g.Visible)));
+                EnterAndSave(rpe, ("Basic Hours", 0, "37.5"), ("Bonus", 0, "150"), ("Salary", 0, "25000"), ("Holiday (From)", 0, "2026-04-07"), ("Holiday (To)", 0, "2026-04-08"));
+                tile("Home");
                 Assert.Equal(new[] { "2026/2027 Weekly - Week 1 was saved successfully." }, Messages(() => Find<Button>(rpe, "btnSaveToCloud").PerformClick()));
                 Assert.Equal(new[] { "The payroll data for 2026/2027 Weekly - Week 1 has been successfully sent and is ready for download by the payroll user." }, Messages(() => Find<Button>(rpe, "btnSubmit").PerformClick()));
-                Assert.Equal(PayrollStatus.Submitted, System.Threading.Tasks.Task.Run(() => c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid)).Result.Single().Status);
+                // Saving to the cloud changed the period's status only; it is named after its payroll.
+                var period = System.Threading.Tasks.Task.Run(() => c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid)).Result.Single();
+                Assert.Equal(("Dash Ltd", 2026, 1, PayrollStatus.Submitted), (period.Name, period.TaxYear, period.PeriodNo, period.Status));
+                System.Threading.Tasks.Task.Run(() => c.GetTimesheet(null, pid, "W", 1, 2026)).Wait();
+                var data = c.WorkflowResult.Payroll.Periods[0].Employees.Single().PeriodData;
+                Assert.Equal(new[] { "Basic Hours 37.5" }, data.Hours.Select(h => h.Field.ColumnAlias + " " + h.Hours?.ToString("0.##")));
+                Assert.Equal(new[] { "Bonus 150" }, data.Adjustments.Select(a => a.Field.ColumnAlias + " " + a.Value?.ToString("0.##")));
+                Assert.Equal(new[] { "Salary 25000" }, data.Salaries.Select(a => a.Field.ColumnAlias + " " + a.AnnualSalary?.ToString("0.##")));
+                Assert.Equal(new[] { "Holiday 07/04/2026 08/04/2026" }, data.Holidays.Select(h => h.Field.ColumnAlias + " " + h.StartDate?.ToString("dd/MM/yyyy") + " " + h.EndDate?.ToString("dd/MM/yyyy")));
+                Assert.True(data.StatPayments == null || data.StatPayments.Count == 0);
                 rpe.DisposeApp();
             }
             finally

@@ -21,6 +21,8 @@ namespace RemoteEntry.Tests
             probe.Stop();
             Server = new RemoteEntryServer.Server(port, "test-key", PageSize) { HRUser = "hr", HRPassword = "secret" };
             Server.HRCompanies.Add(new JObject { ["ID"] = 7, ["Name"] = "Acme Ltd" });
+            // The product's schema, as the service holds it.
+            Server.Collection("settings").Add(new JObject { ["Name"] = "ralvero", ["Product"] = "RALVERO", ["Version"] = "1.0" });
             Server.Start();
 
             ConfigDir = Path.Combine(Path.GetTempPath(), "rpe-tests-" + Guid.NewGuid().ToString("N"));
