@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -77,13 +78,14 @@ namespace Host
             var x = root.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value);
             Func<string, int> number = key => x.ContainsKey(key) ? int.Parse(x[key]) : 0;
             var work = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
+            var current = Environment.CurrentDirectory;
             Timer answering = null;
             try
             {
-                Func<string, string> copy = key =>
+                Func<string, string> copy = folder =>
                 {
-                    var from = Path.Combine(Path.GetDirectoryName(input), x[key]);
-                    var to = Path.Combine(work, x[key]);
+                    var from = Path.Combine(Path.GetDirectoryName(input), folder);
+                    var to = Path.Combine(work, folder);
                     Directory.CreateDirectory(to);
                     foreach (var file in Directory.Exists(from) ? Directory.GetFiles(from, "*", SearchOption.AllDirectories) : new string[0])
                     {
@@ -94,8 +96,18 @@ namespace Host
                     // The payroll application gives its folders in Windows form; MONO_IOMAP=all maps the "\".
                     return to.Replace('/', '\\');
                 };
-                var app = copy("applicationFolder");
-                var company = copy("companyFolder");
+                var app = copy(x["applicationFolder"]);
+                var company = copy(x["companyFolder"]);
+                // Batch companies are given relative to the application folder, the current folder.
+                var batch = root.Elements("BatchCompany").ToDictionary(b => (string)b.Attribute("id"), b =>
+                {
+                    copy((string)b.Attribute("folder"));
+                    return @"..\" + (string)b.Attribute("folder") + @"\DATA.MDB";
+                });
+                Func<string, string> folders = value => value.Replace("{applicationFolder}", app).Replace("{companyFolder}", company);
+                // The payroll application runs in its own folder: the e-mail configuration and the
+                // files the code names without a folder are looked up there.
+                Environment.CurrentDirectory = Path.Combine(work, x["applicationFolder"]);
                 var copied = Directory.GetFiles(work, "*", SearchOption.AllDirectories).ToDictionary(f => f, File.GetLastWriteTimeUtc);
                 var type = (ReportType)Enum.Parse(typeof(ReportType), x["type"]);
 
@@ -109,6 +121,9 @@ namespace Host
                     LetterCategory.All_Letters, company, app, number("taxYear"), "", app, number("operator"),
                     number("company"), x["companyName"]);
                 options.PayrollProduct = (Product)Enum.Parse(typeof(Product), x["product"]);
+                Fill(options, root.Element("ReportOptions"), folders);
+                foreach (var entry in batch)
+                    options.AddIncludedCompanyToBatch(entry.Key, entry.Value);
                 if (root.Elements("DynamicParameter").Any())
                     options.DynamicParameters = Parameters(root);
                 var prerequisites = new ReportPrerequisites();
@@ -119,6 +134,9 @@ namespace Host
                     Console.WriteLine("DynamicParameter {0}: {1}", parameter.Name, parameter.Value);
 
                 var exports = new List<string>();
+                // The payroll application is a windows program: its thread has the WinForms
+                // synchronization context, to which the publishers' workers report back.
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 answering = AnswerDialogs(root, Path.Combine(Path.GetDirectoryName(input), "out"), exports);
                 var engine = new ReportEngine.Engine();
                 engine.Initialise(number("id"), type, ref prerequisites, ref options, x["name"], "", 0);
@@ -161,6 +179,7 @@ namespace Host
                     Console.WriteLine("DefaultReportTable row (from the input): {0} -> MakeReport: {1} ({2}, \"{3}\"), pages {4}, page {5}", string.Join(", ", pages),
                         report.GetType().FullName, report.Type, report.EarnieReportDescription, string.Join(", ", report.Pages), options.Page);
                 }
+                Fill(report, root.Element("Report"), folders);
                 var progress = new List<int>();
                 report.PercentComplete += (percent, r, destination, format) => progress.Add(percent);
                 var export = options.OutputDestination == Output_Destination.Export;
@@ -173,11 +192,19 @@ namespace Host
                         // On screen the payroll application hosts the product's viewer control, which
                         // flushes the log from Error up: what is logged so far goes to the log first.
                         Logger.Instance.Flush(options.ErrorLogPath, Logger.LogType.logDEBUG, true);
-                        var control = new ReportEngine.UserControls.ReportViewerControl();
+                        var control = new ReportEngine.UserControls.ReportViewerControl { Dock = DockStyle.Fill };
+                        var form = new Form { Text = report.EarnieReportDescription, Size = new System.Drawing.Size(1000, 560) };
+                        form.Controls.Add(control);
                         control.Initialise(report, null, null);
                         control.ShowReport();
+                        form.Show();
                         Console.WriteLine("ReportViewerControl.ShowReport: tabs {0}", string.Join(", ", report.Viewers.Select(v => v.LocalReport.DisplayName)));
+                        Viewer(root.Element("viewer"), control, Path.Combine(Path.GetDirectoryName(input), "out"), folders);
                     }
+                    if (engine.OpenSpaceFileNames != null)
+                        Console.WriteLine("Engine.OpenSpaceFileNames: {0}", string.Join(", ", engine.OpenSpaceFileNames.ToArray()));
+                    if (((AbstractReport)report).MyEpayWindowFileNames != null)
+                        Console.WriteLine("MyEpayWindowFileNames: {0}", string.Join(", ", ((AbstractReport)report).MyEpayWindowFileNames));
                 }
                 catch (Exception e)
                 {
@@ -214,12 +241,39 @@ namespace Host
                         foreach (var entry in File.ReadAllLines(file).Where(l => l.Length > 20).GroupBy(l => l.Substring(20)))
                             Console.WriteLine("  | {0} x {1}", entry.Count(), entry.Key);
                 }
+                answering.Stop();
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Namespace.StartsWith("ReportEngine")).ToList())
+                    Console.WriteLine("form left open: {0} \"{1}\": {2}", form.GetType().Name, form.Text, string.Join(", ", All(form).OfType<TextBox>()
+                        .Where(t => t.Text != "" && !t.UseSystemPasswordChar && t.PasswordChar == '\0').Select(t => t.Name + " \"" + t.Text + "\"")));
+                var pdfs = written.Where(f => f.EndsWith(".pdf")).ToList();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                Mail(root.Element("mail"), pdfs, Path.Combine(Path.GetDirectoryName(input), "out", "mail"));
+                var portal = root.Element("OpenSpace");
+                if (portal != null)
+                {
+                    // The payroll application uploads the published files to the company's OpenSpace client.
+                    foreach (var file in pdfs)
+                        portal.Element("Client").Add(new XElement("Document", new XAttribute("Path", file), new XAttribute("Name", Path.GetFileNameWithoutExtension(file)),
+                            new XAttribute("Description", Path.GetFileNameWithoutExtension(file))));
+                    portal.Save(Path.Combine(work, "openspace.xml"));
+                    Console.WriteLine("openspace-upload of {0} file(s): exit {1}", pdfs.Count, OpenSpaceCommands.Upload(new[] { Path.Combine(work, "openspace.xml") }));
+                }
+                var mepw = root.Element("MyePayWindow");
+                if (mepw != null)
+                {
+                    // The payroll application hands the publish folder to MyePayWindow's documents upload.
+                    var json = Newtonsoft.Json.Linq.JObject.Parse(mepw.Value);
+                    json["documentsFolder"] = pdfs.Count > 0 ? Path.GetDirectoryName(pdfs[0]) : Path.Combine(work, "none");
+                    File.WriteAllText(Path.Combine(work, "mepw.json"), json.ToString());
+                    Console.WriteLine("mepw-publish of {0}: exit {1}", json["documentsFolder"], MepwCommands.Publish(new[] { Path.Combine(work, "mepw.json") }));
+                }
                 return 0;
             }
             finally
             {
                 if (answering != null)
                     answering.Stop();
+                Environment.CurrentDirectory = current;
                 if (Directory.Exists(work))
                     Directory.Delete(work, true);
                 Console.WriteLine("removed the run's copy {0}", work);
@@ -239,12 +293,7 @@ namespace Host
             {
                 var type = typeof(DynamicParameters).Assembly.GetTypes().First(t => t.IsPublic && t.Name == element.Name.LocalName);
                 var item = Activator.CreateInstance(type);
-                foreach (var attribute in element.Attributes())
-                {
-                    var property = type.GetProperty(attribute.Name.LocalName);
-                    property.SetValue(item, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, attribute.Value)
-                        : Convert.ChangeType(attribute.Value, property.PropertyType, CultureInfo.InvariantCulture), null);
-                }
+                Fill(item, element, value => value);
                 foreach (var child in element.Elements().Select(make))
                     type.GetMethods().First(m => m.Name.StartsWith("Add") && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == child.GetType())
                         .Invoke(item, new[] { child });
@@ -257,6 +306,137 @@ namespace Host
                 parameters.Add(new DynamicParameter((string)parameter.Attribute("Name"), (string)parameter.Attribute("Description") ?? "", value, value));
             }
             return parameters;
+        }
+
+        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>
+        /// The user's steps in the viewer form, &lt;viewer&gt;'s children in order: &lt;screenshot
+        /// file/&gt; saves the screen in <paramref name="folder"/>; &lt;click
+        /// button/&gt; clicks a viewer toolbar button by its tool tip (Print, Export) or a button of
+        /// the control by name or text; &lt;call method args/&gt; calls the control's method as the
+        /// payroll application does (arguments separated by "|") and prints what it returns.
+        /// </summary>
+        private static void Viewer(XElement steps, ReportEngine.UserControls.ReportViewerControl control, string folder, Func<string, string> folders)
+        {
+            Application.ThreadException += (sender, e) => Console.WriteLine("message loop: {0}: {1}", e.Exception.GetType().Name, e.Exception.Message);
+            Action pump = () =>
+            {
+                for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+            };
+            pump();
+            foreach (var step in steps == null ? new XElement[0] : steps.Elements())
+            {
+                var name = (string)step.Attribute("button") ?? (string)step.Attribute("method") ?? (string)step.Attribute("file");
+                if (step.Name == "screenshot")
+                {
+                    Directory.CreateDirectory(folder);
+                    var bounds = Screen.PrimaryScreen.Bounds;
+                    using (var bitmap = new Bitmap(bounds.Width, bounds.Height))
+                    {
+                        using (var g = Graphics.FromImage(bitmap))
+                            g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
+                        bitmap.Save(Path.Combine(folder, name), System.Drawing.Imaging.ImageFormat.Png);
+                    }
+                    Console.WriteLine("viewer: screenshot {0}", Path.Combine(folder, name));
+                }
+                else if (step.Name == "click")
+                {
+                    var item = All(control).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.ToolTipText == name);
+                    Console.WriteLine("viewer: click {0}", name);
+                    if (item != null)
+                        item.PerformClick();
+                    else
+                        All(control).OfType<Button>().First(b => b.Name == name || b.Text.Replace("&", "") == name).PerformClick();
+                }
+                else
+                {
+                    var values = folders((string)step.Attribute("args") ?? "").Split('|').Where(a => a != "").ToArray();
+                    var method = control.GetType().GetMethods().First(m => m.Name == name && m.GetParameters().Length == values.Length);
+                    var arguments = method.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, values[i])
+                        : Convert.ChangeType(values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+                    Console.WriteLine("viewer: {0}({1}) -> {2}", name, string.Join(", ", values), method.Invoke(control, arguments) ?? "done");
+                }
+                pump();
+            }
+        }
+
+        /// <summary>
+        /// The payroll application's part after an export for e-mail: each PDF the run wrote goes
+        /// out through the project's EmailController.Send (vbSendMail) to the input's &lt;mail
+        /// server port user password&gt;, the message's fields from its &lt;EmailMessage/&gt;. The
+        /// SMTP listener, Debian's aiosmtpd keeping each message in the Maildir
+        /// <paramref name="maildir"/>, is started there unless one is running; then what it kept is printed.
+        /// </summary>
+        private static void Mail(XElement mail, List<string> files, string maildir)
+        {
+            if (mail == null)
+                return;
+            var server = (string)mail.Attribute("server");
+            var port = (string)mail.Attribute("port");
+            Func<bool> listening = () =>
+            {
+                try
+                {
+                    using (new System.Net.Sockets.TcpClient(server, int.Parse(port)))
+                        return true;
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    return false;
+                }
+            };
+            System.Diagnostics.Process listener = null;
+            if (!listening())
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(maildir));
+                listener = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
+                    string.Format("-m aiosmtpd -n -l {0}:{1} -c aiosmtpd.handlers.Mailbox \"{2}\"", server, port, maildir)) { UseShellExecute = false });
+                for (var end = DateTime.Now.AddSeconds(10); !listening() && DateTime.Now < end; )
+                    System.Threading.Thread.Sleep(100);
+                Console.WriteLine("SMTP listener started at {0}:{1}, Maildir {2}", server, port, maildir);
+            }
+            try
+            {
+                var kept = Directory.Exists(Path.Combine(maildir, "new")) ? Directory.GetFiles(Path.Combine(maildir, "new")).ToList() : new List<string>();
+                var controller = new EmailController();
+                controller.UpdateEmailStatus += message => Console.WriteLine("EmailController: " + message);
+                controller.EmailProcessComplete += (employee, success, message) => Console.WriteLine("EmailProcessComplete: {0} {1}", success, message);
+                foreach (var file in files)
+                {
+                    var message = new EmailMessage { AttachmentPath = file };
+                    Fill(message, mail.Element("EmailMessage"), value => value);
+                    controller.Send((string)mail.Attribute("user"), (string)mail.Attribute("password"), server, port, message);
+                }
+                System.Threading.Thread.Sleep(500);
+                foreach (var received in Directory.Exists(Path.Combine(maildir, "new")) ? Directory.GetFiles(Path.Combine(maildir, "new")).Except(kept) : new string[0])
+                    Console.WriteLine("received by the listener: {0}", string.Join("; ", File.ReadAllLines(received)
+                        .Where(l => Regex.IsMatch(l, "^(From|To|Subject):|filename=")).Select(l => l.Trim())));
+            }
+            finally
+            {
+                if (listener != null && !listener.HasExited)
+                {
+                    listener.Kill();
+                    listener.WaitForExit();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the element's attributes as the target's properties, as a COM client sets them
+        /// ({applicationFolder} and {companyFolder} in a value name the run's folders).
+        /// </summary>
+        private static void Fill(object target, XElement element, Func<string, string> folders)
+        {
+            foreach (var attribute in element == null ? new XAttribute[0] : element.Attributes())
+            {
+                var property = target.GetType().GetProperty(attribute.Name.LocalName);
+                var value = folders(attribute.Value);
+                property.SetValue(target, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, value)
+                    : Convert.ChangeType(value, property.PropertyType, CultureInfo.InvariantCulture), null);
+            }
         }
 
         /// <summary>
@@ -275,12 +455,9 @@ namespace Host
             Func<Control, IEnumerable<Control>> all = null;
             all = control => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(all(c)));
             Func<Form, string, Button> button = (form, name) => all(form).OfType<Button>().FirstOrDefault(b => b.Name == name || b.Text.Replace("&", "") == name);
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
+            var elsewhere = new HashSet<Form>();
+            Action<Form> answerForm = form =>
             {
-                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (form == null || form.DialogResult != DialogResult.None)
-                    return;
                 var said = new List<string>();
                 var message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (message != null)
@@ -326,6 +503,19 @@ namespace Host
                 }
                 Console.WriteLine("dialog {0} \"{1}\": {2} -> {3}", form.GetType().Name, form.Text, string.Join("; ", said), click.Text.Replace("&", ""));
                 form.BeginInvoke((Action)click.PerformClick);
+            };
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                // The publishers' progress form closes itself when their work ends.
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !(f is ReportEngine.Common.Forms.ProgressForm));
+                if (form == null || form.DialogResult != DialogResult.None)
+                    return;
+                // A form a worker thread shows is answered on that thread.
+                if (!form.InvokeRequired)
+                    answerForm(form);
+                else if (elsewhere.Add(form))
+                    form.BeginInvoke(answerForm, form);
             };
             timer.Start();
             return timer;

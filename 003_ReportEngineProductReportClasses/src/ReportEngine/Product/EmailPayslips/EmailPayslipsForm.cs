@@ -639,6 +639,10 @@ namespace ReportEngine.Product.EmailPayslips
             col = new DataGridViewColumn();
             col.Name = "PeriodNo";
             grdEmployees.Columns.Add(col);
+
+            col = new DataGridViewColumn();
+            col.Name = "IsP60";
+            grdEmployees.Columns.Add(col);
         }
 
         #endregion
