@@ -319,7 +319,6 @@ namespace Host
         /// </summary>
         private static void Viewer(XElement steps, ReportEngine.UserControls.ReportViewerControl control, string folder, Func<string, string> folders)
         {
-            Application.ThreadException += (sender, e) => Console.WriteLine("message loop: {0}: {1}", e.Exception.GetType().Name, e.Exception.Message);
             Action pump = () =>
             {
                 for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(20))
@@ -345,10 +344,18 @@ namespace Host
                 {
                     var item = All(control).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.ToolTipText == name);
                     Console.WriteLine("viewer: click {0}", name);
-                    if (item != null)
-                        item.PerformClick();
-                    else
-                        All(control).OfType<Button>().First(b => b.Name == name || b.Text.Replace("&", "") == name).PerformClick();
+                    try
+                    {
+                        if (item != null)
+                            item.PerformClick();
+                        else
+                            All(control).OfType<Button>().First(b => b.Name == name || b.Text.Replace("&", "") == name).PerformClick();
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("viewer: {0} Error {1}: {2} in {3}", name, e.GetType().Name, e.Message, new System.Diagnostics.StackTrace(e).GetFrames()
+                            .Select(f => f.GetMethod()).Where(m => m.DeclaringType.Namespace.StartsWith("ReportEngine")).Select(m => m.DeclaringType.Name + "." + m.Name).FirstOrDefault());
+                    }
                 }
                 else
                 {

@@ -2151,7 +2151,7 @@ namespace ReportEngine.Common.ReportClasses.Base
                 // The definition path is built the same way as GetReportPath, with the year folder
                 // first.
                 string reportPath = reportYear != 0 ? ReportLocation + "\\" + reportYear + "\\" + reportName + ReportFileExtension : ReportLocation + reportName + ReportFileExtension;
-                List<OpenPAYEEmployee> employees = exportController.GetOpenPAYEEmployees(PublishPDFType, this);
+                List<OpenPAYEEmployee> employees = exportController.GetOpenPAYEEmployees(PublishPDFType, this) ?? new List<OpenPAYEEmployee>();
 
                 FolderBrowserDialog folderDialog = new FolderBrowserDialog();
                 string lastSaveLocation = admin.GetLastSaveLocation(Options.CompanyID);
@@ -2272,7 +2272,7 @@ namespace ReportEngine.Common.ReportClasses.Base
                 pageName = Pages[pageNumber];
             }
 
-            if (publishType == PublishType.OpenSpace)
+            if (publishType == PublishType.OpenSpace || publishType == PublishType.OpenSpaceSingleFile)
             {
                 if (string.IsNullOrWhiteSpace(fileName))
                 {
@@ -2282,7 +2282,7 @@ namespace ReportEngine.Common.ReportClasses.Base
                 // below reads it from there.
                 Options.ExportFileLocation = fileName;
             }
-            else if (publishType == PublishType.MyEpayWindow)
+            else if (publishType == PublishType.MyEpayWindow || publishType == PublishType.EpayWindowSingleFile)
             {
                 if (string.IsNullOrWhiteSpace(fileName))
                 {
