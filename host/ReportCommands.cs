@@ -201,6 +201,18 @@ namespace Host
                         Console.WriteLine("ReportViewerControl.ShowReport: tabs {0}", string.Join(", ", report.Viewers.Select(v => v.LocalReport.DisplayName)));
                         Viewer(root.Element("viewer"), control, Path.Combine(Path.GetDirectoryName(input), "out"), folders);
                     }
+                    else if (produced && ((AbstractReport)report).IsAdvancedReport)
+                    {
+                        // An advanced (.rdlx) report is shown in the product's advanced viewer control.
+                        var control = new ReportEngine.Product.UserControls.AdvancedReportViewerControlContainer { Dock = DockStyle.Fill };
+                        var form = new Form { Text = report.EarnieReportDescription, Size = new System.Drawing.Size(1000, 560) };
+                        form.Controls.Add(control);
+                        control.Initialise(report);
+                        control.ShowReport();
+                        form.Show();
+                        Console.WriteLine("AdvancedReportViewerControlContainer.ShowReport: {0}", ((AbstractReport)report).AdvancedReport);
+                        Viewer(root.Element("viewer"), control, Path.Combine(Path.GetDirectoryName(input), "out"), folders);
+                    }
                     if (engine.OpenSpaceFileNames != null)
                         Console.WriteLine("Engine.OpenSpaceFileNames: {0}", string.Join(", ", engine.OpenSpaceFileNames.ToArray()));
                     if (((AbstractReport)report).MyEpayWindowFileNames != null)
@@ -317,7 +329,7 @@ namespace Host
         /// the control by name or text; &lt;call method args/&gt; calls the control's method as the
         /// payroll application does (arguments separated by "|") and prints what it returns.
         /// </summary>
-        private static void Viewer(XElement steps, ReportEngine.UserControls.ReportViewerControl control, string folder, Func<string, string> folders)
+        private static void Viewer(XElement steps, Control control, string folder, Func<string, string> folders)
         {
             Action pump = () =>
             {
