@@ -91,7 +91,7 @@ namespace Host
                     {
                         var target = Path.Combine(to, file.Substring(from.Length + 1));
                         Directory.CreateDirectory(Path.GetDirectoryName(target));
-                        File.Copy(file, target);
+                        File.Copy(file, target, true);
                     }
                     // The payroll application gives its folders in Windows form; MONO_IOMAP=all maps the "\".
                     return to.Replace('/', '\\');
@@ -222,6 +222,8 @@ namespace Host
                 {
                     Console.WriteLine("ProcessReport: Error {0}: {1}", e.GetType().Name, e.Message);
                 }
+                foreach (var error in options.ReportPackErrors)
+                    Console.WriteLine("ReportPackErrors: " + error);
                 engine.DestroyReport(report);
                 Console.WriteLine("DestroyReport: done");
 
@@ -294,8 +296,8 @@ namespace Host
 
         /// <summary>
         /// The DynamicParameters the payroll application passes: a &lt;DynamicParameter Name Value/&gt;
-        /// holds a value; one holding an element holds an object of the ReportEngineCommon class of
-        /// that name, filled as a COM client fills it: attributes set as properties, each child
+        /// holds a value (of the .NET type its Type attribute names, e.g. Boolean, else a string);
+        /// one holding an element holds an object of the ReportEngineCommon class of that name, filled as a COM client fills it: attributes set as properties, each child
         /// element made the same way and handed to the object's Add... method that takes it.
         /// </summary>
         private static DynamicParameters Parameters(XElement input)
@@ -315,6 +317,8 @@ namespace Host
             foreach (var parameter in input.Elements("DynamicParameter"))
             {
                 var value = parameter.HasElements ? make(parameter.Elements().First()) : (string)parameter.Attribute("Value");
+                if (parameter.Attribute("Type") != null)
+                    value = Convert.ChangeType(value, Type.GetType("System." + (string)parameter.Attribute("Type")), CultureInfo.InvariantCulture);
                 parameters.Add(new DynamicParameter((string)parameter.Attribute("Name"), (string)parameter.Attribute("Description") ?? "", value, value));
             }
             return parameters;
