@@ -88,6 +88,24 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void SingleFilePublishesAreNamedInThePortalFolderTheViewerGives()
+        {
+            var options = Options();
+            var report = (AbstractReport)new ReportFactoryController(20, 0, ReportType.Summary, new ReportPrerequisites(), options, "Short Summary", "", 0)
+                .MakeReport(new System.Collections.Generic.List<string> { "ShortSummary" });
+            options.CompanyName = "Demo Ltd";
+            options.ExportFileLocation = "last e-mail export.pdf";
+
+            foreach (var type in new[] { PublishType.OpenSpaceSingleFile, PublishType.EpayWindowSingleFile })
+            {
+                report.PublishFileDirectory = "portal\\" + type + "\\";
+                Record.Exception(() => report.ExportReport(type, ExportFormats.PDF, ExportDestinations.File, null, 0, "ShortSummary"));
+                Assert.Equal(report.GetPublishFileName(0), options.ExportFileLocation);
+                Assert.StartsWith("portal\\" + type + "\\0000 - ", options.ExportFileLocation);
+            }
+        }
+
+        [Fact]
         public void BacsFilesGoToTheCompanyLocationFileOrTheReportPackFolder()
         {
             var folder = Path.Combine(Path.GetTempPath(), "bacs-" + Guid.NewGuid().ToString("N"));
