@@ -141,7 +141,18 @@ namespace RemoteEntryPayrollModule
 
         public RPESysSettings LoadRPESysSettingsFromDirectory(string directory, string username, string passPhrase)
         {
-            return ReadFile<RPESysSettings>(Path.Combine(directory, "RPESys_" + username + ".json"), passPhrase);
+            var settings = ReadFile<RPESysSettings>(Path.Combine(directory, "RPESys_" + username + ".json"), passPhrase);
+            // The account file holds its payrolls without their periods: each period was saved to a
+            // file of its own, "<user>_<pid>_<ppid>[frequency].json", and is put back here.
+            foreach (var payroll in settings?.Payrolls?.Where(p => p.Periods == null) ?? Enumerable.Empty<Payroll>())
+            {
+                var prefix = username + "_" + payroll.PID + "_";
+                var periods = Directory.GetFiles(directory, prefix + "*.json").Where(f => char.IsDigit(Path.GetFileName(f)[prefix.Length]))
+                    .Select(f => LoadPayrollPeriodFromFile(f, passPhrase)).Where(p => p != null).ToList();
+                if (periods.Count > 0)
+                    payroll.Periods = periods;
+            }
+            return settings;
         }
 
         public int LoadUserAccounts(string directory)
