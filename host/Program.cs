@@ -40,6 +40,8 @@ namespace Host
             { "rpe-users", new Command { Usage = "rpe-users <users.json>", Run = RpeCommands.Users } },
             { "rpe-hr", new Command { Usage = "rpe-hr <hr.json>", Run = RpeCommands.HR } },
             { "rpe-files", new Command { Usage = "rpe-files <files.json>", Run = RpeCommands.Files } },
+            { "rpe-read", new Command { Usage = "rpe-read <read.json>", Run = RpeCommands.Read } },
+            { "rpe-hrfiles", new Command { Usage = "rpe-hrfiles <hrfiles.json>", Run = RpeCommands.HRFiles } },
             { "rpe-app", new Command { Usage = "rpe-app <app.json>", Run = RpeScreensCommands.App } },
             { "rpe-view", new Command { Usage = "rpe-view <view.json>", Run = RpeScreensCommands.ViewPayroll } },
             { "rpe-provision", new Command { Usage = "rpe-provision <provision.json>", Run = RpeScreensCommands.Provision } },

@@ -129,13 +129,21 @@ namespace Host
             DateTime from = (DateTime)input["DateFrom"], to = (DateTime)input["DateTo"];
             var companies = c.GetCompanyListFromHR(user, password);
             Console.WriteLine("companies: {0} {1}", companies.APIResponseState, string.Join(", ", companies.HRCompanyList?.HRCompanies?.Select(x => x.ID + " " + x.Name) ?? new string[0]));
-            c.SendPayrollToHRIntegration(input["Payroll"].ToObject<Payroll>(), null, null, user, password, company, frequency, (string)input["CompanyName"], from, to, null);
+            if (input["HRConfig"] == null)
+                c.SendPayrollToHRIntegration(input["Payroll"].ToObject<Payroll>(), null, null, user, password, company, frequency, (string)input["CompanyName"], from, to, null);
+            else
+                c.SendPayrollToHRIntegrationWithConfig(input["Payroll"].ToObject<Payroll>(), null, null, user, password, company, frequency, (string)input["CompanyName"], from, to, null,
+                    input["HRConfig"].ToObject<HRConfig>());
             PrintHR("send payroll", c);
             c.GetPayrollFromHRIntegration(null, user, password, company, frequency, from, to, HRRequestType.SaveFeed, (string)input["CompanyName"]);
             PrintHR("get payroll", c);
             var hrPayroll = c.WorkflowResult?.HRServiceReturnedData?.HRPayroll;
             if (hrPayroll != null)
+            {
                 Console.WriteLine("got: {0}, employees {1}", hrPayroll.Name, string.Join(", ", hrPayroll.Periods?.SelectMany(p => p.Employees ?? new List<HREmployee>()).Select(e => e.Code) ?? new string[0]));
+                foreach (var e in hrPayroll.Periods?.SelectMany(p => p.Employees ?? new List<HREmployee>()) ?? new HREmployee[0])
+                    Console.WriteLine("  {0}: {1}", e.Code, Details(e.NINO, e.Dept, e.EmploymentDetails?.TaxCode, e.EmploymentDetails?.StudentLoanPlanType, e.BankDetails?.SortCode, e.BankDetails?.AccountNo));
+            }
             foreach (var calendar in input["Calendars"] ?? new JArray())
                 c.SendHRCalendarsAddCalendar(calendar.ToObject<HRPayrollCalendar>());
             c.SendCalendarToHRIntegration(null, null, user, password, company, (string)input["CompanyName"], null);
@@ -151,12 +159,103 @@ namespace Host
             var path = Program.Arg(args, 0);
             var input = JObject.Parse(File.ReadAllText(path));
             var c = new RemoteEntryPayrollController();
+            c.MessageEvent += PrintMessage;
             var file = Path.Combine(Path.GetTempPath(), (string)input["FileName"]);
             var passphrase = (string)input["Passphrase"];
             Console.WriteLine("saved: {0} {1}", c.SavePayrollToFile(input["Payroll"].ToObject<Payroll>(), file, passphrase), file);
             Console.WriteLine("new employees: {0}", c.GetNewEmployeeCountFromFile(file, passphrase));
             Console.WriteLine("leavers: {0}", c.GetLeaverEmployeeCountFromFile(file, passphrase));
             return 0;
+        }
+
+        /// <summary>
+        /// Job 7: the payroll reads back the files the remote side returns: an export or amend
+        /// file (a payroll) or the application's period file (Period true); every entry of each
+        /// employee is printed under its kind. A "*" in a file name takes the first file it matches.
+        /// </summary>
+        public static int Read(string[] args)
+        {
+            var input = JObject.Parse(File.ReadAllText(Program.Arg(args, 0)));
+            var c = new RemoteEntryPayrollController();
+            c.MessageEvent += PrintMessage;
+            foreach (var entry in input["Files"])
+            {
+                var file = Path.Combine(Path.GetTempPath(), (string)entry["File"]);
+                if (file.Contains("*") && Directory.Exists(Path.GetDirectoryName(file)))
+                    file = Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file)).FirstOrDefault() ?? file;
+                if ((bool?)entry["Period"] == true)
+                {
+                    var period = c.LoadPayrollPeriodFromFile(file, (string)entry["Passphrase"]);
+                    PrintReadBack(file, "period", period == null ? null : new[] { period });
+                }
+                else
+                    PrintReadBack(file, "payroll", c.LoadPayrollFromFile(file, (string)entry["Passphrase"])?.Periods);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Job 8: the HR file helpers: an HR payroll saved to a file (through a section
+        /// configuration if the input has one), read back as a payroll, its employees not yet
+        /// linked to the payroll counted, absences in a period looked for, then the fields the
+        /// field configuration keeps from payroll stripped by HRFieldStripper.
+        /// </summary>
+        public static int HRFiles(string[] args)
+        {
+            var input = JObject.Parse(File.ReadAllText(Program.Arg(args, 0)));
+            var c = new RemoteEntryPayrollController();
+            c.MessageEvent += PrintMessage;
+            var file = Path.Combine(Path.GetTempPath(), (string)input["FileName"]);
+            var passphrase = (string)input["Passphrase"];
+            if (input["HRPayroll"] != null && input["HRConfig"] != null)
+                Console.WriteLine("saved with the configuration ({0}): {1} {2}", input["Direction"], c.SaveHRPayrollToFileWithConfig(input["HRConfig"].ToObject<HRConfig>(),
+                    input["Direction"].ToObject<RemoteEntryWebModels.HRConfiguration.HRConfigDirection>(), input["HRPayroll"].ToObject<HRPayroll>(), file, passphrase), file);
+            else if (input["HRPayroll"] != null)
+                Console.WriteLine("saved: {0} {1}", c.SaveHRPayrollToFile(input["HRPayroll"].ToObject<HRPayroll>(), file, passphrase), file);
+            var payroll = c.LoadHRPayrollFromFileAsPayroll(file, passphrase);
+            if (payroll == null)
+                return Fail("nothing read from " + file);
+            var employees = payroll.Periods?.SelectMany(p => p.Employees ?? new List<Employee>()).ToList() ?? new List<Employee>();
+            Action<string> print = title =>
+            {
+                Console.WriteLine(title);
+                foreach (var e in employees)
+                    Console.WriteLine("  {0}{1}: {2}", e.Code, e.IsNewEmployee ? " (new)" : "", Details(e.NINO, e.Dept, e.EmploymentDetails?.TaxCode, e.EmploymentDetails?.StudentLoanPlanType, e.BankDetails?.SortCode, e.BankDetails?.AccountNo));
+            };
+            print("read as a payroll:");
+            Console.WriteLine("employees not linked to payroll: {0}", c.GetUnlinkedHREmployeeCountFromPayroll(payroll));
+            Console.WriteLine("absence from {0:yyyy-MM-dd} to {1:yyyy-MM-dd}: {2}", (DateTime)input["AbsenceFrom"], (DateTime)input["AbsenceTo"],
+                c.WarnOnAbsenseInPeriod(file, passphrase, (DateTime)input["AbsenceFrom"], (DateTime)input["AbsenceTo"]));
+            if (input["HRFieldConfigs"] == null)
+                return 0;
+            var stripper = new HRFieldStripper(input["HRFieldConfigs"].ToObject<HRFieldConfigs>());
+            foreach (var e in employees)
+                stripper.RemoveFieldsIfNeeded(e);
+            print("after HRFieldStripper:");
+            return 0;
+        }
+
+        /// <summary>Every employee entry of the periods read from a file, or the error if none were read.</summary>
+        internal static void PrintReadBack(string file, string kind, IEnumerable<PayrollPeriod> periods)
+        {
+            if (periods == null)
+            {
+                Console.WriteLine("Error: no {0} read from {1}", kind, file);
+                return;
+            }
+            Console.WriteLine("{0} {1}:", kind, file);
+            foreach (var period in periods)
+            {
+                Console.WriteLine("  period {0}/{1} {2} {3}", period.TaxYear, period.PeriodNo, period.PayFrequency, period.Status);
+                foreach (var e in period.Employees ?? new List<Employee>())
+                    Console.WriteLine("    {0} {1}: {2}", e.Code, e.Surname, string.Join(", ", Entries(e.PeriodData ?? new TimesheetPeriodData())));
+            }
+        }
+
+        /// <summary>A message the module publishes: its severity, text and the first line of its detail.</summary>
+        internal static void PrintMessage(RemoteEntryMessage m)
+        {
+            Console.WriteLine("Error: {0} {1} {2}", m.Severity, m.Message, m.Detail?.Split('\n')[0].Trim());
         }
 
         private static RemoteEntryPayrollController Open(string path, out JObject input, string[] args = null)
@@ -172,8 +271,20 @@ namespace Host
             Environment.SetEnvironmentVariable("SignInUser", (string)input["SignInUser"]);
             Environment.SetEnvironmentVariable("SignInKey", (string)input["SignInKey"]);
             var c = new RemoteEntryPayrollController();
-            c.ProgressChangedEvent += m => { if (!string.IsNullOrEmpty(m.Message)) Console.WriteLine("progress: " + m.Message); };
-            c.MessageEvent += m => Console.WriteLine("Error: {0} {1} {2}", m.Severity, m.Message, m.Detail);
+            var cancelAt = (string)input["CancelAt"];
+            c.ProgressChangedEvent += m =>
+            {
+                if (string.IsNullOrEmpty(m.Message))
+                    return;
+                Console.WriteLine("progress: " + m.Message);
+                // The user cancels while this step runs: the workflow stops before its next step.
+                if (m.Message == cancelAt)
+                {
+                    Console.WriteLine("CancelCurrentWorkflow");
+                    c.CancelCurrentWorkflow();
+                }
+            };
+            c.MessageEvent += PrintMessage;
             c.TestMode = false;
             if (!c.LoadRPESettingsFromDirectory((string)input["ConfigDir"], false, false))
             {
@@ -193,7 +304,7 @@ namespace Host
         }
 
         /// <summary>Every entry of an employee's period data, under its kind and field.</summary>
-        private static IEnumerable<string> Entries(TimesheetPeriodData d)
+        internal static IEnumerable<string> Entries(TimesheetPeriodData d)
         {
             Func<TimesheetField, object, string> field = (f, pfid) => f?.ColumnAlias ?? pfid?.ToString();
             Func<DateTime?, string> date = v => v?.ToString("yyyy-MM-dd");
@@ -214,6 +325,13 @@ namespace Host
         private static void PrintUsers(RemoteEntryPayrollController c, string pid)
         {
             Print("payroll users", c.PayrollAPI.GetPayrollUsersAsync(pid).Result?.Select(u => new { u.EmailAddress, Roles = u.Roles, u.PayrollAccess?.PayFrequencies }));
+        }
+
+        /// <summary>NINO, department, tax code, student loan plan, sort code and account; "-" where empty.</summary>
+        private static string Details(string nino, string dept, string taxCode, int? studentLoanPlan, string sortCode, string accountNo)
+        {
+            Func<object, string> v = x => string.IsNullOrEmpty(x?.ToString()) ? "-" : x.ToString();
+            return string.Format("NINO {0}, dept {1}, tax code {2}, student loan plan {3}, sort code {4}, account {5}", v(nino), v(dept), v(taxCode), v(studentLoanPlan), v(sortCode), v(accountNo));
         }
 
         private static void PrintHR(string step, RemoteEntryPayrollController c)

@@ -16,8 +16,9 @@ namespace Host
     /// Remote payroll entry screens (020): the remote user's own application (RPE.ShowAuth) and the
     /// COM wrappers the host payroll application shows. A user is played by the input's "Steps",
     /// run one by one on the message loop: Set (control Name, Text; with Cell and Row, a grid cell
-    /// under that column caption), Check (Name, Checked), Select
-    /// (Name, Item), a click (Name, or a control's Text; posted, so a dialog it opens runs on),
+    /// under that column caption; with Row alone, that grid row picked), Check (Name, Checked),
+    /// Select (Name, Item: a tree node, a list view item, or a list's item), a click (Name, or a
+    /// control's Text; posted, so a dialog it opens runs on),
     /// Date (a DateEdit's value), Screenshot (Path), Wait (ms).
     /// "Index" picks the n-th control of that name. Every message box shown is printed.
     /// </summary>
@@ -59,6 +60,12 @@ namespace Host
                 Console.WriteLine("harness {0}", wrapper.ID);
                 wrapper.Dispose();
                 Console.WriteLine("amend file {0}: {1}", amendFile, File.Exists(amendFile) ? "written" : "not written");
+                if (!File.Exists(amendFile))
+                    return;
+                // The payroll reads the amend file back with the view's key.
+                var c = new RemoteEntryPayrollModule.RemoteEntryPayrollController();
+                c.MessageEvent += RpeCommands.PrintMessage;
+                RpeCommands.PrintReadBack(amendFile, "payroll", c.LoadPayrollFromFile(amendFile, (string)input["Key"])?.Periods);
             }, () =>
             {
                 wrapper.Initialise((string)input["OpenFile"], amendFile, (bool)input["EditingEnabled"], (string)input["Key"]);
@@ -68,17 +75,33 @@ namespace Host
             return 0;
         }
 
-        /// <summary>Job 7: ProvisionUserWrapper: link and unlink remote users per frequency.</summary>
+        /// <summary>
+        /// Job 7: ProvisionUserWrapper (or, with "Wrapper": "ProgressManagerWrapper", the second
+        /// entry class for the same screen): link and unlink remote users per frequency, resend
+        /// their sign-in details.
+        /// </summary>
         public static int Provision(string[] args)
         {
             var input = Open(Program.Arg(args, 0));
             var pid = Pid(input);
-            ProvisionUserWrapper wrapper = null;
+            dynamic wrapper = null;
+            Action<string, string, PayFrequency, string> saved = (name, email, frequency, payrollEmail) => Console.WriteLine("event: {0} {1} {2} {3}", name, email, frequency, payrollEmail);
             Run(() =>
             {
-                wrapper = Window(new ProvisionUserWrapper(), input);
-                wrapper.ProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => Console.WriteLine("event: ProvisionedFrequencySaved {0} {1} {2}", email, frequency, payrollEmail);
-                wrapper.UnProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => Console.WriteLine("event: UnProvisionedFrequencySaved {0} {1} {2}", email, frequency, payrollEmail);
+                if ((string)input["Wrapper"] == "ProgressManagerWrapper")
+                {
+                    var pm = Window(new ProgressManagerWrapper(), input);
+                    pm.ProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => saved("ProvisionedFrequencySaved", email, frequency, payrollEmail);
+                    pm.UnProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => saved("UnProvisionedFrequencySaved", email, frequency, payrollEmail);
+                    wrapper = pm;
+                }
+                else
+                {
+                    var pu = Window(new ProvisionUserWrapper(), input);
+                    pu.ProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => saved("ProvisionedFrequencySaved", email, frequency, payrollEmail);
+                    pu.UnProvisionedFrequencySavedEvent += (email, frequency, payrollEmail) => saved("UnProvisionedFrequencySaved", email, frequency, payrollEmail);
+                    wrapper = pu;
+                }
                 wrapper.Initialise((string)input["ConfigDir"], pid, (string)input["ProductCode"], (string)input["LicenceKey"], (int)input["CompanyRefNo"],
                     (string)input["PayeRef"], (string)input["CompanyName"]);
                 foreach (var row in input["Frequencies"])
@@ -92,31 +115,56 @@ namespace Host
             return 0;
         }
 
-        /// <summary>Job 8: ConfigureTimesheetWrapper: the timesheet layout back to the host.</summary>
+        /// <summary>
+        /// Job 8: ConfigureTimesheetWrapper: the timesheet layout back to the host. With a
+        /// ConfigFile the host keeps its layouts in that file: the input's Frequency is read from
+        /// it first, OK or Save writes the layout back, and an optional Delete removes a frequency.
+        /// </summary>
         public static int TimesheetConfig(string[] args)
         {
             var input = Open(Program.Arg(args, 0));
+            var file = input["ConfigFile"] == null ? null : Path.Combine(Path.GetTempPath(), (string)input["ConfigFile"]);
+            var c = new RemoteEntryPayrollModule.RemoteEntryPayrollController();
+            c.MessageEvent += RpeCommands.PrintMessage;
             ConfigureTimesheetWrapper wrapper = null;
+            Action save = () => { if (file != null) Console.WriteLine("saved to {0}: {1}", file, c.SaveTimesheetConfigurationToFile_VB6(wrapper.TSConfig, file)); };
             Run(() =>
             {
                 wrapper = Window(new ConfigureTimesheetWrapper(), input);
-                wrapper.SaveClickedEvent += () => Console.WriteLine("event: SaveClicked");
-                wrapper.OKClickedEvent += () => Console.WriteLine("event: OKClicked");
-                wrapper.SetTSConfig(input["TimesheetConfiguration"].ToObject<TimesheetConfiguration>());
+                wrapper.SaveClickedEvent += () => { Console.WriteLine("event: SaveClicked"); save(); };
+                wrapper.OKClickedEvent += () => { Console.WriteLine("event: OKClicked"); save(); };
+                var config = file == null ? null : c.LoadTimesheetConfigurationFromFile_VB6(file, (string)input["Frequency"]);
+                if (file != null)
+                    Console.WriteLine("layout {0} in {1}: {2}", input["Frequency"], file, config == null ? "none, the input's is shown" : Fields(config));
+                wrapper.SetTSConfig(config ?? input["TimesheetConfiguration"].ToObject<TimesheetConfiguration>());
                 wrapper.ResetAvailableFields();
                 foreach (var field in input["AvailableFields"] ?? new JArray())
                     wrapper.AddAvailableField(field.ToObject<TimesheetField>());
                 wrapper.AddDefaultFields();
+                wrapper.AllowRemovalOfFieldsFromTimesheet = (bool?)input["AllowRemovalOfFieldsFromTimesheet"] ?? false;
                 wrapper.Initialise();
                 wrapper.ShowConfigureTimesheet(false);
             }, input["Steps"], () => false, () =>
             {
                 var config = wrapper.TSConfig;
                 Console.WriteLine("IsDirty: {0}", wrapper.IsDirty);
-                Console.WriteLine("TSConfig: {0}", config == null ? "none" : string.Join(", ", (config.TimesheetFields ?? new List<TimesheetField>()).Select(f => f.ColumnAlias)));
+                Console.WriteLine("TSConfig: {0}", config == null ? "none" : Fields(config));
                 wrapper.Dispose();
+                if (file == null)
+                    return;
+                Func<string> layouts = () => string.Join("; ", c.LoadTimesheetConfigurationsFromFile(file).Select(t => t.PayFrequency + ": " + Fields(t)).DefaultIfEmpty("no layouts"));
+                Console.WriteLine("{0} holds: {1}", file, layouts());
+                if (input["Delete"] == null)
+                    return;
+                c.DeleteTimesheetConfiguration(file, (string)input["Delete"]);
+                Console.WriteLine("deleted {0}; {1} holds: {2}", input["Delete"], file, layouts());
             });
             return 0;
+        }
+
+        private static string Fields(TimesheetConfiguration config)
+        {
+            return string.Join(", ", (config.TimesheetFields ?? new List<TimesheetField>()).Select(f => f.ColumnAlias));
         }
 
         /// <summary>Job 8: EnterPassPhraseDialogWrapper, for a new pass phrase or for a file.</summary>
@@ -288,6 +336,12 @@ namespace Host
                     grid.CurrentCell.Value = (string)step["Set"];
                 grid.EndEdit();
             }
+            else if (step["Row"] != null)
+            {
+                // A grid row picked without typing: the focused row the grid's own buttons act on.
+                var grid = control as DataGridView ?? All(control).OfType<DataGridView>().First();
+                grid.CurrentCell = grid.Rows[(int)step["Row"]].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            }
             else if (step["Set"] != null)
                 control.Text = (string)step["Set"];
             else if (step["Date"] != null)
@@ -296,6 +350,11 @@ namespace Host
                 ((dynamic)control).Checked = (bool)step["Check"];
             else if (step["Select"] != null && control is TreeView)
                 ((TreeView)control).SelectedNode = Nodes(((TreeView)control).Nodes).First(n => n.Text == (string)step["Select"]);
+            else if (step["Select"] != null && control is ListView)
+            {
+                var item = ((ListView)control).Items.Cast<ListViewItem>().First(i => i.Text == (string)step["Select"]);
+                item.Focused = item.Selected = true;
+            }
             else if (step["Select"] != null)
                 ((dynamic)control).SelectedItem = (string)step["Select"];
             else if (control.Parent?.GetType().Name == "TileBar")
