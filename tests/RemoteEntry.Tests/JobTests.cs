@@ -147,6 +147,81 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void SendTimesheet_CancelledWhileReplacingDepartments_StopsBeforeTheEmployees()
+        {
+            var c = _f.Controller();
+            c.ProgressChangedEvent += m => { if (m.Message == "Replacing Departments") c.CancelCurrentWorkflow(); };
+
+            var pid = Send(c, "Cancel Ltd");
+
+            Assert.Equal(2, _f.Server.Collection("payrolls/" + pid + "/departments").Count);
+            Assert.Empty(_f.Server.Collection("payrolls/" + pid + "/employees"));
+        }
+
+        [Fact]
+        public void HRIntegration_SendWithConfig_LeavesOutTheSectionsItStrips()
+        {
+            var c = _f.Controller();
+            c.LoadHRIntegrationSettingsFromDirectory(_f.ConfigDir, false);
+            DateTime from = new DateTime(2026, 5, 4), to = new DateTime(2026, 5, 10);
+            Func<int?, string, Employee> employee = (productEid, code) => new Employee { ProductEID = productEid, Code = code,
+                EmploymentDetails = new EmployeeEmploymentDetails { TaxCode = "1257L" }, BankDetails = new EmployeeBankDetails { SortCode = "12-34-56" } };
+            var payroll = new Payroll { Name = "HR Ltd", Periods = new List<PayrollPeriod> { new PayrollPeriod { Employees = new List<Employee> { employee(101, "H1"), employee(null, "H2") } } } };
+            // Only bank details go from payroll to HR for an employee HR already holds; H2 is new to HR.
+            var config = new HRConfig();
+            config.SectionsFromHRtoPayroll.SetSection("Bank Details", true);
+
+            c.SendPayrollToHRIntegrationWithConfig(payroll, null, null, "hr", "secret", "7", "W", "Acme Ltd", from, to, null, config);
+            c.GetPayrollFromHRIntegration(null, "hr", "secret", "7", "W", from, to, HRRequestType.Preview, "Acme Ltd");
+
+            Assert.Equal(new[] { "H1 - 12-34-56", "H2 1257L 12-34-56" },
+                c.WorkflowResult.HRServiceReturnedData.HRPayroll.Periods[0].Employees.Select(e => e.Code + " " + (e.EmploymentDetails?.TaxCode ?? "-") + " " + e.BankDetails?.SortCode));
+        }
+
+        [Fact]
+        public void HRFile_SavedWithConfig_ReadsBackAsPayroll_CountsUnlinkedAndFindsAbsences()
+        {
+            var c = new RemoteEntryPayrollController();
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            var hr = JObject.Parse(@"{ Periods: [ { Employees: [
+                { EID: 1, ProductEID: 101, Code: 'H1', EmploymentDetails: { TaxCode: '1257L' }, BankDetails: { SortCode: '12-34-56' } },
+                { Code: 'H2', BankDetails: { SortCode: '65-43-21' }, PeriodData: { Sickness: [ { StartDate: '2026-04-01', EndDate: '2026-04-07' } ] } } ] } ] }").ToObject<HRPayroll>();
+            var config = new HRConfig();
+            config.SectionsFromHRtoPayroll.SetSection("Tax/NI Details", true);
+            config.SectionsFromPayrolltoHR.SetSection("Tax/NI Details", true);
+
+            Assert.True(c.SaveHRPayrollToFileWithConfig(config, RemoteEntryWebModels.HRConfiguration.HRConfigDirection.HRToPayroll, hr, file, "pass"));
+            var payroll = c.LoadHRPayrollFromFileAsPayroll(file, "pass");
+
+            Assert.Equal(new[] { "H1 1257L -", "H2 - 65-43-21" }, payroll.Periods[0].Employees.Select(e => e.Code + " " + (e.EmploymentDetails?.TaxCode ?? "-") + " " + (e.BankDetails?.SortCode ?? "-")));
+            Assert.Equal(1, c.GetUnlinkedHREmployeeCountFromPayroll(payroll));
+            Assert.True(c.WarnOnAbsenseInPeriod(file, "pass", new DateTime(2026, 4, 6), new DateTime(2026, 4, 12)));
+            Assert.False(c.WarnOnAbsenseInPeriod(file, "pass", new DateTime(2026, 4, 8), new DateTime(2026, 4, 14)));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void TimesheetConfigurationFile_OneLayoutPerFrequency_LoadedByLetterAndDeleted()
+        {
+            var c = new RemoteEntryPayrollController();
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            Assert.Empty(c.LoadTimesheetConfigurationsFromFile(file));
+
+            var weekly = TsConfig();
+            Assert.True(c.SaveTimesheetConfigurationToFile_VB6(weekly, file));
+            Assert.True(c.SaveTimesheetConfigurationToFile_VB6(new TimesheetConfiguration { PayFrequency = PayFrequency.Monthly }, file));
+            weekly.TimesheetFields.RemoveAt(1);
+            Assert.True(c.SaveTimesheetConfigurationToFile_VB6(weekly, file));
+
+            Assert.Equal(new[] { "Monthly", "Weekly" }, c.LoadTimesheetConfigurationsFromFile(file).Select(t => t.PayFrequency.ToString()));
+            Assert.Equal(new[] { "Basic Hours" }, c.LoadTimesheetConfigurationFromFile_VB6(file, "W").TimesheetFields.Select(f => f.ColumnAlias));
+            c.DeleteTimesheetConfiguration(file, "W");
+            Assert.Null(c.LoadTimesheetConfigurationFromFile_VB6(file, "W"));
+            Assert.NotNull(c.LoadTimesheetConfigurationFromFile_VB6(file, "M"));
+            File.Delete(file);
+        }
+
+        [Fact]
         public void HRIntegration_WrongPassword_GivesNoCompanies()
         {
             var c = _f.Controller();

@@ -144,9 +144,33 @@ namespace RemoteEntry.Tests
             var wrapper = new ViewPayrollWrapper();
             var rpe = OpenExportFile(wrapper, amend);
             EnterAndSave(rpe, ("Basic Hours", 0, "37.5"), ("Bonus", 1, "150"));
-            var saved = JsonConvert.SerializeObject(_f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees);
-            Assert.Contains("37.5", saved);
-            Assert.Contains("150", saved);
+            var saved = _f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees;
+            Assert.Equal(37.5m, saved.Single(e => e.Code == "E1").PeriodData.Hours.Single(h => h.Field.ColumnAlias == "Basic Hours").Hours);
+            Assert.Equal(150m, saved.Single(e => e.Code == "E2").PeriodData.Adjustments.Single(a => a.Field.ColumnAlias == "Bonus").Value);
+            Assert.Null(_f.Controller().LoadPayrollFromFile(amend, "not-the-key"));
+            Close(wrapper, rpe);
+        }
+
+        [Fact]
+        public void PayrollGrid_RowAddedForAnEmployee_AndALastRowCleared_AreSavedSo()
+        {
+            var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
+            var wrapper = new ViewPayrollWrapper();
+            var rpe = OpenExportFile(wrapper, amend);
+            var grid = Grid(rpe);
+            Func<string, Button> button = name => rpe.Controls.Find(name, true).OfType<Button>().First(b => b.Visible);
+            Action<int> focus = row => grid.CurrentCell = grid.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            focus(1);
+            Assert.Equal(new[] { "Do you want to add a new row for Bell B?" }, Messages(() => button("btnAdd").PerformClick(), "Yes"));
+            Assert.Equal(3, grid.Rows.Count);
+            EnterAndSave(rpe, ("Basic Hours", 0, "10"), ("Bonus", 1, "150"), ("Bonus", 2, "75"));
+            focus(0);
+            Assert.StartsWith("You cannot remove the last row for Ames A.", Messages(() => button("btnDelete").PerformClick(), "Yes").Single());
+            EnterAndSave(rpe);
+
+            var saved = _f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees;
+            Assert.True(saved.Single(e => e.Code == "E1").PeriodData.Hours.All(h => h.Hours == null));
+            Assert.Equal(new decimal?[] { 150m, 75m }, saved.Single(e => e.Code == "E2").PeriodData.Adjustments.Select(a => a.Value));
             Close(wrapper, rpe);
         }
 
@@ -239,6 +263,21 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void Account_PeriodsSavedOffline_AreBackOnTheNextSignIn()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N"))).FullName;
+            var period = new PayrollPeriod { PID = "offline", PPID = 4, Employees = new List<Employee> { new Employee { Code = "E1",
+                PeriodData = new TimesheetPeriodData { Adjustments = new List<EmployeeAdjustment> { new EmployeeAdjustment { PFID = 11, Value = 75m } } } } } };
+            var account = new RemoteEntryPayrollModule.RPESysSettings { Username = "offline@acme.test", Payrolls = new List<Payroll> { new Payroll { PID = "offline", Periods = new List<PayrollPeriod> { period } } } };
+            Assert.True(new PayrollDao(false) { FileStorageDir = dir, AccountSettings = account }.SaveAccount("Offline2026!"));
+
+            var next = new PayrollDao(false) { FileStorageDir = dir };
+            next.LoadAccount(new RemoteEntryPayrollModule.RPESysSettings { Username = "offline@acme.test" }, "Offline2026!");
+
+            Assert.Equal(75m, next.AccountSettings.Payrolls.Single().Periods.Single().Employees.Single().PeriodData.Adjustments.Single().Value);
+        }
+
+        [Fact]
         public void Dashboard_EntriesTypedSavedAndSubmitted_ComeBackToPayrollEachUnderItsKind()
         {
             // A user of its own, in a folder of its own, so the dashboard holds this payroll only.
@@ -312,7 +351,26 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
-        public void ConfigureTimesheet_AddedFieldComesBackInTSConfig()
+        public void ProgressManagerWrapper_Resend_MailsALinkedUser_AndRefusesAnUnknownAddress()
+        {
+            var c = _f.Controller();
+            Assert.True(System.Threading.Tasks.Task.Run(() => c.ProvisionUser(null, "", "RALVERO", "LK-8", 8, "Resend Ltd", "888/R", "resend@acme.test", "W", false, false).Result).Result);
+            var wrapper = new ProgressManagerWrapper();
+            wrapper.Initialise(_f.ConfigDir, c.WorkflowResult.Payroll.PID, "RALVERO", "LK-8", 8, "888/R", "Resend Ltd");
+            wrapper.AddPayFrequency(PayFrequency.Weekly, true, "resend@acme.test");
+            wrapper.AddPayFrequency(PayFrequency.Monthly, true, "nobody@acme.test");
+            wrapper.ShowProvisionUsers(false);
+            var prvu = (Control)typeof(ProgressManagerWrapper).GetField("prvuform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
+            var resend = prvu.Controls.Find("btnResend", true).OfType<Button>().ToList();
+
+            resend[0].PerformClick();
+            Assert.True(PumpUntil(() => _f.Server.Mails.Any(m => (string)m["EmailAddress"] == "resend@acme.test" && ((string)m["Endpoint"]).ToLowerInvariant() == "users/resetpassword")));
+            Assert.Contains("No user with the email address nobody@acme.test.", Messages(() => resend[1].PerformClick()).Single());
+            wrapper.Dispose();
+        }
+
+        [Fact]
+        public void ConfigureTimesheet_AddedFieldComesBackInTSConfig_AndOnlyItCanBeRemoved()
         {
             var wrapper = new ConfigureTimesheetWrapper();
             wrapper.SetTSConfig(new TimesheetConfiguration { Name = "Weekly", TimesheetFields = new List<TimesheetField> { new TimesheetField { ColumnAlias = "Bonus", Type = ElementType.Adjustment, ProductID = 2 } } });
@@ -329,6 +387,16 @@ namespace RemoteEntry.Tests
             Find<Control>(tsc, "btnRight").GetType().GetMethod("PerformClick").Invoke(Find<Control>(tsc, "btnRight"), null);
             Assert.True(wrapper.IsDirty);
             Assert.Equal(new[] { "Bonus", "Commission" }, wrapper.TSConfig.TimesheetFields.Select(f => f.ColumnAlias));
+            // A field the timesheet was sent with stays; one added here can be taken off again.
+            Action<string> remove = text =>
+            {
+                var item = Find<ListView>(tsc, "lbSelectedFields").Items.Cast<ListViewItem>().First(i => i.Text == text);
+                item.Focused = item.Selected = true;
+                Find<Control>(tsc, "btnLeft").GetType().GetMethod("PerformClick").Invoke(Find<Control>(tsc, "btnLeft"), null);
+            };
+            Assert.StartsWith("You cannot remove a field from the timesheet configuration", Messages(() => remove("Bonus")).Single());
+            remove("Commission");
+            Assert.Equal(new[] { "Bonus" }, wrapper.TSConfig.TimesheetFields.Select(f => f.ColumnAlias));
             wrapper.Dispose();
         }
 
