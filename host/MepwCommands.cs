@@ -92,13 +92,7 @@ namespace Host
             using (new FormDriver(form =>
             {
                 if (!(form is MEPWLoginForm)) return FormDriver.AnswerMessageBox(form);
-                FormDriver.Find<Button>(form, "loginButton").PerformClick();
-                if (form.DialogResult == DialogResult.None)
-                {
-                    Console.WriteLine("Login form: " + FormDriver.Find<Label>(form, "messageLabel").Text);
-                    FormDriver.Find<Button>(form, "cancelButton").PerformClick();
-                }
-                return true;
+                return FormDriver.LogIn(form);
             }))
                 result = ui.ShowLoginDialog(new MepwCaller());
             Console.WriteLine("ShowLoginDialog: " + result);

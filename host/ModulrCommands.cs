@@ -27,13 +27,7 @@ namespace Host
             using (new FormDriver(form =>
             {
                 if (!(form is ModulrLoginForm)) return false;
-                FormDriver.Find<Button>(form, "loginButton").PerformClick();
-                if (form.DialogResult == DialogResult.None)
-                {
-                    Console.WriteLine("Login form: " + FormDriver.Find<Label>(form, "messageLabel").Text);
-                    FormDriver.Find<Button>(form, "cancelButton").PerformClick();
-                }
-                return true;
+                return FormDriver.LogIn(form);
             }))
                 result = ui.ShowLoginDialog(new ModulrCaller());
             Console.WriteLine("ShowLoginDialog: " + result);
@@ -232,6 +226,18 @@ namespace Host
             var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
             Console.WriteLine("Message box \"{0}\": {1}", form.Text, text);
             form.Close();
+            return true;
+        }
+
+        /// <summary>Clicks a login form's Log in; where the form refuses, prints its message and clicks Cancel.</summary>
+        public static bool LogIn(Form form)
+        {
+            Find<Button>(form, "loginButton").PerformClick();
+            if (form.DialogResult == DialogResult.None)
+            {
+                Console.WriteLine("Login form: " + Find<Label>(form, "messageLabel").Text);
+                Find<Button>(form, "cancelButton").PerformClick();
+            }
             return true;
         }
 
