@@ -157,7 +157,7 @@ namespace Host
             var input = XElement.Load(Program.Arg(args, 0));
             using (StartServer(input))
             {
-                var controller = Create(input, false);
+                var controller = Create(input, false, true);
                 if (controller == null)
                     return 2;
                 var client = (Client)controller.OpenSpaceAccount.Clients[0];
@@ -183,7 +183,7 @@ namespace Host
             var input = XElement.Load(Program.Arg(args, 0));
             using (StartServer(input))
             {
-                var controller = Create(input, false);
+                var controller = Create(input, false, true);
                 if (controller == null)
                     return 2;
                 var client = (Client)controller.OpenSpaceAccount.Clients[0];
@@ -199,9 +199,9 @@ namespace Host
         /// The controller as the payroll application sets it up: configuration, binding file, and
         /// the account with its client (and, with documents, the client's documents), then the
         /// client's notification and consent settings; null, with 022's messages printed, when a
-        /// step is refused.
+        /// step is refused (when lookupRequired, also when the company id lookup is).
         /// </summary>
-        private static Controller Create(XElement input, bool withDocuments)
+        private static Controller Create(XElement input, bool withDocuments, bool lookupRequired = false)
         {
             // Mono's HttpWebRequest continues on the caller's synchronization context: with the
             // WinForms one the upload's Progress window would install, a service call waits on itself.
@@ -239,8 +239,16 @@ namespace Host
             // The payroll application keeps the company id OpenSpace gave the client; here it is looked up.
             var stored = controller.OpenSpaceAccount.GetClient(client.ClientInternalID);
             if (stored != null && stored.ClientCompanyIdentifier == null)
-                foreach (Client found in controller.GetClientGUID(client.ClientVisibleID) ?? new ArrayList())
+            {
+                var clients = controller.GetClientGUID(client.ClientVisibleID);
+                if (clients == null && lookupRequired)
+                {
+                    Console.WriteLine("GetClientGUID {0}: (refused)", client.ClientVisibleID);
+                    return null;
+                }
+                foreach (Client found in clients ?? new ArrayList())
                     stored.ClientCompanyIdentifier = found.ClientCompanyIdentifier;
+            }
             return controller;
         }
 
