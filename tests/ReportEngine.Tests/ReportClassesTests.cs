@@ -106,6 +106,24 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void ADiskOSPublishWritesEveryPageInTheReportsPublishFolder()
+        {
+            var options = Options();
+            options.OutputDestination = Output_Destination.DiskOS;
+            options.CompanyName = "Demo Ltd";
+            var pages = new System.Collections.Generic.List<string> { "PayrollSummaryPage1", "PayrollSummaryPage2" };
+            pages.ForEach(page => File.WriteAllText(Path.Combine(options.RDLCLocation, page + ".rdlc"), "<Report />"));
+            var report = (AbstractReport)new ReportFactoryController(110, 0, ReportType.Summary, new ReportPrerequisites(), options, "Payroll Summary", "", 0).MakeReport(pages);
+            // GetPublishFileName drops a leading "/": the folder is given relative to the current one.
+            report.PublishFileDirectory = "diskos-" + Guid.NewGuid().ToString("N") + "/";
+
+            Assert.True(report.ProduceReport());
+            Assert.True(File.Exists(report.GetPublishFileName(0)));
+            Assert.True(File.Exists(report.GetPublishFileName(1)));
+            Directory.Delete(report.PublishFileDirectory, true);
+        }
+
+        [Fact]
         public void BacsFilesGoToTheCompanyLocationFileOrTheReportPackFolder()
         {
             var folder = Path.Combine(Path.GetTempPath(), "bacs-" + Guid.NewGuid().ToString("N"));

@@ -983,6 +983,8 @@ namespace ReportEngine.Common.ReportClasses.Base
                         {
                             additionalPage.Publish = Publish;
                             additionalPage.PublishPDFType = PublishPDFType;
+                            ((AbstractReport)additionalPage).PublishFileDirectory = PublishFileDirectory;
+                            additionalPage.Pages = Pages;
                             // Only pages produced without error are kept, together with their
                             // viewers, so the preview shows one viewer per page.
                             if (!Options.DontShowPage && additionalPage.ProduceReportAsAdditionalPage(name))
@@ -2055,7 +2057,7 @@ namespace ReportEngine.Common.ReportClasses.Base
                 // DiskOS case in the switch below is never reached for them.
                 if ((Options.PayrollProduct == Product.Earnie || Options.PayrollProduct == Product.Basics) && Options.OutputDestination == Output_Destination.DiskOS)
                 {
-                    ExportReport(PublishType.OpenSpace, Options.ExportFormat, ExportDestinations.Disk, null, 0, reportName, Options.BespokePublishingFileName);
+                    ExportReport(PublishType.OpenSpace, Options.ExportFormat, ExportDestinations.Disk, null, Options.Page - 1, reportName, Options.BespokePublishingFileName);
                     return;
                 }
 
@@ -2151,7 +2153,7 @@ namespace ReportEngine.Common.ReportClasses.Base
                 // The definition path is built the same way as GetReportPath, with the year folder
                 // first.
                 string reportPath = reportYear != 0 ? ReportLocation + "\\" + reportYear + "\\" + reportName + ReportFileExtension : ReportLocation + reportName + ReportFileExtension;
-                List<OpenPAYEEmployee> employees = exportController.GetOpenPAYEEmployees(PublishPDFType, this) ?? new List<OpenPAYEEmployee>();
+                List<OpenPAYEEmployee> employees = exportController.GetOpenPAYEEmployees(PublishPDFType, this);
 
                 FolderBrowserDialog folderDialog = new FolderBrowserDialog();
                 string lastSaveLocation = admin.GetLastSaveLocation(Options.CompanyID);
