@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Reporting.WinForms (ReportViewer): the plain rendering behind Render.
-// PDF: text pages; EXCELOPENXML: one worksheet per data source; WORDOPENXML: a text document;
+// PDF: text pages; EXCELOPENXML: the lines' worksheet, then one per data source; WORDOPENXML: a text document;
 // IMAGE: one PNG per page; EXCEL and WORD: tab-separated text.
 using System;
 using System.Collections;
@@ -194,12 +194,16 @@ namespace Microsoft.Reporting.WinForms
                     workbook.Workbook = new Spreadsheet.Workbook();
                     var sheets = workbook.Workbook.AppendChild(new Spreadsheet.Sheets());
                     uint sheetId = 1;
-                    foreach (var table in tables)
+                    // The first sheet holds the report's lines (as the Word document), a cell a tab-separated value;
+                    // then one sheet per data source.
+                    var contents = new[] { new { Name = title, Rows = Lines().Select(l => l.Split('\t')) } }
+                        .Concat(tables.Select(t => new { t.Name, Rows = new[] { t.Columns.ToArray() }.Concat(t.Rows) }));
+                    foreach (var table in contents)
                     {
                         var worksheet = workbook.AddNewPart<WorksheetPart>();
                         var data = new Spreadsheet.SheetData();
                         uint rowIndex = 1;
-                        foreach (var values in new[] { table.Columns.ToArray() }.Concat(table.Rows))
+                        foreach (var values in table.Rows)
                             data.AppendChild(new Spreadsheet.Row(values.Select(v => new Spreadsheet.Cell(new Spreadsheet.InlineString(new Spreadsheet.Text(v))) { DataType = Spreadsheet.CellValues.InlineString })) { RowIndex = rowIndex++ });
                         worksheet.Worksheet = new Spreadsheet.Worksheet(data);
                         sheets.AppendChild(new Spreadsheet.Sheet { Id = workbook.GetIdOfPart(worksheet), SheetId = sheetId++, Name = SheetName(table.Name, sheetId) });
