@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using AdvancedReportWriterEncryption;
 using PDFPasswordProtected;
+using ReportEngine.Common.ConvertedItems;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.Logging;
 using ReportEngine.Common.ReportClasses.Base;
@@ -118,7 +119,7 @@ namespace Host
                     Output_FileType.PDF, 1, false, false, periodStart, periodStart.AddYears(1).AddDays(-1),
                     periodStart, periodStart, SortOrder.Code, number("weekNo"), number("monthNo"), 0, 0, false,
                     number("taxYear"), 0, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart,
-                    LetterCategory.All_Letters, company, app, number("taxYear"), "", app, number("operator"),
+                    LetterCategory.All_Letters, company, app + "\\", number("taxYear"), "", app, number("operator"),
                     number("company"), x["companyName"]);
                 options.PayrollProduct = (Product)Enum.Parse(typeof(Product), x["product"]);
                 Fill(options, root.Element("ReportOptions"), folders);
@@ -159,7 +160,7 @@ namespace Host
                 {
                     // E32-sys.mdb's DefaultReportTable row for the id cannot be read here (Mono has no
                     // OleDb): the input's <DefaultReportTable> stands in for it, its pages going to the
-                    // product's MakeReport and its description to the report, as GetReport would.
+                    // product's MakeReport and the row to the report's entry, as GetReport would.
                     var row = root.Element("DefaultReportTable") ?? new XElement("DefaultReportTable");
                     var pages = Enumerable.Range(1, 10).Select(i => (string)row.Attribute("Page" + i)).Where(p => !string.IsNullOrWhiteSpace(p)).ToList();
                     try
@@ -175,7 +176,12 @@ namespace Host
                         Console.WriteLine("no report for the pages \"{0}\"", string.Join(", ", pages));
                         return 2;
                     }
-                    ((AbstractReport)report).ReportDescriptionOverride = (string)row.Attribute("Description");
+                    // The entry MakeReport's read makes (its read logs "OleDb is not implemented"), with the row's fields.
+                    var entry = new ReportTableEntry(number("id"), options.ApplicationPath.Trim() + "\\E32-sys.mdb",
+                        options.PayrollProduct == Product.ReportAccess ? "DefaultReportTableBasics" : "DefaultReportTable");
+                    foreach (var field in row.Attributes())
+                        typeof(ReportTableEntry).GetProperty(field.Name.LocalName, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(entry, field.Value, null);
+                    ((AbstractReport)report).ReportEntry = entry;
                     Console.WriteLine("DefaultReportTable row (from the input): {0} -> MakeReport: {1} ({2}, \"{3}\"), pages {4}, page {5}", string.Join(", ", pages),
                         report.GetType().FullName, report.Type, report.EarnieReportDescription, string.Join(", ", report.Pages), options.Page);
                 }
@@ -466,8 +472,9 @@ namespace Host
         /// The user's part: every modal form the run shows is printed and answered with its own
         /// buttons. An &lt;answer form="FormClass" control="option or text" click="button"/&gt; in
         /// the input names what to choose or type in the form's named controls before the button
-        /// (else the form's accept button) is clicked; an option the form does not offer, or the
-        /// form shown again after its own check refused the answer, is answered with Cancel. A save
+        /// (else the form's accept button) is clicked; an option the form does not offer (a value
+        /// not in its list, or a disabled or hidden control), or the form shown again after its own
+        /// check refused the answer, is answered with Cancel. A save
         /// dialog keeps the file name the code gives it and saves in <paramref name="folder"/>;
         /// message boxes get their first button.
         /// </summary>
@@ -500,9 +507,10 @@ namespace Host
                         var control = form.Controls.Find(value.Name.LocalName, true).First();
                         var box = control as ComboBox;
                         var offered = box == null ? new List<string>() : box.Items.Cast<object>().Select(box.GetItemText).ToList();
-                        if (box != null && !offered.Contains(value.Value))
+                        // A user can only use an enabled, visible control.
+                        if (!control.Enabled || !control.Visible || box != null && !offered.Contains(value.Value))
                         {
-                            said.Add(control.Name + " \"" + value.Value + "\" not offered (" + string.Join(", ", offered) + ")");
+                            said.Add(control.Name + " \"" + value.Value + "\" not offered (" + (!control.Enabled ? "disabled" : !control.Visible ? "hidden" : string.Join(", ", offered)) + ")");
                             click = form.CancelButton as Button ?? button(form, "Cancel");
                             break;
                         }
