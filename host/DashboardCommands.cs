@@ -102,6 +102,26 @@ namespace Host
                     Pump();
                     Print((Control)form.ActiveControl, "  ");
                 }
+                else if (((string)action).StartsWith("DatesFrom:"))
+                {
+                    // On the named log screen: the start date picked (the end stays today, the
+                    // latest the pickers take), then Refresh; then the screen's rows.
+                    var step = ((string)action).Split(':');
+                    form.SetActiveControl((BureauControlId)Enum.Parse(typeof(BureauControlId), step[1]), true);
+                    Pump();
+                    var screen = (Control)form.ActiveControl;
+                    try
+                    {
+                        ((DateTimePicker)screen.Controls.Find("dteStartDate", true)[0]).Value = DateTime.Parse(step[2]);
+                        Find<Button>(screen, b => b.Name == "cmdRefresh").PerformClick();
+                        Pump();
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("  Error {0}: {1}", ex.GetType().Name, ex.Message);
+                    }
+                    Print(screen, "  ");
+                }
                 else if ((string)action == "RunBatch")
                 {
                     // On the Batch Processing screen: Run Batch, with the first batch and its

@@ -145,6 +145,25 @@ namespace Bureau.Tests
             Assert.Equal(OverwriteResult.YesToAll, settings.Result);
         }
 
+        [Fact]
+        public void DashboardOpensAtThePeriodAndCompanyItIsInvokedWith()
+        {
+            Add(new Company { ID = 9003, FullName = "Acme Ltd" });
+            Add(new CompanyChecklist { ID = 311, CompanyID = 9003, ChecklistID = 301, PayFrequency = "M" });
+            var properties = InvocationService.InvokedProperties;
+            properties.Appearence.TaxYearRange[InvocationPresentation.DashboardTaxYearRanges.Start] = 2020;
+            properties.Appearence.TaxYearRange[InvocationPresentation.DashboardTaxYearRanges.End] = 2030;
+
+            InvocationService.InvokeDashboardForm(properties, 3, "M", 2021, 9003);
+            System.Windows.Forms.Application.DoEvents();
+
+            var form = BureauDashboardForm.Instance;
+            var period = (PayPeriodControl)Field(form, "ctlPayPeriod");
+            var opened = new object[] { period.TaxYearStart, period.PayFrequencyString, period.PayPeriod, form.ActiveControl.GetType().Name, ((System.Windows.Forms.Control)Field(form.ActiveControl, "lblChecklistCompany")).Text };
+            InvocationService.InvokeDashboardDestroy(InvocationService.InvokableForms.Dashboard);
+            Assert.Equal(new object[] { 2021, "M", 3, "ClientChecklistControl", "Acme Ltd" }, opened);
+        }
+
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);

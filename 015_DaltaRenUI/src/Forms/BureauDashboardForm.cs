@@ -235,7 +235,9 @@ namespace DaltaRen.UI.Forms
 
         private void BureauDashboardForm_Load(object sender, EventArgs e)
         {
-            SetupDashboard();
+            // Both InvocationService entries set the dashboard up before Show(); a second setup here
+            // would drop the period and company handed in, so only a form not yet set up is set up.
+            if (isLoading) SetupDashboard();
         }
 
         private void BureauDashboardForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -1028,9 +1030,9 @@ namespace DaltaRen.UI.Forms
             else
             {
                 // This branch runs on the first load, when no page exists yet. The factory gets no
-                // previous control and no parameters. If it returns null here, ActiveControl stays
-                // null and the handler wiring below throws.
-                IBureauUserControl controlNew = ControlFactory.Make(controlId, null, selectionCriteria, null);
+                // previous control; the parameters keep the company a period entry opens at. If it
+                // returns null here, ActiveControl stays null and the handler wiring below throws.
+                IBureauUserControl controlNew = ControlFactory.Make(controlId, null, selectionCriteria, parameters);
                 BureauUserControlOptions controlOptions = ControlFactory.Options(controlId);
                 returnValue = (controlNew != null);
                 ProgressControl.BringToFront();
