@@ -19,7 +19,8 @@ namespace Host
     /// under that column caption; with Row alone, that grid row picked), Check (Name, Checked),
     /// Select (Name, Item: a tree node, a list view item, or a list's item), a click (Name, or a
     /// control's Text; posted, so a dialog it opens runs on),
-    /// Date (a DateEdit's value), Screenshot (Path), Wait (ms).
+    /// Date (a DateEdit's value), Screenshot (Path), Wait (ms), SignInUser (what the user types at
+    /// the sign-in prompt from then on).
     /// "Index" picks the n-th control of that name. Every message box shown is printed.
     /// </summary>
     internal static class RpeScreensCommands
@@ -305,6 +306,11 @@ namespace Host
             if (step["Wait"] != null)
             {
                 _resumeAt = DateTime.Now.AddMilliseconds((int)step["Wait"]);
+                return;
+            }
+            if (step["SignInUser"] != null)
+            {
+                Environment.SetEnvironmentVariable("SignInUser", (string)step["SignInUser"]);
                 return;
             }
             if (step["Screenshot"] != null)
