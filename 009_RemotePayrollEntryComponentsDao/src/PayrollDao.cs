@@ -523,7 +523,7 @@ namespace RemotePayrollEntryComponents.Dao
                 {
                     if (!string.IsNullOrWhiteSpace(SessionPassword))
                     {
-                        AccountSettings = FileManager.LoadUserAccount(_controller, userEmail, FileStorageDir, SessionPassword) ?? new RPESysSettings { Username = userEmail };
+                        AccountSettings = FileManager.LoadUserAccount(_controller, userEmail, FileStorageDir, SessionPassword);
                     }
                     else
                     {
