@@ -141,7 +141,10 @@ namespace RemoteEntryPayrollModule
 
         public RPESysSettings LoadRPESysSettingsFromDirectory(string directory, string username, string passPhrase)
         {
-            var settings = ReadFile<RPESysSettings>(Path.Combine(directory, "RPESys_" + username + ".json"), passPhrase);
+            // A file that does not load (none kept for this user, or another pass phrase) throws: the
+            // account load then starts the account empty apart from the username.
+            var text = File.ReadAllText(Path.Combine(directory, "RPESys_" + username + ".json"));
+            var settings = JsonConvert.DeserializeObject<RPESysSettings>(passPhrase == null ? text : Utils.Decrypt(text, passPhrase));
             // The account file holds its payrolls without their periods: each period was saved to a
             // file of its own, "<user>_<pid>_<ppid>[frequency].json", and is put back here.
             foreach (var payroll in settings?.Payrolls?.Where(p => p.Periods == null) ?? Enumerable.Empty<Payroll>())

@@ -208,7 +208,9 @@ namespace RemoteEntryServer
             if (s.Count == 1)
             {
                 if (method == "GET")
-                    return Collection("payrolls").Where(p => HasAccess(oid, (string)p["PID"])).ToList();
+                    // Each payroll with the caller's access to it (none for its owner).
+                    return Collection("payrolls").Where(p => HasAccess(oid, (string)p["PID"]))
+                        .Select(p => WithAccess(p, Access.FirstOrDefault(a => (string)a["SID"] == oid && (string)a["PID"] == (string)p["PID"]))).ToList();
                 var payroll = Parse(body);
                 if (method == "POST")
                 {
@@ -257,7 +259,9 @@ namespace RemoteEntryServer
                 return period;
             }
             if (Match(rest, "periods") && method == "GET")
-                return Collection(prefix + "periods");
+                // A user whose access names pay frequencies gets the periods of those only.
+                return Collection(prefix + "periods").Where(p => Access.Where(a => (string)a["SID"] == oid && (string)a["PID"] == pid)
+                    .All(a => string.IsNullOrEmpty((string)a["PayFrequencies"]) || ((string)a["PayFrequencies"]).Contains(Frequencies[(int)p["PayFrequency"]]))).ToList();
             if (Match(rest, "periods", null) && method == "PUT")
             {
                 var update = Parse(body);
