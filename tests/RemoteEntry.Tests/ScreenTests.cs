@@ -263,6 +263,37 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void App_SwitchUserToAnotherUser_SetsUpHisOwnAccount()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, "switch")).FullName;
+            foreach (var name in new[] { "RPESettings.json", "AzureSettings.json" })
+                File.Copy(Path.Combine(_f.ConfigDir, name), Path.Combine(dir, name), true);
+            Environment.CurrentDirectory = dir;
+            var form = new Form();
+            try
+            {
+                var rpe = SignIn(form);
+                Assert.True(PumpUntil(() => rpe.Controls.Find("btnLogOut", true).Any(b => b.Visible && b.Enabled)));
+                Find<Button>(rpe, "btnLogOut").PerformClick();
+                Assert.True(PumpUntil(() => rpe.Controls.Find("btnSwitchUser", true).Any(b => b.Visible)));
+                Environment.SetEnvironmentVariable("SignInUser", "other@acme.test");
+                Find<TextBox>(rpe, "txtUsername").Text = "other@acme.test";
+                Find<Button>(rpe, "btnSwitchUser").PerformClick();
+                Assert.True(PumpUntil(() => rpe.Controls.Find("txtConfirm", true).Any(c => c.Visible)));
+                Find<TextBox>(rpe, "txtPassword").Text = Find<TextBox>(rpe, "txtConfirm").Text = "Other2026!";
+                Find<Button>(rpe, "btnSignIn").PerformClick();
+                Assert.True(PumpUntil(() => File.Exists(Path.Combine(dir, "RPESys_other@acme.test.json"))));
+                rpe.DisposeApp();
+            }
+            finally
+            {
+                form.Dispose();
+                Environment.CurrentDirectory = _f.ConfigDir;
+                Environment.SetEnvironmentVariable("SignInUser", "payroll@acme.test");
+            }
+        }
+
+        [Fact]
         public void Account_PeriodsSavedOffline_AreBackOnTheNextSignIn()
         {
             var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N"))).FullName;
