@@ -282,7 +282,8 @@ namespace RemoteEntry.Tests
                 Assert.True(PumpUntil(() => rpe.Controls.Find("txtConfirm", true).Any(c => c.Visible)));
                 Find<TextBox>(rpe, "txtPassword").Text = Find<TextBox>(rpe, "txtConfirm").Text = "Other2026!";
                 Find<Button>(rpe, "btnSignIn").PerformClick();
-                Assert.True(PumpUntil(() => File.Exists(Path.Combine(dir, "RPESys_other@acme.test.json"))));
+                Assert.True(PumpUntil(() => rpe.Controls.Find("lblStatusMessage", true).Any(l => l.Text.StartsWith("Your data was last updated"))));
+                Assert.True(File.Exists(Path.Combine(dir, "RPESys_other@acme.test.json")));
                 rpe.DisposeApp();
             }
             finally
