@@ -16,6 +16,9 @@ namespace Host
     /// </summary>
     internal static class RpeCommands
     {
+        /// <summary>Whether the host cancelled the workflow at the input's CancelAt step.</summary>
+        private static bool _cancelled;
+
         /// <summary>Job 1: send a payroll's timesheet (departments, groups, levels, employees, fields).</summary>
         public static int Send(string[] args)
         {
@@ -28,8 +31,6 @@ namespace Host
             foreach (var e in Items<Employee>(input, "Employees")) c.SendTimesheetAddEmployee(e);
             var tsConfig = input["TimesheetConfiguration"].ToObject<TimesheetConfiguration>();
             foreach (var f in tsConfig.TimesheetFields) c.SendTimesheetAddPayrollField(f);
-            var cancelled = false;
-            c.ProgressChangedEvent += m => cancelled |= input["CancelAt"] != null && m.Message == (string)input["CancelAt"];
             c.SendTimesheet(null, Pid(c, input), (string)input["Frequency"], (int)input["Period"], (int)input["TaxYear"], (string)input["ProductCode"],
                 (string)input["LicenceKey"], (int)input["CompanyRefNo"], (string)input["Name"], (string)input["PayeRef"], (DateTime)input["PayrollDate"],
                 (bool)input["MultipleAccountGroupsEnabled"], tsConfig, (DateTime)input["TimesheetReminderDate"], (DateTime)input["TimesheetDueDate"], (bool)input["UseAnalysislevels"]);
@@ -37,7 +38,7 @@ namespace Host
             if (payroll?.Periods == null)
                 return Fail("timesheet not sent");
             var pid = payroll.PID;
-            Console.WriteLine("{0}: PID {1}, PPID {2}", cancelled ? "cancelled" : "sent", pid, payroll.Periods[0].PPID);
+            Console.WriteLine("{0}: PID {1}, PPID {2}", _cancelled ? "cancelled" : "sent", pid, payroll.Periods[0].PPID);
             Console.WriteLine("server holds:");
             Print("payroll", c.PayrollAPI.GetPayrollsAsync().Result.Where(p => p.PID == pid).Select(p => new { p.PID, p.Name, p.CompanyRefNo, p.PAYERef }));
             Print("periods", c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid).Result.Select(p => new { p.PPID, p.TaxYear, p.PeriodNo, p.PayFrequency, p.Status }));
@@ -284,6 +285,7 @@ namespace Host
                 {
                     Console.WriteLine("CancelCurrentWorkflow");
                     c.CancelCurrentWorkflow();
+                    _cancelled = true;
                 }
             };
             c.MessageEvent += PrintMessage;

@@ -122,6 +122,26 @@ namespace RemoteEntry.Tests
             return rpe;
         }
 
+        /// <summary>Runs an app session in a work folder of its own (the settings copied there) with a form; then puts back the folder and the signed-in user.</summary>
+        private void InOwnFolder(string name, Action<Form, string> session)
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, name)).FullName;
+            foreach (var file in new[] { "RPESettings.json", "AzureSettings.json" })
+                File.Copy(Path.Combine(_f.ConfigDir, file), Path.Combine(dir, file), true);
+            Environment.CurrentDirectory = dir;
+            var form = new Form();
+            try
+            {
+                session(form, dir);
+            }
+            finally
+            {
+                form.Dispose();
+                Environment.CurrentDirectory = _f.ConfigDir;
+                Environment.SetEnvironmentVariable("SignInUser", "payroll@acme.test");
+            }
+        }
+
         /// <summary>Types into the cell under the column caption, as a user does, then clicks Save.</summary>
         private static void EnterAndSave(RPE rpe, params (string Column, int Row, string Value)[] cells)
         {
@@ -265,12 +285,7 @@ namespace RemoteEntry.Tests
         [Fact]
         public void App_SwitchUserToAnotherUser_SetsUpHisOwnAccount()
         {
-            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, "switch")).FullName;
-            foreach (var name in new[] { "RPESettings.json", "AzureSettings.json" })
-                File.Copy(Path.Combine(_f.ConfigDir, name), Path.Combine(dir, name), true);
-            Environment.CurrentDirectory = dir;
-            var form = new Form();
-            try
+            InOwnFolder("switch", (form, dir) =>
             {
                 var rpe = SignIn(form);
                 Assert.True(PumpUntil(() => rpe.Controls.Find("btnLogOut", true).Any(b => b.Visible && b.Enabled)));
@@ -285,13 +300,7 @@ namespace RemoteEntry.Tests
                 Assert.True(PumpUntil(() => rpe.Controls.Find("lblStatusMessage", true).Any(l => l.Text.StartsWith("Your data was last updated"))));
                 Assert.True(File.Exists(Path.Combine(dir, "RPESys_other@acme.test.json")));
                 rpe.DisposeApp();
-            }
-            finally
-            {
-                form.Dispose();
-                Environment.CurrentDirectory = _f.ConfigDir;
-                Environment.SetEnvironmentVariable("SignInUser", "payroll@acme.test");
-            }
+            });
         }
 
         [Fact]
@@ -313,14 +322,9 @@ namespace RemoteEntry.Tests
         public void Dashboard_EntriesTypedSavedAndSubmitted_ComeBackToPayrollEachUnderItsKind()
         {
             // A user of its own, in a folder of its own, so the dashboard holds this payroll only.
-            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, "dashboard")).FullName;
-            foreach (var name in new[] { "RPESettings.json", "AzureSettings.json" })
-                File.Copy(Path.Combine(_f.ConfigDir, name), Path.Combine(dir, name), true);
-            Environment.CurrentDirectory = dir;
-            Environment.SetEnvironmentVariable("SignInUser", "dash@acme.test");
-            var form = new Form();
-            try
+            InOwnFolder("dashboard", (form, dir) =>
             {
+                Environment.SetEnvironmentVariable("SignInUser", "dash@acme.test");
                 var c = _f.Controller();
                 c.SendTimesheetAddEmployee(new Employee { ProductEID = 201, Code = "D1", Surname = "Dale", PaymentFrequency = PayFrequency.Weekly });
                 c.SendTimesheet(null, "", "W", 1, 2026, "RALVERO", "LK-2", 8, "Dash Ltd", "123/D", new DateTime(2026, 4, 10), false,
@@ -350,13 +354,7 @@ namespace RemoteEntry.Tests
                 Assert.Equal(new[] { "Holiday 07/04/2026 08/04/2026" }, data.Holidays.Select(h => h.Field.ColumnAlias + " " + h.StartDate?.ToString("dd/MM/yyyy") + " " + h.EndDate?.ToString("dd/MM/yyyy")));
                 Assert.True(data.StatPayments == null || data.StatPayments.Count == 0);
                 rpe.DisposeApp();
-            }
-            finally
-            {
-                form.Dispose();
-                Environment.CurrentDirectory = _f.ConfigDir;
-                Environment.SetEnvironmentVariable("SignInUser", "payroll@acme.test");
-            }
+            });
         }
 
         [Fact]
