@@ -1600,7 +1600,7 @@ namespace Brarozo.Payroll.Components.PublisherCore.JsonUtilities
         /// The VB6 currency maximum value
         /// </summary>
         [DefaultValue(typeof(decimal), "922337203685477.5807")]
-        [NullRule(EvaluationRule.LessThanOrEqual)]
+        [NullRule(EvaluationRule.GreaterThanOrEqual)]
         VB6CurrencyMaxValue
     }
 

@@ -13,7 +13,7 @@ namespace Brarozo.Payroll.Components.PublisherCore.JsonUtilities
 		[NullRule(EvaluationRule.LessThanOrEqual)]
 		VB6CurrencyMinValue,
 		[System.ComponentModel.DefaultValue(typeof(decimal), "922337203685477.5807")]
-		[NullRule(EvaluationRule.LessThanOrEqual)]
+		[NullRule(EvaluationRule.GreaterThanOrEqual)]
 		VB6CurrencyMaxValue
 	}
 
