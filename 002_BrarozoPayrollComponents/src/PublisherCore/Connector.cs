@@ -141,6 +141,10 @@ namespace Brarozo.Payroll.Components.PublisherCore
                     content.Add(streamContent, "file", submissionItem.DocumentPath);
 
                     response = new Response(Rest.Post($"{submission.Url}/{submissionItem.UserUID}", content, HttpClient, Scheme));
+                    if (!response.IsValid)
+                    {
+                        break;
+                    }
                 }
             }
 

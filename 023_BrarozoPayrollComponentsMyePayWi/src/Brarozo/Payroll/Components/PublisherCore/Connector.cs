@@ -94,6 +94,10 @@ namespace Brarozo.Payroll.Components.PublisherCore
 
                     var requestUri = Rest.Post(submission.Url + "/" + item.UserUID, multipartFormDataContent, HttpClient, Scheme.Bearer);
                     response = new Response(requestUri.StatusCode, requestUri.ContentString(), null);
+                    if (!response.IsValid)
+                    {
+                        break;
+                    }
                 }
             }
 
