@@ -84,8 +84,8 @@ namespace Brarozo.Payroll.Components.PublisherCore
                 return true;
             }
 
-            // Test the return value of All using predicate and negate it
-            return !source.All(it => predicate.Invoke(it));
+            // Test the return value of Any using predicate and negate it
+            return !source.Any(it => predicate.Invoke(it));
         }
 
         /// <summary>
