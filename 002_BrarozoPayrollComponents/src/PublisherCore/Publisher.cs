@@ -101,7 +101,7 @@ namespace Brarozo.Payroll.Components.PublisherCore
                 catch (Exception ex)
                 {
                     // Errors are keyed by exception type name.
-                    PublisherErrors.Add(ex.GetType().Name ?? "", ex.GetMessage());
+                    PublisherErrors[ex.GetType().Name ?? ""] = ex.GetMessage();
                 }
             }
 
