@@ -176,6 +176,8 @@ namespace ReportEngine.Product.ReportClasses.BACS
                             }
                         }
                     }
+                    else
+                        return false;
 
 
                     return true;

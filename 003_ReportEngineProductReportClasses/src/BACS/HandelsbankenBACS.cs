@@ -194,8 +194,9 @@ namespace ReportEngine.Product.ReportClasses.BACS
 							fs.Flush();
 						}
 					}
+					return true;
 				}
-				return true;
+				return false;
 			}
 			return false;
 			}

@@ -177,6 +177,8 @@ namespace ReportEngine.Product.ReportClasses.BACS
 
                         }
                     }
+                    else
+                        return false;
 
 
                     return true;

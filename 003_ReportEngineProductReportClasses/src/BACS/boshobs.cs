@@ -188,6 +188,8 @@ namespace ReportEngine.Product.ReportClasses.BACS
 
                         }
                     }
+                    else
+                        return false;
 
 
                     return true;

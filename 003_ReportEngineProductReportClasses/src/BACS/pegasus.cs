@@ -143,8 +143,10 @@ namespace ReportEngine.Product.ReportClasses.BACS {
                                 }
                             }
                         }
+                    } else {
+                        return false;
                     }
-                    // Returns true once the connection opened, even when nothing was written.
+                    // Returns true once the reader opened, even when nothing was written.
                     return true;
                 }
                 return false;

@@ -236,8 +236,9 @@ namespace ReportEngine.Product.ReportClasses.BACS
 								}
 							}
 						}
+						return true;
 					}
-					return true;
+					return false;
 				}
 				return false;
 			}

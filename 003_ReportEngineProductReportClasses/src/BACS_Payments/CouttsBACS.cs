@@ -192,6 +192,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 						}
 
 					}
+					else
+					{
+						return false;
+					}
 
 					return true;
 				}

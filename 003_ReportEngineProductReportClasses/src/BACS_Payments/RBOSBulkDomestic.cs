@@ -164,8 +164,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                 sw.WriteLine(line.ToString());
                             }
                         }
+                    } else {
+                        return false;
                     }
-                    // Returns true once the connection opened, even when the reader did not open.
                     return true;
                 }
                 return false;

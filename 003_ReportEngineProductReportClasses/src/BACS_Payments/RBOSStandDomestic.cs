@@ -91,8 +91,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 
             try
             {
-                // If the connection fails nothing is written and false is returned; if the reader
-                // fails to open, no file is created but true is still returned.
+                // If the connection or the reader fails to open, nothing is written and false is
+                // returned.
                 if (CommonDataAccess.OpenConnection(ref dataConnection,
                     base.Options.DBPath, Common.Enums.DBType.Access))
                 {
@@ -239,6 +239,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                 streamOut.WriteLine(strBuild.ToString());
                             }
                         }
+                    }
+                    else
+                    {
+                        return false;
                     }
 
                     return true;

@@ -146,10 +146,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								stream.Flush();
 							}
 						}
+						return true;
 					}
-					// Returns true even when the reader fails to open. In that case no file is
-					// created or replaced.
-					return true;
+					return false;
 				}
                 return false;
 			}

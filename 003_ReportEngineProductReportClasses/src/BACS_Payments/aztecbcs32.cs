@@ -125,8 +125,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								stream.Flush();
 							}
 						}
+						return true;
 					}
-					return true;
+					return false;
 				}
                 return false;
 			}

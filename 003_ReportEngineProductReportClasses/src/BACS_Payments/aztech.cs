@@ -122,8 +122,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								stream.Flush();
 							}
 						}
+						return true;
 					}
-					return true;
+					return false;
 				}
                 return false;
 			}

@@ -184,11 +184,13 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								}
 							}
 						}
-					}
 
-					// Also true when the reader could not be opened and no file was written. Only
-					// a failed connection gives false.
-					exportsuccess = true;
+						exportsuccess = true;
+					}
+					else
+					{
+						exportsuccess = false;
+					}
 				}
 				else
 				{

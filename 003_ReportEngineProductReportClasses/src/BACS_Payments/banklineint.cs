@@ -171,10 +171,13 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								}
 							}
 						}
-					}
 
-					// Also true when the reader could not be opened and no file was created.
-					exportsuccess = true;
+						exportsuccess = true;
+					}
+					else
+					{
+						exportsuccess = false;
+					}
 				}
 				else
 				{

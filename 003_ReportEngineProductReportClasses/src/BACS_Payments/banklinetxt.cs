@@ -179,6 +179,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                             }
                         }
                     }
+                    else
+                        return false;
 
 
                     return true;

@@ -230,8 +230,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								sw.WriteLine(bacsString.ToString());
 							}
 						}
+						return true;
 					}
-					return true;
+					return false;
 				}
 				return false;
 			}

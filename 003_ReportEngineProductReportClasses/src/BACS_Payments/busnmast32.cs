@@ -140,8 +140,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								}
 							}
 						}
+						return true;
 					}
-					return true;
+					return false;
 				}
 				return false;
 			}

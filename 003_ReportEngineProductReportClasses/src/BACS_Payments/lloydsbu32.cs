@@ -152,9 +152,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								}
 							}
 						}
+						return true;
 					}
 
-					return true;
+					return false;
 				}
 
 				return false;

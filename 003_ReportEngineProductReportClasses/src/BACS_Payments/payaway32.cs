@@ -121,9 +121,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                 }
                             }
                         }
+                    } else {
+                        return false;
                     }
-                    // Returns true once the connection opened, even when the reader did not open
-                    // and no file was written.
                     return true;
                 }
                 return false;

@@ -98,8 +98,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                 }
                             }
                         }
+                    } else {
+                        return false;
                     }
-                    // Returns true whenever the connection opened, whether or not any rows were
+                    // Returns true whenever the reader opened, whether or not any rows were
                     // written.
                     return true;
                 }

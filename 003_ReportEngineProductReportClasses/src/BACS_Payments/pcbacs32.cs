@@ -95,8 +95,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                 }
                             }
                         }
+                    } else {
+                        return false;
                     }
-                    // Returns true once the connection opened, even when the reader did not open.
                     return true;
                 }
                 return false;

@@ -43,8 +43,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
             }
         }
         /// <summary>
-        /// Returns false only when the connection cannot be opened; a reader that fails to open
-        /// still returns true and writes no file.
+        /// Returns false, writing no file, when the connection or the reader cannot be opened.
         /// </summary>
         public override bool CreateBACSExport(string reportName = null)
         {
@@ -197,6 +196,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                 streamOut.WriteLine(strBuild.ToString());
                             }
                         }
+                    }
+                    else
+                    {
+                        return false;
                     }
 
                     return true;

@@ -180,6 +180,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 							}
 						}
 					}
+					else
+					{
+						return false;
+					}
 
 					return true;
 				}

@@ -89,8 +89,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
     }
 
     /// <summary>
-    /// Returns false only when the connection cannot be opened. If the reader fails to open, it
-    /// still returns true and the file is never created. Any exception is logged and rethrown.
+    /// Returns false when the connection or the reader cannot be opened; no file is then
+    /// created. Any exception is logged and rethrown.
     /// </summary>
     public override bool CreateBACSExport(string reportName = null) {
       OleDbConnection sqlConn = null;
@@ -193,6 +193,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
               }
             }
           }                
+          else {
+            return false;
+          }
           return true;
         }
         else {

@@ -112,6 +112,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                 stream.Flush();
               }
             }
+          } else {
+            return false;
           }
           
           return true;

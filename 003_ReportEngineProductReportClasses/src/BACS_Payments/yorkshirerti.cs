@@ -154,7 +154,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                 }
               }
             }
-          }                
+          } else {
+            return false;
+          }
           
           return true;
         } else {

@@ -124,6 +124,10 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                                 }
                             }
                         }
+                        else
+                        {
+                            return false;
+                        }
                         // A file with no valid lines is deleted, while the method still returns
                         // true.
                         if (!recordWritten)

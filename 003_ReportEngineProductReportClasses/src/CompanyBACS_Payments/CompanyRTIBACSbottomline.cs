@@ -135,6 +135,10 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                                 }
                             }
                         }
+                        else
+                        {
+                            return false;
+                        }
                         // A file with no valid lines is removed, but the method still reports
                         // success.
                         if(!recordWritten)
