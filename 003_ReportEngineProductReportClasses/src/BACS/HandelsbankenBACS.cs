@@ -92,6 +92,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
             string compAccountNumber = "";
             string compReference = "";
             decimal totalEntry = 0.00M;
+            decimal lineEntry = 0.00M;
 
 			try
 			{
@@ -138,7 +139,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
 							        paymentAmount = expController.GetRight(Convert.ToString(Math.Truncate(DataAccess.ReadDBDecimal(rRs["ActualPayTP"], 0) * 100)).PadLeft(11, '0'), 11);
 							        // The total adds the same truncated pence that the line shows,
 							        // for example 1500.499 adds 150049.
-							        totalEntry += Math.Truncate(DataAccess.ReadDBDecimal(rRs["ActualPayTP"], 0) * 100);
+							        lineEntry = Math.Truncate(DataAccess.ReadDBDecimal(rRs["ActualPayTP"], 0) * 100);
 							    }
 							    else
 							    {
@@ -147,11 +148,12 @@ namespace ReportEngine.Product.ReportClasses.BACS
 							        paymentAmount = expController.GetRight(Convert.ToString(Math.Truncate(DataAccess.ReadDBDecimal(rRs["CalculatedValue"], 0) * -100)).PadLeft(11, '0'), 11);
 							        // CalculatedValue holds a payment as a negative value, so
 							        // multiplying by -100 gives positive pence.
-							        totalEntry += Math.Truncate(DataAccess.ReadDBDecimal(rRs["CalculatedValue"], 0) * -100);
+							        lineEntry = Math.Truncate(DataAccess.ReadDBDecimal(rRs["CalculatedValue"], 0) * -100);
 							    }
                                 // Only add employees who have a net pay greater than zero
                                 if (expController.EmployeePaid(rRs, false))
 							    {
+							        totalEntry += lineEntry;
 							        bacsString.Append(empSortCode);
 							        bacsString.Append(empAccountNumber);
 							        bacsString.Append("0");
