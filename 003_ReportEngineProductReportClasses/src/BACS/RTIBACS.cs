@@ -222,6 +222,10 @@ namespace ReportEngine.Product.ReportClasses.BACS
                             }
                         }
                     }
+                    else
+                    {
+                        return false;
+                    }
 
                     return true;
                 }
