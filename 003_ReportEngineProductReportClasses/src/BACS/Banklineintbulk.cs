@@ -128,7 +128,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
                                         // "1234567" becomes "01234567", and a longer value loses
                                         // its leading digits.
                                         empAccountNumber = ExpCon.GetRight(empAccountNumber.PadLeft(8, '0'), 8);
-                                        empAccountName = DataAccess.ReadDBString(reader["AccountName"], "");
+                                        empAccountName = DataAccess.ReadDBString(reader["AccountName"], "").Replace(",", " ");
                                         empReference = ExpCon.GetLeft(DataAccess.ReadDBString(reader["BACSRef"], ""), 18);
                                         pericd = ExpCon.GetLeft(DataAccess.ReadDBString(reader["BankSpare1"], ""), 25);
                                         compSortCode = ExpCon.GetLeft(DataAccess.ReadDBString(reader["CSortCode"], "").PadRight(8, ' '), 8);

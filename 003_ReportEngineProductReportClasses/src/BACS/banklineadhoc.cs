@@ -179,9 +179,9 @@ namespace ReportEngine.Product.ReportClasses.BACS
 										line.Append(new string(',', 6));
 										line.Append(accountno);
 										line.Append(new string(',', 2));									
-										// Written without quotes, so a comma inside the name
-										// shifts every later field.
-										line.Append(accountName);
+										// Written without quotes, so any comma inside the name
+										// is written as a space to keep every later field in place.
+										line.Append(accountName.Replace(",", " "));
 										line.Append(new string(',', 4));
 										line.Append(bacsRef);
 										line.Append(new string(',', 43));
@@ -194,9 +194,13 @@ namespace ReportEngine.Product.ReportClasses.BACS
 								}
 							}
 						}
-					}
 
-					exportsuccess = true;
+						exportsuccess = true;
+					}
+					else
+					{
+						exportsuccess = false;
+					}
 				}
 				else
 				{

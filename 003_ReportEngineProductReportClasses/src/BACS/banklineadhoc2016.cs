@@ -116,7 +116,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
 										accountno = control.GetRight(accountno.PadLeft(8, '0'), 8);
 
 										// This it the Body Records
-										accountName = DataAccess.ReadDBString(reader["AccountName"]);
+										accountName = DataAccess.ReadDBString(reader["AccountName"]).Replace(",", " ");
 										bacsRef = control.GetLeft(DataAccess.ReadDBString(reader["BACSRef"]), 18);
 										// The result is discarded, so nothing from BankSpare1 is
 										// written.

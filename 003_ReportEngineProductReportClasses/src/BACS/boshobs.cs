@@ -112,7 +112,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
                                         empAccountNumber = ExpCon.GetRight(empAccountNumber, 8);
                                         // The extra false argument is passed to the reader for
                                         // this field alone. The name is then cut to 18 characters.
-                                        empAccountName = ExpCon.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", false), 18);
+                                        empAccountName = ExpCon.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", false).Replace(",", " "), 18);
                                         empReference = DataAccess.ReadDBString(reader["BACSRef"], "");
                                         compSortCode = ExpCon.GetLeft(DataAccess.ReadDBString(reader["CSortCode"], "").PadRight(8, ' '), 8);
                                         compSortCode = compSortCode.Substring(0, 2) + compSortCode.Substring(3, 2) + compSortCode.Substring(6, 2);
@@ -154,7 +154,7 @@ namespace ReportEngine.Product.ReportClasses.BACS
                                         strLine.Append(empSortCode + ",");
                                         strLine.Append(empAccountNumber + ",");
                                         // Fields are joined with commas and not quoted, so a comma
-                                        // inside a name or reference would add a column.
+                                        // inside the name is written as a space to keep the columns.
                                         strLine.Append(amount.Trim() + ",");
                                         strLine.Append(empAccountName + ",");
                                         // A reference that is only whitespace falls back to the

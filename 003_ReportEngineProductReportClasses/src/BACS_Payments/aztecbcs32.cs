@@ -89,7 +89,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 									// short values.
 									strCompanySortcode = strCompanySortcode.Substring(0, 2) + strCompanySortcode.Substring(3, 2) + strCompanySortcode.Substring(6, 2);
 									strAccountNo = controller.GetRight(strAccountNo.PadLeft(8, '0'), 8);
-									strAccountType = controller.GetLeft(DataAccess.ReadDBString(r["AccountName"]).PadRight(18, ' '), 18);
+									strAccountType = controller.GetLeft(DataAccess.ReadDBString(r["AccountName"]).Replace(",", " ").PadRight(18, ' '), 18);
 									strBacsRef = controller.GetLeft(DataAccess.ReadDBString(r["BACSRef"]).PadRight(18, ' '), 18);
 									strCBacsRef = controller.GetLeft(DataAccess.ReadDBString(r["CBacsRef"]).PadRight(18, ' '), 18);
 

@@ -116,7 +116,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 										sortCode = sortCode.PadRight(8, ' ');
 										sortCode = sortCode.Substring(0, 2) + sortCode.Substring(3, 2) + sortCode.Substring(6, 2);																				
 										accountno = control.GetRight(accountno.PadLeft(8, '0'), 8);																				
-										accountName = DataAccess.ReadDBString(reader["AccountName"]);
+										accountName = DataAccess.ReadDBString(reader["AccountName"]).Replace(",", " ");
 										bacsRef = control.GetLeft(DataAccess.ReadDBString(reader["BACSRef"]), 18); // Get Employee Arrears Code Until 2018.
 										// Read and padded to 4 characters, but never written into
 										// the line.

@@ -105,7 +105,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 										// Unlike the fixed-width formats, these fields are cut to
 										// 18 characters before padding, and padding happens only
 										// when the line is built.
-										sAccountName = expController.GetLeft(DataAccess.ReadDBString(rRs["AccountName"], "", true), 18);
+										sAccountName = expController.GetLeft(DataAccess.ReadDBString(rRs["AccountName"], "", true).Replace(",", " "), 18);
 										sEmpBACSRef = expController.GetLeft(DataAccess.ReadDBString(rRs["BACSRef"], "", true), 18);
 										sCompanyBACSRef = expController.GetLeft(DataAccess.ReadDBString(rRs["CBacsRef"], "", true), 18);
 

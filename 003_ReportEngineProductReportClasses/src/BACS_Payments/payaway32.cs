@@ -85,7 +85,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                         // the right 8 kept, so "12345" becomes "00012345" and a
                                         // longer number loses its leading digits.
                                         accountNo = expController.GetRight(accountNo.PadLeft(8, '0'), 8);
-                                        accountName = expController.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", true), 18);
+                                        accountName = expController.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", true).Replace(",", " "), 18);
                                         BACSRef = expController.GetLeft(DataAccess.ReadDBString(reader["BACSRef"], "", true), 18);
                                         CbacsRef = expController.GetLeft(DataAccess.ReadDBString(reader["CBacsRef"], "", true), 18);
 

@@ -65,7 +65,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                         // The result is always 8 digits: short numbers get leading
                                         // zeros and long ones keep only their last 8.
                                         accountNo = expController.GetRight(accountNo.PadLeft(8, '0'), 8);
-                                        accountName = expController.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", true), 18);
+                                        accountName = expController.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", true).Replace(",", " "), 18);
                                         BACSRef = expController.GetLeft(DataAccess.ReadDBString(reader["BACSRef"], "", true), 18);
                                         CbacsRef = expController.GetLeft(DataAccess.ReadDBString(reader["CBacsRef"], "", true), 18);
 
