@@ -189,9 +189,13 @@ namespace ReportEngine.Product.ReportClasses.BACS
 								}
 							}
 						}
-					}
 
-					exportsuccess = true;
+						exportsuccess = true;
+					}
+					else
+					{
+						exportsuccess = false;
+					}
 				}
 				else
 				{
