@@ -134,8 +134,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 								{
 									fileNo++;
 									// Rebuilt per file because fileNo changes; this path uses
-									// ApplicationPath, not the BACS location worked out above.
-									LogFileName = Options.ApplicationPath + ExportFileName;
+									// the same BACS location worked out above.
+									LogFileName = dataController.GetBACSLocation(Options.ApplicationPath, Options.CompanyID, Options.ReportPackBACSOutputLocation) + ExportFileName;
 									// Example: "01022024093000001", with the timestamp and then
 									// the 3-digit file number.
 									FileStamp = DateTime.Now.ToString(FileDateStamp) + fileNo.ToString("000");
