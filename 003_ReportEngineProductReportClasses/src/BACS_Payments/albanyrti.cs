@@ -120,9 +120,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                 {
                     if (!DataAccess.OpenReader(dbConn, ref dataAdapter, strSQL))
                     {
-                        // If the reader fails to open, no file is created and the method still
-                        // reports success.
-                        return true;
+                        // If the reader fails to open, no file is created and the method
+                        // reports failure.
+                        return false;
                     }
 
                     using (FileStream fileStream =
