@@ -183,8 +183,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 							builder.Append(iBACSLineCount.ToString("0000000"));
 							writer.WriteLine(builder.ToString());
 						}
+						return true;
 					}
-					return true;
+					return false;
 				}
                 return false;
 			}
