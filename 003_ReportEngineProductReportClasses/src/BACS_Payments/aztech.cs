@@ -88,9 +88,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 									// The sort code keeps its separators, right-padded to 8, so
 									// "12-34-56" is written unchanged.
 									strCompanySortcode = strCompanySortcode.PadRight(8, ' ');
-									// Account numbers are zero-padded on the right here: "1234"
-									// becomes "12340000".
-									strCAccountNo = controller.GetLeft(strCAccountNo.PadRight(8, '0'), 8);
+									// Account numbers are zero-padded on the left here: "1234"
+									// becomes "00001234".
+									strCAccountNo = controller.GetLeft(strCAccountNo.PadLeft(8, '0'), 8);
 									strAccountType = controller.GetLeft(DataAccess.ReadDBString(r["AccountName"]).PadRight(18, ' '), 18);
 									strBacsRef = controller.GetLeft(DataAccess.ReadDBString(r["BACSRef"]).PadRight(18, ' '), 18);
 									strCBacsRef = controller.GetLeft(DataAccess.ReadDBString(r["CBacsRef"]).PadRight(18, ' '), 18);
