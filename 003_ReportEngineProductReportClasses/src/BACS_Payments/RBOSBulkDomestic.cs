@@ -106,11 +106,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
 
                                         if (numberOfRecords == 1) {
                                             line.Clear();
-                                            // Record type 1 is the header: the first 12 characters
-                                            // of the full output path, then a timestamp such as
-                                            // "20240305143000".
+                                            // Record type 1 is the header: the export file name,
+                                            // then a timestamp such as "20240305143000".
                                             line.Append(1);
-                                            line.Append(expController.GetLeft(fileName, 12).PadRight(12, ' '));
+                                            line.Append(expController.GetLeft(ExportFileName.TrimStart('\\').ToUpper(), 12).PadRight(12, ' '));
                                             line.Append(DateTime.Now.ToString("yyyyMMddHHmmss"));
 
 

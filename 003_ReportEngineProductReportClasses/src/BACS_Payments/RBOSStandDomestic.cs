@@ -172,9 +172,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                         {
                                             strBuild.Clear();
                                             strBuild.Append("1");
-                                            // The first 12 characters of the full export path go
-                                            // into the header, not the bare file name.
-                                            strBuild.Append(exportController.GetLeft(bacsExportFilename, 12).PadRight(12, ' '));
+                                            strBuild.Append(exportController.GetLeft(ExportFileName.TrimStart('\\').ToUpper(), 12).PadRight(12, ' '));
                                             strBuild.Append(DateTime.Now.ToString("yyyyMMddHHmmss"));
                                             streamOut.WriteLine(strBuild.ToString());
                                         }

@@ -137,7 +137,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                             strBuild.Clear();
                                             strBuild.Append("1");
                                             strBuild.Append(exportController.GetLeft(
-                                                bacsExportFilename, 12).PadRight(12, ' '));
+                                                ExportFileName.TrimStart('\\').ToUpper(), 12).PadRight(12, ' '));
                                             strBuild.Append(DateTime.Now.ToString("yyyyMMddHHmmss"));
                                             strBuild.Append(new string('*', 152));
                                             streamOut.WriteLine(strBuild.ToString());

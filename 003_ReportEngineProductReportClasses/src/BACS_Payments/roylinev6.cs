@@ -129,9 +129,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 											txtStringBuilder.Clear();
 
 											txtStringBuilder.Append("1");
-											// The first 12 characters of the full output path are
-											// used, not the bare file name.
-											txtStringBuilder.Append(dataController.GetLeft(LogFileName, 12).PadRight(12, ' '));
+											txtStringBuilder.Append(dataController.GetLeft(ExportFileName.TrimStart('\\').ToUpper(), 12).PadRight(12, ' '));
 											txtStringBuilder.Append(DateTime.Now.ToString("yyyyMMddHHmmss"));
 											txtStringBuilder.Append(new String('*', 152));
 
