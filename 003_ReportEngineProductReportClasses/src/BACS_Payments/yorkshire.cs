@@ -131,6 +131,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                             }
                         }
                     }
+                    else
+                    {
+                        return false;
+                    }
 
                     return true;
                 }
