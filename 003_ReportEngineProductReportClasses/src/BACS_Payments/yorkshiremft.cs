@@ -119,9 +119,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                   //Begin the string builder
                   newString.Clear();
                   // The name and reference are written untrimmed and unpadded; a comma in either
-                  // shifts the later fields.
-                  newString.Append(employeeAccName + ",");
-                  newString.Append(employeeBACSRefNoSpace + ",");
+                  // becomes a space so the later fields keep their columns.
+                  newString.Append(employeeAccName.Replace(',', ' ') + ",");
+                  newString.Append(employeeBACSRefNoSpace.Replace(',', ' ') + ",");
                   newString.Append(employeeSortCode + ",");
                   newString.Append(employeeAccountNo + ",");
                   newString.Append(txnValue + ",");
