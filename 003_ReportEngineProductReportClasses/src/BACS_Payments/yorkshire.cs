@@ -91,8 +91,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                         accountNo = exportController.GetRight(accountNo.PadLeft(8, '0'), 8);
                                         // The name is cut to 18 but not padded, so the comma is
                                         // placed right after its real length.
-                                        payeeName = exportController.GetLeft(CommonDataAccess.ReadDBString(bacsReader["AccountName"],"",false),18);
-                                        payeeRef = exportController.GetLeft(CommonDataAccess.ReadDBString(bacsReader["BACSRef"],"",true),18).PadRight(18,' ');
+                                        payeeName = exportController.GetLeft(CommonDataAccess.ReadDBString(bacsReader["AccountName"],"",false).Replace(",", " "),18);
+                                        payeeRef = exportController.GetLeft(CommonDataAccess.ReadDBString(bacsReader["BACSRef"],"",true).Replace(",", " "),18).PadRight(18,' ');
                                         customerRef = exportController.GetLeft(CommonDataAccess.ReadDBString(bacsReader["CBacsRef"],"",true),18).PadRight(18,' ');
 
                                         if (CommonDataAccess.ReadDBInteger(bacsReader["BankNo"], 0) == 1)
@@ -109,7 +109,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 
                                         strBuild.Clear();
                                         // Fields are not quoted, so a comma inside a name or
-                                        // reference shifts the following columns.
+                                        // reference is written as a space to keep the columns.
                                         strBuild.Append(payeeName + ",");
                                         if (payeeRef.Trim() != "")
                                         {

@@ -97,8 +97,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                   newString.Clear();
                   newString.Append(companySortCode + ",");
                   newString.Append(companyAccountNo + ",");
-                  newString.Append(employeeAccName + ",");
-                  newString.Append(employeeBACSRefNoSpace + ",");
+                  newString.Append(employeeAccName.Replace(',', ' ') + ",");
+                  newString.Append(employeeBACSRefNoSpace.Replace(',', ' ') + ",");
                   newString.Append(employeeSortCode + ",");
                   newString.Append(employeeAccountNo + ",");
                   // The amount is the last field, with no trailing comma.

@@ -112,11 +112,11 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                     accountNo = DataAccess.ReadDBString(sqlRead["Accountno"],"",true);
                     accountNo = exportController.GetRight(accountNo.PadLeft(8, '0'), 8);
                     // The name is cut to 18 characters but not padded, and is read without the
-                    // flag used for the other fields. A comma in it adds an extra field.
-                    nameNoSpace = exportController.GetLeft(DataAccess.ReadDBString(sqlRead["AccountName"],"",false), 18);
+                    // flag used for the other fields. Commas in it are replaced with spaces.
+                    nameNoSpace = exportController.GetLeft(DataAccess.ReadDBString(sqlRead["AccountName"],"",false).Replace(",", " "), 18);
                     // References are cut, then padded to 18, so the field stays fixed width even
                     // inside the CSV line.
-                    bacsRef = exportController.GetLeft(DataAccess.ReadDBString(sqlRead["BACSRef"],"",true), 18).PadRight(18, ' ');
+                    bacsRef = exportController.GetLeft(DataAccess.ReadDBString(sqlRead["BACSRef"],"",true).Replace(",", " "), 18).PadRight(18, ' ');
                     cBacsRef = exportController.GetLeft(DataAccess.ReadDBString(sqlRead["CBacsRef"],"",true), 18).PadRight(18, ' ');
                     bankNumber = DataAccess.ReadDBInteger(sqlRead["BankNo"],0);
                     if(bankNumber == 1) {
