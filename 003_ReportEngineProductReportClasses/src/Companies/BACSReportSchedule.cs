@@ -98,7 +98,7 @@ namespace ReportEngine.Product.ReportClasses.Companies
         {
             var parameterReportedTitle = new ReportParameter("ReportTitle", _BACSPaymentSchedules.TaxYear + " " + _BACSPaymentSchedules.Month);
             var parameterFilesRequired = new ReportParameter("FilesRequired", _BACSPaymentSchedules.FilesRequired.ToString());
-            var parameterFilesOutstanding = new ReportParameter("FilesOutstanding", _BACSPaymentSchedules.FilesRequired.ToString());
+            var parameterFilesOutstanding = new ReportParameter("FilesOutstanding", _BACSPaymentSchedules.FilesOutstanding.ToString());
             var parameterPaymentSchedules = new ReportParameter("PaymentSchedules", _BACSPaymentSchedules.PaymentSchedules.ToString());
 
             report.SetParameters(parameterReportedTitle);
