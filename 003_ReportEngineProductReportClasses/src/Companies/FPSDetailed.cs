@@ -84,8 +84,8 @@ namespace ReportEngine.Product.ReportClasses.Companies
             {
                 return new List<SQLStatement>
                 {
-                    new SQLStatement(Common.Enums.DBType.Repo, "CompanyDataSet", CompanySQL),
-                    new SQLStatement(Common.Enums.DBType.Access, "FPSDetailDataSet", FPSSQL + " " + FPSDetailOrderBy)
+                    new SQLStatement(Common.Enums.DBType.Access, "CompanyDataSet", CompanySQL),
+                    new SQLStatement(Common.Enums.DBType.Repo, "FPSDetailDataSet", FPSSQL + " " + FPSDetailOrderBy)
                 };
             }
         }

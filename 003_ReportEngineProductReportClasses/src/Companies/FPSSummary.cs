@@ -73,8 +73,8 @@ namespace ReportEngine.Product.ReportClasses.Companies
             {
                 return new List<SQLStatement>
                 {
-                    new SQLStatement(Common.Enums.DBType.Repo, "CompanyDataSet", CompanySQL),
-                    new SQLStatement(Common.Enums.DBType.Access, "FPSSummaryDataSet", FPSSQL)
+                    new SQLStatement(Common.Enums.DBType.Access, "CompanyDataSet", CompanySQL),
+                    new SQLStatement(Common.Enums.DBType.Repo, "FPSSummaryDataSet", FPSSQL)
                 };
             }
         }
