@@ -98,7 +98,7 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                                         // all-zero sort code or account are skipped.
                                         // Convert.ToInt32 throws once the pence value exceeds int
                                         // range.
-                                        if (Convert.ToInt32(Amount) > 0 && !string.IsNullOrWhiteSpace(DOrigName) && !string.IsNullOrWhiteSpace(DOrigSortCode.Replace("0", "")) && !string.IsNullOrWhiteSpace(DOrigAcc.Replace("0", "")))
+                                        if (!Amount.Contains("-") && Convert.ToInt32(Amount) > 0 && !string.IsNullOrWhiteSpace(DOrigName) && !string.IsNullOrWhiteSpace(DOrigSortCode.Replace("0", "")) && !string.IsNullOrWhiteSpace(DOrigAcc.Replace("0", "")))
                                         {
                                             //Add a row to the export file.
                                             strBuilder.Clear();
