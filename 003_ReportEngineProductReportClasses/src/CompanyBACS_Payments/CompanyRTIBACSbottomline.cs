@@ -106,7 +106,7 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                                         // destination name, and with sort code and account that
                                         // are not all zeros. Convert.ToInt32 throws once the pence
                                         // value exceeds int range.
-                                        if (Convert.ToInt32(Amount) > 0 && !string.IsNullOrWhiteSpace(DOrigName) && !string.IsNullOrWhiteSpace(DOrigSortCode.Replace("0","")) && !string.IsNullOrWhiteSpace(DOrigAcc.Replace("0","")))
+                                        if (!Amount.Contains("-") && Convert.ToInt32(Amount) > 0 && !string.IsNullOrWhiteSpace(DOrigName) && !string.IsNullOrWhiteSpace(DOrigSortCode.Replace("0","")) && !string.IsNullOrWhiteSpace(DOrigAcc.Replace("0","")))
                                         {
                                             //Add a row to the export file.
                                             strBuilder.Clear();
