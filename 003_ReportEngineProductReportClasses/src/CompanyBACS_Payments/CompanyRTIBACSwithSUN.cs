@@ -102,7 +102,7 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                                         // sort code and account that are not all zeros are
                                         // written. Convert.ToInt32 throws once the pence value
                                         // exceeds int range.
-                                        if (Convert.ToInt32(Amount) > 0 && !string.IsNullOrWhiteSpace(DOrigName) && !string.IsNullOrWhiteSpace(DOrigSortCode.Replace("0", "")) && !string.IsNullOrWhiteSpace(DOrigAcc.Replace("0", "")))
+                                        if (!Amount.Contains("-") && Convert.ToInt32(Amount) > 0 && !string.IsNullOrWhiteSpace(DOrigName) && !string.IsNullOrWhiteSpace(DOrigSortCode.Replace("0", "")) && !string.IsNullOrWhiteSpace(DOrigAcc.Replace("0", "")))
                                         {
                                             //Add a row to the export file.
                                             strBuilder.Clear();
@@ -127,6 +127,10 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                                     fileStream.Flush();
                                 }
                             }
+                        }
+                        else
+                        {
+                            return false;
                         }
                         // A file with no valid lines is deleted, while the method still returns
                         // true.
