@@ -122,11 +122,11 @@ namespace ReportEngine.Product.ReportClasses.Credits
 					" Employees ON EmployeePayments.EmployeeNo = Employees.EmployeeNo) INNER JOIN " +
 					" CompanyBanks ON EmployeeBanks.FromCompanyBankNo = CompanyBanks.CompanyBankNo) INNER JOIN " +
 					" Banks ON CompanyBanks.BankSortCode = Banks.SortCode) " +
-					" WHERE (EmployeePayments.ActualPayTP > 0) AND (EmployeePayments.PayMethod = '2') AND (EmployeePayments.PayMethod = '2') AND (EmployeeBanks.FromCompanyBankNo = 1) AND " +
+					" WHERE (EmployeePayments.ActualPayTP > 0) AND (EmployeePayments.PayMethod = '2') AND (EmployeePayments.PayMethod = '2') AND (EmployeeBanks.FromCompanyBankNo = " + _CompanyBankNo + ") AND " +
 					" (EmployeeBanks.FromCompanyBankNo = " + _CompanyBankNo +
 					")  AND (Employees.ActiveStatus = 1) AND (Employees.LastPayRun <> Employees.LastPaid) AND (Employees.LastPaid <> 2015001) AND " +
 					" (Employees.LastPaid <> 2015101) AND (Employees.CurrentPayMethod = '2') OR " +
-					" (EmployeePayments.PayMethod = '2') AND (EmployeePayments.PayMethod = '2') AND (EmployeeBanks.FromCompanyBankNo = 1) AND (EmployeeBanks.FromCompanyBankNo = 1) AND " +
+					" (EmployeePayments.PayMethod = '2') AND (EmployeePayments.PayMethod = '2') AND (EmployeeBanks.FromCompanyBankNo = " + _CompanyBankNo + ") AND (EmployeeBanks.FromCompanyBankNo = " + _CompanyBankNo + ") AND " +
 					" (Employees.ActiveStatus = 1) AND (Employees.LastPayRun <> Employees.LastPaid) AND (Employees.LastPaid <> 2015001) AND (Employees.LastPaid <> 2015101) AND (Employees.CurrentPayMethod = '2') AND " +
 					" (EmployeeAdjustments.CalculatedValue < 0) ";
 			}
