@@ -178,12 +178,12 @@ namespace ReportEngine.Product.ReportClasses.Credits
                         administrator.CreateREPOEmployeeBanks();
                         ReportPercentageCompleted(63);
 
-                        string period = GetPeriodString(PeriodStringType.Weekly);
+                        string period = GetPeriodString(PeriodStringType.Both);
                         administrator.CreateREPOPaymentTable(Options, PreRequisites, period, additional);
                         ReportPercentageCompleted(65);
 
-                        // The payments table uses the weekly period string, while deductions use
-                        // the period string for both weekly and monthly.
+                        // The payments table and the deductions both use the period string for
+                        // both weekly and monthly.
                         period = GetPeriodString(PeriodStringType.Both);
                         administrator.CreateREPOPayDedsTable(Options, period);
                         ReportPercentageCompleted(68);
