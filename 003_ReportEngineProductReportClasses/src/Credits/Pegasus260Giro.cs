@@ -113,9 +113,8 @@ namespace ReportEngine.Product.ReportClasses.Credits
                 // month number.
                 builder.Append("AND  NOT (Employees.LastPaid=" + Options.WeekNo + " OR Employees.LastPaid=" + Options.MonthNo + ") ");
                 builder.Append("AND (Employees.LastPayRun=" + Options.WeekNo + " OR Employees.LastPayRun=" + Options.MonthNo + ") ");
-                // Unlike the other credit reports, this one matches the employee's BankNo against
-                // _CompanyBankNo instead of FromCompanyBankNo.
-                builder.Append(" AND EmployeeBanks.BankNo = " + _CompanyBankNo);
+                // Matches the employee's FromCompanyBankNo against _CompanyBankNo.
+                builder.Append(" AND EmployeeBanks.FromCompanyBankNo = " + _CompanyBankNo);
                 builder.Append(")");
                 return builder.ToString();
             }
