@@ -30,7 +30,8 @@ namespace ReportEngine.Product.ReportClasses.Log
                _WhereClause = _WhereClause.Replace("}", "");
 
                //add on the ORDER BY clause....
-               _WhereClause += " ORDER BY LogHeaders.DateStamp ";
+               if (!string.IsNullOrWhiteSpace(_WhereClause))
+                   _WhereClause += " ORDER BY LogHeaders.DateStamp ";
            }
         }
 
