@@ -111,9 +111,9 @@ namespace ReportEngine.Product.ReportClasses.MultiPeriods
                 }
             }
             ReportPercentageCompleted(75);
-            // Returns true on every path, including when base pre-processing or the copy fails, so
-            // printing carries on regardless.
-            return true;
+            // Reached only when base pre-processing or the copy fails, so printing does not carry
+            // on.
+            return false;
         }
     }
 }
