@@ -108,8 +108,8 @@ namespace ReportEngine.Product.ReportClasses.MultiPeriods
                                    "   IIF(IsNull(AdjGroups.Group16YTD), 0, AdjGroups.Group16YTD) " +
                                    "   AS Group1YTD, " +
                                    "   IIF(IsNull(AdjGroups.Group2TP),  0, AdjGroups.Group2TP)  + " +
-                                   "   IIF(IsNull(AdjGroups.Group15TP),  0, 0-AdjGroups.Group15TP)  + " +
-                                   "   IIF(IsNull(AdjGroups.Group17TP),  0, 0-AdjGroups.Group17TP)  " +
+                                   "   IIF(IsNull(AdjGroups.Group15TP),  0, AdjGroups.Group15TP)  + " +
+                                   "   IIF(IsNull(AdjGroups.Group17TP),  0, AdjGroups.Group17TP)  " +
                                    "   AS Group2TP, " +
                                    "   IIF(IsNull(AdjGroups.Group2YTD), 0, AdjGroups.Group2YTD) + " +
                                    "   IIF(IsNull(AdjGroups.Group15YTD), 0, AdjGroups.Group15YTD) + " +
