@@ -264,8 +264,8 @@ namespace ReportEngine.Product.ReportClasses.Others
 
         /// <summary>
         /// The order of the checks matters: the first matching substring wins. There is no mapping
-        /// for 5. "Neonatal Care Pay" does not occur in the "Neonatal Care Leave" list entry, so
-        /// that choice returns 0.
+        /// for 5. "Neonatal Care" matches the "Neonatal Care Leave" list entry, so that choice
+        /// returns 7.
         /// </summary>
         private int CheckStatPaymentType()
         {
@@ -289,7 +289,7 @@ namespace ReportEngine.Product.ReportClasses.Others
                 return 6;
 
 
-            if (EnteredAbsenceCategory.Contains("Neonatal Care Pay"))
+            if (EnteredAbsenceCategory.Contains("Neonatal Care"))
                 return 7;
 
 
