@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
@@ -74,7 +75,7 @@ namespace ReportEngine.Product.ReportClasses.Others
                 // The date is written inside # delimiters, which is Access date literal syntax.
                 // The match is exact, so a SubmissionDate holding any day other than the 1st, or a
                 // time part, is not found.
-                _sql.Append(" WHERE SubmissionDate = #" +  _selectedDate.ToString("yyyy/MM/dd") + "#");     
+                _sql.Append(" WHERE SubmissionDate = #" +  _selectedDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "#");     
 
                 return _sql.ToString();
             }

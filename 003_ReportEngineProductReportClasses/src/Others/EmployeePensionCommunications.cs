@@ -4,6 +4,7 @@ using ReportEngine.Common.Enums;
 using ReportEngine.Common.Utilities;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -161,14 +162,14 @@ namespace ReportEngine.Product.ReportClasses.Others
                     AndString(ref activeString);
                     // Dates are written month first inside the # delimiters, whatever the local
                     // culture; 5 March 2024 becomes #03/05/2024#.
-                    activeString.Append("employeepensioncommunications.CreatedDate >= #" + this.Options.FromDate.ToString("MM/dd/yyyy") + "# ");
+                    activeString.Append("employeepensioncommunications.CreatedDate >= #" + this.Options.FromDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# ");
                 }
                 if (Options.ToDate != new DateTime(1899, 12, 30)) // not the minimum date for a date control
                 {
                     AndString(ref activeString);
                     // The upper bound compares against midnight, so when CreatedDate holds a time,
                     // rows later on the ToDate day are left out.
-                    activeString.Append("employeepensioncommunications.CreatedDate <= #" + this.Options.ToDate.ToString("MM/dd/yyyy") + "# ");
+                    activeString.Append("employeepensioncommunications.CreatedDate <= #" + this.Options.ToDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# ");
                 }
                 return activeString.ToString();
             }
