@@ -125,9 +125,9 @@ namespace ReportEngine.Product.ReportClasses.Others
                     sb.Append(" AND ");
                 }
 
-                // Both the employee refund and the employer refund must be non-zero. An opt-out
-                // with only one of the two refunds is excluded.
-                sb.Append(" not EmployeeOptOut.Processed AND (EmployeeOptout.EesRefund <> 0 AND EmployeeOptout.ErsRefund <> 0) ");
+                // Either the employee refund or the employer refund must be non-zero. An opt-out
+                // with only one of the two refunds is included.
+                sb.Append(" not EmployeeOptOut.Processed AND (EmployeeOptout.EesRefund <> 0 OR EmployeeOptout.ErsRefund <> 0) ");
 
                 // A FundNo of 0 or less means no fund filter. FundNo is an integer concatenated
                 // into the SQL, not a parameter.
