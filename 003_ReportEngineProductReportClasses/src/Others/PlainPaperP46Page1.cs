@@ -3,6 +3,7 @@ namespace ReportEngine.Product.ReportClasses.Others
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Windows.Forms;
     using ReportEngine.Common.Forms;
     using ReportEngine.Common.Utilities;
@@ -188,10 +189,10 @@ namespace ReportEngine.Product.ReportClasses.Others
                     whereClause += " AND ";
                 }
 
-                // Both bounds are exclusive and the dates carry midnight. For example, From 01/04
-                // and To 30/04 match start dates from 02/04 to 29/04 only. The dates are written
-                // as text in the current culture between # marks.
-                return whereClause + "((Employees.StartDate) > #" + this.dteStartDate + "# And (Employees.StartDate) < #" + this.dteEndDate + "#)";
+                // Both bounds are inclusive and the dates carry midnight. For example, From 01/04
+                // and To 30/04 match start dates from 01/04 to 30/04. The dates are written
+                // month first between # marks, whatever the local culture.
+                return whereClause + "((Employees.StartDate) >= #" + this.dteStartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# And (Employees.StartDate) <= #" + this.dteEndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
             }
         }
 
