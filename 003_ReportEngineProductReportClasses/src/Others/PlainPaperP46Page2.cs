@@ -3,6 +3,7 @@ namespace ReportEngine.Product.ReportClasses.Others
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Windows.Forms;
     using ReportEngine.Common.Forms;
     using ReportEngine.Common.Utilities;
@@ -185,10 +186,10 @@ namespace ReportEngine.Product.ReportClasses.Others
                     whereClause += " AND ";
                 }
 
-                // Both bounds are exclusive. With From 01/04 and To 30/04, only start dates from
-                // 02/04 to 29/04 are included. The dates are written as current-culture text
-                // between # marks.
-                return whereClause + "((Employees.StartDate) > #" + this.dteStartDate + "# And (Employees.StartDate) < #" + this.dteEndDate + "#)";
+                // Both bounds are inclusive. With From 01/04 and To 30/04, start dates from
+                // 01/04 to 30/04 are included. The dates are written month first
+                // between # marks, whatever the local culture.
+                return whereClause + "((Employees.StartDate) >= #" + this.dteStartDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# And (Employees.StartDate) <= #" + this.dteEndDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
             }
         }
 
