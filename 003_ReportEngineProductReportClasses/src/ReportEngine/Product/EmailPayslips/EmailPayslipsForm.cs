@@ -972,9 +972,13 @@ namespace ReportEngine.Product.EmailPayslips
                         emailController.Send(txtUsername.Text, txtPassword.Text, resetSMTP, txtPort.Text, emailMessage);
                         txtSMTPServer.Text = resetSMTP;
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         WaitingForResponse = false;
+                        UpdateStatusWindow("Failed:- " + ex.Message.Replace(Environment.NewLine, " "));
+                        employee.AuditText = "Send FAILED (" + ex.Message.Replace(Environment.NewLine, " ") + ")";
+                        employee.Sent = "<FAILED>";
+                        SelectedCompany.EmailFailCount += 1;
                     }
                 }
 
