@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,6 +26,8 @@ namespace ReportEngine.Product.Factories
         public ReportOptions Options { get; set; }
         public ReportType Type { get; set; }
         public string PageToPrint { get; set; }
+
+        private readonly HashSet<string> _visitedPages = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// A new factory is built per call, so PageToPrint changes made during a lookup never carry
@@ -139,6 +142,7 @@ namespace ReportEngine.Product.Factories
 
             try
             {
+                _visitedPages.Add(pageToPrint);
                 doc = new XmlDocument();
                 doc.XmlResolver = null;
                 doc.Load(Options.RDLCLocation + "//" + pageToPrint + ".rdlc");
@@ -164,8 +168,8 @@ namespace ReportEngine.Product.Factories
                 if (!string.IsNullOrWhiteSpace(PageToPrint))
                 {
                     // This can recurse through GetBespokeReport back here if the named class is
-                    // not found either; it ends only when a lookup succeeds or throws.
-                    if (isCustomProperty)
+                    // not found either; a page already looked at in this call is not followed again.
+                    if (isCustomProperty && !_visitedPages.Contains(PageToPrint))
                         return SelectReport();
                 }
 
