@@ -365,9 +365,19 @@ namespace ReportEngine.UserControls
 			try
 			{
 				// The print dialog is queued with BeginInvoke, so it opens after this method has
-				// returned. A throw from the dialog itself does not reach the catch below, which
-				// only covers scheduling the call.
-				Action printingAction = () => viewer.PrintDialog(settings);
+				// returned. A throw from the dialog itself is caught inside the queued call, as the
+				// catch below only covers scheduling the call.
+				Action printingAction = () =>
+				{
+					try
+					{
+						viewer.PrintDialog(settings);
+					}
+					catch (ArgumentOutOfRangeException ex)  // happens when you press cancel on the print dialog
+					{
+						Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodInfo.GetCurrentMethod().DeclaringType.Name, MethodInfo.GetCurrentMethod().Name));
+					}
+				};
 				BeginInvoke(printingAction);
 			}
 			catch (ArgumentOutOfRangeException ex)  // happens when you press cancel on the print dialog
@@ -602,9 +612,11 @@ namespace ReportEngine.UserControls
 			if (sender != null && sender is Label)
 			{
 				var lbl = (Label)sender;
-				// This reads the Tag that RefreshReport stored on the selected tab, so a tab must
-				// be selected and must have a Tag.
-				LocationToolTip.Show(tbcReports.SelectedTab.Tag.ToString(), lbl);
+				// This reads the Tag that RefreshReport stored on the selected tab; nothing is
+				// shown when no tab is selected or the tab has no Tag.
+				var selectedTab = tbcReports.SelectedTab;
+				if (selectedTab != null && selectedTab.Tag != null)
+					LocationToolTip.Show(selectedTab.Tag.ToString(), lbl);
 			}
 		}
 
