@@ -105,7 +105,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 // produced text, so the clause never starts with a bare AND.
                 sbSQLWhere.Append(GetAdditionalSelectionSQL(sbSQLWhere));
 
-                if (!string.IsNullOrWhiteSpace(sbSQLWhere.ToString()))
+                if (!string.IsNullOrWhiteSpace(sbSQLWhere.ToString()) && periodSelection.Length > 0)
                 {
                     sbSQLWhere.Append(" AND ");
                 }
