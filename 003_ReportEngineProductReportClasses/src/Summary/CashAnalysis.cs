@@ -102,7 +102,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 try
                 {
                     //If we have chosen "By Department" or "By Activity" we'll need to create a new table
-                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName)
+                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName
+                        || Options.Order == SortOrder.DepartmentLabelAsc
+                        || Options.Order == SortOrder.ActivityCode || Options.Order == SortOrder.ActivityLabelAsc)
                     {
                         // The costing database must be created before the consolidation reads it
                         // for the last payroll date.

@@ -96,7 +96,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 //If we have chosen "By Department" or "By Activity" we'll need to create a new table
                 try
                 {
-                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName)
+                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName
+                        || Options.Order == SortOrder.DepartmentLabelAsc
+                        || Options.Order == SortOrder.ActivityCode || Options.Order == SortOrder.ActivityLabelAsc)
                     {
                         // The costing database must exist before the consolidation for the last
                         // payroll date runs.
