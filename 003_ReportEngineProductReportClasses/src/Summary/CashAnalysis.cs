@@ -72,10 +72,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
         {
             switch (Options.Order)
             {
-                // Descending and ascending alphabetical both produce the same ascending employee
-                // code order here.
+                // Alphabetical orders sort by employee code in the chosen direction.
                 case SortOrder.AlphabeticalDesc:
-                    return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
+                    return " Order By Employees.EmployeeCode DESC, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.AlphabeticalAsc:
                     return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.SurnameFirstname:

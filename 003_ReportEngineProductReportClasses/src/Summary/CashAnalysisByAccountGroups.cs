@@ -68,10 +68,10 @@ namespace ReportEngine.Product.ReportClasses.Summary
         {
             switch (Options.Order)
             {
-                // Both alphabetical orders give the same ascending employee code order, with
+                // Alphabetical orders sort by employee code in the chosen direction, with
                 // periods in sequence.
                 case SortOrder.AlphabeticalDesc:
-                    return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
+                    return " Order By Employees.EmployeeCode DESC, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.AlphabeticalAsc:
                     return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.SurnameFirstname:
