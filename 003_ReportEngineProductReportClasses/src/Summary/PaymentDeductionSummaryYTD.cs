@@ -182,8 +182,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
         }
 
         /// <summary>
-        /// EnteredAdjustment is null on a report pack print, so the ToString call here throws in
-        /// that case.
+        /// EnteredAdjustment is null on a report pack print, so ALL is passed in that case.
         /// </summary>
         public override void PopulateReportParameters(Microsoft.Reporting.WinForms.LocalReport report)
         {
@@ -193,7 +192,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 Microsoft.Reporting.WinForms.ReportParameter reportParameter2 = new Microsoft.Reporting.WinForms.ReportParameter("WeekNo", WeekPeriodNo);
                 Microsoft.Reporting.WinForms.ReportParameter reportParameter3 = new Microsoft.Reporting.WinForms.ReportParameter("MonthNo", MonthPeriodNo);
                 Microsoft.Reporting.WinForms.ReportParameter reportParameter4 = new Microsoft.Reporting.WinForms.ReportParameter("Order", Options.Order.ToString());
-                Microsoft.Reporting.WinForms.ReportParameter reportParameter5 = new Microsoft.Reporting.WinForms.ReportParameter("Adjustment", EnteredAdjustment.ToString());
+                Microsoft.Reporting.WinForms.ReportParameter reportParameter5 = new Microsoft.Reporting.WinForms.ReportParameter("Adjustment", EnteredAdjustment ?? "ALL");
                 report.SetParameters(new Microsoft.Reporting.WinForms.ReportParameter[] { reportParameter1, reportParameter2, reportParameter3, reportParameter4, reportParameter5 });
             }
             catch (Exception)
