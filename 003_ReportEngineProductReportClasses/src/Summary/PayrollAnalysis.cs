@@ -144,7 +144,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 // Employees without payments drop out through the inner join, while the left join
                 // keeps employees whose department is missing.
                 sqlString.Append("FROM (Employees INNER JOIN EmployeePayments ON Employees.EmployeeNo = EmployeePayments.EmployeeNo) ");
-                sqlString.Append("LEFT JOIN CompanyDepartments ON Employees.DepartmentNo = CompanyDepartments.DepartmentID ");
+                sqlString.Append("LEFT JOIN CompanyDepartments ON EmployeePayments.DepartmentNo = CompanyDepartments.DepartmentID ");
 
                 return sqlString.ToString();
             }
