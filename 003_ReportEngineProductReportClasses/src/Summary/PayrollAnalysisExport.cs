@@ -113,8 +113,8 @@ namespace ReportEngine.Product.ReportClasses.Summary
         {
             get
             {
-                // Department here comes from Employees, the current department. The sub-report
-                // groups by the department on each payment instead.
+                // Department here comes from EmployeePayments, the department each payment was
+                // made under, matching the sub-report's grouping.
                 const string sqlSelect = " SELECT Employees.EmployeeCode "
                                          + ",Employees.Surname "
                                          + ",Employees.Forename1 "
@@ -156,7 +156,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
                                          + ",EmployeePayments.PayrunPeriodNo "
                                          + ",EmployeePayments.NIRebateTP "
                                          + "FROM (Employees INNER JOIN EmployeePayments ON Employees.EmployeeNo = EmployeePayments.EmployeeNo) "
-                                         + "LEFT JOIN CompanyDepartments ON Employees.DepartmentNo = CompanyDepartments.DepartmentID ";
+                                         + "LEFT JOIN CompanyDepartments ON EmployeePayments.DepartmentNo = CompanyDepartments.DepartmentID ";
 
                 return sqlSelect;
             }

@@ -139,7 +139,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 // The inner join keeps only employees that have payment rows, while the left join
                 // to departments keeps employees whose department number has no match.
                 builder.Append("FROM (Employees INNER JOIN EmployeePayments ON Employees.EmployeeNo = EmployeePayments.EmployeeNo) ");
-                builder.Append("LEFT JOIN CompanyDepartments ON Employees.DepartmentNo = CompanyDepartments.DepartmentID ");
+                builder.Append("LEFT JOIN CompanyDepartments ON EmployeePayments.DepartmentNo = CompanyDepartments.DepartmentID ");
 
                 return builder.ToString();
             }

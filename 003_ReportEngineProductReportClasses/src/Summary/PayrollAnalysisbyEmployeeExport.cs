@@ -114,10 +114,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
         {
             get
             {
-                // Department here comes from Employees, which holds the current department. The
-                // sub-report query groups by EmployeePayments.DepartmentNo instead, so the two can
-                // place an employee under different departments. Blank and null names both become
-                // 'BLANK' so they group together.
+                // Department here comes from EmployeePayments, the department each payment was
+                // made under, matching the sub-report query's grouping. Blank and null names both
+                // become 'BLANK' so they group together.
                 const string sqlSelect = " SELECT Employees.EmployeeCode "
                                          + ",Employees.Surname "
                                          + ",Employees.Forename1 "
@@ -159,7 +158,7 @@ namespace ReportEngine.Product.ReportClasses.Summary
                                          + ",EmployeePayments.PayrunPeriodNo "
                                          + ",EmployeePayments.NIRebateTP "
                                          + "FROM (Employees INNER JOIN EmployeePayments ON Employees.EmployeeNo = EmployeePayments.EmployeeNo) "
-                                         + "LEFT JOIN CompanyDepartments ON Employees.DepartmentNo = CompanyDepartments.DepartmentID ";
+                                         + "LEFT JOIN CompanyDepartments ON EmployeePayments.DepartmentNo = CompanyDepartments.DepartmentID ";
 
                 return sqlSelect;
             }
