@@ -65,9 +65,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 return new List<SQLStatement>
                 {                   
                     new SQLStatement(DBType.Access, "MainDataSet", CompanySQL),
-                    new SQLStatement(DBType.Sql, "NESTCSIncludeDataSet", NESTCSIncludeSQL),
-                    new SQLStatement(DBType.Sql, "NESTCSExcludeDataSet", NESTCSExcludeSQL),
-                    new SQLStatement(DBType.Sql, "NESTCSDataSet", NESTCSSQL)
+                    new SQLStatement(DBType.REPO, "NESTCSIncludeDataSet", NESTCSIncludeSQL),
+                    new SQLStatement(DBType.REPO, "NESTCSExcludeDataSet", NESTCSExcludeSQL),
+                    new SQLStatement(DBType.REPO, "NESTCSDataSet", NESTCSSQL)
                 };
             }
         }
