@@ -77,7 +77,7 @@ namespace ReportEngine.Tests
             var payslip = new LaserPayslip(new ReportPrerequisites(), Options(SortOrder.DeptAlpha), 1);
             var bacs = new bacsout(new ReportPrerequisites(), Options(), 1);
 
-            Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105) AND  Employees.ActiveStatus = 1 ", summary.SqlWhere);
+            Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105)", summary.SqlWhere);
             Assert.Equal(" Order By Employees.Surname,Employees.Forename1", summary.GetSortOrder());
             Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105)", payslip.SqlWhere);
             Assert.Equal(" Order By CompanyDepartments.DepartmentName, Employees.Surname, Employees.Forename1, Employees.EmployeeCode", payslip.GetSortOrder());

@@ -83,8 +83,8 @@ namespace ReportEngine.Product.ReportClasses.Summary
             {
                 StringBuilder joinSb = new StringBuilder();
                 joinSb.Append(base.SqlWhere);
-                // The extra condition is added only when the IncludeLeavers option is set.
-                if (Options.IncludeLeavers == true)
+                // The extra condition is added only when the IncludeLeavers option is not set.
+                if (Options.IncludeLeavers != true)
                 {
                     // AND is inserted only when earlier text exists, so an empty base filter gives
                     // a clause without a leading AND.
