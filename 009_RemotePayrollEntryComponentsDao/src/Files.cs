@@ -129,13 +129,13 @@ namespace RemotePayrollEntryComponents.Dao {
         }
 
         /// <summary>
-        /// The pattern "*&lt;username&gt;*.json" matches any JSON file whose name contains the user
-        /// name. That includes the RPESys account file, period files, exports, and files of other
-        /// users whose names contain this one. Timesheet layout files named by pid are matched only
-        /// if the pid contains the name.
+        /// Deletes the RPESys account file "RPESys_&lt;username&gt;.json" and the period and export
+        /// files that start with "&lt;username&gt;_". Timesheet layout files named by pid are kept.
         /// </summary>
         internal static void ResetAccount(string fileDir, string username) {
-            string[] files = Directory.GetFiles(fileDir, "*" + username + "*.json");
+            string[] files = Directory.GetFiles(fileDir, username + "_*.json")
+                .Where(f => !Path.GetFileName(f).EndsWith("_TSConfigs.json", StringComparison.OrdinalIgnoreCase))
+                .Concat(Directory.GetFiles(fileDir, "RPESys_" + username + ".json")).ToArray();
             if (files != null && files.Count() > 0) {
                 for (var i = 0; i < files.Count(); i++) {
                     FileInfo fi = new FileInfo(files[i]);
