@@ -475,10 +475,9 @@ namespace RemotePayrollEntryComponents.Dao
                 // the non-short-circuit & still evaluates both operands.
                 if (await _controller.AquireTokenAsync(!RPESettings.DeveloperMode & alwaysRequestSignIn))
                 {
-                    // LoadAccount is async void and is not awaited, so this returns true before
-                    // the account file has loaded, and any error thrown inside it cannot reach
-                    // this catch.
-                    LoadAccount();
+                    // The account is loaded before returning, so any error thrown while loading
+                    // reaches this catch.
+                    await LoadAccountAsync();
 
                     return true;
                 }
@@ -517,27 +516,32 @@ namespace RemotePayrollEntryComponents.Dao
         {
             try
             {
-                string userEmail = await LoadUserEmail();
+                await LoadAccountAsync();
+            }
+            catch
+            {
+                throw;
+            }
+        }
 
-                try
+        private async Task LoadAccountAsync()
+        {
+            string userEmail = await LoadUserEmail();
+
+            try
+            {
+                if (!string.IsNullOrWhiteSpace(SessionPassword))
                 {
-                    if (!string.IsNullOrWhiteSpace(SessionPassword))
-                    {
-                        AccountSettings = FileManager.LoadUserAccount(_controller, userEmail, FileStorageDir, SessionPassword);
-                    }
-                    else
-                    {
-                        AccountSettings = new RPESysSettings { Username = userEmail };
-                    }
+                    AccountSettings = FileManager.LoadUserAccount(_controller, userEmail, FileStorageDir, SessionPassword);
                 }
-                catch
+                else
                 {
                     AccountSettings = new RPESysSettings { Username = userEmail };
                 }
             }
             catch
             {
-                throw;
+                AccountSettings = new RPESysSettings { Username = userEmail };
             }
         }
 
@@ -851,14 +855,14 @@ namespace RemotePayrollEntryComponents.Dao
 
         /// <summary>
         /// Builds a separate file-only DAO that shares the session password. Wait blocks the
-        /// calling thread until the file has loaded. The period passed on is this instance's
-        /// selected period, not the new one's.
+        /// calling thread until the file has loaded. The period passed on is the new instance's
+        /// selected period.
         /// </summary>
         public PayrollDao CreateDAOFromFile(string fileName, string fileNameMod, bool readOnly)
         {
             PayrollDao dao = new PayrollDao(true, fileName, fileNameMod, readOnly, SessionPassword);
             dao.RefreshAccountPayrollsAndPeriods().Wait();
-            dao.LoadPayrollPeriod(SelectedPayrollPeriod);
+            dao.LoadPayrollPeriod(dao.SelectedPayrollPeriod);
             return dao;
         }
 
