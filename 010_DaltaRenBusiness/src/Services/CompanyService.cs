@@ -55,14 +55,14 @@ namespace DaltaRen.Business.Services
         }
 
         /// <summary>
-        /// Only copies company fields; the fetched assignment list does not affect the result and
-        /// IsAccessible comes from the constructor argument.
+        /// Copies company fields; IsAccessible is true when the company is in the operator's
+        /// assignment list for the period.
         /// </summary>
         private CompanyExtended MapToExtended(Company company, int operatorID, int taxYear,char payFrequency, int payPeriod)
         {
             IEnumerable<int> assignedcompanies = _companyAssignmentRepository.GetAssignedCompaniesForPeriod(operatorID, taxYear, payFrequency, payPeriod);
 
-            return new CompanyExtended(true)
+            return new CompanyExtended(assignedcompanies.Contains(company.ID))
             {
                 ID = company.ID,
                 FullName = company.FullName,
@@ -142,7 +142,7 @@ namespace DaltaRen.Business.Services
             }
             else
             {
-                // In this branch UserID.Value throws if UserID is null.
+                // In the individual case UserID.Value throws if UserID is null; otherwise a null UserID falls back to MyUserID.
                 List<int> users = null;
                 if (criteria.Who.Individual)
                 {
@@ -152,8 +152,8 @@ namespace DaltaRen.Business.Services
                 else
                 {
                     // The selected user plus everyone reporting to them, per GetAllReports.
-                    users = _userSettingsRepository.GetAllReports(criteria.Who.UserID.Value).ToList();
-                    users.Add(criteria.Who.UserID.Value);
+                    users = _userSettingsRepository.GetAllReports(criteria.Who.UserID ?? criteria.Who.MyUserID).ToList();
+                    users.Add(criteria.Who.UserID ?? criteria.Who.MyUserID);
                 }
                 foreach (int usr in users)
                 {
