@@ -73,8 +73,8 @@ namespace DaltaRen.Business.Utility
 			{
 				path = AppendPath(CurrentPath(), path);
 			}
-			// As in CreateFolder, the parent of the path is deleted, not its last segment.
-			path = Path.GetDirectoryName(path);
+			// Unlike CreateFolder, the folder named by the whole path, including its last segment, is deleted.
+			path = Path.GetFullPath(path);
 			Directory.Delete(path, recursive);
 		}
 
@@ -90,9 +90,8 @@ namespace DaltaRen.Business.Utility
 			{
 				path = AppendPath(CurrentPath(), path);
 			}
-			// Checks the parent directory of path, so it answers whether the folder that would
-			// contain path exists.
-			path = Path.GetDirectoryName(path);
+			// Checks the directory named by path itself, including its last segment.
+			path = Path.GetFullPath(path);
 			return Directory.Exists(path);
 		}
 
@@ -122,7 +121,7 @@ namespace DaltaRen.Business.Utility
 			}
 			// Deletes only when the containing folder and the file both exist, so a missing file
 			// is silently ignored.
-			if (FolderExists(path, false) && FileExists(path, false))
+			if (FolderExists(Path.GetDirectoryName(path), false) && FileExists(path, false))
 			{
 				File.Delete(path);
 			}
@@ -151,7 +150,7 @@ namespace DaltaRen.Business.Utility
 				path = AppendPath(CurrentPath(), path);
 			}
 			// The folder check comes first and calls Path.GetDirectoryName on the full path.
-			return FolderExists(path, false) && File.Exists(path);
+			return FolderExists(Path.GetDirectoryName(path), false) && File.Exists(path);
 		}
 
 		/// <summary>
