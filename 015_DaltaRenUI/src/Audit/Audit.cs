@@ -3,6 +3,7 @@ using DaltaRen.UI.Invocation;
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Linq;
@@ -297,11 +298,11 @@ namespace DaltaRen.UI.Audit
                 // This date stands for "no date given". The SQL compares each date against it, so
                 // an unset filter reduces to a true condition instead of a comparison with null.
                 string dt = "#1899/12/31#";
-                string date = Datestamp != null ? Datestamp.Value.ToString("#yyyy/MM/dd#") : dt;
+                string date = Datestamp != null ? Datestamp.Value.ToString("#yyyy/MM/dd HH:mm:ss#", CultureInfo.InvariantCulture) : dt;
                 // FromDate keeps only the day while ToDate keeps hours and minutes. A ToDate of
                 // midnight therefore ends the range at the start of that day.
-                string fromDate = FromDate != null ? FromDate.Value.ToString("#yyyy/MM/dd#") : dt;
-                string toDate = ToDate != null ? ToDate.Value.ToString("#yyyy/MM/dd HH:mm#") : dt;
+                string fromDate = FromDate != null ? FromDate.Value.ToString("#yyyy/MM/dd#", CultureInfo.InvariantCulture) : dt;
+                string toDate = ToDate != null ? ToDate.Value.ToString("#yyyy/MM/dd HH:mm#", CultureInfo.InvariantCulture) : dt;
                     // Numbers and dates are written into the SQL text as literals. Only the three
                     // strings go through "?" parameters.
                     command = command.Replace("@ID", ID.ToString());
@@ -348,6 +349,7 @@ namespace DaltaRen.UI.Audit
                             item.Datestamp = (DateTime)row["DateStamp"];
                             item.Username = row["Username"].ToString();
                             item.Metadata = row["Metadata"].ToString();
+                            item.GUID = row["GUID"].ToString();
 
                             list.Add(item);
                         }
@@ -476,10 +478,13 @@ namespace DaltaRen.UI.Audit
                     {
                         foreach (AuditData d in this.Data)
                         {
-                            // Each field change is linked to the ID just read back before it is
-                            // inserted.
-                            d.AuditID = (int)ID;
-                            d.Save(Connection);
+                            // Each field change not yet stored is linked to the ID just read
+                            // back before it is inserted.
+                            if (d.ID == null)
+                            {
+                                d.AuditID = (int)ID;
+                                d.Save(Connection);
+                            }
                         }
                     }
                 }
