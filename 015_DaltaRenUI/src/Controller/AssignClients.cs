@@ -71,9 +71,9 @@ namespace DaltaRen.UI.Controller
                     assign.operatorID = item.ID;
                     assign.operatorName = item.FullName;
                     assign.companyID = comp;
-                    // Every row starts with assigned set to false, even though it comes from an
-                    // existing assignment.
-                    assign.assigned = false;
+                    // Every row comes from an existing assignment, so assigned is set to
+                    // true.
+                    assign.assigned = true;
                     assignments.Add(assign);
                 }
             }
