@@ -1282,7 +1282,7 @@ namespace DaltaRen.UI.Controller.Base
 			if (userID != null)
 			{
 				UserSettings userSetting = GetUsersSettings(userID.Value);
-				if (userID != null)
+				if (userSetting != null)
 				{
 					allowedToTempReAssign = userSetting.AllowReAssignment;
 				}
