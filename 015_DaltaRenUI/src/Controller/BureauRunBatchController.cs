@@ -295,7 +295,7 @@ namespace DaltaRen.UI.Controller
         /// Executes the run batch.
         /// </summary>
         /// <returns>Task</returns>
-        public Task RunBatch()
+        public System.Threading.Tasks.Task RunBatch()
         {
             //Get run batch
             var runBatchExtended = GetRunBatchExtended(_runBatchID);
