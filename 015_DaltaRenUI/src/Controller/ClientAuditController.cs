@@ -44,13 +44,14 @@ namespace DaltaRen.UI.Controller {
             ClientAudit cliAudit;
             var audits = DaltaRen.UI.Audit.Audit.Get(-1, startDate, endDate, auditType, -1, null, true, "", "",false, "", true);
 
-            // These are declared outside the loop, so an entry without usable metadata reuses the
-            // client from the previous entry. Before any match, the number is 0 and the name is
-            // empty.
+            // These are reset for each entry, so an entry without usable metadata gets the number 0
+            // and an empty name.
             int clientNo = 0;
             string clientName = "";
             foreach (var item in audits)
             {
+                clientNo = 0;
+                clientName = "";
                 cliAudit = new ClientAudit();
                 // Every row gets a RecordID of 1.
                 cliAudit.RecordID = 1;
