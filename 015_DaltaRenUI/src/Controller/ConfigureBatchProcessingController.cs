@@ -109,11 +109,11 @@ namespace DaltaRen.UI.Controller
                 // the batch row.
                 PopulateTasksLists(batchID);
                 
-                foreach (Task task in SelectedTasks)
+                foreach (BatchTask batchTask in GetBatchTaskWithBatchID(batchID).ToList())
                 {                    
-                    // The task ID is passed to DeleteBatchTask here, whereas
-                    // CheckForAlreadyExistingBatchTasks passes the BatchTask ID.
-                    DeleteBatchTask(task.ID);
+                    // The BatchTask ID is passed to DeleteBatchTask here, as
+                    // CheckForAlreadyExistingBatchTasks also does.
+                    DeleteBatchTask(batchTask.ID);
                 }
 
                 base.DeleteBatch(batchID);
