@@ -139,6 +139,11 @@ namespace DaltaRen.UI.Controls
 
         private void cmdRunTasks_Click(object sender, EventArgs e)
         {
+            if (theClient == null)
+            {
+                return;
+            }
+
             var _batch = new Dictionary<int, List<int>>();
             // Runs for the single client shown on this screen. The batch maps client ID to the
             // ordered list of task IDs to run.
