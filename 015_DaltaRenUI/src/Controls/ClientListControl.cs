@@ -56,11 +56,16 @@ namespace DaltaRen.UI.Controls
             _isLoading = false;
 
             //Open a timer to prevent multiple opens of Earnie Client
-           System.Timers.Timer t1 = new System.Timers.Timer(10000);
-           t1.Start();
-           t1.Elapsed += new ElapsedEventHandler(t1_Elapsed);
+           if (t1 == null)
+           {
+               t1 = new System.Timers.Timer(10000);
+               t1.Elapsed += new ElapsedEventHandler(t1_Elapsed);
+               t1.Start();
+           }
            Focus();
         }
+
+       private System.Timers.Timer t1;
 
        private void t1_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -390,7 +395,7 @@ namespace DaltaRen.UI.Controls
                                                           "Run Automated Task",MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        break;
+                        continue;
                     }
                     if (result == DialogResult.No)
                     {
@@ -497,6 +502,10 @@ namespace DaltaRen.UI.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (t1 != null))
+            {
+                t1.Dispose();
             }
             base.Dispose(disposing);
         }
