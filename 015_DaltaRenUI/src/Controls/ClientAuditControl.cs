@@ -226,8 +226,7 @@ namespace DaltaRen.UI.Controls {
 
             if (isUserView) {
                 this.LoadUserDefinedView(FolderName, this.ctlAddEditViews.CurrentItem.Name);
-                // If the restored layout gave no number, Tag keeps whatever type was stored
-                // before.
+                // If the restored layout gave no number, Tag is 0.
                 if (grvClientAudit.Tag != null) {
                     type = Convert.ToInt32(grvClientAudit.Tag);
                 }
@@ -426,6 +425,8 @@ namespace DaltaRen.UI.Controls {
                 // the real section filter.
                 if (Int32.TryParse(grvClientAudit.ActiveFilterString, out temp)) {
                     grvClientAudit.Tag = temp;
+                } else {
+                    grvClientAudit.Tag = 0;
                 }
                 grvClientAudit.ActiveFilterString = "";
             }

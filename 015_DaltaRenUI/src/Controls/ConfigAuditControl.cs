@@ -499,10 +499,13 @@ namespace DaltaRen.UI.Controls
 
                 int filterId = 0;
                 // A saved layout may store a built-in view ID as its filter string. When the
-                // string parses as a number it becomes the section filter through Tag, and the raw
-                // string is then cleared so it is never applied as a filter expression.
+                // string parses as a number it becomes the section filter through Tag; otherwise
+                // Tag is 0 (All). The raw string is then cleared so it is never applied as a
+                // filter expression.
                 if (int.TryParse(grvConfigAudit.ActiveFilterString, out filterId))
                     grvConfigAudit.Tag = filterId;
+                else
+                    grvConfigAudit.Tag = 0;
 
                 grvConfigAudit.ActiveFilterString = "";
             }

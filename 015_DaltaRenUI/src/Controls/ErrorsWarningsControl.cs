@@ -521,10 +521,14 @@ namespace DaltaRen.UI.Controls
 
                 int value = 0;
                 // The layout file's filter string is expected to hold the plain filter number, not
-                // a real filter expression. Only a value that parses as an integer replaces Tag.
+                // a real filter expression. A value that does not parse as an integer gives 0.
                 if (int.TryParse(grvErrorsWarnings.ActiveFilterString, out value))
                 {
                     grvErrorsWarnings.Tag = value;
+                }
+                else
+                {
+                    grvErrorsWarnings.Tag = 0;
                 }
 
                 // The stored number is not a usable filter, so it is cleared here. SetupGrid then

@@ -192,8 +192,8 @@ namespace DaltaRen.UI.Controls
             Int32 filterRef = 0;
             if (isUserDefined)
             {
-                // Loading the saved layout may store a filter number in the grid's Tag; when it
-                // does not, the Tag keeps its previous value, and that value is used.
+                // Loading the saved layout stores its filter number in the grid's Tag, or 0 when
+                // it holds none.
                 LoadUserDefinedView(FolderName, this.ctlAddEditViews.CurrentItem.Name);
                 if (this.grvHMRCMessagesLog.Tag != null)
                     filterRef = Convert.ToInt32(this.grvHMRCMessagesLog.Tag);
@@ -222,8 +222,8 @@ namespace DaltaRen.UI.Controls
                 }
 
                 filterRef = this.ctlAddEditViews.CurrentItem.ID;
-                // The Tag records the active filter number so that a user view loaded later
-                // without a stored number inherits it.
+                // The Tag records the active filter number so that a user view saved from here
+                // stores it.
                 this.grvHMRCMessagesLog.Tag = filterRef;
             }
 
@@ -335,6 +335,10 @@ namespace DaltaRen.UI.Controls
                 if (Int32.TryParse(this.grvHMRCMessagesLog.ActiveFilterString, out fromFilters))
                 {
                     this.grvHMRCMessagesLog.Tag = fromFilters;
+                }
+                else
+                {
+                    this.grvHMRCMessagesLog.Tag = 0;
                 }
 
                 // This is cleared whether or not the parse succeeded, so any filter saved with a

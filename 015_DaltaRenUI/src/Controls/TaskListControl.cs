@@ -324,6 +324,10 @@ namespace DaltaRen.UI.Controls
                 {
                     grvDashboard.Tag = tagID;
                 }
+                else
+                {
+                    grvDashboard.Tag = 0;
+                }
                 grvDashboard.ActiveFilterString = "";
             }
         }

@@ -95,9 +95,8 @@ namespace DaltaRen.UI.Controls
             {
                 LoadUserDefinedView(FolderName, ctlAddEditViews.CurrentItem.Name);
 
-         // LoadUserDefinedView sets Tag only when the saved filter parses as a number. Tag is not
-         // reset, so a value from an earlier view carries over. With no Tag, viewId stays 0 and
-         // the switch clears the filter.
+         // LoadUserDefinedView sets Tag to the saved filter number, or 0 when it does not parse.
+         // With no Tag, viewId stays 0 and the switch clears the filter.
          if (grvTaskLog.Tag != null) 
                 {
                     viewId = Convert.ToInt32(grvTaskLog.Tag);
@@ -191,6 +190,10 @@ namespace DaltaRen.UI.Controls
                 if (Int32.TryParse(grvTaskLog.ActiveFilterString, out id))
                 {
             grvTaskLog.Tag = id;
+                }
+                else
+                {
+            grvTaskLog.Tag = 0;
                 }
                 grvTaskLog.ActiveFilterString = string.Empty;
             }
