@@ -247,14 +247,14 @@ namespace DaltaRen.UI.Controls
         {
             GridView view = (GridView)sender;
 
-            // The grid's data source must be a List<GridAssignRecord> when this runs, or the cast
-            // throws.
-            List<GridAssignRecord> list = (List<GridAssignRecord>)view.DataSource;
+            // The grid's data source must be a list of GridAssignRecord items when this runs, or
+            // the cast throws.
+            IList list = (IList)view.DataSource;
 
             // Every record is cleared first, then only the rows the view reports as selected are
             // marked. This keeps Selected on the records equal to the grid's selection, with no
             // stale ticks left from earlier clicks.
-            list.ForEach(r => r.Selected = false);
+            list.Cast<GridAssignRecord>().ToList().ForEach(r => r.Selected = false);
             if (view.SelectedRowsCount > 0)
             {
 
@@ -263,7 +263,7 @@ namespace DaltaRen.UI.Controls
                     // Row handles follow the grid's current sort and search order, not the list
                     // order. GetDataSourceRowIndex maps each handle back to its list position, so
                     // the right record is marked even after sorting or filtering.
-                    list[view.GetDataSourceRowIndex(rowHandle)].Selected = true;
+                    ((GridAssignRecord)list[view.GetDataSourceRowIndex(rowHandle)]).Selected = true;
                 }
 
                 cmdSave.Enabled = true;
