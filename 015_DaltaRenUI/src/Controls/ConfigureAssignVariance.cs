@@ -114,7 +114,7 @@ namespace DaltaRen.UI.Controls
             if (varianceID != 0)
             {
                 VarianceTemplate varianceTemplate = _controller.GetVarianceTemplate(varianceID);
-                return varianceTemplate.Name;
+                return varianceTemplate != null ? varianceTemplate.Name : string.Empty;
             }
 
             return string.Empty;
