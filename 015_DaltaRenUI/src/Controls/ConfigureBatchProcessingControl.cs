@@ -55,6 +55,7 @@ namespace DaltaRen.UI.Controls
             {
                 ctlBatchName.SetAddOnlyMode(true);
                 DisableControls(true, this, ctlBatchName);
+                return;
             }
 
             ctlBatchName.Items = controller.Batches.ToList<Data.Interfaces.IAddEditItem>().OrderBy(b => b.Name).ToList();
@@ -259,7 +260,7 @@ namespace DaltaRen.UI.Controls
                 if (e.Item != null)
                 {
                     Batch batch = (Batch)e.Item;
-                    controller.SaveBatch(batch, selectedTasks);
+                    controller.SaveBatch(batch, controller.SelectedTasks);
                 }
             }
         }
@@ -570,7 +571,7 @@ namespace DaltaRen.UI.Controls
             hlpHelp.SetHelpKeyword(this, "Configure_Batch_Processing.htm");
 
             SetupAddEditGroupsControl();
-            if (controller.Batches.Count > 0)
+            if (controller.Batches != null && controller.Batches.Count > 0)
             {
                 this.PopulateCompanyGroup();
 
