@@ -630,9 +630,9 @@ namespace DaltaRen.UI.Controls
 
             if (selectedItem != null)
             {
-                // Matching is by TaskID with SingleOrDefault. This throws if two included rows
-                // share a TaskID, as custom tasks added with the shared RunType 0 ID do.
-                var selectedTask = _includedTasks.SingleOrDefault(r => r.TaskID == (selectedItem as GridTasklistRecord).TaskID);
+                // Matching is by object reference through BaseTask, so the right row goes even
+                // when several included rows share a TaskID, as custom tasks do.
+                var selectedTask = (selectedItem as GridTasklistRecord).BaseTask;
                 _includedTasks.Remove(selectedTask);
                 RefreshTaskLists();
 
@@ -930,14 +930,14 @@ namespace DaltaRen.UI.Controls
             foreach (var origTask in _origIncludedTasks)
             {
                 var find = _includedTasks.Find(tsk => tsk.ID == origTask.ID);
-                if (find == null) newTaskList.Add(origTask);
+                if (find == null) deletedTaskList.Add(origTask);
             }
 
             //Check for new tasks
             foreach (var existingTask in _includedTasks)
             {
                 var find = _origIncludedTasks.Find(tsk => tsk.ID == existingTask.ID);
-                if (find == null) deletedTaskList.Add(existingTask);
+                if (find == null) newTaskList.Add(existingTask);
             }
             
 
