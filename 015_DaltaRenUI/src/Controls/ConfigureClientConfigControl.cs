@@ -88,9 +88,9 @@ namespace DaltaRen.UI.Controls
 
         private void SetupClientsGrid()
         {
-            // The projection is lazy and is enumerated by the grid's data binding. Assigned is
+            // The projection is materialised into a list for the grid's data binding. Assigned is
             // always false here.
-            var source = _clientConfigController.CompanyList.Select(cc => new GridClientRecord(cc.ID, cc.FullName, false));
+            var source = _clientConfigController.CompanyList.Select(cc => new GridClientRecord(cc.ID, cc.FullName, false)).ToList();
             GridClients.DataSource = source;
             GridClients.Refresh();
         }
