@@ -282,6 +282,7 @@ namespace DaltaRen.UI.Controls
 			if (sender is AddEditControl)
 			{
 				AddEditControl control = sender as AddEditControl;
+				copiedCompany = false;
 				if (control.EditMode && control.AddMode)
 				{
 					currentGroup = (CompanyGroup)e.Item;
