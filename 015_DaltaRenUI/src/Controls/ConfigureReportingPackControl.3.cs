@@ -459,16 +459,16 @@ namespace DaltaRen.UI.Controls
 
         private void cmdCancel_Click(object sender, EventArgs e)
         {
-            // Yes saves and leaves the screen. No reloads the template from its stored state and
-            // then leaves. Cancel stays on the screen.
+            // Yes saves and leaves the screen when the save succeeds. No reloads the template from
+            // its stored state and then leaves. Cancel stays on the screen.
             if (_controller.ReportPackTemplate.IsDirty)
             {
                 var dr = MessageBox.Show("You have made changes that have not been saved. Do you want to save?",
                     "Save Changes?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                 if (dr == DialogResult.Yes)
                 {
-                    SaveChanges();
-                    ShowParentScreenIfNeeded();
+                    if (SaveChanges())
+                        ShowParentScreenIfNeeded();
                 }
                 else if (dr == DialogResult.No)
                 {
