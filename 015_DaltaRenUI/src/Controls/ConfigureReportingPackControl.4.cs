@@ -96,6 +96,7 @@ namespace DaltaRen.UI.Controls
                     // items.
                     AvailReportListbox = lstSummaries;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    AvailReportListbox = null;
                 }
             }
         }
@@ -141,6 +142,7 @@ namespace DaltaRen.UI.Controls
                 {
                     AvailReportListbox = lstBACS;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    AvailReportListbox = null;
                 }
             }
         }
@@ -186,6 +188,7 @@ namespace DaltaRen.UI.Controls
                 {
                     AvailReportListbox = lstAdvanced;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    AvailReportListbox = null;
                 }
             }
         }
@@ -231,6 +234,7 @@ namespace DaltaRen.UI.Controls
                 {
                     AvailReportListbox = lstMultiPeriod;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    AvailReportListbox = null;
                 }
             }
         }
@@ -276,6 +280,7 @@ namespace DaltaRen.UI.Controls
                 {
                     AvailReportListbox = lstMiscellaneous;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    AvailReportListbox = null;
                 }
             }
         }
@@ -321,6 +326,7 @@ namespace DaltaRen.UI.Controls
                 {
                     AvailReportListbox = lstYearEnd;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    AvailReportListbox = null;
                 }
             }
         }
@@ -371,6 +377,7 @@ namespace DaltaRen.UI.Controls
                     // removes its selected reports.
                     ReportPackListbox = lstReportPack1SelectedReports;
                     ReportPackListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    ReportPackListbox = null;
                 }
             }
         }
@@ -414,6 +421,7 @@ namespace DaltaRen.UI.Controls
                 {
                     ReportPackListbox = lstReportPack2SelectedReports;
                     ReportPackListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    ReportPackListbox = null;
                 }
             }
         }
@@ -457,6 +465,7 @@ namespace DaltaRen.UI.Controls
                 {
                     ReportPackListbox = lstReportPack3SelectedReports;
                     ReportPackListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    ReportPackListbox = null;
                 }
             }
         }
@@ -500,6 +509,7 @@ namespace DaltaRen.UI.Controls
                 {
                     ReportPackListbox = lstReportPack4SelectedReports;
                     ReportPackListbox.DoDragDrop(sender, DragDropEffects.Move);
+                    ReportPackListbox = null;
                 }
             }
         }
