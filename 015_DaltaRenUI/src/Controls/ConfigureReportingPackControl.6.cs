@@ -412,13 +412,13 @@ namespace DaltaRen.UI.Controls
 			{
 				var blnValidated = true;
 
-				// Only CurrentReportPack's dirty flag is checked, even though the pack being
-				// validated is chosen by the pack argument.
-				if (_controller.CurrentReportPack.IsDirty)
+				// The pack being validated is chosen by the pack argument, and its own dirty flag
+				// decides whether it is checked. If the template has no group of this pack type
+				// this gives null, and the pack is skipped.
+				var reportPackExtended = _controller.ReportPackTemplate.ExtendedReportGroups.FirstOrDefault(x => x.ReportPackType == pack);
+
+				if (reportPackExtended != null && reportPackExtended.IsDirty)
 				{
-					// If the template has no group of this pack type this gives null, and the code
-					// below would throw.
-					var reportPackExtended = _controller.ReportPackTemplate.ExtendedReportGroups.FirstOrDefault(x => x.ReportPackType == pack);
 
 					if (validateReports)
 					{
@@ -491,7 +491,7 @@ namespace DaltaRen.UI.Controls
 					// and semicolons are rejected so only one address is accepted.
 					if (!string.IsNullOrWhiteSpace(reportPackExtended.EmailReplyToAddress) || (string.IsNullOrWhiteSpace(reportPackExtended.EmailReplyToAddress) && reportPackExtended.DistributionEmail))
 					{
-						if (_controller.CurrentReportPack.IsDirty)
+						if (reportPackExtended.IsDirty)
 						{
 							if (!Utils.IsValidEmail(reportPackExtended.EmailReplyToAddress) || reportPackExtended.EmailReplyToAddress.IndexOf(" ") > -1 || reportPackExtended.EmailReplyToAddress.IndexOf(";") > -1)
 							{
@@ -507,7 +507,7 @@ namespace DaltaRen.UI.Controls
 
 					if (!string.IsNullOrWhiteSpace(reportPackExtended.EmailAddress) || (string.IsNullOrWhiteSpace(reportPackExtended.EmailAddress) && reportPackExtended.DistributionEmail))
 					{
-						if (_controller.CurrentReportPack.IsDirty)
+						if (reportPackExtended.IsDirty)
 						{
 							// Templates don't need a recipient because the address is set for each
 							// client.
