@@ -215,7 +215,7 @@ namespace DaltaRen.UI.Controls
             //If the path ends with \ then remove this
             exportPath = exportPath.EndsWith("\\") ? exportPath.Remove(exportPath.Length - 1) : exportPath;
             //Get Default sub folder values            
-            string[] Getdefaultsubfolders = ConfigureReportingPackController.DefaultSubfoldersPackExportPath.Split(System.IO.Path.DirectorySeparatorChar);
+            string[] Getdefaultsubfolders = ConfigureReportingPackController.DefaultSubfoldersPackExportPath.Split(new[] { System.IO.Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
             //get the path as an array
             var exportpaths = exportPath.Split(System.IO.Path.DirectorySeparatorChar);
             //Check if the path already contains a subfolder path
