@@ -254,15 +254,23 @@ namespace DaltaRen.UI.Controls
                 // Cleared before saving so a later plain Add does not copy again.
                 _copyingTemplate = false;
 
+                // The add counts as saved once the template has a stored ID. SaveChanges itself
+                // gives false here even then, as its audit has no original template to compare.
                 SaveChanges();
+                if (_controller.ReportPackTemplate.ID > 0)
+                {
+                    // The ID is read back after SaveChanges so the list item refers to the same
+                    // template as the stored one.
+                    e.Item.ID = _controller.ReportPackTemplate.ID;
 
-                // The ID is read back after SaveChanges so the list item refers to the same
-                // template as the stored one.
-                e.Item.ID = _controller.ReportPackTemplate.ID;
+                    LoadReportPackTemplate(_controller.ReportPackTemplate.ID, _controller.ReportPackTemplate.CompanyID, _controller.ReportPackTemplate.CompanyName);
 
-                LoadReportPackTemplate(_controller.ReportPackTemplate.ID, _controller.ReportPackTemplate.CompanyID, _controller.ReportPackTemplate.CompanyName);
-
-                SetupAddEditControl();
+                    SetupAddEditControl();
+                }
+                else
+                {
+                    e.SaveSuccessful = false;
+                }
             }
 
             // The sender, the add/edit control and the client label stay out of the re-enable
