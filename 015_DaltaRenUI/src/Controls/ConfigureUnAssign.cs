@@ -146,11 +146,8 @@ namespace DaltaRen.UI.Controls
 		{
 			var SelectedClientNos = new System.Collections.Generic.List<int>();
 
-			int LastRowIndex = gridUnAssignView.GetSelectedRows().LastOrDefault();
-
-			// Walks row handles from the focused row up to the highest selected handle. Rows above
-			// the focused row are not collected here.
-			for (int rowHandle = gridUnAssignView.FocusedRowHandle; rowHandle <= LastRowIndex; rowHandle++)
+			// Walks every selected row handle, including rows above the focused row.
+			foreach (int rowHandle in gridUnAssignView.GetSelectedRows())
 			{
 				// Converts the view's row handle to a list index so that sorting or searching the
 				// grid does not point at the wrong record.
