@@ -666,6 +666,7 @@ namespace DaltaRen.UI.Controls
                 _selectedVarianceTemplateID = currentVarianceTemplate.ID;
             }
 
+            LoadVarianceDetails();
             SetFormDirtyState(false);
         }
 
