@@ -492,6 +492,7 @@ namespace DaltaRen.UI.Controls
 
                 // A reload starts with no rows ticked in the grid, so the resolve button starts
                 // disabled.
+                _selectedErrorsAndWarningsIDs.Clear();
                 cmdMarkResolved.Enabled = false;
                 SetFormDirtyState(false);
             }
