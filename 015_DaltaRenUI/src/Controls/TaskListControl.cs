@@ -395,7 +395,8 @@ namespace DaltaRen.UI.Controls
                     // Row handles follow the sorted and filtered grid order. This call maps each
                     // handle back to the task's index in the underlying list.
                     var funcID = view.GetDataSourceRowIndex(functionRowHandle);
-                    corpClients[funcID].Selected = true;
+                    if (funcID >= 0)
+                        corpClients[funcID].Selected = true;
                 }
                 EnableTaskControls(true);
             }
