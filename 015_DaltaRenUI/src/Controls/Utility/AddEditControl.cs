@@ -582,7 +582,7 @@ namespace DaltaRen.UI.Controls.Utility
             else
             {
                 // An empty name blocks the save with a message; the user stays in edit mode.
-                if (selectedItem.Name == "")
+                if (selectedItem == null || selectedItem.Name == "")
                 {
                     MessageBox.Show("You must enter a " + ItemDescription + " name", ItemDescription + " Name Missing", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     cboItems.Focus();
