@@ -765,7 +765,7 @@ namespace DaltaRen.UI.Forms
             this.rdoLanding.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.rdoLanding.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "         Status"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "         Task List")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "         Task List")});
             this.rdoLanding.Properties.ItemsLayout = DevExpress.XtraEditors.RadioGroupItemsLayout.Column;
             this.rdoLanding.Size = new System.Drawing.Size(188, 76);
             this.rdoLanding.TabIndex = 0;
