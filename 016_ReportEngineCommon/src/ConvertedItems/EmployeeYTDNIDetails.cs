@@ -7,7 +7,7 @@ namespace ReportEngine.Common.ConvertedItems
 {
     /// <summary>
     /// These are year-to-date NI totals for one category letter. The default NILetter is a single
-    /// space, not "", so NILetterCount counts unused placeholder slots too.
+    /// space, not "", so NILetterCount treats blank letters as unused placeholder slots.
     /// </summary>
     [Guid("5A8E0410-921B-4ABF-B183-34FEA7B79A15")]
     [ClassInterface(ClassInterfaceType.AutoDual)]
@@ -88,9 +88,8 @@ namespace ReportEngine.Common.ConvertedItems
         {
             get
             {
-                // This is a copy of the key/value pairs, so elements are KeyValuePair items, not
-                // YTDNILetterDetails.
-                return new ArrayList(EmployeeNIDetails.ToArray());
+                // This is a copy of the values, so elements are YTDNILetterDetails items.
+                return new ArrayList(EmployeeNIDetails.Values.ToArray());
             }
         }
         /// <summary>
@@ -148,10 +147,10 @@ namespace ReportEngine.Common.ConvertedItems
         public int employee { get { return EmployeeNIDetails.Values.First(x => x != null).EmployeeNumber; } }
 
         /// <summary>
-        /// The padding slots hold " ", not "", so they are counted. Four slots always give a count
-        /// of 4.
+        /// The padding slots hold " ", not "", so blank letters are not counted. Only slots with a
+        /// letter give to the count.
         /// </summary>
-        public int NILetterCount { get { return EmployeeNIDetails.Values.Count(x => x.NILetter != ""); } }
+        public int NILetterCount { get { return EmployeeNIDetails.Values.Count(x => !string.IsNullOrWhiteSpace(x.NILetter)); } }
 
         /// <summary>
         /// maxPeriod 0 means all periods, and forP60 also ignores maxPeriod. If includeNILetterW is
