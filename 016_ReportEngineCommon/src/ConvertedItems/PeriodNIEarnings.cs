@@ -107,7 +107,8 @@ namespace ReportEngine.Common.ConvertedItems
                     " EmployeeNITP, EmployerNITP, GrossNIAbleTP, NICode, EmployeePayments.SconNo  FROM (EmployeePayments LEFT JOIN NIAdjustments ON  " +
                     " (EmployeePayments.PayrunPeriodNo = NIAdjustments.PeriodNo) AND  (EmployeePayments.EmployeeNo = NIAdjustments.EmployeeNo))  LEFT JOIN NIEarningsSplit ON  " +
                     " (EmployeePayments.EmployeeNo = NIEarningsSplit.EmployeeNo) AND  (EmployeePayments.PayrunPeriodNo = NIEarningsSplit.PeriodNo) " +
-                    " WHERE EmployeePayments.EmployeeNo = " + EmployeeNo + " AND PayrunPeriodNo > " + (taxYear * 1000) + " ORDER BY Counter, NIEarningsSplit.LetterNo";
+                    " WHERE EmployeePayments.EmployeeNo = " + EmployeeNo + " AND PayrunPeriodNo > " + (taxYear * 1000) +
+                    (taxYear > 0 ? " AND PayrunPeriodNo < " + ((taxYear + 1) * 1000) : "") + " ORDER BY Counter, NIEarningsSplit.LetterNo";
             return (sql);
         }
 
@@ -180,7 +181,7 @@ namespace ReportEngine.Common.ConvertedItems
             }
 
             sql.Append(" UNION " + backupSql.ToString());
-            sql.Append(" Order By EmployeePayments.LetterNo ");
+            sql.Append(" Order By LetterNo ");
 
             return sql.ToString();
         }
