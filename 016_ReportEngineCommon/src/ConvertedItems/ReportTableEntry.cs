@@ -104,7 +104,7 @@ namespace ReportEngine.Common.ConvertedItems
                     // The table name and the Id are put straight into the SQL text. Only the
                     // values in Save are passed as parameters.
                     string sql = "SELECT Id, " + ((ReportTableName != "Library") ? "DisplayOrder," : "") + 
-                                     "Type, " + ((ReportTableName != "Library") ? "[Library Type]" : "[LibraryType]") + ", Description, ShortDescription, Order, Printer, Page1, Page2, Page3, Page4, Page5, Page6, Page7, Page8, Page9, Page10, RTI " +
+                                     "Type, " + ((ReportTableName != "Library") ? "[Library Type]" : "[LibraryType]") + ", Description, ShortDescription, Order, Printer, Page1, Page2, Page3, Page4, Page5, Page6, Page7, Page8, Page9, Page10, RTI, IsCustomReport, IsForMultipleCompanies " +
                                    "FROM " + ReportTableName + " Where Id = " + reportId.ToString();
 
                     dbCommand = new OleDbCommand(sql, dbConnection);
@@ -115,6 +115,14 @@ namespace ReportEngine.Common.ConvertedItems
                         while (dbReader.Read())
                         {
                             Id = DataAccess.ReadDBInteger(dbReader["Id"]);
+                            if (ReportTableName != "Library")
+                                DisplayOrder = (DisplayOrder)DataAccess.ReadDBInteger(dbReader["DisplayOrder"]);
+                            Type = (ReportType)DataAccess.ReadDBInteger(dbReader["Type"]);
+                            LibraryType = (ReportLibraryType)DataAccess.ReadDBInteger(dbReader[(ReportTableName != "Library") ? "Library Type" : "LibraryType"]);
+                            Order = (SortOrder)DataAccess.ReadDBInteger(dbReader["Order"]);
+                            isRTI = ReadBool(dbReader["RTI"]);
+                            IsCustomReport = ReadBool(dbReader["IsCustomReport"]);
+                            IsForMultipleCompanies = ReadBool(dbReader["IsForMultipleCompanies"]);
                             Description = DataAccess.ReadDBString(dbReader["Description"]);
                             ShortDescription = DataAccess.ReadDBString(dbReader["ShortDescription"]);
                             Printer = DataAccess.ReadDBString(dbReader["Printer"]);
@@ -160,6 +168,11 @@ namespace ReportEngine.Common.ConvertedItems
         }
 
 
+        private static bool ReadBool(object value)
+        {
+            return value != null && value != DBNull.Value && Convert.ToBoolean(value);
+        }
+
         public void Save(string dbPath)
         {
             OleDbConnection dbConnection = null;
@@ -185,15 +198,16 @@ namespace ReportEngine.Common.ConvertedItems
                     {
                         InsertReport(dbConnection, dbCommand, dbTransaction);
                     }
-                }
 
-                // Commit only runs if the connection opened. If it did not, dbTransaction is still
-                // null at this point.
-                dbTransaction.Commit();
+                    // Commit only runs if the connection opened. If it did not, dbTransaction stays
+                    // null.
+                    dbTransaction.Commit();
+                }
             }
             catch (Exception e)
             {
-                dbTransaction.Rollback();
+                if (dbTransaction != null)
+                    dbTransaction.Rollback();
 
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, e, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
 
@@ -247,11 +261,12 @@ namespace ReportEngine.Common.ConvertedItems
         /// </summary>
         private void UpdateReport(OleDbConnection dbConnection, OleDbCommand dbCommand, OleDbTransaction dbTransaction)
         {
-            string sql = "Update " + ReportTableName + " Set DisplayOrder = @DisplayOrder, Type = @Type, [Library Type] = @LibraryType, Description = @Description, ShortDescription = @ShortDescription, Order = @Order, Printer = @Printer, Page1 = @Page1, Page2 = @Page2, " +
+            string sql = "Update " + ReportTableName + " Set " + ((ReportTableName != "Library") ? "DisplayOrder = @DisplayOrder, " : "") + "Type = @Type, " + ((ReportTableName != "Library") ? "[Library Type]" : "[LibraryType]") + " = @LibraryType, Description = @Description, ShortDescription = @ShortDescription, Order = @Order, Printer = @Printer, Page1 = @Page1, Page2 = @Page2, " +
                          "Page3 = @Page3, Page4 = @Page4, Page5 = @Page5, Page6 = @Page6, Page7 = @Page7, Page8 = @Page8, Page9 = @Page9, Page10 = @Page10, IsCustomReport = @IsCustomReport, IsForMultipleCompanies = @IsForMultipleCompanies, RTI = @RTI WHERE Id = @Id";
 
             dbCommand = new OleDbCommand(sql, dbConnection, dbTransaction);
-            dbCommand.Parameters.AddWithValue("DisplayOrder", DisplayOrder);
+            if (ReportTableName != "Library")
+                dbCommand.Parameters.AddWithValue("DisplayOrder", DisplayOrder);
             dbCommand.Parameters.AddWithValue("Type", Type);
             dbCommand.Parameters.AddWithValue("LibraryType", LibraryType);
             dbCommand.Parameters.AddWithValue("Description", Description);
