@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -322,9 +323,10 @@ namespace ReportEngine.Common.Database
 
                 if (string.IsNullOrEmpty(updateCommand) == false)
                 {
-                    // The supplied update command has no connection of its own here; otherwise the
-                    // commands generated from the earlier select are used.
-                    adapter.UpdateCommand = new OleDbCommand(updateCommand);
+                    // The supplied update command uses the connection and transaction of the earlier
+                    // select; otherwise the commands generated from that select are used.
+                    adapter.UpdateCommand = (adapter.SelectCommand == null) ? new OleDbCommand(updateCommand)
+                        : new OleDbCommand(updateCommand, adapter.SelectCommand.Connection, adapter.SelectCommand.Transaction);
                 }
 
                 // Any error is logged and reported as false rather than thrown, so callers must
@@ -844,12 +846,12 @@ namespace ReportEngine.Common.Database
                     if ((dateString.Length == 8))
                     {
                         // An eight-character string is read as yyyyMMdd and rearranged to
-                        // dd/MM/yyyy, e.g. "20240315" becomes "15/03/2024"; parsing uses the
-                        // current culture.
+                        // dd/MM/yyyy, e.g. "20240315" becomes "15/03/2024"; parsing uses that
+                        // exact format whatever the current culture.
                         dateString = dateString.Substring(6, 2) + "/" + dateString.Substring(4, 2) + "/" + dateString.Substring(0, 4);
                         outputDateTime = DateTime.MinValue;
                         // A string that does not parse leaves the result at DateTime.MinValue.
-                        DateTime.TryParse(dateString, out outputDateTime);
+                        DateTime.TryParseExact(dateString, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out outputDateTime);
                         return outputDateTime;
                     }
                     else
