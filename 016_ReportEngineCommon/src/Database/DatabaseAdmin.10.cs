@@ -444,9 +444,15 @@ namespace ReportEngine.Common.Database
             DateTime endDate = new DateTime(1955, 4, 5);
             // Women born in this range skip the birthday-in-period test, so for them the
             // retirement date lookup below decides.
-            if ((checkStartDate >= ssStartDate && checkEndDate <= ssEndDate) ||
+            if ((checkStartDate >= ssStartDate && checkStartDate <= ssEndDate) ||
+                (checkEndDate >= ssStartDate && checkEndDate <= ssEndDate) ||
                 ((DOB >= startDate && DOB <= endDate) && male == false))
             {
+                // The birthday may fall in the later year of a period that spans the new year.
+                if (checkStartDate < ssStartDate && checkEndDate <= ssEndDate)
+                {
+                    age = ssEndDate.Year - DOB.Year;
+                }
                 // Ages 16, 22 and 75 are tested before the sex split and apply to everyone. Men
                 // are then tested only for 65, and women only for whether their looked-up
                 // retirement date lies in the period.
@@ -607,9 +613,9 @@ namespace ReportEngine.Common.Database
                     string sql = "SELECT DatePensionPayable FROM WomensStatePension WHERE #" + DOB.ToString("dd MMM yyyy") + "# " +
                                 "BETWEEN DOBFrom AND DOBTo ";
 
-                    // DateTime.Now is passed as the fallback value for when no row matches the
+                    // DateTime.MinValue is passed as the fallback value for when no row matches the
                     // date.
-                    return DataAccess.SelectDate(dbConnection, sql, DateTime.Now);
+                    return DataAccess.SelectDate(dbConnection, sql, DateTime.MinValue);
                 }
             }
             catch (Exception ex)
