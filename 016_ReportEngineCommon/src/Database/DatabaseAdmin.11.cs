@@ -463,6 +463,8 @@ namespace ReportEngine.Common.Database
                 dbCommand.Parameters.AddWithValue("SortOrder", SortOrder);
 
                 DataAccess.Insert(repoConnection, "", "", "", null, dbCommand);
+                dbCommand.Dispose();
+                DataAccess.CloseConnection(ref repoConnection);
             }
         }
 
@@ -479,9 +481,14 @@ namespace ReportEngine.Common.Database
             if (DataAccess.OpenConnection(ref repoConnection, RepoDBLocation, DBType.MainData, ""))
             {
                 //Carry out a summation
-                sqlStr = "SELECT SUM(ValueTP) As SumValue FROM CompanyTotals where payType = 'A'";
+                sqlStr = "SELECT SUM(ValueTP) As SumValue FROM CompanyTotals where payType = ?";
 
-                dblOutValue = DataAccess.SelectDouble(repoConnection, sqlStr, -1d);
+                OleDbCommand dbCommand = new OleDbCommand(sqlStr, repoConnection);
+                dbCommand.Parameters.AddWithValue("PayType", payType ?? string.Empty);
+                object record = dbCommand.ExecuteScalar();
+                dblOutValue = (record == null || record == DBNull.Value) ? -1d : DataAccess.ReadDBDouble(record);
+                dbCommand.Dispose();
+                DataAccess.CloseConnection(ref repoConnection);
             }
             return dblOutValue;
         }
@@ -603,10 +610,10 @@ namespace ReportEngine.Common.Database
 
                             // Each table holds 100 adjustment columns, so numbers 1 to 100 go in
                             // the base table and 101 to 200 in table 1. The current table is
-                            // committed before moving to the next one. This only moves forward one
-                            // table at a time, so the rows must come in ascending AdjustmentNo
+                            // committed before moving to the next one. This moves forward as many
+                            // tables as needed, so the rows must come in ascending AdjustmentNo
                             // order.
-                            if (adjustmentId > maxTableNumber)
+                            while (adjustmentId > maxTableNumber)
                             {
                                 //Update table details
                                 UpdateDataSet(dbTransaction, dbAdapter, dataSet, "AdjustmentNarratives", tableNumber);
