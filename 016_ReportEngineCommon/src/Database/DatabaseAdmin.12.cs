@@ -202,15 +202,15 @@ namespace ReportEngine.Common.Database
                                     {
                                         case 1:
                                             PopulateStatPaymentsFromEmpPay(dbReader, StatPayments1);
-                                            NIC1 += (DataAccess.ReadDBDouble(dbReader["EmployeeNITP"]) + DataAccess.ReadDBDouble(dbReader["EmployerNITP"]) - (NIRebate + DataAccess.ReadDBDouble(dbReader["NIRebateTP"])));
+                                            NIC1 += (DataAccess.ReadDBDouble(dbReader["EmployeeNITP"]) + DataAccess.ReadDBDouble(dbReader["EmployerNITP"]) - (DataAccess.ReadDBDouble(dbReader["NIRebateTP"]) + DataAccess.ReadDBDouble(dbReader["NIRebateEETP"])));
                                             break;
                                         case 2:
                                             PopulateStatPaymentsFromEmpPay(dbReader, StatPayments2);
-                                            NIC2 += (DataAccess.ReadDBDouble(dbReader["EmployeeNITP"]) + DataAccess.ReadDBDouble(dbReader["EmployerNITP"]) - (NIRebate + DataAccess.ReadDBDouble(dbReader["NIRebateTP"])));
+                                            NIC2 += (DataAccess.ReadDBDouble(dbReader["EmployeeNITP"]) + DataAccess.ReadDBDouble(dbReader["EmployerNITP"]) - (DataAccess.ReadDBDouble(dbReader["NIRebateTP"]) + DataAccess.ReadDBDouble(dbReader["NIRebateEETP"])));
                                             break;
                                         case 3:
                                             PopulateStatPaymentsFromEmpPay(dbReader, StatPayments3);
-                                            NIC3 += (DataAccess.ReadDBDouble(dbReader["EmployeeNITP"]) + DataAccess.ReadDBDouble(dbReader["EmployerNITP"]) - (NIRebate + DataAccess.ReadDBDouble(dbReader["NIRebateTP"])));
+                                            NIC3 += (DataAccess.ReadDBDouble(dbReader["EmployeeNITP"]) + DataAccess.ReadDBDouble(dbReader["EmployerNITP"]) - (DataAccess.ReadDBDouble(dbReader["NIRebateTP"]) + DataAccess.ReadDBDouble(dbReader["NIRebateEETP"])));
                                             break;
                                         default:
                                             break;
@@ -351,15 +351,15 @@ namespace ReportEngine.Common.Database
             {
                 SSPClaim = (NIC1 * SSPPct / 100);
                 if (SSP1 > SSPClaim && SSP1 > 0)
-                { SSPRec = SSP1 - SSPClaim; }
+                { SSPRec += SSP1 - SSPClaim; }
 
                 SSPClaim = (NIC2 * SSPPct / 100);
                 if (SSP2 > SSPClaim && SSP2 > 0)
-                { SSPRec = SSP2 - SSPClaim; }
+                { SSPRec += SSP2 - SSPClaim; }
 
                 SSPClaim = (NIC3 * SSPPct / 100);
                 if (SSP3 > SSPClaim && SSP3 > 0)
-                { SSPRec = SSP3 - SSPClaim; }
+                { SSPRec += SSP3 - SSPClaim; }
             }
 
             return SSPRec;
@@ -439,7 +439,7 @@ namespace ReportEngine.Common.Database
                     // Matching rows are ordered newest year first, then highest version first, and
                     // TOP 1 keeps only the first. If no row matches, the ref values keep whatever
                     // the caller passed in.
-                    string sql = "SELECT TOP 1 SSPMaxPercent, NICompSMPNorm, NICompSMPSmall, NICompSAPNorm, NICompSAPSmall, NICompSPPNorm, NICompSPPSmall, NICompASPPNorm, NICompASPPSmall, NICompSPBPNorm, NICompSPBPSmall, NICompSNCPNorm, NICompSNCPSmall FROM TaxData WHERE (TaxYear = " + taxYear + " AND TaxVersionNo <= " + taxVersionNo + ") OR (TaxYear <= " + taxYear + ") ORDER BY TaxYear DESC, TaxVersionNo DESC ";
+                    string sql = "SELECT TOP 1 SSPMaxPercent, NICompSMPNorm, NICompSMPSmall, NICompSAPNorm, NICompSAPSmall, NICompSPPNorm, NICompSPPSmall, NICompASPPNorm, NICompASPPSmall, NICompSPBPNorm, NICompSPBPSmall, NICompSNCPNorm, NICompSNCPSmall FROM TaxData WHERE (TaxYear = " + taxYear + " AND TaxVersionNo <= " + taxVersionNo + ") OR (TaxYear < " + taxYear + ") ORDER BY TaxYear DESC, TaxVersionNo DESC ";
                     if (DataAccess.OpenReader(dbConnection, ref dbReader, sql))
                     {
                         while (dbReader.Read())
@@ -502,7 +502,7 @@ namespace ReportEngine.Common.Database
             {
                 if (DataAccess.OpenConnection(ref dbConnection, ObvezoSysDBLocation, Enums.DBType.ObvezoSys))
                 {
-                    string sql = "SELECT TOP 1 TaxVersionNo FROM TaxData WHERE (TaxYear = " + options.TaxYear + " AND TaxVersionNo <= " + taxVersionNo + ") OR (TaxYear <= " + options.TaxYear + ") ORDER BY TaxYear DESC, TaxVersionNo DESC ";
+                    string sql = "SELECT TOP 1 TaxVersionNo FROM TaxData WHERE (TaxYear = " + options.TaxYear + " AND TaxVersionNo <= " + taxVersionNo + ") OR (TaxYear < " + options.TaxYear + ") ORDER BY TaxYear DESC, TaxVersionNo DESC ";
                     return DataAccess.SelectCount(dbConnection, sql);
                 }
 
