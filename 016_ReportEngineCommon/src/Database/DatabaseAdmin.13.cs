@@ -621,8 +621,9 @@ namespace ReportEngine.Common.Database
 					dataset.Tables[dataTableAdj].Rows.Add(adjRow);
 					dataset.Tables[dataTableAddDeds].Rows.Add(addDedsRow);
 				}
-				// This is still reached when adjRow stays null because the number did not match.
-				// Null rows are then passed on to CreatePayslipDatabase.
+				// Nothing more is done when adjRow stays null because the number did not match.
+				if (adjRow == null)
+					return;
 				CreatePayslipDatabase(dbConnection, adjRow, addDedsRow, dbTransaction, ref additionsCount, ref deductionsCount, empNo, periodNo, preRequisites.Populate == PopulatePrereq.T);
 				if (companyDataSet != null)
 				{
