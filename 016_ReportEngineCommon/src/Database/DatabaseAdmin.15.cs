@@ -171,7 +171,7 @@ namespace ReportEngine.Common.Database
             OleDbTransaction transaction = null;
             OleDbDataAdapter Adapter = null;
             OleDbDataReader rdrObj = null;
-            DataSet ds = null;
+            DataSet ds = new DataSet();
             string sql;
             const string tableName = "AutoEnrol";
             try
@@ -244,13 +244,13 @@ namespace ReportEngine.Common.Database
                     foreach (ConvertedItems.WPRLeaverDetailLine line in Leavers.WPRLeaverDetailLines)
                     {
                         // Text values pass through EscapeSqlText before being embedded between
-                        // single quotes. The leave date is written in dd/MM/yyyy form between #
-                        // delimiters. For example, a date of 5 April gives #05/04/yyyy#.
+                        // single quotes. The leave date is written in yyyy-MM-dd form between #
+                        // delimiters. For example, a date of 5 April gives #yyyy-04-05#.
                         sql = "INSERT INTO PensionLeaversSummary (Code, Name, NINumber, LeaveDate, Reason) values ('" +
                             EscapeSqlText(line.EmployeeCode) + "', '" +
                             EscapeSqlText(line.Name) + "', '" +
                             EscapeSqlText(line.EmployeeNINumber) + "', #" +
-                            line.LeaverDate.ToString("dd/MM/yyyy") + "#, '" +
+                            line.LeaverDate.ToString("yyyy-MM-dd") + "#, '" +
                             EscapeSqlText(line.LeaverReason) + "')";
                         DataAccess.Insert(conn, sql, "", "", null);
                     }
@@ -497,6 +497,7 @@ namespace ReportEngine.Common.Database
             finally
             {
                 DataAccess.CloseConnection(ref conn);
+                DataAccess.CloseConnection(ref connEdit);
                 conn = null;
                 transaction = null;
                 sql = "";
@@ -597,7 +598,9 @@ namespace ReportEngine.Common.Database
             }
             finally
             {
+                DataAccess.CloseReader(ref rdrObj);
                 DataAccess.CloseConnection(ref conn);
+                DataAccess.CloseConnection(ref connEdit);
                 conn = null;
                 transaction = null;
                 sql = "";
@@ -686,7 +689,9 @@ namespace ReportEngine.Common.Database
             }
             finally
             {
+                DataAccess.CloseReader(ref rdrObj);
                 DataAccess.CloseConnection(ref conn);
+                DataAccess.CloseConnection(ref connEdit);
                 conn = null;
                 transaction = null;
                 sql = "";
@@ -783,7 +788,9 @@ namespace ReportEngine.Common.Database
             }
             finally
             {
+                DataAccess.CloseReader(ref rdrObj);
                 DataAccess.CloseConnection(ref conn);
+                DataAccess.CloseConnection(ref connEdit);
                 conn = null;
                 transaction = null;
                 sql = "";
@@ -826,7 +833,7 @@ namespace ReportEngine.Common.Database
                 if (options.HistoryMonthTo != 0)
                 {
                     resultMonth = " (periodNo >= " + options.MonthNo +
-                    " And periodNo <= " + options.HistoryMonthTo + " AND NOT EmployeePayments.WeeklyPay = False) ";
+                    " And periodNo <= " + options.HistoryMonthTo + " AND NOT EmployeePayments.WeeklyPay) ";
                 }
                 else
                 {
