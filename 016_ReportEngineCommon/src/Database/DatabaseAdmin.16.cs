@@ -43,6 +43,9 @@ namespace ReportEngine.Common.Database
                         accountNo = "00000000";
                 }
             }
+
+            DataAccess.CloseReader(ref dbReader);
+            DataAccess.CloseConnection(ref dbConnection);
         }
 
         private void AddToCompanyBACSTable(ref OleDbConnection repoConnection, string originatingSortCode, string originatingAccountNo, string originatingAccountName,
@@ -305,6 +308,7 @@ namespace ReportEngine.Common.Database
                         DataAccess.OpenReader(dbConnection, ref dbReader, sqlStmt, false, transaction, null);
                         if (dbReader.Read())
                             transmissionId = DataAccess.ReadDBInteger(dbReader["ID"], 0);
+                        DataAccess.CloseReader(ref dbReader);
                     }
 
                     string sentText = sent.ToString("yyyy-MM-dd HH:mm:ss");
