@@ -570,11 +570,11 @@ namespace ReportEngine.Common.Database
                                     empPayRow["BeforeTaxAdditionsTP"] = DataAccess.ReadDBDecimal(empPayRow["BeforeTaxAdditionsTP"], 0) + amount;
                                     break;
                                 // The tax credit goes into two columns: it is subtracted into
-                                // TaxCreditTP but added into AfterTaxAdditionsTP. An amount of -30
-                                // gives +30 and -30 respectively.
+                                // both TaxCreditTP and AfterTaxAdditionsTP. An amount of -30
+                                // gives +30 in each.
                                 case CostConsolidationElement.TaxCredit:
                                     empPayRow["TaxCreditTP"] = DataAccess.ReadDBDecimal(empPayRow["TaxCreditTP"], 0) - amount;
-                                    empPayRow["AfterTaxAdditionsTP"] = DataAccess.ReadDBDecimal(empPayRow["AfterTaxAdditionsTP"], 0) + amount;
+                                    empPayRow["AfterTaxAdditionsTP"] = DataAccess.ReadDBDecimal(empPayRow["AfterTaxAdditionsTP"], 0) - amount;
                                     break;
                                 case CostConsolidationElement.StudentLoan:
                                     empPayRow["StudentLoanTP"] = DataAccess.ReadDBDecimal(empPayRow["StudentLoanTP"], 0) - amount;
