@@ -36,9 +36,12 @@ namespace ReportEngine.Common.Database
 			}
 			catch (Exception ex)
 			{
-				// If OpenConnection throws before BeginTransaction, transaction is still null and
-				// this line throws in its place.
-				transaction.Rollback();
+				// If OpenConnection throws before BeginTransaction, transaction is still null, so
+				// Rollback is only called when a transaction exists.
+				if (transaction != null)
+				{
+					transaction.Rollback();
+				}
 				Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
 				throw;
 			}
@@ -234,9 +237,12 @@ namespace ReportEngine.Common.Database
 			}
 			catch (Exception ex)
 			{
-				// Same as the other catch blocks: this fails if the error came before the
-				// transaction was started.
-				transaction.Rollback();
+				// The error may come before the transaction was started, so Rollback is only
+				// called when a transaction exists.
+				if (transaction != null)
+				{
+					transaction.Rollback();
+				}
 				Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
 				throw;
 			}
@@ -587,7 +593,10 @@ namespace ReportEngine.Common.Database
 			}
 			catch (Exception ex)
 			{
-				transaction.Rollback();
+				if (transaction != null)
+				{
+					transaction.Rollback();
+				}
 
 				Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
 				throw;
