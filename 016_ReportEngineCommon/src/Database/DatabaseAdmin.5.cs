@@ -504,7 +504,7 @@ namespace ReportEngine.Common.Database
                         // we need to added where statements to that effect before the query is concatenated
                         if (options.WeekNo != 0)
                         {
-                            if (options.HistoryMonthTo != 0)
+                            if (options.HistoryWeekTo != 0)
                             {
                                 whereClause = (" (periodNo >= " + options.WeekNo + " And periodNo <= " + options.HistoryWeekTo + ") ");
                             }
@@ -514,7 +514,7 @@ namespace ReportEngine.Common.Database
                             }
                         }
 
-                        if (!string.IsNullOrWhiteSpace(whereClause))
+                        if (!string.IsNullOrWhiteSpace(whereClause) && options.MonthNo != 0)
                             whereClause += " OR ";
 
                         if (options.MonthNo != 0)
@@ -528,6 +528,9 @@ namespace ReportEngine.Common.Database
                                 whereClause += (" (periodNo = " + options.MonthNo + ")");
                             }
                         }
+
+                        if (!string.IsNullOrWhiteSpace(whereClause))
+                            sql = sql + " WHERE " + whereClause;
                     }
 
                     // The rows arrive grouped by employee and period and ascending by adjustment
