@@ -24,8 +24,8 @@ namespace ReportEngine.Common.Database
                     // empty.
                     REPOEditor.ClearREPOTable("DepartmentListing");
                     SQLstatment = @"SELECT CompanyDepartments.DepartmentID, CompanyDepartments.DepartmentName, Count(Employees.EmployeeNo) FROM CompanyDepartments 
-LEFT JOIN Employees ON CompanyDepartments.DepartmentID = Employees.DepartmentNo 
-WHERE CompanyDepartments.Archived = False AND Employees.ActiveStatus = 1 
+LEFT JOIN (SELECT EmployeeNo, DepartmentNo FROM Employees WHERE ActiveStatus = 1) AS Employees ON CompanyDepartments.DepartmentID = Employees.DepartmentNo 
+WHERE CompanyDepartments.Archived = False 
 GROUP BY CompanyDepartments.DepartmentID, CompanyDepartments.DepartmentName";
 
                     // The inserted columns are filled by position from the SELECT: department ID,
