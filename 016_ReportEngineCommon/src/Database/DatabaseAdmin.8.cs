@@ -290,7 +290,7 @@ namespace ReportEngine.Common.Database
                 var Test = whereClause.Replace(" ", "");
                 if (Test.Contains("ActiveStatus=1"))
                 {
-                    var Index = whereClause.IndexOf("ActiveStatus") + 12;
+                    var Index = whereClause.IndexOf("ActiveStatus");
                     var AfterEqual = Index + 12;
 
                     while (whereClause.Substring(AfterEqual,1) == " ")
@@ -298,6 +298,7 @@ namespace ReportEngine.Common.Database
 
                     if (whereClause.Substring(AfterEqual,1) == "=")
                     {
+                        AfterEqual++;
                         while (whereClause.Substring(AfterEqual, 1) == " ")
                         { AfterEqual++; }
 
@@ -305,9 +306,9 @@ namespace ReportEngine.Common.Database
                         {
                             //The Where clause is employeeno = xx AND ActiveStatus = 1 which we need to split.
                             var FieldText = whereClause.Substring(0, Index - 1);
-                            var ItemText = whereClause.Substring(AfterEqual + 1, whereClause.Length - 1);
+                            var ItemText = whereClause.Substring(AfterEqual + 1);
                             var query = "DELETE FROM P45 WHERE " + FieldText + "<>-" + ItemText;
-                            if (!DataAccess.ConnectionIsOpen(dbConnection))
+                            if (DataAccess.ConnectionIsOpen(dbConnection))
                             {
                                 DataAccess.Update(dbConnection, query, null, null);
                             }
@@ -395,6 +396,7 @@ namespace ReportEngine.Common.Database
             }
             finally
             {
+                DataAccess.CloseConnection(ref dbConnection);
                 dbConnection = null;
                 query = "";
             }
@@ -529,6 +531,7 @@ namespace ReportEngine.Common.Database
                 dbConnection = null;
                 repoTransaction = null;
                 strQuery = "";
+                DataAccess.CloseConnection(ref companyDatabase);
                 companyDatabase = null;
             }
         }
@@ -596,8 +599,8 @@ namespace ReportEngine.Common.Database
 
             while (dr.Read())
             {
-                initialTax = DataAccess.ReadDBInteger(dr["InitialTax"], 0);
-                initialGross = DataAccess.ReadDBInteger(dr["InitialGross"], 0);
+                initialTax = DataAccess.ReadDBDouble(dr["InitialTax"], 0);
+                initialGross = DataAccess.ReadDBDouble(dr["InitialGross"], 0);
             }
             dr.Close();
         }
