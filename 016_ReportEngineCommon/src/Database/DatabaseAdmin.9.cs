@@ -164,6 +164,11 @@ namespace ReportEngine.Common.Database
                 sqlString.Append(niLetter);
             }
 
+            for (int slot = employeeNIDetailsInOrder.Count; slot < 4; slot++)
+            {
+                sqlString.Append(", NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL");
+            }
+
             sqlString.Append(", " + P60Required(dbConnection, dbTransaction, employeeNo, options.TaxYear));
             // The bool is appended as its .NET text, "True" or "False".
             sqlString.Append(", " + weeklyPaid);
@@ -358,7 +363,7 @@ namespace ReportEngine.Common.Database
                                 + " WHERE (EmployeePayments.taxperiods > 0) "
                                 + " AND " + whereClause;
 
-                            DataAccess.Update(repoDBconnection, strSql, companyDBTransaction);
+                            DataAccess.Update(companyDBconnection, strSql, companyDBTransaction);
                         }
                     }
 
