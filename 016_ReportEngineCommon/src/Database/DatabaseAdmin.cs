@@ -141,7 +141,7 @@ namespace ReportEngine.Common.Database
             string selectString =
                 "SELECT ID, Nominal, NominalDescription "
                 + "INTO NominalList IN '" + RepoDBLocation + "' "
-                + "FROM NominalList IN '" + RepoDBLocation;
+                + "FROM NominalList IN '" + RepoDBLocation + "' ";
 
             REPOEditor.CopyTableToRepo("NominalList", selectString);
         }
