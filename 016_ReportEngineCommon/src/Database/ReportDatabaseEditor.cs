@@ -146,7 +146,8 @@ namespace ReportEngine.Common.Database
             }
             catch (System.Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                    transaction.Rollback();
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
                 throw;
             }
@@ -182,7 +183,8 @@ namespace ReportEngine.Common.Database
             }
             catch (System.Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                    transaction.Rollback();
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
                 throw;
             }
@@ -214,7 +216,8 @@ namespace ReportEngine.Common.Database
             }
             catch (System.Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                    transaction.Rollback();
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
                 throw;
             }
@@ -299,7 +302,8 @@ namespace ReportEngine.Common.Database
             }
             catch (System.Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                    transaction.Rollback();
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
                 throw;
             }
@@ -325,6 +329,7 @@ namespace ReportEngine.Common.Database
                     transaction = dbConnection.BeginTransaction();
                     DataAccess.Update(dbConnection, sql, transaction);
                     transaction.Commit();
+                    transaction = null;
                 }
 
                 if(indexes != null && indexes.Count > 0 &&  DataAccess.OpenConnection(ref REponConnection, RepoDBLocation, DBType.MainData))
@@ -340,7 +345,8 @@ namespace ReportEngine.Common.Database
             }
             catch (System.Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                    transaction.Rollback();
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
                 throw;
             }
@@ -384,7 +390,8 @@ namespace ReportEngine.Common.Database
             }
             catch (System.Exception ex)
             {
-                transaction.Rollback();
+                if (transaction != null)
+                    transaction.Rollback();
                
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
                 throw;
