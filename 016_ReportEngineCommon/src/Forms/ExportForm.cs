@@ -134,7 +134,10 @@ namespace ReportEngine.Common.Forms
                 }
             }
 
-            cboBox.SelectedValue = default_format;
+            if (!abstract_report.IsAdvancedReport || cboBox.SelectedIndex < 0)
+            {
+                cboBox.SelectedValue = default_format;
+            }
         }
 
         protected override void Dispose(bool disposing)
