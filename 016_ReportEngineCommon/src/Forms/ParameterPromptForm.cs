@@ -286,12 +286,11 @@ namespace ReportEngine.Common.Forms
                 if (ParmValue != "")
                 {
 
-                    // FindString is a case-insensitive prefix match and returns -1 when nothing
-                    // matches. For example, "1" selects "10" if "10" is the first item starting
-                    // with "1". Changing SelectedIndex raises
+                    // FindStringExact is a case-insensitive whole-text match and returns -1 when
+                    // nothing matches. Changing SelectedIndex raises
                     // cboValueEntered_SelectedIndexChanged, which saves straight into the current
                     // parameter.
-                    cboValueEntered.SelectedIndex = cboValueEntered.FindString(ParmValue);
+                    cboValueEntered.SelectedIndex = cboValueEntered.FindStringExact(ParmValue);
                     cboValueEntered.Focus();
                     cboValueEntered.SelectionStart = 0;
                     cboValueEntered.SelectionLength = cboValueEntered.Text.Length;
@@ -411,8 +410,8 @@ namespace ReportEngine.Common.Forms
 
         /// <summary>
         /// Reads the visible editor, checks MinValue/MaxValue and stores the value as text. It
-        /// returns false only for an out-of-range value. An exception is reported and the method
-        /// still returns true.
+        /// returns false for an out-of-range value. An exception is reported and the method
+        /// returns false.
         /// </summary>
         private bool SaveParameterValue(int parameterIndex)
         {
@@ -428,22 +427,21 @@ namespace ReportEngine.Common.Forms
                 //Get Value from right control
                 if (Parm.ParmType.ToUpper() == "DATETIME")
                 {
-                    // Bounds are checked only when the combo has text. With empty combo text, the
-                    // picker value is saved unchecked.
+                    // With empty combo text, the picker value is used.
                     if(cboValueEntered.Text!="")
                     {
                         testDate = (cboValueEntered.Enabled ? Convert.ToDateTime(cboValueEntered.Text, Culture) : dteValueEntered.Value);
-                        // A bound is used only if its culture-formatted string parses back as a
-                        // date.
-                        if (Parm.MinValue != null && DateTime.TryParse(Convert.ToString(Parm.MinValue, Culture), out boundDate)
-                            && testDate < Convert.ToDateTime(Parm.MinValue, Culture)) { inBounds = false; }
-                        if (Parm.MaxValue != null && DateTime.TryParse(Convert.ToString(Parm.MaxValue, Culture), out boundDate)
-                    && testDate > Convert.ToDateTime(Parm.MaxValue, Culture)) { inBounds = false; }
                     }
                     else
                     {
                         testDate = dteValueEntered.Value;
                     }
+                    // A bound is used only if its culture-formatted string parses back as a
+                    // date.
+                    if (Parm.MinValue != null && DateTime.TryParse(Convert.ToString(Parm.MinValue, Culture), out boundDate)
+                        && testDate < Convert.ToDateTime(Parm.MinValue, Culture)) { inBounds = false; }
+                    if (Parm.MaxValue != null && DateTime.TryParse(Convert.ToString(Parm.MaxValue, Culture), out boundDate)
+                && testDate > Convert.ToDateTime(Parm.MaxValue, Culture)) { inBounds = false; }
                     val = testDate.ToString(Culture.DateTimeFormat.ShortDatePattern);
                 }
                 else
@@ -489,6 +487,7 @@ namespace ReportEngine.Common.Forms
             catch (Exception ex)
             {
                 MessageBox.Show("Could not save parameter value." + Environment.NewLine + ex.Message, "BRAROZO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                isOk = false;
             }
             return isOk;
         }
