@@ -971,12 +971,12 @@ namespace ReportEngine.Common.ReportClasses.Base
                     // whole run. Progress reporting that checks Page == 1 depends on this.
                     Options.Page += 1;
                     IReport additionalPage = MakeAdditionalPage(Type, PreRequisites, Options, name);
-                    ((AbstractReport)additionalPage).ReportEntry = ReportEntry;
                     actualPercent += pagePercent;
                     ReportPercentageCompleted(actualPercent);
 
                     if (additionalPage != null)
                     {
+                        ((AbstractReport)additionalPage).ReportEntry = ReportEntry;
                         // OpenSpace publishing does not build extra page reports here, but the
                         // progress step is still counted.
                         if (PublishPDFType != PublishType.OpenSpace)
@@ -2428,9 +2428,9 @@ namespace ReportEngine.Common.ReportClasses.Base
             {
                 foreach (SubReport subReport in SubReports)
                 {
-                    // The year folder is looked up with the extension already in the name, so the
-                    // search checks for a doubled extension.
-                    string subReportPath = GetReportPath(subReport.SubReportName + ReportFileExtension);
+                    // The year folder is looked up by the sub-report name; the search adds the
+                    // extension itself.
+                    string subReportPath = GetReportPath(subReport.SubReportName);
                     // Only the last sub-report stream is kept in the property for CreateReport to
                     // close.
                     SubReportStream = File.OpenText(subReportPath + subReport.SubReportName + ReportFileExtension);
