@@ -710,6 +710,12 @@ namespace SQLCommandBuilder
             // never see them here.
             valid = ValidateSql(eClauses.from, source1, field, null, join,source2,null,null);
 
+            if (valid && join != null && field == null)
+            {
+                _ValidationMessage = "Field Name in From Clause cannot be left blank";
+                valid = false;
+            }
+
             if (valid)
             {
                 if (join == null)
