@@ -234,8 +234,8 @@ namespace ReportEngine.Common.Utilities
         }
 
         /// <summary>
-        /// Exceptions are logged rather than rethrown, so the worker never reports an error and
-        /// nothing here changes Success.
+        /// Exceptions are logged rather than rethrown, so the worker never reports an error; a
+        /// failure sets Success to false.
         /// </summary>
         private void progressWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -245,6 +245,7 @@ namespace ReportEngine.Common.Utilities
             }
             catch (Exception exception)
             {
+                Success = false;
                 Logger.Instance.LogError(new MSReportsError(Logger.LogType.Error, exception, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name));
             }
         }
