@@ -515,6 +515,8 @@ namespace ReportEngine.Common.Utilities
         /// </summary>
         public void ExportReport(IReport reportObject, ExportFormats exportFormat, ExportDestinations destination, string fileLocation, ReportViewer viewer, string exportFormatString, LocalReport report = null)
         {
+            if (report == null)
+                report = viewer.LocalReport;
             report.Refresh();
 
             if (exportFormat != ExportFormats.CSV && exportFormat != ExportFormats.Excel97DataOnly)
@@ -552,9 +554,9 @@ namespace ReportEngine.Common.Utilities
                 }
 
             }
-            catch (Exception exc)
+            catch (Exception)
             {
-                System.Windows.Forms.MessageBox.Show("An Error occured whilst Exporting." + Environment.NewLine + Environment.NewLine + "Error: " + exc.Message, "Export Report", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                throw;
             }
 
         }
@@ -635,7 +637,7 @@ namespace ReportEngine.Common.Utilities
             var protector = new PdfPwdProtected();
 
 
-            if (reportObject.Options.IsReportPackPrint)
+            if (reportObject.Options.IsReportPackPrint && password == ExportPassword)
             {
                 password = Encryption.SimpleDecrypt(password,Encryption.CryptKey, Encryption.CryptKey, 0);
             }
@@ -796,9 +798,10 @@ namespace ReportEngine.Common.Utilities
                             }
 
                         }
+                        return true;
                     }
 
-                    return true;
+                    return false;
                 }
 
                 return false;
@@ -1190,12 +1193,13 @@ namespace ReportEngine.Common.Utilities
         public List<string> GetDetails(Worksheet worksheet)
         {
             List<string> returnValue = new List<string>();
+            var sharedStrings = ((SpreadsheetDocument)worksheet.WorksheetPart.OpenXmlPackage).WorkbookPart.SharedStringTablePart;
 
             var rows = worksheet.Descendants<Row>().Where(row => row.RowIndex.Value != 0);
 
             foreach (var row in rows)
             {
-                var values = row.Descendants<Cell>().Where(cell => cell.InnerText != null).Select(cell => cell.InnerText);
+                var values = row.Descendants<Cell>().Where(cell => cell.InnerText != null).Select(cell => GetCellText(cell, sharedStrings));
                 if (values.Count() > 0)
                 {
                     returnValue.Add(string.Join(",", values));
@@ -1206,6 +1210,20 @@ namespace ReportEngine.Common.Utilities
             return returnValue;
         }
 
+
+        private static string GetCellText(Cell cell, SharedStringTablePart sharedStrings)
+        {
+            string text = cell.InnerText;
+            if (cell.DataType != null && cell.DataType.Value == CellValues.SharedString && sharedStrings != null)
+            {
+                text = sharedStrings.SharedStringTable.ChildElements[int.Parse(text)].InnerText;
+            }
+            if (text.Contains(",") || text.Contains("\"") || text.Contains("\n"))
+            {
+                text = "\"" + text.Replace("\"", "\"\"") + "\"";
+            }
+            return text;
+        }
 
         public string GetDetailsSingleLine(Worksheet worksheet)
         {
