@@ -469,8 +469,8 @@ namespace ReportEngine.Common.Utilities
         }
 
         /// <summary>
-        /// 'H' decodes to AllPayments, but ConvertDeptTotalsOption has no case for it and writes
-        /// 'N', so AllPayments is not kept across a save.
+        /// 'H' decodes to AllPayments, which ConvertDeptTotalsOption writes back as 'H', so
+        /// AllPayments is kept across a save.
         /// </summary>
         private DeptCompanyTotalsPrereq GetDepTotalsOption(string reportOptionsString, int index)
         {
@@ -612,6 +612,8 @@ namespace ReportEngine.Common.Utilities
                     return "D";
                 case DeptCompanyTotalsPrereq.Employee:
                     return "N";
+                case DeptCompanyTotalsPrereq.AllPayments:
+                    return "H";
                 default:
                     return "N";
             }
