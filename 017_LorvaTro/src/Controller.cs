@@ -156,7 +156,7 @@ namespace LorvaTro
                             // Finished tasks are disposed straight away. For a running task, the
                             // shared token source is cancelled within a 5 second limit and the
                             // task is disposed only if that call returned in time. Cancelling does
-                            // not wait for the task to stop.
+                            // not wait for the task to stop, so a task still running is not disposed.
                             if (task.Task.IsCanceled || task.Task.IsCompleted || task.Task.IsFaulted)
                             {
                                 task.Task.Dispose();
@@ -166,7 +166,7 @@ namespace LorvaTro
                                 if (Utils.ExecuteWithTimeLimit(TimeSpan.FromMilliseconds(5000), () =>
                                 {
                                     _ts.Cancel();
-                                }))
+                                }) && task.Task.IsCompleted)
                                 {
                                     task.Task.Dispose();
                                 }
@@ -182,6 +182,9 @@ namespace LorvaTro
                 {
                     Export.EventAggregator.ClearAllSubscriptions();
                 }
+                progressSubscription = null;
+                messageSubscription = null;
+                fileSubscription = null;
                 ProgressChangedEvent = null;
                 MessageEvent = null;
                 AuditFileEvent = null;
@@ -276,8 +279,8 @@ namespace LorvaTro
                             else
                             {
                                 // Versions are compared as System.Version here, so "1.10" is
-                                // higher than "1.9". The grouping below orders by the Version
-                                // string, so there "1.9" sorts above "1.10".
+                                // higher than "1.9". The grouping below also orders by
+                                // System.Version.
                                 if (tempAddInDetails.Where(x => x.Provider == addInDetail.Provider).Count() == 0)
                                 {
                                     tempAddInDetails.Add(addInDetail);
@@ -297,10 +300,10 @@ namespace LorvaTro
                     // "2.0" over "1.5". The ShowRegardlessOfVersion entries are then added back,
                     // de-duplicated by AddInId.
                     var latestAddinList = 
-                        (from e in addInDetails.OrderByDescending(e => e.Version) 
+                        (from e in addInDetails.OrderByDescending(e => new Version(e.Version)) 
                             group e by e.Provider into grp
                             select new { Key = grp.Key, Version = 
-                                grp.OrderByDescending(x => x.Version).First()}).ToList();
+                                grp.OrderByDescending(x => new Version(x.Version)).First()}).ToList();
                     var groupedAddinList = new List<AddInDetail>();
                     foreach (var vals in latestAddinList)
                     {
@@ -619,9 +622,8 @@ namespace LorvaTro
         }
 
         /// <summary>
-        /// CancellationRequested is never reset in the code shown, so after one cancel,
-        /// ShouldFireEvents stays false and no progress, message or file events are raised for this
-        /// instance.
+        /// CancellationRequested is reset when a new job is set up with no task tracked, so until
+        /// then ShouldFireEvents stays false and no progress, message or file events are raised.
         /// </summary>
         public void CancelAllTasks()
         {
@@ -879,17 +881,21 @@ namespace LorvaTro
             {
                 _context = new SynchronizationContext();
             }
-            // Clearing the bag only when at least one task ran to completion is what lets a new
+            // Clearing the bag only when at least one task has finished is what lets a new
             // job start. It also resets the add-in's cancellation flag so that a cancel from an
             // earlier run does not stop the next one.
             if (_runningTasks.Count > 0)
             {
                 //if the tasks have already completed
-                if (_runningTasks.Where(x => x.Task.Status == TaskStatus.RanToCompletion).Count() > 0)
+                if (_runningTasks.Where(x => x.Task.IsCompleted).Count() > 0)
                 {
                     _runningTasks = new ConcurrentBag<RunningTask>();
                     Export.IsCancellationRequested = false;
                 }
+            }
+            if (_runningTasks.Count == 0)
+            {
+                CancellationRequested = false;
             }
         }
 
@@ -1006,7 +1012,7 @@ namespace LorvaTro
 
         /// <summary>
         /// Each subscription is made only once per controller; the null checks stop duplicate
-        /// handlers on repeat calls. Shutdown clears the aggregator but does not null these
+        /// handlers on repeat calls. Shutdown clears the aggregator and nulls these
         /// properties.
         /// </summary>
         private bool SubscribeToMessages()
