@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace LorvaTro
@@ -6,7 +7,7 @@ namespace LorvaTro
     /// Reference codes identifying the employer scheme and member grouping; all strings, none
     /// checked.
     /// </summary>
-    [ComVisible(true), ClassInterface(ClassInterfaceType.AutoDual)]
+    [Serializable, ComVisible(true), ClassInterface(ClassInterfaceType.AutoDual)]
     internal class PensionRefDetails : HostViewAdapter.PensionRefDetails
     {
         public override string UniqueIdOrERCode { get; set; }
