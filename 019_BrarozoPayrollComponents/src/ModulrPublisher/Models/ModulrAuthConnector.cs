@@ -25,6 +25,7 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.Models
 
         private readonly IEnumerable<string> userLanguage;
         private readonly Uri authServiceUri;
+        private static string tokenCredentialHash;
 
         private RestMethods Rest => new RestMethods();
 
@@ -59,7 +60,7 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.Models
         internal AuthenticationToken GetAuthenticationToken(string username, string password)
         {
             //return a valid token if it exists.
-            if (AuthenticationToken.Instance.IsValid() )
+            if (AuthenticationToken.Instance.IsValid() && tokenCredentialHash == HashCredentials(username, password))
             {
                 return AuthenticationToken.Instance;
             }
@@ -84,7 +85,16 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.Models
             }
             
             AuthenticationToken.Instance.UpdateToken(Extensions.ExtractAuthenticationToken(response));
+            tokenCredentialHash = HashCredentials(username, password);
             return AuthenticationToken.Instance;
+        }
+
+        private static string HashCredentials(string username, string password)
+        {
+            using (var sha = SHA256.Create())
+            {
+                return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes((username ?? "").Length + ":" + username + ":" + password)));
+            }
         }
     }
 }
