@@ -171,7 +171,9 @@ namespace Publishers.Tests
             using (new UserDriver(ChooseWages))
                 Assert.Equal(DialogResult.No, ui.ShowPublishDialog(host));
 
-            Assert.Empty(server.Batches);
+            var batch = Assert.Single(server.Batches);
+            Assert.Equal(new[] { 100.25m, 300.25m }, batch.Payments.Select(p => (decimal)p["amount"]));
+            Assert.False(payments[1].IsSent);
             Assert.Equal(new[] { "destination.sortCode: Sort code must be 6 digits" }, payments[1].Errors);
             Assert.False(payments[0].HasError);
 

@@ -66,9 +66,12 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.Models
                 }
             }
             
-            // Runs after both branches, so every Payment ends with IsSent true whatever the
-            // status.
-            SetAllPaymentStatusToSent();
+            // Runs after both branches, and marks every Payment sent only when the reply is
+            // valid.
+            if (response.IsValid)
+            {
+                SetAllPaymentStatusToSent();
+            }
             return true;
         }
 
