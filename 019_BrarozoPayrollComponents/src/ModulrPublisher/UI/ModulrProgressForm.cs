@@ -209,5 +209,13 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.UI
                 }
             }
         }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            publishUI.OnGroup -= PublishUI_OnGroup;
+            publishUI.OnAction -= PublishUI_OnAction;
+            publishUI.OnCancel -= PublishUI_OnCancel;
+            base.OnFormClosed(e);
+        }
     }
 }
