@@ -55,9 +55,16 @@ namespace RemotePayrollEntryComponents.UI
                         // Waits at most 5 seconds for the service. On a timeout the schema stays
                         // null and the file fallback below runs instead.
                         var waiter = _dao.LoadPayrollPeriodSettings(_dao.SelectedPayrollPeriod);
-                        if (waiter.Wait(5000))
+                        try
                         {
-                            _dao.SelectedPayrollPeriod.Schema = waiter.Result;
+                            if (waiter.Wait(5000))
+                            {
+                                _dao.SelectedPayrollPeriod.Schema = waiter.Result;
+                            }
+                        }
+                        catch (AggregateException ex)
+                        {
+                            Logger.LogException(ex);
                         }
                     }
 
@@ -75,7 +82,7 @@ namespace RemotePayrollEntryComponents.UI
                 var closeTab = _dao.SelectedPayrollPeriod.Schema.EmployeeFields
                     .Where(x => x.Caption == "Employment")
                     .SingleOrDefault();
-                if (closeTab != null)
+                if (closeTab != null && !closeTab.Controls.Any(c => c.DataObjectName == "EmploymentDetails.OffPayrollWorker"))
                 {
                     // The off-payroll option goes in column 1, row 10 of the Employment tab. It is
                     // shown for both new and existing employees and is not required.
@@ -149,7 +156,7 @@ namespace RemotePayrollEntryComponents.UI
         internal Employee MoveBackEmployee(Employee employee, List<Employee> allEmployees)
         {
             var index = 0;
-            if (!IsFirstEmployee(employee, allEmployees))
+            if (allEmployees.IndexOf(employee) > 0)
             {
                  index = allEmployees.IndexOf(employee) - 1;
             }
