@@ -68,9 +68,11 @@ namespace RemotePayrollEntryComponents.UI
                     _authView.ShowOfflineLogIn(_dao.AccountSettings, _dao.InternetConnectionAvailable());
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                throw;
+                Logger.LogException(ex);
+
+                _authView.ShowErrorMessage(ex.Message, Utils.UnexpectedErrorMessage(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -139,18 +141,27 @@ namespace RemotePayrollEntryComponents.UI
 
         internal async void SetLoggedInUser(string username)
         {
-            //must check that switched account is the original account, sign out if not.
-            string email = await _dao.LoadUserEmail();
-            // Signing out when the switched-to user differs from the online account's email keeps
-            // the session from belonging to another user.
-            if (username != email)
+            try
             {
-                _dao.SignOut();
-            }
+                //must check that switched account is the original account, sign out if not.
+                string email = await _dao.LoadUserEmail();
+                // Signing out when the switched-to user differs from the online account's email keeps
+                // the session from belonging to another user.
+                if (username != email)
+                {
+                    _dao.SignOut();
+                }
 
-            if (!string.IsNullOrWhiteSpace(username))
+                if (!string.IsNullOrWhiteSpace(username))
+                {
+                    _dao.SetLoggedInUser(username);
+                }
+            }
+            catch (Exception ex)
             {
-                _dao.SetLoggedInUser(username);
+                Logger.LogException(ex);
+
+                _authView.ShowErrorMessage(ex.Message, Utils.UnexpectedErrorMessage(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
