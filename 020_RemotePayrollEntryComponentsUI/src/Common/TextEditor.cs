@@ -64,6 +64,11 @@ namespace RemotePayrollEntryComponents.UI.Common
             {
                 outtext = RichTextHelper.CreateHeader(text);
             }
+            else
+            {
+                this.GetTextBoxControl().AppendText(text);
+                return;
+            }
 
             // Appends by joining the existing RTF with the new text, so outtext must be valid as
             // RTF that follows the current document.
