@@ -137,10 +137,9 @@ namespace RemotePayrollEntryComponents.UI
             destination.PeriodData.Sickness = Comparer.CopyList(source.PeriodData.Sickness, ignoreSubProperties);
             destination.PeriodData.StatPayments = Comparer.CopyList(source.PeriodData.StatPayments, ignoreSubProperties);
 
-            // An empty or missing source list leaves the destination's shared parental list
+            // A missing source list leaves the destination's shared parental list
             // untouched rather than clearing it.
-            if(source.StatutoryDetails != null && source.StatutoryDetails.SharedParentalDetails != null &&
-                source.StatutoryDetails.SharedParentalDetails.Count() > 0)
+            if(source.StatutoryDetails != null && source.StatutoryDetails.SharedParentalDetails != null)
             {
                 destination.StatutoryDetails.SharedParentalDetails = Comparer.CopyList(source.StatutoryDetails.SharedParentalDetails, ignoreSubProperties);
             }
