@@ -87,8 +87,9 @@ namespace RemotePayrollEntryComponents.UI
                     }
 
                     retVal = _dao.SavePayrollPeriod(_payrollPeriod);
-                    // IsDirty is cleared even when SavePayrollPeriod returns false.
-                    this.IsDirty = false;
+                    // IsDirty is cleared only when SavePayrollPeriod succeeds.
+                    if (retVal)
+                        this.IsDirty = false;
                 }
 
             }
@@ -433,9 +434,9 @@ namespace RemotePayrollEntryComponents.UI
             String defaultBrowser;
             String docLocation;
 
-            if (PrepareReport(out defaultBrowser, out docLocation))
+            if (PrepareReport(out defaultBrowser, out docLocation) && !String.IsNullOrWhiteSpace(defaultBrowser))
             {
-                Process.Start(defaultBrowser, docLocation);
+                Process.Start(defaultBrowser, "\"" + docLocation + "\"");
             }
         }
 
