@@ -191,9 +191,9 @@ namespace RemotePayrollEntryComponents.UI
                 this.Employee.EmploymentDetails.StartTrackingChanges();
 
                 // Need to make sure that the Leave date is saved in such a way that we can tell the old ones are not leavers
-                if (_leaveDate.HasValue && (_leaveDate.Value != DateTime.MinValue))
+                if (LeaveDate != DateTime.MinValue)
                 {
-                    // A MinValue or never-read date is saved as null, so the record shows no end
+                    // A MinValue date is saved as null, so the record shows no end
                     // date rather than a minimum date.
                     Employee.EmploymentDetails.EndDate = _leaveDate.Value;
                 }
@@ -208,9 +208,9 @@ namespace RemotePayrollEntryComponents.UI
                 }
                 else
                 {
-                    // A flag that was never read or set is saved as false, overwriting any stored
-                    // value.
-                    Employee.EmploymentDetails.LeaverPayAgain = false;
+                    // A flag that was never read or set keeps the stored value, with a missing
+                    // value saved as false.
+                    Employee.EmploymentDetails.LeaverPayAgain = PayAgain;
                 }
                 this.IsDirty = false;
             }
