@@ -102,9 +102,10 @@ namespace RemotePayrollEntryComponents.UI
 
           saved   = _dao.SavePayrollPeriod(_payrollPeriod);
 
-          // Cleared once the save call returns, whatever it returned. An invalid form leaves the
+          // Cleared only when the save call reports success. An invalid form leaves the
           // flag as it was.
-          IsDirty = false;
+          if (saved)
+            IsDirty = false;
         }
       }
       catch (Exception x)
