@@ -326,7 +326,7 @@ namespace RemotePayrollEntryComponents.UI
                                 // the current row has none, and no row with the same code matches
                                 // that group.
                                 if (this.allEmployeesStore.Where(x => x.Code == emp.Code
-                                    && x.GetData("P|AccountGroup") != null && x.GetData("P|AccountGroup").ToString().Equals(acctGrp))
+                                    && x.GetData("P|AccountGroup") != null && x.GetData("P|AccountGroup").ToString().Equals(acctGrp == null ? null : acctGrp.Name))
                                     .Count() == 0
                                     && emp.GetData("P|AccountGroup") == null
                                     && acctGrp != null) 
@@ -355,10 +355,15 @@ namespace RemotePayrollEntryComponents.UI
                             // group when its row has none set.
                             if ((emp.GetData("P|AccountGroup") == null) 
                                 && theEmp.EmployeeSplits != null
-                                && theEmp.EmployeeSplits.Count > 0) 
+                                && theEmp.EmployeeSplits.Count > 0
+                                && theEmp.EmployeeSplits[0].AccountGroup != null) 
                             {
                                     CreateEmployeeItem(ref moreTimesheetsToCreate, ref theEmp,
                                         "AccountGroup", theEmp.EmployeeSplits[0].AccountGroup.Name, null, null, null, true);
+                                    foreach (EmployeePayrollViewModel x in moreTimesheetsToCreate)
+                                    {
+                                        this._allEmployees.Add(x);
+                                    }
                             }
                         }
 
@@ -383,8 +388,9 @@ namespace RemotePayrollEntryComponents.UI
                         else
                         {
                             if (x.AccountGroupDisplay == null
-                                && x.Employee.EmployeeSplitList != null
-                                && x.Employee.EmployeeSplitList.Count > 0)
+                                && x.Employee.EmployeeSplits != null
+                                && x.Employee.EmployeeSplits.Count > 0
+                                && x.Employee.EmployeeSplits[0].AccountGroup != null)
                             {
                                 // The display name falls back to the first split's group only when
                                 // it is still unset.
