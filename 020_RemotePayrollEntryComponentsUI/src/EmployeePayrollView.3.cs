@@ -322,11 +322,11 @@ namespace RemotePayrollEntryComponents.UI
                 if (null != taxYearField)
                 {
                     if(null != holiday.TaxYear)
-                        emplVM.SetData(GetFieldId(taxYearField), holiday.TaxYear, holiday.TaxYear, true);
+                        emplVM.SetData("P|" + GetFieldId(taxYearField), holiday.TaxYear, originalHoliday?.TaxYear, overWriteDefault);
 
-                    // This uses taxPeriodField inside the block guarded only by taxYearField.
-                    if (null != holiday.TaxPeriod)
-                        emplVM.SetData(GetFieldId(taxPeriodField), holiday.TaxPeriod, holiday.TaxPeriod, true);
+                    // Tax period is written only when the timesheet also has a tax period field.
+                    if (null != holiday.TaxPeriod && null != taxPeriodField)
+                        emplVM.SetData("P|" + GetFieldId(taxPeriodField), holiday.TaxPeriod, originalHoliday?.TaxPeriod, overWriteDefault);
                 }
 
                 if (null != daysOrHoursField)
