@@ -454,13 +454,16 @@ namespace RemotePayrollEntryComponents.UI
 
                     isSaved = _dao.SavePayrollPeriod(_payrollPeriod);
 
-                    // set all employee rows as not dirty
-                    foreach (EmployeePayrollViewModel ee in _allEmployees.Where(ee => ee.IsDirty))
+                    if (isSaved)
                     {
-                        ee.IsDirty = false;
-                    }
+                        // set all employee rows as not dirty
+                        foreach (EmployeePayrollViewModel ee in _allEmployees.Where(ee => ee.IsDirty))
+                        {
+                            ee.IsDirty = false;
+                        }
 
-                    IsDirty = false;
+                        IsDirty = false;
+                    }
                 }
                 else
                 {
