@@ -502,9 +502,10 @@ namespace RemotePayrollEntryComponents.UI
             }
             GridViewInfo info = this.grvEmployees.GetViewInfo() as GridViewInfo;
             decimal scaleFactor = 1;
-            // If no visible column is unfixed, unfixedColumnsWidth is zero and the decimal
-            // division throws DivideByZeroException.
-            scaleFactor = ((decimal)info.ViewRects.ColumnPanelWidth - fixedColumnsWidth) / Convert.ToDecimal(unfixedColumnsWidth);
+            // If no visible column is unfixed, unfixedColumnsWidth is zero and the scale factor
+            // stays at 1.
+            if (unfixedColumnsWidth != 0)
+                scaleFactor = ((decimal)info.ViewRects.ColumnPanelWidth - fixedColumnsWidth) / Convert.ToDecimal(unfixedColumnsWidth);
             foreach (GridColumn gridColumn in this.grvEmployees.Columns)
             {
                 if (gridColumn.Visible && gridColumn.Fixed == FixedStyle.None)
@@ -514,7 +515,8 @@ namespace RemotePayrollEntryComponents.UI
             // Rounding each scaled width with Convert.ToInt32 can leave the total a few pixels off
             // the panel width. This adds the difference, positive or negative, to the last visible
             // column so the columns fill the panel exactly.
-            this.grvEmployees.VisibleColumns[this.grvEmployees.VisibleColumns.Count - 1].Width += (info.ViewRects.ColumnPanelWidth - info.ViewRects.ColumnTotalWidth);
+            if (this.grvEmployees.VisibleColumns.Count > 0)
+                this.grvEmployees.VisibleColumns[this.grvEmployees.VisibleColumns.Count - 1].Width += (info.ViewRects.ColumnPanelWidth - info.ViewRects.ColumnTotalWidth);
         }
 
         protected void btnEmployeesAdd_ButtonClick(object sender, ButtonPressedEventArgs e)
