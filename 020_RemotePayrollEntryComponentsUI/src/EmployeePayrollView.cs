@@ -438,13 +438,6 @@ namespace RemotePayrollEntryComponents.UI
                     PayrollViewModel vm = CreateColumn(null, PayrollViewColumnType.ElementType, "P|AccountGroup", "AccountGroup2", "AccountGroup2", "", true, PayrollViewDataType.StringType, true, true);
                     _allColumns.Add(vm);
                 }
-                else
-                {
-                    // For non-HRMIS products the timesheet columns are created a second time with
-                    // the same arguments; only HRMIS gets the account group column instead of that
-                    // second pass.
-                    CreateColumnsFromTimesheet(fields, true);
-                }
 
                 if (isTemplate)
                 {
