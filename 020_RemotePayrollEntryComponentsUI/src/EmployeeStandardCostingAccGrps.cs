@@ -133,7 +133,7 @@ namespace RemotePayrollEntryComponents.UI
 						else
 						{
 							// we need to add a row to the datasource
-							this.AddEmployeeSplit( row.Row[ 2 ].ToString() , row.Row[ 3 ].ToString() , ref employee );
+							this.AddEmployeeSplit( row.Row[ 2 ].ToString() , row.Row[ 3 ].ToString() , row.Row[ 1 ].ToString() , ref employee );
 						}
 					}
 
@@ -154,6 +154,7 @@ namespace RemotePayrollEntryComponents.UI
 		private Employee _employee { get; set; }
 		private Payroll _payroll { get; set; }
 		private bool _loading { get; set; }
+		private RepositoryItemLookUpEdit _accountGroupLookUp;
 
 		/// <summary>
 		/// Refreshes the grid's data source with the employee's splits.
@@ -583,7 +584,7 @@ namespace RemotePayrollEntryComponents.UI
 			}
 		}
 
-		private void AddEmployeeSplit( string agid , string splitValue , ref Employee employee )
+		private void AddEmployeeSplit( string agid , string splitValue , string rowSplitNo , ref Employee employee )
 		{
 			try
 			{
@@ -593,13 +594,16 @@ namespace RemotePayrollEntryComponents.UI
 				int? newSplitNo = null;
 				if ( employee.EmployeeSplits.ListIsNotNullOrEmpty( ) )
 				{
-					// The new SplitNo is one past the largest stored, independent of the number
-					// the grid assigned. Example: stored SplitNos 1, 2 and 5 give 6; an empty or
-					// null list gives 1.
+					// Without a number from the grid, the new SplitNo is one past the largest
+					// stored. Example: stored SplitNos 1, 2 and 5 give 6; an empty or null list
+					// gives 1.
 					newSplitNo = employee.EmployeeSplits.Select( x => x.SplitNo ).Max( ) + 1;
 				}
 
-				es.SplitNo = newSplitNo ?? 1;
+				// The SplitNo the grid gave the row is kept, so the removal pass can match the
+				// split to its row. No stored split has that number, or the row would have matched.
+				int gridSplitNo;
+				es.SplitNo = int.TryParse( rowSplitNo , out gridSplitNo ) && gridSplitNo > 0 ? gridSplitNo : newSplitNo ?? 1;
 
 				UpdateEmployeeSplit( agid , splitValue , ref es );
 
@@ -878,6 +882,11 @@ namespace RemotePayrollEntryComponents.UI
 					repositoryItemLookUp.EditValueChanged +=
 						new EventHandler( this.AccountGroupSelectionChanged );
 
+					if ( this._accountGroupLookUp != null )
+					{
+						this.grdAccountGroupSplits.RepositoryItems.Remove( this._accountGroupLookUp );
+					}
+					this._accountGroupLookUp = repositoryItemLookUp;
 					this.grdAccountGroupSplits.RepositoryItems.Add( repositoryItemLookUp );
 					e.RepositoryItem = repositoryItemLookUp;
 
