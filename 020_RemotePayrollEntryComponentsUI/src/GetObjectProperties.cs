@@ -42,9 +42,9 @@ namespace RemotePayrollEntryComponents.UI
                 {
                     try
                     {
-                        // Only arrays pass this cast; other collection types throw here and are
-                        // skipped by the outer catch.
-                        object[] col = (object[])objProperty.GetValue(obj, null);
+                        // Any enumerable collection passes this cast; a non-enumerable value
+                        // throws here and is skipped by the outer catch.
+                        System.Collections.IEnumerable col = (System.Collections.IEnumerable)objProperty.GetValue(obj, null);
                         if (col == null )
                         {
                             try
