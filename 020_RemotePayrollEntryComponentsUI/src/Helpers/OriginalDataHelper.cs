@@ -412,16 +412,16 @@ namespace RemotePayrollEntryComponents.UI.Helpers
                     
 
                     var qw = data.Where(func);
-                    // The bounds check counts the matches before the IsStandard filter, so the
-                    // indexed list below can be shorter than this count.
-                    if (qw.Count() == 0 || qw.Count() <= returnIndex)
+                    var standardMatches = qw.Where(x => !Utils.HasProperty(x.GetType(), "IsStandard") || (bool)Utils.GetPropValue(x, "IsStandard") == isStandard).ToList();
+                    // The bounds check counts the matches after the IsStandard filter.
+                    if (standardMatches.Count == 0 || standardMatches.Count <= returnIndex)
                     {
                         return null;
                     }
                     else
                     {
                         //try to find a match by isStandard - first match returned
-                        return (TSource)qw.Where(x => !Utils.HasProperty(x.GetType(), "IsStandard") || (bool)Utils.GetPropValue(x, "IsStandard") == isStandard).ToList()[returnIndex];
+                        return (TSource)standardMatches[returnIndex];
                     }
 
                 }
@@ -854,7 +854,7 @@ namespace RemotePayrollEntryComponents.UI.Helpers
                 Result = I;
             }
 
-            return null;
+            return Result;
         }
     }
 }
