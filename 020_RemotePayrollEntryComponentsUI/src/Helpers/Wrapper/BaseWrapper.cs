@@ -371,16 +371,20 @@ namespace RemotePayrollEntryComponents.UI.Helpers.Wrapper
         internal Color ParseColorString(string value)
         {
             // in the form #aarrggbb
-            if (Regex.Match(value, @"^#([A-Fa-f0-9]{8}|[A-Fa-f0-9]{3})$").Success)
+            if (Regex.Match(value, @"^#([A-Fa-f0-9]{8})$").Success)
             {
                 // An 8-digit value is read as a whole ARGB int. For example, #80FF0000 gives alpha
-                // 128 and red 255. A 3-digit value also matches here and ends up with alpha 0.
+                // 128 and red 255. A 3-digit value is handled by the next branch.
                 return Color.FromArgb(Convert.ToInt32(value.Remove(0, 1), 16));
             }
             // in the form #f0f0f0
             else if (Regex.Match(value, @"^#([A-Fa-f0-9]{6}|[A-Fa-f0-9]{3})$").Success)
             {
                 string hexString = value.Remove(0, 1);
+                if (hexString.Length == 3)
+                {
+                    hexString = new string(new[] { hexString[0], hexString[0], hexString[1], hexString[1], hexString[2], hexString[2] });
+                }
                 Int32 red = 0;
                 Int32 green = 0;
                 Int32 blue = 0;
