@@ -38,12 +38,12 @@ namespace RemotePayrollEntryComponents.UI.Helpers.Wrapper
         private bool result_authSucces = false;
         private string param_fileName = null;
         /// <summary>
-        /// Does no setup; EnterPassPhraseDialog is private and is not called here, so Title, size
-        /// and close handlers stay at their defaults.
+        /// Calls EnterPassPhraseDialog to set Title, size and the close handlers.
         /// </summary>
         public EnterPassPhraseDialogWrapper()
         {            
              
+            EnterPassPhraseDialog(null);
         }
         private void EnterPassPhraseDialog(string fileName)
         {
@@ -78,6 +78,7 @@ namespace RemotePayrollEntryComponents.UI.Helpers.Wrapper
                 // selects the IAV view for a file.
                 if (fileName == null)
                 {
+                    this.param_fileName = null;
                     vpform = new EAV();
                     ((EAV)this.vpform as EAV).AuthCompletedEvent += new EAV.AuthComplete(configform_AuthCompletedEvent);
                 }
