@@ -415,6 +415,9 @@ namespace RemotePayrollEntryComponents.UI
                     _allEmployees.Remove(employee);
                     pnlCards.Controls.Remove(_selectedCardControl);
                     _allEmployeeControls.Remove(_selectedCardControl);
+                } else {
+                    // A failed save puts the employee back into the payroll period.
+                    _payrollPeriod.Employees.Add(employee.Employee);
                 }
 
                 // The card reference is cleared whether or not the save succeeded.
