@@ -562,7 +562,7 @@ namespace RemotePayrollEntryComponents.UI
                 //shows new employee screen of amend on save
                 if (_employeesScreen == null || _employeesScreen.IsDisposed)
                 {
-                    if (_employeesScreen.Name == "NewEmployeesView")
+                    if (_employeesScreen != null && _employeesScreen.Name == "NewEmployeesView")
                     {
                         _employeesScreen = new NewEmployeesView(_dao);
                         ((NewEmployeesView)_employeesScreen).AddEmployee += Control_AddEmployee;
