@@ -476,6 +476,7 @@ namespace RemotePayrollEntryComponents.UI
                 // suffix, it is left alone rather than emptied.
                 if (txtSearch.Text.Length - _autoPopulateText.Length > 0)
                     txtSearch.Text = txtSearch.Text.Substring(0, txtSearch.Text.Length - _autoPopulateText.Length);
+                _autoPopulateText = "";
             }
         }
 
@@ -839,7 +840,7 @@ namespace RemotePayrollEntryComponents.UI
         {
             var gridView = sender as GridView;
 
-            GridView_CustomRowCellEdit(gridView, e.Column, gridView.FocusedRowHandle, e);
+            GridView_CustomRowCellEdit(gridView, e.Column, e.RowHandle, e);
         }
 
         protected virtual void GridView_CustomRowCellEdit(GridView gridView, GridColumn column, int row, CustomRowCellEditEventArgs e)
