@@ -40,9 +40,9 @@ namespace RemotePayrollEntryComponents.UI
             textEdit.AutoHeight = false;
             textEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             textEdit.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            // Accepts 0 to 29 or exactly 37. UseMaskAsDisplayFormat applies the same pattern when
+            // Accepts 0 to 37. UseMaskAsDisplayFormat applies the same pattern when
             // the cell is only displayed.
-            textEdit.Mask.EditMask = @"\d|[1-2]\d|37";
+            textEdit.Mask.EditMask = @"\d|[1-2]\d|3[0-7]";
             textEdit.Mask.UseMaskAsDisplayFormat = true;
             textEdit.Name = "numEmployees2DPNumericBox";
             // Each edit to the weeks cell raises UCDataChanged so the host screen learns of the
