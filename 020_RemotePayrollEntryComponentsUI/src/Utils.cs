@@ -523,7 +523,7 @@ namespace RemotePayrollEntryComponents.UI
             {
                 return true;
             }
-            else if (date1.Date == date2.Date)
+            else if (!includeTime && (date1.Date == date2.Date))
             {
                 return true;
             }
@@ -615,12 +615,14 @@ namespace RemotePayrollEntryComponents.UI
                 Type type = typeof(T);
                 System.Linq.Expressions.ParameterExpression arg = System.Linq.Expressions.Expression.Parameter(type, "o");
                 System.Linq.Expressions.Expression expr = arg;
-                // Only the last segment of a dotted path is looked up, and it is looked up on T
-                // itself.
-                string lastProp = props.LastOrDefault();
-                PropertyInfo pi = type.GetProperty(lastProp);
-                expr = System.Linq.Expressions.Expression.Property(expr, pi);
-                type = pi.PropertyType;
+                // Each segment of a dotted path is looked up on the type of the segment before it,
+                // starting from T.
+                foreach (string prop in props)
+                {
+                    PropertyInfo pi = type.GetProperty(prop);
+                    expr = System.Linq.Expressions.Expression.Property(expr, pi);
+                    type = pi.PropertyType;
+                }
                 Type delegateType = typeof(Func<,>).MakeGenericType(typeof(T), type);
                 System.Linq.Expressions.LambdaExpression lambda = System.Linq.Expressions.Expression.Lambda(delegateType, expr, arg);
 
