@@ -279,7 +279,7 @@ namespace RemotePayrollEntryComponents.UI.Windows_Application
                     {
                         // The analysis levels changes have been made and
                         // the original entry code was not empty
-                        if (orgid != -1)
+                        if (long.TryParse(drv.ItemArray[3].ToString(), out orgid))
                         {
                             highlightGridChange(e, entryfield);
 
