@@ -385,7 +385,7 @@ namespace RemotePayrollEntryComponents.UI.Windows_Application
                 result.Columns.Add( "ALID", typeof( long ) );
                 result.Columns.Add( "LevelNo", typeof( int ) );
                 result.Columns.Add( "AnalysisLevel", typeof( string ) );
-                result.Columns.Add( "AnalysisLevelEntry", typeof( string ) );
+                result.Columns.Add( "AnalysisLevelEntry", typeof( long ) );
 
                 if ( payroll.AnalysisLevels != null ) {
                     foreach ( var analysisLevel in payroll.AnalysisLevels.OrderBy( x => x.LevelNo ) ) {
@@ -418,7 +418,7 @@ namespace RemotePayrollEntryComponents.UI.Windows_Application
                             }
                         }
 
-                        // The entry id is stored in a string column; the lookup matches it against
+                        // The entry id is stored in a numeric column; the lookup matches it against
                         // the EntryId values of the dropdown items.
                         result.Rows.Add( analysisLevel.ALID, analysisLevel.LevelNo, analysisLevel.Description, selectedRowId );
                     }
