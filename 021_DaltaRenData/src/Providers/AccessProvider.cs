@@ -48,18 +48,38 @@ namespace DaltaRen.Data.Providers
         public object[] Create(QueryDefinition queryDef)
         {
             string[] queries = queryDef.Query.Split('\0');
-            // The insert runs and closes its own connection before the ID query opens another.
-            this.ExecuteCommand(queries[0]);
+            // The insert and the ID query share one connection, so the ID query can see the insert.
+            if (queries.Length < 2)
+            {
+                this.ExecuteCommand(queries[0]);
+                return null;
+            }
 
             // STAY DEFAULT TO AVOID CONFLICT WITH THIS CALL UNLESS THERE ARE SPECIFIC CHANCES NEEDED
-            if (queries.Length >= 2)
+            OleDbConnection DbConnection = null;
+            try
             {
-                // A null result comes back as a null ID inside the array.
-                int? lastID = ExecuteScalarCommand<int?>(queries[1]);
-                return new object[] { lastID };
+                DbConnection = new OleDbConnection(this.connectionString);
+                DbConnection.Open();
+                using (OleDbCommand insertCommand = new OleDbCommand(queries[0], DbConnection))
+                    insertCommand.ExecuteNonQuery();
+                using (OleDbCommand idCommand = new OleDbCommand(queries[1], DbConnection))
+                {
+                    // A null result comes back as a null ID inside the array.
+                    int? lastID = (int?)idCommand.ExecuteScalar();
+                    return new object[] { lastID };
+                }
             }
-            else
-                return null;
+            catch (Exception error)
+            {
+                this.lastException = error;
+                throw;
+            }
+            finally
+            {
+                if (DbConnection != null)
+                    DbConnection.Dispose();
+            }
         }
 
         public bool Update(QueryDefinition queryDef)
