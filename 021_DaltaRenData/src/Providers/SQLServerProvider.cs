@@ -71,8 +71,7 @@ namespace DaltaRen.Data.Providers
         /// <returns>True if success, False if fail.</returns>
         public bool Update(QueryDefinition queryDef)
         {
-            ExecuteCommand(queryDef.Query);
-            return true;
+            return ExecuteCommand(queryDef.Query);
         }
 
         /// <summary>
@@ -82,8 +81,7 @@ namespace DaltaRen.Data.Providers
         /// <returns>True if success, False if fail.</returns>
         public bool Delete(QueryDefinition queryDef)
         {
-            ExecuteCommand(queryDef.Query);
-            return true;
+            return ExecuteCommand(queryDef.Query);
         }
 
         /// <summary>
