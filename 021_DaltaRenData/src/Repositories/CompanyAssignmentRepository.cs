@@ -602,11 +602,10 @@ namespace DaltaRen.Data.Repositories
             var i = 0;
             item.ID = (int) row[i++];
             item.OperatorID = (int) row[i++];
-            // A cast from DBNull to int? throws, so a null TaxYear or PayPeriod column makes these
-            // lines fail.
-            item.TaxYear = (int?) row[i++];
+            // A null TaxYear or PayPeriod column (permanent assignment) is read as null.
+            item.TaxYear = row[i++] as int?;
             item.PayFrequency = row.GetValue<string>(i++);
-            item.PayPeriod = (int?) row[i++];
+            item.PayPeriod = row[i++] as int?;
 
             return item;
         }
