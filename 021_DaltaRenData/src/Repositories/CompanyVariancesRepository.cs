@@ -80,7 +80,7 @@ namespace DaltaRen.Data.Repositories
             item.ID = (Int32)row[index++];
             item.CompanyID = (Int32)row[index++];
             item.VarianceTemplateID = (Int32)row[index++];
-            item.PayFrequency = (String)row[index++];
+            item.PayFrequency = row[index++] as String;
 
             return item;
         }
