@@ -87,9 +87,8 @@ namespace DaltaRen.Data.Repositories
             ConfigAudit audit = new ConfigAudit();
 
             audit.RecordID = 1;
-            // Convert.ToDateTime parses this with the current culture, so a culture that expects
-            // month first will throw a FormatException on day 27.
-            audit.DateAndTime = Convert.ToDateTime("27/02/2019");
+            // The date is built from its parts, so it does not depend on the current culture.
+            audit.DateAndTime = new DateTime(2019, 2, 27);
             audit.UserName = "Jane D";
             audit.Section = "Groups";
             audit.Name = "This Group";
