@@ -198,8 +198,8 @@ namespace DaltaRen.Data.Repositories
         }
 
         /// <summary>
-        /// Unresolved warnings with a null CompanyID are left out, whereas GetErrors keeps errors
-        /// of that kind.
+        /// Unresolved warnings with a null CompanyID are always included, as GetErrors does for
+        /// errors of that kind.
         /// </summary>
         public IEnumerable<ErrorWarning> GetWarnings(int TaxYear, char PayFrequency, int PayPeriod, int[] CompanyIDs)
         {
@@ -218,13 +218,13 @@ namespace DaltaRen.Data.Repositories
                     foreach (DataRow dr in returnData.Rows)
                     {
                         item = this.MakeFromDataRow(dr);
-                        if (Array.IndexOf(CompanyIDs, item.CompanyID) >= 0)
+                        if (!item.CompanyID.HasValue || Array.IndexOf(CompanyIDs, item.CompanyID) >= 0)
                             list.Add(item);
                     }
                 }
             }
             else
-                list.AddRange(Get().Where(e => !e.IsError && !e.IsResolved && InPeriod(e, TaxYear, PayFrequency, PayPeriod) && Array.IndexOf(CompanyIDs, e.CompanyID) >= 0));
+                list.AddRange(Get().Where(e => !e.IsError && !e.IsResolved && InPeriod(e, TaxYear, PayFrequency, PayPeriod) && (!e.CompanyID.HasValue || Array.IndexOf(CompanyIDs, e.CompanyID) >= 0)));
 
             return list;
         }
