@@ -139,7 +139,7 @@ namespace Bureau.Tests
                 new HMRCMessageAudit { ID = 9403, DateDownloaded = new DateTime(2031, 5, 3, 8, 0, 0), IsMatched = true });
             var controller = new HMRCMessagesController();
 
-            Assert.Equal(new[] { 9401 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1, 15, 0, 0), new DateTime(2031, 5, 2, 23, 59, 0), "All").Select(m => m.ID));
+            Assert.Equal(new[] { 9401, 9402 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1, 15, 0, 0), new DateTime(2031, 5, 2, 23, 59, 0), "All").Select(m => m.ID));
             Assert.Equal(new[] { 9401, 9403 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1), new DateTime(2031, 5, 3, 23, 59, 0), "Matched").Select(m => m.ID));
             Assert.Equal(new[] { 9402 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1), new DateTime(2031, 5, 3, 23, 59, 0), "Unmatched").Select(m => m.ID));
         }

@@ -92,9 +92,8 @@ namespace DaltaRen.UI.Controls
 
                 DateTime startDate = dteStartDate.Value.Date;
                 DateTime endDate = dteEndDate.Value.Date;
-                // The end bound stops at 23:59:00 of the end day, so a message downloaded in the
-                // last minute of that day (23:59:00 to 23:59:59) falls outside the range. Example:
-                // end date 05/04 gives 05/04 23:59:00.
+                // The repository reads up to the midnight after the end day, so the whole of the
+                // end day is included.
                 endDate = endDate.AddHours(23);
                 endDate = endDate.AddMinutes(59);
 

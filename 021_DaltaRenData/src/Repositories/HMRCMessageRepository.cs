@@ -77,10 +77,10 @@ namespace DaltaRen.Data.Repositories
             if (this.dataProvider != null)
             {
                 // The dates are written as #yyyy/MM/dd# literals. The start date drops its time,
-                // so it begins at midnight, while the end keeps hours and minutes; an end of
-                // 2019/03/31 00:00 therefore leaves out the rest of that day. The string has no
+                // so it begins at midnight, and the range runs up to the midnight after the end
+                // date, so the whole end day is included. The string has no
                 // placeholders, so the two arguments to string.Format are ignored.
-                string filter = string.Format(FilterConditions(FilterType) + " DateDownloaded BETWEEN " + p_StartDate.ToString("#yyyy/MM/dd#") + " And " + p_EndDate.ToString("#yyyy/MM/dd HH:mm#"), p_StartDate, p_EndDate);
+                string filter = string.Format(FilterConditions(FilterType) + " DateDownloaded >= " + p_StartDate.ToString("#yyyy/MM/dd#") + " And DateDownloaded < " + p_EndDate.Date.AddDays(1).ToString("#yyyy/MM/dd#"), p_StartDate, p_EndDate);
                 QueryDefinition read = this.queryBuilder.BuildReadQuery<HMRCMessageRepository>(this, filter);
 
                 DataTable returnData = this.dataProvider.Read(read);
@@ -98,9 +98,9 @@ namespace DaltaRen.Data.Repositories
             else
             {
                 // In memory: the stored rows the filter selects, from the start date's midnight to
-                // the end's minute.
-                DateTime end = p_EndDate.Date.AddHours(p_EndDate.Hour).AddMinutes(p_EndDate.Minute);
-                list.AddRange(Get().Where(m => m.DateDownloaded >= p_StartDate.Date && m.DateDownloaded <= end
+                // the midnight after the end date.
+                DateTime end = p_EndDate.Date.AddDays(1);
+                list.AddRange(Get().Where(m => m.DateDownloaded >= p_StartDate.Date && m.DateDownloaded < end
                     && (FilterType == "Processed" ? m.IsProcessed : FilterType == "Matched" ? m.IsProcessed || m.IsMatched : FilterType != "Unmatched" || (!m.IsProcessed && !m.IsMatched))));
             }
 
