@@ -49,7 +49,7 @@ namespace MELRIRIA.Logging
       this.Stack = e.StackTrace;
       this.EntryCreated = DateTime.Now.ToString();
       this.EntryType = LogEntryType.Error;
-      this.Stack = "";
+      this.Stack = this.Stack ?? "";
     }
   }
 }
