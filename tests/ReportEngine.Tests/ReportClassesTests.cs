@@ -6,6 +6,7 @@ using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.Factories;
 using ReportEngine.Product.ReportClasses.BACS_Payments;
+using ReportEngine.Product.ReportClasses.Credits;
 using ReportEngine.Product.ReportClasses.Log;
 using ReportEngine.Product.ReportClasses.MultiPeriods;
 using ReportEngine.Product.ReportClasses.Payslips;
@@ -66,6 +67,32 @@ namespace ReportEngine.Tests
             Assert.Equal(DBType.REPO, database(payslip, "PayslipDataSet"));
             Assert.Equal(DBType.REPO, database(loans, "CompanyDataSet"));
             Assert.Equal(DBType.MainData, database(loans, "StudentLoanDataSet"));
+        }
+
+        [Fact]
+        public void AnAuditLogWithNoPreparedFilterReadsTheWholeLog()
+        {
+            var options = Options();
+            options.DynamicParameters = new DynamicParameters();
+            var audit = new logact32(new ReportPrerequisites(), options, 1);
+
+            string sql = audit.SqlStatements.Single(s => s.Key == "AuditLogDataSet").SQL;
+
+            Assert.DoesNotContain("WHERE", sql);
+            Assert.DoesNotContain("ORDER BY", sql);
+        }
+
+        [Fact]
+        public void CreditReportsForASecondCompanyBankSelectThatBanksPayments()
+        {
+            var giro = new Pegasus260Giro(new ReportPrerequisites(), Options(), 1) { _CompanyBankNo = 2 };
+            var autopay = new NatWestAutopayPage2(new ReportPrerequisites(), Options(), 1) { _CompanyBankNo = 2 };
+
+            Assert.Contains("EmployeeBanks.FromCompanyBankNo = 2", giro.SqlWhere);
+            Assert.DoesNotContain("EmployeeBanks.BankNo", giro.SqlWhere);
+            string totals = autopay.SqlStatements.Single(s => s.Key == "NatWestCalcDataSet").SQL;
+            Assert.Contains("EmployeeBanks.FromCompanyBankNo = 2", totals);
+            Assert.DoesNotContain("FromCompanyBankNo = 1", totals);
         }
 
         [Fact]
