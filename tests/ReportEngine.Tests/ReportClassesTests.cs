@@ -54,6 +54,19 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void APageWhoseLayoutNamesItselfGivesTheNotFoundErrorInsteadOfRecursing()
+        {
+            var options = Options();
+            var page = "Loop" + Guid.NewGuid().ToString("N");
+            File.WriteAllText(Path.Combine(options.RDLCLocation, page + ".rdlc"),
+                "<Report xmlns=\"http://schemas.microsoft.com/sqlserver/reporting/2008/01/reportdefinition\"><CustomProperties>" +
+                "<CustomProperty><Name>ReportName</Name><Value>" + page + "</Value></CustomProperty></CustomProperties></Report>");
+
+            var error = Assert.Throws<Exception>(() => ReportFactory.Make(ReportType.Summary, new ReportPrerequisites(), options, page));
+            Assert.StartsWith("Report can not be found in the library", error.Message);
+        }
+
+        [Fact]
         public void StatementsReadTheDatabaseThatHoldsTheirTables()
         {
             Func<AbstractReport, string, DBType> database = (report, key) => report.SqlStatements.Single(s => s.Key == key).DBase;
@@ -112,6 +125,19 @@ namespace ReportEngine.Tests
                 "AND Employees.LastPaid <> 0 AND Employees.LastPaid <> 2023105) AND (Employees.LastPayRun = 0 OR Employees.LastPayRun = 2023105) " +
                 "AND EmployeeBanks.SortCode <> '' ", bacs.SqlWhere);
             Assert.Equal(" Order By Employees.EmployeeCode, EmployeeBanks.BankNo DESC", bacs.GetSortOrder());
+        }
+
+        [Fact]
+        public void AReportPackPrintOfThePaymentDeductionSummaryPassesAllAdjustments()
+        {
+            var options = Options();
+            options.IsReportPackPrint = true;
+            var report = new PaymentDeductionSummaryYTD(new ReportPrerequisites(), options, 1);
+            var layout = new Microsoft.Reporting.WinForms.LocalReport();
+
+            report.PopulateReportParameters(layout);
+
+            Assert.Equal(new[] { "ALL" }, layout.GetParameters().Single(p => p.Name == "Adjustment").Values);
         }
 
         [Fact]
