@@ -103,6 +103,35 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void AllPaymentsTotalsOptionIsKeptWhenTheOptionsStringIsWrittenAndReadBack()
+        {
+            var stored = new ReportPrerequisites { DeptCoTotals = DeptCompanyTotalsPrereq.AllPayments };
+            var read = new ReportPrerequisites();
+
+            read.SetValues(stored.BuildReportOptionsString());
+
+            Assert.Equal(DeptCompanyTotalsPrereq.AllPayments, read.DeptCoTotals);
+        }
+
+        [Fact]
+        public void CsvExportQuotesValuesHoldingACommaSoTheColumnsStayInPlace()
+        {
+            var folder = NewFolder();
+            var table = new System.Data.DataTable("Employees");
+            table.Columns.Add("Code");
+            table.Columns.Add("Name");
+            table.Columns.Add("Pay");
+            table.Rows.Add("E1", "Smith, John", "100.00");
+            File.WriteAllText(Path.Combine(folder, "Employees.rdlc"), "<Report />");
+            var report = new Microsoft.Reporting.WinForms.LocalReport { ReportPath = Path.Combine(folder, "Employees.rdlc") };
+            report.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("Employees", table));
+
+            new ExportController().ExportToCSV(report, Path.Combine(folder, "Employees.csv"), false);
+
+            Assert.Contains("E1,\"Smith, John\",100.00", File.ReadAllLines(Path.Combine(folder, "Employees.csv")));
+        }
+
+        [Fact]
         public void SafeNamesDropTheCharactersReportFileAndClassNamesCannotHold()
         {
             Assert.Equal("PayRun1AB", "Pay Run (1), A&B".GetSafeFileName());
