@@ -129,6 +129,28 @@ namespace Bureau.Tests
         }
 
         [Fact]
+        public void DeletingABatchRemovesOnlyItsOwnTaskLinks()
+        {
+            var controller = new ConfigureBatchProcessingController();
+            Add(new Task { ID = 922, Name = "Import", RunType = 1, Sequence = 1 }, new Task { ID = 923, Name = "Calculate", RunType = 1, Sequence = 2 });
+            Add(new Batch { ID = 922, Name = "Weekly" }, new Batch { ID = 923, Name = "Monthly" });
+            Add(new BatchTask { ID = 922, BatchID = 922, TaskID = 923, Sequence = 1 }, new BatchTask { ID = 923, BatchID = 923, TaskID = 922, Sequence = 1 });
+
+            controller.DeleteBatch(922);
+
+            Assert.Equal(new[] { 923 }, BaseRepository<BatchTask>._items.Where(b => b.ID == 922 || b.ID == 923).Select(b => b.BatchID));
+        }
+
+        [Fact]
+        public void UserWithoutSettingsMayNotReassignClientsTemporarily()
+        {
+            var controller = new ClientListController();
+            BaseRepository<UserSettings>._items.RemoveAll(s => s.UserID == 103);
+
+            Assert.False(controller.UserAllowedToTempReAssign(103));
+        }
+
+        [Fact]
         public void OverwriteQuestionNamesTheClientAndAnswersYesToAll()
         {
             var settings = new OverwriteSettings("Checklist", "Acme Ltd", "Monthly");
