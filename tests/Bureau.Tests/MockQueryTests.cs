@@ -131,6 +131,17 @@ namespace Bureau.Tests
         }
 
         [Fact]
+        public void AWarningWithoutAClientIsListedAsItIsCounted()
+        {
+            DashboardTests.Add(new ErrorWarning { ID = 9311, TaxYear = 2032, PayFrequency = "M", PayPeriod = 1, Details = "Payroll backup is old" });
+            var service = Container.Get<IErrorWarningService>();
+            var criteria = new SelectionCriteria { Period = { TaxYear = 2032, PayFrequencyChar = 'M', PayPeriod = 1 } };
+
+            Assert.Equal(1, service.GetWarningCount(criteria, new[] { 9301 }));
+            Assert.Equal(new[] { 9311 }, service.GetWarnings(criteria, new[] { 9301 }).Select(e => e.ID));
+        }
+
+        [Fact]
         public void HmrcMessagesAreReadByDownloadDateAndView()
         {
             DashboardTests.Add(
