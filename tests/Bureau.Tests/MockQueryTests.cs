@@ -142,6 +142,16 @@ namespace Bureau.Tests
         }
 
         [Fact]
+        public void ClientsOfTheCallerAreSelectedWhenNoUserIsChosen()
+        {
+            DashboardTests.Add(new Company { ID = 9701, FullName = "Acme Ltd" });
+            Container.Get<ICompanyAssignmentService>().SetCompanyAssignment(9701, 971);
+            var criteria = new SelectionCriteria { Period = { TaxYear = 2032, PayFrequencyChar = 'M', PayPeriod = 1 }, Who = { MyUserID = 971 } };
+
+            Assert.Contains(9701, Container.Get<ICompanyService>().GetCompanyIDsForSelection(criteria));
+        }
+
+        [Fact]
         public void HmrcMessagesAreReadByDownloadDateAndView()
         {
             DashboardTests.Add(
