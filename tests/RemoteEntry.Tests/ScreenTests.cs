@@ -319,6 +319,32 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void ResetAccount_RemovesOnlyThatUsersFiles()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N"))).FullName;
+            var files = new[] { "RPESys_ann@acme.test.json", "ann@acme.test_acme_4.json", "ann@acme.test_acme_export.json",
+                "RPESys_joann@acme.test.json", "joann@acme.test_acme_4.json", "acme_TSConfigs.json" };
+            foreach (var file in files)
+                File.WriteAllText(Path.Combine(dir, file), "{}");
+
+            new PayrollDao(false) { FileStorageDir = dir, AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Username = "ann@acme.test" } }.ResetAccount();
+
+            Assert.Equal(files.Skip(3).OrderBy(f => f), Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(f => f));
+        }
+
+        [Fact]
+        public void Leaver_MarkedDeletedAndSaved_KeepsTheStoredLeaveDateAndPayAgain()
+        {
+            var employee = new Employee { Code = "E1", EmploymentDetails = new EmployeeEmploymentDetails { EndDate = new DateTime(2026, 4, 30), LeaverPayAgain = true } };
+            var leaver = new EmployeeLeaverViewModel(employee) { Deleted = true };
+
+            leaver.Save();
+
+            Assert.Equal(new DateTime(2026, 4, 30), employee.EmploymentDetails.EndDate);
+            Assert.Equal(true, employee.EmploymentDetails.LeaverPayAgain);
+        }
+
+        [Fact]
         public void Dashboard_EntriesTypedSavedAndSubmitted_ComeBackToPayrollEachUnderItsKind()
         {
             // A user of its own, in a folder of its own, so the dashboard holds this payroll only.
