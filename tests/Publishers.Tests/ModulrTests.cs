@@ -112,6 +112,15 @@ namespace Publishers.Tests
             Assert.Null(AuthenticationToken.Instance.Token);
         }
 
+        [Fact]
+        public void WrongPasswordAfterSignInIsRefused()
+        {
+            string message;
+            Assert.True(Connect(new ModulrLoginUI()).ValidateUser(out message));
+            Assert.False(Connect(new ModulrLoginUI(), "wrong").ValidateUser(out message));
+            Assert.Equal("Access forbidden, please check credentials.", message);
+        }
+
         private void Populate(ModulrPublishUI ui, string badSortCode = null)
         {
             var first = ui.AddPaymentAccount();
@@ -190,6 +199,17 @@ namespace Publishers.Tests
             errorsUI.CloseErrorsForm();
             Assert.Contains("OnFixError destination.sortCode: Sort code must be 6 digits", host.Calls);
             Assert.Empty(Application.OpenForms.OfType<ModulrErrorsForm>());
+        }
+
+        [Fact]
+        public void SecondPublishOnTheSameObjectCanBeCancelled()
+        {
+            var ui = Connect(new ModulrPublishUI());
+            host.Populate = u => Populate(u);
+            using (new UserDriver(ChooseWages))
+                Assert.Equal(DialogResult.Yes, ui.ShowPublishDialog(host));
+            using (new UserDriver(form => { if (form is ModulrPaymentDetailsForm) UserDriver.Find<Button>(form, "cancelButton").PerformClick(); }))
+                Assert.Equal(DialogResult.Cancel, ui.ShowPublishDialog(host));
         }
 
         [Fact]
