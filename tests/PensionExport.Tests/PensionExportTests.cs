@@ -79,6 +79,42 @@ namespace PensionExport.Tests
             lock (messages) Assert.Contains("Building CSV file completed for 2 employees.", messages);
         }
 
+        /// <summary>Runs a one-member file job and tells whether its completion event arrived.</summary>
+        private bool FileJobCompletes(Controller controller)
+        {
+            var done = new ManualResetEventSlim();
+            controller.ProgressChangedEvent += m => { if (m.Message == "File Creation Complete.") done.Set(); };
+            var configuration = controller.Configuration;
+            configuration.Mode = ModeType.fileOnly;
+            configuration.FileNameAndLocations.FileOutputLocation = Path.Combine(_temp, "SW.csv");
+            controller.Configuration = configuration;
+            controller.SetDestination(WebService.updateContributions, "");
+            controller.Detail.Member.UniqueRecordIdentifier = "E001";
+            controller.AddDetail();
+            controller.PostData();
+            var completed = done.Wait(10000);
+            controller.Shutdown();
+            return completed;
+        }
+
+        [Fact]
+        public void EventsArriveAfterInitialiseAgain()
+        {
+            var controller = new Controller();
+            Assert.True(controller.Initialise(2, "Payroll", "1.0", Pipeline));
+            Assert.True(controller.Initialise(2, "Payroll", "1.0", Pipeline));
+            Assert.True(FileJobCompletes(controller));
+        }
+
+        [Fact]
+        public void EventsArriveForAJobAfterACancel()
+        {
+            var controller = new Controller();
+            Assert.True(controller.Initialise(2, "Payroll", "1.0", Pipeline));
+            controller.CancelAllTasks();
+            Assert.True(FileJobCompletes(controller));
+        }
+
         [Fact]
         public void PrintsErrorReportAndClearsErrors()
         {
