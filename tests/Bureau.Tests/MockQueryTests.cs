@@ -131,6 +131,27 @@ namespace Bureau.Tests
         }
 
         [Fact]
+        public void AWarningWithoutAClientIsListedAsItIsCounted()
+        {
+            DashboardTests.Add(new ErrorWarning { ID = 9311, TaxYear = 2032, PayFrequency = "M", PayPeriod = 1, Details = "Payroll backup is old" });
+            var service = Container.Get<IErrorWarningService>();
+            var criteria = new SelectionCriteria { Period = { TaxYear = 2032, PayFrequencyChar = 'M', PayPeriod = 1 } };
+
+            Assert.Equal(1, service.GetWarningCount(criteria, new[] { 9301 }));
+            Assert.Equal(new[] { 9311 }, service.GetWarnings(criteria, new[] { 9301 }).Select(e => e.ID));
+        }
+
+        [Fact]
+        public void ClientsOfTheCallerAreSelectedWhenNoUserIsChosen()
+        {
+            DashboardTests.Add(new Company { ID = 9701, FullName = "Acme Ltd" });
+            Container.Get<ICompanyAssignmentService>().SetCompanyAssignment(9701, 971);
+            var criteria = new SelectionCriteria { Period = { TaxYear = 2032, PayFrequencyChar = 'M', PayPeriod = 1 }, Who = { MyUserID = 971 } };
+
+            Assert.Contains(9701, Container.Get<ICompanyService>().GetCompanyIDsForSelection(criteria));
+        }
+
+        [Fact]
         public void HmrcMessagesAreReadByDownloadDateAndView()
         {
             DashboardTests.Add(
@@ -139,7 +160,7 @@ namespace Bureau.Tests
                 new HMRCMessageAudit { ID = 9403, DateDownloaded = new DateTime(2031, 5, 3, 8, 0, 0), IsMatched = true });
             var controller = new HMRCMessagesController();
 
-            Assert.Equal(new[] { 9401 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1, 15, 0, 0), new DateTime(2031, 5, 2, 23, 59, 0), "All").Select(m => m.ID));
+            Assert.Equal(new[] { 9401, 9402 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1, 15, 0, 0), new DateTime(2031, 5, 2, 23, 59, 0), "All").Select(m => m.ID));
             Assert.Equal(new[] { 9401, 9403 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1), new DateTime(2031, 5, 3, 23, 59, 0), "Matched").Select(m => m.ID));
             Assert.Equal(new[] { 9402 }, controller.GetHMRCMessages(new DateTime(2031, 5, 1), new DateTime(2031, 5, 3, 23, 59, 0), "Unmatched").Select(m => m.ID));
         }

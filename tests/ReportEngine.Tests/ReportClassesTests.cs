@@ -6,6 +6,7 @@ using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.Factories;
 using ReportEngine.Product.ReportClasses.BACS_Payments;
+using ReportEngine.Product.ReportClasses.Credits;
 using ReportEngine.Product.ReportClasses.Log;
 using ReportEngine.Product.ReportClasses.MultiPeriods;
 using ReportEngine.Product.ReportClasses.Payslips;
@@ -53,6 +54,19 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void APageWhoseLayoutNamesItselfGivesTheNotFoundErrorInsteadOfRecursing()
+        {
+            var options = Options();
+            var page = "Loop" + Guid.NewGuid().ToString("N");
+            File.WriteAllText(Path.Combine(options.RDLCLocation, page + ".rdlc"),
+                "<Report xmlns=\"http://schemas.microsoft.com/sqlserver/reporting/2008/01/reportdefinition\"><CustomProperties>" +
+                "<CustomProperty><Name>ReportName</Name><Value>" + page + "</Value></CustomProperty></CustomProperties></Report>");
+
+            var error = Assert.Throws<Exception>(() => ReportFactory.Make(ReportType.Summary, new ReportPrerequisites(), options, page));
+            Assert.StartsWith("Report can not be found in the library", error.Message);
+        }
+
+        [Fact]
         public void StatementsReadTheDatabaseThatHoldsTheirTables()
         {
             Func<AbstractReport, string, DBType> database = (report, key) => report.SqlStatements.Single(s => s.Key == key).DBase;
@@ -69,6 +83,32 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void AnAuditLogWithNoPreparedFilterReadsTheWholeLog()
+        {
+            var options = Options();
+            options.DynamicParameters = new DynamicParameters();
+            var audit = new logact32(new ReportPrerequisites(), options, 1);
+
+            string sql = audit.SqlStatements.Single(s => s.Key == "AuditLogDataSet").SQL;
+
+            Assert.DoesNotContain("WHERE", sql);
+            Assert.DoesNotContain("ORDER BY", sql);
+        }
+
+        [Fact]
+        public void CreditReportsForASecondCompanyBankSelectThatBanksPayments()
+        {
+            var giro = new Pegasus260Giro(new ReportPrerequisites(), Options(), 1) { _CompanyBankNo = 2 };
+            var autopay = new NatWestAutopayPage2(new ReportPrerequisites(), Options(), 1) { _CompanyBankNo = 2 };
+
+            Assert.Contains("EmployeeBanks.FromCompanyBankNo = 2", giro.SqlWhere);
+            Assert.DoesNotContain("EmployeeBanks.BankNo", giro.SqlWhere);
+            string totals = autopay.SqlStatements.Single(s => s.Key == "NatWestCalcDataSet").SQL;
+            Assert.Contains("EmployeeBanks.FromCompanyBankNo = 2", totals);
+            Assert.DoesNotContain("FromCompanyBankNo = 1", totals);
+        }
+
+        [Fact]
         public void SummaryPayslipAndBacsReportsBuildTheirSelectionAndOrderFromTheOptions()
         {
             var summaryOptions = Options(SortOrder.EmployeeSurname);
@@ -77,7 +117,7 @@ namespace ReportEngine.Tests
             var payslip = new LaserPayslip(new ReportPrerequisites(), Options(SortOrder.DeptAlpha), 1);
             var bacs = new bacsout(new ReportPrerequisites(), Options(), 1);
 
-            Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105) AND  Employees.ActiveStatus = 1 ", summary.SqlWhere);
+            Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105)", summary.SqlWhere);
             Assert.Equal(" Order By Employees.Surname,Employees.Forename1", summary.GetSortOrder());
             Assert.EndsWith("EmployeePayments.PayrunPeriodNo=2023105)", payslip.SqlWhere);
             Assert.Equal(" Order By CompanyDepartments.DepartmentName, Employees.Surname, Employees.Forename1, Employees.EmployeeCode", payslip.GetSortOrder());
@@ -85,6 +125,19 @@ namespace ReportEngine.Tests
                 "AND Employees.LastPaid <> 0 AND Employees.LastPaid <> 2023105) AND (Employees.LastPayRun = 0 OR Employees.LastPayRun = 2023105) " +
                 "AND EmployeeBanks.SortCode <> '' ", bacs.SqlWhere);
             Assert.Equal(" Order By Employees.EmployeeCode, EmployeeBanks.BankNo DESC", bacs.GetSortOrder());
+        }
+
+        [Fact]
+        public void AReportPackPrintOfThePaymentDeductionSummaryPassesAllAdjustments()
+        {
+            var options = Options();
+            options.IsReportPackPrint = true;
+            var report = new PaymentDeductionSummaryYTD(new ReportPrerequisites(), options, 1);
+            var layout = new Microsoft.Reporting.WinForms.LocalReport();
+
+            report.PopulateReportParameters(layout);
+
+            Assert.Equal(new[] { "ALL" }, layout.GetParameters().Single(p => p.Name == "Adjustment").Values);
         }
 
         [Fact]

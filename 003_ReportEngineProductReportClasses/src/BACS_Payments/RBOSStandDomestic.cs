@@ -91,8 +91,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
 
             try
             {
-                // If the connection fails nothing is written and false is returned; if the reader
-                // fails to open, no file is created but true is still returned.
+                // If the connection or the reader fails to open, nothing is written and false is
+                // returned.
                 if (CommonDataAccess.OpenConnection(ref dataConnection,
                     base.Options.DBPath, Common.Enums.DBType.Access))
                 {
@@ -172,9 +172,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                         {
                                             strBuild.Clear();
                                             strBuild.Append("1");
-                                            // The first 12 characters of the full export path go
-                                            // into the header, not the bare file name.
-                                            strBuild.Append(exportController.GetLeft(bacsExportFilename, 12).PadRight(12, ' '));
+                                            strBuild.Append(exportController.GetLeft(ExportFileName.TrimStart('\\').ToUpper(), 12).PadRight(12, ' '));
                                             strBuild.Append(DateTime.Now.ToString("yyyyMMddHHmmss"));
                                             streamOut.WriteLine(strBuild.ToString());
                                         }
@@ -239,6 +237,10 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                 streamOut.WriteLine(strBuild.ToString());
                             }
                         }
+                    }
+                    else
+                    {
+                        return false;
                     }
 
                     return true;

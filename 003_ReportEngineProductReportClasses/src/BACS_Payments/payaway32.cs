@@ -85,7 +85,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                         // the right 8 kept, so "12345" becomes "00012345" and a
                                         // longer number loses its leading digits.
                                         accountNo = expController.GetRight(accountNo.PadLeft(8, '0'), 8);
-                                        accountName = expController.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", true), 18);
+                                        accountName = expController.GetLeft(DataAccess.ReadDBString(reader["AccountName"], "", true).Replace(",", " "), 18);
                                         BACSRef = expController.GetLeft(DataAccess.ReadDBString(reader["BACSRef"], "", true), 18);
                                         CbacsRef = expController.GetLeft(DataAccess.ReadDBString(reader["CBacsRef"], "", true), 18);
 
@@ -121,9 +121,9 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments {
                                 }
                             }
                         }
+                    } else {
+                        return false;
                     }
-                    // Returns true once the connection opened, even when the reader did not open
-                    // and no file was written.
                     return true;
                 }
                 return false;

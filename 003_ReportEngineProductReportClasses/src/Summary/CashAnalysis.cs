@@ -72,10 +72,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
         {
             switch (Options.Order)
             {
-                // Descending and ascending alphabetical both produce the same ascending employee
-                // code order here.
+                // Alphabetical orders sort by employee code in the chosen direction.
                 case SortOrder.AlphabeticalDesc:
-                    return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
+                    return " Order By Employees.EmployeeCode DESC, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.AlphabeticalAsc:
                     return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.SurnameFirstname:
@@ -102,7 +101,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 try
                 {
                     //If we have chosen "By Department" or "By Activity" we'll need to create a new table
-                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName)
+                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName
+                        || Options.Order == SortOrder.DepartmentLabelAsc
+                        || Options.Order == SortOrder.ActivityCode || Options.Order == SortOrder.ActivityLabelAsc)
                     {
                         // The costing database must be created before the consolidation reads it
                         // for the last payroll date.

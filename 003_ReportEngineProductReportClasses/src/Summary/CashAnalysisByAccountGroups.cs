@@ -68,10 +68,10 @@ namespace ReportEngine.Product.ReportClasses.Summary
         {
             switch (Options.Order)
             {
-                // Both alphabetical orders give the same ascending employee code order, with
+                // Alphabetical orders sort by employee code in the chosen direction, with
                 // periods in sequence.
                 case SortOrder.AlphabeticalDesc:
-                    return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
+                    return " Order By Employees.EmployeeCode DESC, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.AlphabeticalAsc:
                     return " Order By Employees.EmployeeCode, EmployeePayments.PayrunPeriodNo";
                 case SortOrder.SurnameFirstname:
@@ -96,7 +96,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 //If we have chosen "By Department" or "By Activity" we'll need to create a new table
                 try
                 {
-                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName)
+                    if (Options.Order == SortOrder.DepartmentCode || Options.Order == SortOrder.DepartmentName
+                        || Options.Order == SortOrder.DepartmentLabelAsc
+                        || Options.Order == SortOrder.ActivityCode || Options.Order == SortOrder.ActivityLabelAsc)
                     {
                         // The costing database must exist before the consolidation for the last
                         // payroll date runs.

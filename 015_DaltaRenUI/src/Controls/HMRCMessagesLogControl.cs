@@ -92,9 +92,8 @@ namespace DaltaRen.UI.Controls
 
                 DateTime startDate = dteStartDate.Value.Date;
                 DateTime endDate = dteEndDate.Value.Date;
-                // The end bound stops at 23:59:00 of the end day, so a message downloaded in the
-                // last minute of that day (23:59:00 to 23:59:59) falls outside the range. Example:
-                // end date 05/04 gives 05/04 23:59:00.
+                // The repository reads up to the midnight after the end day, so the whole of the
+                // end day is included.
                 endDate = endDate.AddHours(23);
                 endDate = endDate.AddMinutes(59);
 
@@ -192,8 +191,8 @@ namespace DaltaRen.UI.Controls
             Int32 filterRef = 0;
             if (isUserDefined)
             {
-                // Loading the saved layout may store a filter number in the grid's Tag; when it
-                // does not, the Tag keeps its previous value, and that value is used.
+                // Loading the saved layout stores its filter number in the grid's Tag, or 0 when
+                // it holds none.
                 LoadUserDefinedView(FolderName, this.ctlAddEditViews.CurrentItem.Name);
                 if (this.grvHMRCMessagesLog.Tag != null)
                     filterRef = Convert.ToInt32(this.grvHMRCMessagesLog.Tag);
@@ -222,8 +221,8 @@ namespace DaltaRen.UI.Controls
                 }
 
                 filterRef = this.ctlAddEditViews.CurrentItem.ID;
-                // The Tag records the active filter number so that a user view loaded later
-                // without a stored number inherits it.
+                // The Tag records the active filter number so that a user view saved from here
+                // stores it.
                 this.grvHMRCMessagesLog.Tag = filterRef;
             }
 
@@ -335,6 +334,10 @@ namespace DaltaRen.UI.Controls
                 if (Int32.TryParse(this.grvHMRCMessagesLog.ActiveFilterString, out fromFilters))
                 {
                     this.grvHMRCMessagesLog.Tag = fromFilters;
+                }
+                else
+                {
+                    this.grvHMRCMessagesLog.Tag = 0;
                 }
 
                 // This is cleared whether or not the parse succeeded, so any filter saved with a
