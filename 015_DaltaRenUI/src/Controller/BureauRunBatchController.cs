@@ -7,7 +7,6 @@ using DaltaRen.UI.Invocation;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Task = System.Threading.Tasks.Task;
 
 namespace DaltaRen.UI.Controller
 {
