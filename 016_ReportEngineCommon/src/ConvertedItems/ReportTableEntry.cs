@@ -120,9 +120,9 @@ namespace ReportEngine.Common.ConvertedItems
                             Type = (ReportType)DataAccess.ReadDBInteger(dbReader["Type"]);
                             LibraryType = (ReportLibraryType)DataAccess.ReadDBInteger(dbReader[(ReportTableName != "Library") ? "Library Type" : "LibraryType"]);
                             Order = (SortOrder)DataAccess.ReadDBInteger(dbReader["Order"]);
-                            isRTI = ReadBool(dbReader["RTI"]);
-                            IsCustomReport = ReadBool(dbReader["IsCustomReport"]);
-                            IsForMultipleCompanies = ReadBool(dbReader["IsForMultipleCompanies"]);
+                            isRTI = DataAccess.ReadDBBool(dbReader["RTI"]);
+                            IsCustomReport = DataAccess.ReadDBBool(dbReader["IsCustomReport"]);
+                            IsForMultipleCompanies = DataAccess.ReadDBBool(dbReader["IsForMultipleCompanies"]);
                             Description = DataAccess.ReadDBString(dbReader["Description"]);
                             ShortDescription = DataAccess.ReadDBString(dbReader["ShortDescription"]);
                             Printer = DataAccess.ReadDBString(dbReader["Printer"]);
@@ -167,11 +167,6 @@ namespace ReportEngine.Common.ConvertedItems
             }
         }
 
-
-        private static bool ReadBool(object value)
-        {
-            return value != null && value != DBNull.Value && Convert.ToBoolean(value);
-        }
 
         public void Save(string dbPath)
         {
