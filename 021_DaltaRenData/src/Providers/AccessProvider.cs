@@ -48,37 +48,19 @@ namespace DaltaRen.Data.Providers
         public object[] Create(QueryDefinition queryDef)
         {
             string[] queries = queryDef.Query.Split('\0');
-            // The insert and the ID query share one connection, so the ID query can see the insert.
-            if (queries.Length < 2)
+
+            // STAY DEFAULT TO AVOID CONFLICT WITH THIS CALL UNLESS THERE ARE SPECIFIC CHANCES NEEDED
+            if (queries.Length >= 2)
+            {
+                // The insert runs on the ID query's connection, so the ID query can see the insert.
+                // A null result comes back as a null ID inside the array.
+                int? lastID = ExecuteScalarCommand<int?>(queries[1], queries[0]);
+                return new object[] { lastID };
+            }
+            else
             {
                 this.ExecuteCommand(queries[0]);
                 return null;
-            }
-
-            // STAY DEFAULT TO AVOID CONFLICT WITH THIS CALL UNLESS THERE ARE SPECIFIC CHANCES NEEDED
-            OleDbConnection DbConnection = null;
-            try
-            {
-                DbConnection = new OleDbConnection(this.connectionString);
-                DbConnection.Open();
-                using (OleDbCommand insertCommand = new OleDbCommand(queries[0], DbConnection))
-                    insertCommand.ExecuteNonQuery();
-                using (OleDbCommand idCommand = new OleDbCommand(queries[1], DbConnection))
-                {
-                    // A null result comes back as a null ID inside the array.
-                    int? lastID = (int?)idCommand.ExecuteScalar();
-                    return new object[] { lastID };
-                }
-            }
-            catch (Exception error)
-            {
-                this.lastException = error;
-                throw;
-            }
-            finally
-            {
-                if (DbConnection != null)
-                    DbConnection.Dispose();
             }
         }
 
@@ -156,7 +138,7 @@ namespace DaltaRen.Data.Providers
             return successResult;
         }
 
-        private T ExecuteScalarCommand<T>(string commandString)
+        private T ExecuteScalarCommand<T>(string commandString, string precedingCommand = null)
         {
             OleDbConnection DbConnection = null;
             OleDbCommand blobDbCommand = null;
@@ -169,6 +151,11 @@ namespace DaltaRen.Data.Providers
 
                 blobDbCommand = new OleDbCommand(commandString, DbConnection);
                 DbConnection.Open();
+
+                // A preceding command runs first on the same connection.
+                if (precedingCommand != null)
+                    using (OleDbCommand precedingDbCommand = new OleDbCommand(precedingCommand, DbConnection))
+                        precedingDbCommand.ExecuteNonQuery();
 
                 // The cast needs the scalar type to match T exactly. For example, a DBNull result
                 // cannot be cast to int?.
