@@ -168,6 +168,7 @@ namespace MELRIRIA.OpenSpace
       userInfo.LastName = clientUser.LastName;
       userInfo.Id = clientUser.Id;
       userInfo.ReceiveNotifications = clientUser.ReceiveNotifications;
+      userInfo.JobTitle = clientUser.JobTitle;
       this.m_EApprovalUsers.Add(userInfo);
       return true;
     }

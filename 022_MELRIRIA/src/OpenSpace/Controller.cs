@@ -742,6 +742,7 @@ namespace MELRIRIA.OpenSpace
                     Email = a.Email,
                     FirstName = a.FirstName,
                     LastName = a.LastName,
+                    JobTitle = a.JobTitle,
                     ReceiveNotifications = a.ReceiveNotifications,
                     CanApprove = a.CanApprove,
                 }).ToList();
@@ -757,6 +758,7 @@ namespace MELRIRIA.OpenSpace
                     user.FirstName = uInfo.FirstName;
                     user.LastName = uInfo.LastName;
                     user.Email = uInfo.Email;
+                    user.JobTitle = uInfo.JobTitle;
                     user.ReceiveNotifications = uInfo.ReceiveNotifications;
                     user.CanApprove = uInfo.CanApprove;
                     userList.Add(user);
