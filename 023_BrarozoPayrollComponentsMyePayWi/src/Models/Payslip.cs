@@ -4,6 +4,7 @@ using Brarozo.Payroll.Components.PublisherCore.JsonUtilities;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models
@@ -346,7 +347,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models
         {
             // In a custom date format the leading "." is a literal, so the string becomes
             // ".yyyyMMdd" and parses as a decimal fraction below 1.
-            get => decimal.Parse(PublishDate.ToString(".yyyyMMdd"));
+            get => decimal.Parse(PublishDate.ToString(".yyyyMMdd"), CultureInfo.InvariantCulture);
         }
 
         public void AddBlock(Block block)
