@@ -30,6 +30,8 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			base.OnPaint(e);
+
 			// The border is BorderWidth deep, and each corner is a circle of twice that diameter,
 			// so the straight edges start and stop BorderWidth in from each corner.
 			int choppedOffWidth = BorderWidth;

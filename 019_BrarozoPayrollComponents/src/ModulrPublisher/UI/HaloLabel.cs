@@ -29,6 +29,8 @@ namespace Brarozo.Payroll.Components.ModulrPublisher.UI
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
+            base.OnPaint(e);
+
             // Specify the width of the halo border
             int borderWidth = this.BorderWidth;
             int borderWidth2 = borderWidth * 2;
