@@ -58,7 +58,7 @@ namespace RemoteEntryWebModels
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         public bool IsStandard_VB6 { get { SetNullAccessor(isStandard); if (isStandard != null) return isStandard.Value; else return false; } }
-        public void SetIsStandard_VB6(bool value) { isStandard = value; }
+        public void SetIsStandard_VB6(bool value) { IsStandard = value; }
         /// <summary>
         /// Value of adjustment - timesheet can specify value, so can a clocking so not backed by Database column - raw
         /// </summary>

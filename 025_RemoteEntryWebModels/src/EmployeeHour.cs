@@ -59,7 +59,7 @@ namespace RemoteEntryWebModels
         /// Is this a standard item.  VB6-safe.
         /// </summary>
         public bool IsStandard_VB6 { get { SetNullAccessor(isStandard); if (isStandard == null) return false; else return isStandard.Value; } }
-        public void SetIsStandard_VB6(bool value) { isStandard = value; }
+        public void SetIsStandard_VB6(bool value) { IsStandard = value; }
         [ComVisible(false)]
         public decimal? StdHourlyRate { get { SetNullAccessor(stdHourlyRate); return stdHourlyRate; } set { SetField(ref stdHourlyRate, value); } }
         /// <summary>

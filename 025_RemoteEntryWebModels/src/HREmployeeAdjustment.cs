@@ -81,11 +81,11 @@ namespace RemoteEntryWebModels
         }
 
         /// <summary>
-        /// Writes the field directly, so the change is not tracked.
+        /// Writes through the IsStandard property, so the change is tracked.
         /// </summary>
         public void SetIsStandard_VB6(bool value)
         {
-            isStandard = value;
+            IsStandard = value;
         }
 
         private decimal? adjvalue;

@@ -82,12 +82,12 @@ namespace RemoteEntryWebModels
         }
 
         /// <summary>
-        /// A method is offered instead of a setter on IsStandard_VB6. It writes the field directly,
-        /// so no change is tracked.
+        /// A method is offered instead of a setter on IsStandard_VB6. It writes through the
+        /// IsStandard property, so the change is tracked.
         /// </summary>
         public void SetIsStandard_VB6(bool value)
         {
-            isStandard = value;
+            IsStandard = value;
         }
         
         private decimal? stdHourlyRate;
