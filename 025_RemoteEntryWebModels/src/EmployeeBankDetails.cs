@@ -32,10 +32,10 @@ namespace RemoteEntryWebModels
         [Newtonsoft.Json.JsonIgnore]
         public PaymentMethod PaymentMethod_VB6 { get { this.SetNullAccessor(this.paymentMethod); return this.paymentMethod ?? RemoteEntryWebModels.PaymentMethod.BACS; } }
         /// <summary>
-        /// Assigns the field directly, skipping SetField, so a change made through COM is not
+        /// Assigns through the PaymentMethod property, so a change made through COM is
         /// tracked as one.
         /// </summary>
-        public void SetPaymentMethod_VB6(PaymentMethod value) { this.paymentMethod = value; }
+        public void SetPaymentMethod_VB6(PaymentMethod value) { this.PaymentMethod = value; }
 
         public string SortCode { get { this.SetNullAccessor(this.sortCode); return this.sortCode; } set { this.SetField(ref this.sortCode, value, "SortCode"); } }
         public string AccountNo { get { this.SetNullAccessor(this.accountNo); return this.accountNo; } set { this.SetField(ref this.accountNo, value, "AccountNo"); } }
