@@ -113,7 +113,7 @@ namespace RemoteEntryWebModels
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         public bool Gender_VB6 { get { SetNullAccessor(gender); return Gender ?? false; } }
-        public void SetGender_VB6(bool value) { gender = value; }
+        public void SetGender_VB6(bool value) { Gender = value; }
 
         /// <summary>
         /// Address Line 1, start of address
