@@ -28,19 +28,19 @@ namespace RemoteEntryWebModels
         public string PFID_VB6 { get { this.SetNullAccessor(PFID); return PFID == null ? "" : PFID.ToString(); } set { long o; if (long.TryParse(value, out o)) PFID = o; } }
         public TimesheetField Field { get; set; }
         /// <summary>
-        /// Range starts at 0, so only negative ids fail despite the message; an unset 0 passes.
+        /// Range starts at 1, so an unset 0 fails as well as negative ids.
         /// </summary>
         [ComVisible(false)]
-        [Range(0, long.MaxValue, ErrorMessage = "Employee is required")]
+        [Range(1, long.MaxValue, ErrorMessage = "Employee is required")]
         public long EID { get; set; }
         public string EID_VB6 { get { this.SetNullAccessor(EID); return EID.ToString(); } }
         
         /// <summary>
-        /// Display shows dd/MM/yyyy for the start, while EndDate uses yyyy-MM-dd; edit inputs
+        /// Display shows yyyy-MM-dd for the start, as EndDate does; edit inputs
         /// follow these formats.
         /// </summary>
         [ComVisible(false)]
-        [Display(Name = "Start On"), DataType(DataType.Date), DisplayFormat(DataFormatString = "{0:dd/MM/yyyy}", ApplyFormatInEditMode = true)]
+        [Display(Name = "Start On"), DataType(DataType.Date), DisplayFormat(DataFormatString = "{0:yyyy-MM-dd}", ApplyFormatInEditMode = true)]
         public DateTime? StartDate { get { this.SetNullAccessor(this.startDate); return this.startDate; } set { this.SetField(ref this.startDate, value, "StartDate"); } }
         public DateTime StartDate_VB6 { get { this.SetNullAccessor(this.startDate); return this.StartDate ?? DateTime.MinValue; } }
 
