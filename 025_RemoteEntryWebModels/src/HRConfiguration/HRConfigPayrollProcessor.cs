@@ -149,7 +149,7 @@ namespace RemoteEntryWebModels.HRConfiguration
 
             if (this._configSection.EmployeeDetails == false)
             {
-                // Only this job uses the direction, because StartDate is cleared only for RPEToHR.
+                // Only this job uses the direction, because StartDate is cleared only for HRToPayroll.
                 var job = new RemoteEntryWebModels.HRConfiguration.Sections.StripEmploymentDetails(employee, this._isRPEPayroll, this._direction);
                 job.Process();
             }

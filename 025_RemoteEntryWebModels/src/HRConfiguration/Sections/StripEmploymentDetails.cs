@@ -48,7 +48,7 @@ namespace RemoteEntryWebModels.HRConfiguration.Sections
 
                 // RPE -> HR and BAU -> Leave this set, i.e, leave tehre regardles.
                 // HR -> RPE is the only one really matters.
-                if (this._direction == HRConfigDirection.RPEToHR)
+                if (this._direction == HRConfigDirection.HRToPayroll)
                 {
                     employee.EmploymentDetails.StartDate = null;
                 }
@@ -81,7 +81,7 @@ namespace RemoteEntryWebModels.HRConfiguration.Sections
 
                 // RPE -> HR and BAU -> Leave this set, i.e, leave tehre regardles.
                 // HR -> RPE is the only one really matters.
-                if (this._direction == HRConfigDirection.RPEToHR)
+                if (this._direction == HRConfigDirection.HRToPayroll)
                 {
                     employee.EmploymentDetails.StartDate = null;
                 }
