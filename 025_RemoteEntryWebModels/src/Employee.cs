@@ -84,20 +84,20 @@ namespace RemoteEntryWebModels
         [Display(Name = "Annual Salary")]
         public decimal? AnnualSalary { get { SetNullAccessor(annualSalary); return annualSalary; } set { SetField(ref annualSalary, value); } }
         /// <summary>
-        /// Null reads as 0 and a failed conversion as -1. The setter writes the field directly,
-        /// skipping SetField, so the change may not be tracked; an unparsable value is ignored.
+        /// Null reads as 0 and a failed conversion as -1. The setter writes through AnnualSalary,
+        /// so SetField tracks the change; an unparsable value is ignored.
         /// </summary>
         [JsonIgnore]
-        public double AnnualSalary_VB6 { get { SetNullAccessor(annualSalary); try { if (annualSalary == null) return 0; else return ((double)annualSalary); } catch { return -1; } } set { decimal newval = 0; if (decimal.TryParse(value.ToString(), out newval)) annualSalary = newval; } }
+        public double AnnualSalary_VB6 { get { SetNullAccessor(annualSalary); try { if (annualSalary == null) return 0; else return ((double)annualSalary); } catch { return -1; } } set { decimal newval = 0; if (decimal.TryParse(value.ToString(), out newval)) AnnualSalary = newval; } }
         private decimal? stdHourlyRate = null;
         [Display(Name = "Standard Hourly Rate")]
         public decimal? StdHourlyRate { get { SetNullAccessor(stdHourlyRate); return stdHourlyRate; } set { SetField(ref stdHourlyRate, value); } }
         /// <summary>
         /// Same mapping as AnnualSalary_VB6: null reads as 0, failure as -1, and the setter
-        /// bypasses SetField.
+        /// goes through SetField.
         /// </summary>
         [JsonIgnore]
-        public double StdHourlyRate_VB6 { get { SetNullAccessor(stdHourlyRate); try { if (stdHourlyRate == null) return 0; else return ((double)stdHourlyRate); } catch { return -1; } } set { decimal newval = 0; if (decimal.TryParse(value.ToString(), out newval)) stdHourlyRate = newval; } }
+        public double StdHourlyRate_VB6 { get { SetNullAccessor(stdHourlyRate); try { if (stdHourlyRate == null) return 0; else return ((double)stdHourlyRate); } catch { return -1; } } set { decimal newval = 0; if (decimal.TryParse(value.ToString(), out newval)) StdHourlyRate = newval; } }
         private long? departmentId = null;
         [Display(Name = "Department Id")]
         public long? DepartmentId { get { SetNullAccessor(departmentId); return departmentId; } set { SetField(ref departmentId, value); } }

@@ -139,12 +139,12 @@ namespace RemoteEntryWebModels
             set
             {
                 decimal newValue = 0;
-                // The double is formatted to text and parsed back, and the backing field is
-                // written directly, so SetField is bypassed. Values outside decimal's range,
+                // The double is formatted to text and parsed back, and written through
+                // AnnualSalary, so SetField records it. Values outside decimal's range,
                 // infinity or NaN fail to parse and leave the stored value unchanged rather than
                 // throwing.
                 if (decimal.TryParse(value.ToString(), out newValue))
-                    this.annualSalary = newValue;
+                    this.AnnualSalary = newValue;
             }
         }
         private decimal? periodSalary;
@@ -276,9 +276,9 @@ namespace RemoteEntryWebModels
             {
                 decimal newValue = 0;
                 // Same round trip as AnnualSalary_VB6: a value that will not parse is ignored, and
-                // the field is assigned without SetField.
+                // the value is assigned through StdHourlyRate, so SetField records it.
                 if (decimal.TryParse(value.ToString(), out newValue))
-                    this.stdHourlyRate = newValue;
+                    this.StdHourlyRate = newValue;
             }
         }
         private string taxCode;

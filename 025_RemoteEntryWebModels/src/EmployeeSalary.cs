@@ -64,7 +64,7 @@ namespace RemoteEntryWebModels
         /// <summary>
         /// Salary of this employee/adjustment - VB6-safe (raw is not)
         /// </summary>
-        public double AnnualSalary_VB6 { get { try { SetNullAccessor(annualSalary); if (annualSalary != null) return (double)annualSalary; else return 0; } catch { return -1; } } set { decimal dout = 0; if (decimal.TryParse(value.ToString(), out dout)) annualSalary = dout; } }
+        public double AnnualSalary_VB6 { get { try { SetNullAccessor(annualSalary); if (annualSalary != null) return (double)annualSalary; else return 0; } catch { return -1; } } set { decimal dout = 0; if (decimal.TryParse(value.ToString(), out dout)) AnnualSalary = dout; } }
         [ComVisible(false)]
         public decimal? PeriodSalary { get { SetNullAccessor(periodSalary); return periodSalary; } set { SetField(ref periodSalary, value); } }
         public double PeriodSalary_VB6 { get { try { SetNullAccessor(periodSalary); if (periodSalary != null) return (double)periodSalary; else return 0; } catch { return -1; } } }

@@ -184,14 +184,14 @@ namespace RemoteEntryWebModels
                 }
                 catch { return -1; }
             }
-            // Writes the field directly, bypassing SetField, so this setter records no change. Any
+            // Writes through the AnnualSalary property, so SetField records the change. Any
             // double parses, e.g. 25000.5 stores 25000.5m.
             set
             {
                 decimal decValue;
                 if (Decimal.TryParse(value.ToString(), out decValue))
                 {
-                    annualSalary = decValue;
+                    AnnualSalary = decValue;
                 }
             }
         }
@@ -209,7 +209,7 @@ namespace RemoteEntryWebModels
 
         /// <summary>
         /// Same conversion rules as AnnualSalary_VB6: null gives 0, a failed conversion gives -1,
-        /// and the setter records no change.
+        /// and the setter records the change.
         /// </summary>
         [JsonIgnore]
         public double StdHourlyRate_VB6
@@ -228,7 +228,7 @@ namespace RemoteEntryWebModels
                 decimal decValue;
                 if (Decimal.TryParse(value.ToString(), out decValue))
                 {
-                    stdHourlyRate = decValue;
+                    StdHourlyRate = decValue;
                 }
             }
         }

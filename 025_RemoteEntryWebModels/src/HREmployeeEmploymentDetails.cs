@@ -175,9 +175,9 @@ namespace RemoteEntryWebModels {
             // 25000.5 is stored as 25000.5m; text that does not parse leaves the old value.
             if (Decimal.TryParse(value.ToString(), out converted))
             {
-               // This writes the field directly, so unlike the AnnualSalary setter the change is
-               // not recorded through SetField.
-               this.annualSalary = converted;
+               // This writes through the AnnualSalary setter, so the change is recorded through
+               // SetField.
+               this.AnnualSalary = converted;
             }
          }
       }
@@ -323,8 +323,8 @@ namespace RemoteEntryWebModels {
             var converted = (decimal)0;
             if (Decimal.TryParse(value.ToString(), out converted))
             {
-               // Writes the field directly, so the change is not recorded through SetField.
-               this.stdHourlyRate = converted;
+               // Writes through StdHourlyRate, so the change is recorded through SetField.
+               this.StdHourlyRate = converted;
             }
          }
       }

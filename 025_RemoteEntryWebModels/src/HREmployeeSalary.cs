@@ -125,10 +125,10 @@ namespace RemoteEntryWebModels
             {
                 decimal temp = 0;
                 // The value is round-tripped through its string form. A parsed value is written
-                // straight to the field and skips SetField, so it does not raise a tracked change.
+                // through AnnualSalary, so SetField raises a tracked change.
                 if (decimal.TryParse(value.ToString(), out temp))
                 {
-                    annualSalary = temp;
+                    AnnualSalary = temp;
                 }
             }
         }
