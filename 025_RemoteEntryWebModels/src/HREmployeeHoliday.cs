@@ -71,7 +71,7 @@ namespace RemoteEntryWebModels
         [ComVisible(false)]
         [Display(Name = "Start On")]
         [DataType(DataType.Date)]
-        [DisplayFormat(DataFormatString = "{0:dd/MM/yyyy}", ApplyFormatInEditMode = true)]
+        [DisplayFormat(DataFormatString = "{0:yyyy-MM-dd}", ApplyFormatInEditMode = true)]
         public DateTime? StartDate
         {
             get
@@ -98,8 +98,8 @@ namespace RemoteEntryWebModels
 
         private DateTime? endDate;
         /// <summary>
-        /// The display format is yyyy-MM-dd, which differs from StartDate's dd/MM/yyyy. Edit forms
-        /// therefore render the two dates differently.
+        /// The display format is yyyy-MM-dd, matching StartDate's. Edit forms
+        /// therefore render the two dates alike.
         /// </summary>
         [ComVisible(false)]
         [Display(Name = "End On")]
