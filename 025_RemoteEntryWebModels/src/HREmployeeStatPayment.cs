@@ -32,7 +32,11 @@ namespace RemoteEntryWebModels
            set
            {
                long id = 0;
-               if (long.TryParse(value, out id))
+               if (string.IsNullOrEmpty(value))
+               {
+                   this.PFID = null;
+               }
+               else if (long.TryParse(value, out id))
                {
                    this.PFID = id;
                }
