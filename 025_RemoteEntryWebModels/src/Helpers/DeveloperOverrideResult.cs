@@ -106,7 +106,8 @@ namespace RemoteEntryWebModels.Helpers
             // exactly and case-sensitively.
             var existDataObject = currentResults
                    .Where(e => e.Employees.Where(x => x.code == employee.code && x.Forname == employee.Forname && x.Surname == employee.Surname).Count() > 0)
-                   .SelectMany(s => s.Employees);
+                   .SelectMany(s => s.Employees)
+                   .Where(x => x.code == employee.code && x.Forname == employee.Forname && x.Surname == employee.Surname);
             // SingleOrDefault throws if the same employee appears in more than one data object or
             // more than once, so duplicates must never reach the list.
             if (existDataObject != null && existDataObject.Count() > 0)
@@ -159,11 +160,11 @@ namespace RemoteEntryWebModels.Helpers
             }
 
             /// <summary>
-            /// This constructor leaves Properties null; AddChangedPropertyInfo creates the list on
-            /// first use, but the AddRange merges in AddEmployee would throw while it is still
-            /// null.
+            /// This constructor starts Properties as an empty list, so the AddRange merges in
+            /// AddEmployee can use it at once.
             /// </summary>
             public DeveloperOverrideResult_Employee(Employee employee)
+                : this()
             {
                 this.code = employee.Code;
                 this.Forname = employee.Forename;
