@@ -325,9 +325,9 @@ namespace RemoteEntryWebModels
     {
       get
       {
-        // The parts are joined with no separator, so two different fields can give the same key:
-        // factor 1 with product 23 and factor 12 with product 3 both start with "123".
-        return this.FactorId.ToString() + this.ProductID.ToString() +
+        // A separator keeps the factor and product ids apart, so factor 1 with product 23 and
+        // factor 12 with product 3 give different keys.
+        return this.FactorId.ToString() + "_" + this.ProductID.ToString() +
           this.Type.ToString() + this.ReadOnly.ToString() + this.CanHaveStd.ToString();
       }
     }
