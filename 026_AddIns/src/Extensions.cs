@@ -33,20 +33,22 @@ namespace AddIns
 
             if (lastObject != null)
             {
-                // Throws if the last segment is not a property of the resolved object; a plain
-                // name with no dot always resolves against src itself.
-                return lastObject.GetType().GetProperty(propertyName).GetValue(lastObject, null);
+                // Falls through to the retries if the last segment is not a property of the resolved
+                // object; a plain name with no dot always resolves against src itself.
+                var prop = lastObject.GetType().GetProperty(propertyName);
+                if (prop != null)
+                    return prop.GetValue(lastObject, null);
             }
             // A bare name such as "Surname" is tried again as "Member.Surname", so format files
             // can omit the Member prefix.
             lastObject = GetLastObject(src, "Member" + "." + propName, out propertyName);
-            if (lastObject != null)
+            if (lastObject != null && lastObject.GetType().GetProperty(propertyName) != null)
             {
                 return lastObject.GetType().GetProperty(propertyName).GetValue(lastObject, null);
             }
 
             var schedule = GetLastObject(src, "Schedule" + "." + propName, out propertyName);
-            if (schedule != null)
+            if (schedule != null && schedule.GetType().GetProperty(propertyName) != null)
             {
                 return schedule.GetType().GetProperty(propertyName).GetValue(schedule, null);
             }
@@ -218,6 +220,8 @@ namespace AddIns
                 bool found = false;
                 foreach (var v in tmp.Take(tmp.Count - 1))
                 {
+                    if (currentObject == null)
+                        return null;
                     // Every property getter on the current object is evaluated before the name
                     // comparison, not only the matching one.
                     foreach (var kvp in currentObject.GetType().GetProperties().ToDictionary(p => p, p => p.GetValue(currentObject, null)))
