@@ -408,7 +408,7 @@ namespace AddIns
 
                     XmlSerializer formatXmlSerializer = new XmlSerializer(typeof(List<KeyValuePair<string, string>>));
 
-                    using (Stream formatStream = File.Open(fileName, FileMode.Open))
+                    using (Stream formatStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         try
                         {
@@ -437,7 +437,7 @@ namespace AddIns
 
                                     // The format file sits beside the mapping file, named as its
                                     // file name upper-cased with "XML" replaced by "FORMAT".
-                                    using (Stream formatSpecStream = File.Open(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToUpper().Replace("XML", "FORMAT")), FileMode.Open))
+                                    using (Stream formatSpecStream = File.Open(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToUpper().Replace("XML", "FORMAT")), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                                     {
                                         formatList = (List<Formats<string, string, string>>)formatSpecXmlSerializer.Deserialize(XmlReader.Create(formatSpecStream, CreateSafeReaderSettings()));
                                     }
