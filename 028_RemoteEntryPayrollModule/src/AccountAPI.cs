@@ -67,7 +67,8 @@ namespace RemoteEntryPayrollModule
             }, ct);
             // This runs only when the task faulted, so e.Exception is the AggregateException from
             // the work above. If exceptions are configured instead of events, the exception thrown
-            // here only faults the continuation task, which is never observed.
+            // here only faults the continuation task, which is never observed; the wait below
+            // throws the error to the caller instead.
             t.ContinueWith((e) =>
             {
                 if(Configuration.ThrowExceptionsInsteadOfUsingEvents)
@@ -80,6 +81,10 @@ namespace RemoteEntryPayrollModule
                     _eventAggregator.PublishProgress("Account Creation Complete", true);
                 }
             }, TaskContinuationOptions.OnlyOnFaulted);
+            if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
+            {
+                WaitAndThrow(t);
+            }
         }
 
         /// <summary>
@@ -432,6 +437,10 @@ namespace RemoteEntryPayrollModule
                     _eventAggregator.PublishProgress("Account Creation Failed", true);
                 }
             }, TaskContinuationOptions.OnlyOnFaulted);
+            if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
+            {
+                WaitAndThrow(t);
+            }
         }
 
         public async Task<string> CreateRemoteAccountAsync(string emailAddress)
@@ -472,6 +481,22 @@ namespace RemoteEntryPayrollModule
                     this._eventAggregator.PublishProgress("Password Resend Failed", true);
                 }
             }, TaskContinuationOptions.OnlyOnFaulted);
+            if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
+            {
+                WaitAndThrow(t);
+            }
+        }
+
+        private void WaitAndThrow(Task t)
+        {
+            try
+            {
+                t.Wait();
+            }
+            catch (AggregateException ex)
+            {
+                throw new RPEException(Utils.GenerateUnhandledExceptionMessage(ex, LogType.Error));
+            }
         }
 
         /// <summary>
