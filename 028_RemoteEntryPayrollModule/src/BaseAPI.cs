@@ -30,8 +30,8 @@ namespace RemoteEntryPayrollModule
         /// Makes the single remote object at getService match masterObject. It copies the remote
         /// key onto the local object, then puts it if any compared property differs, or deletes the
         /// remote object when the compare keys do not match. Last, it posts masterObject if the
-        /// remote object has no positive key. Only the posted object is returned; after a put alone
-        /// the result is null.
+        /// remote object is missing, was deleted or has no positive key. Only the posted object is
+        /// returned; after a put alone the result is null.
         /// </summary>
         public async Task<T> GenericReplaceSingularAsync<T>(T masterObject, string objectKey, string objectCompareKey, string[] ignoreParams, string getService, string updateService = null, string createService = null, string deleteService = null) where T : class
         {
@@ -71,10 +71,9 @@ namespace RemoteEntryPayrollModule
                         await GenericDeleteAsync(deleteService, new List<string>() { Utils.GetValueFromGeneric<T>(existingObject, objectKey).ToString() });
                     }
                 }
-                // Checks the key of the remote object, not the local one. A post therefore happens
-                // only when the remote side had no positive key, and never after a successful
-                // match.
-                if (masterObject != null && !PredicateMatchKeyNullOrZero<T>(objectKey, existingObject))
+                // A post happens when the remote side was missing, had no positive key, or was
+                // deleted above, and never after a successful match with a positive key.
+                if (masterObject != null && (!PredicateMatchKeyNullOrZero<T>(objectKey, existingObject) || !PredicateMatchOnKey<T>(objectCompareKey, masterObject, existingObject)))
                 {
                     //No Match found or local object is not synched, add
                     T addObj = await GenericAddUpdateSingularAsync<T>(masterObject, createService, HttpMethod.Post);
