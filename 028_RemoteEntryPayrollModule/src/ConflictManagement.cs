@@ -69,15 +69,17 @@ namespace RemoteEntryPayrollModule
         }
 
         /// <summary>
-        /// Copies every writable property, including nulls and names such as EID. This is wider
-        /// than what the comparison looks at.
+        /// Copies every writable property whose source value is not null, including names such as
+        /// EID. This is wider than what the comparison looks at.
         /// </summary>
         private static void CopyChanges<T>(T destination, T source)
             where T : RemoteEntryWebModels.ChangeTrackingBase
         {
             foreach (var item in source.GetType().GetProperties().Where(pi => pi.CanWrite))
             {
-                item.SetValue(destination, source.GetType().GetProperty(item.Name).GetValue(source, null));
+                var value = source.GetType().GetProperty(item.Name).GetValue(source, null);
+                if (value == null) continue;
+                item.SetValue(destination, value);
             }
         }
 
