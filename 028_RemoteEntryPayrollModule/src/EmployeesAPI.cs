@@ -2501,15 +2501,15 @@ namespace RemoteEntryPayrollModule
 
                                 empSplitAnEntry.AnalysisLevel = anLevels.FirstOrDefault(x => x.ALID == empSplitAnEntry.ALID);
 
-                                // This reads LevelUse without a null check, so an ALID missing
-                                // from the level lookup throws here and leaves the method.
-                                if (empSplitAnEntry.AEID != null && empSplitAnEntry.AnalysisLevel.LevelUse == AnalysisLevelUse.Generic)
+                                // An ALID missing from the level lookup leaves the level null, and
+                                // neither the entry nor the department is looked up.
+                                if (empSplitAnEntry.AEID != null && empSplitAnEntry.AnalysisLevel?.LevelUse == AnalysisLevelUse.Generic)
                                 {
                                     empSplitAnEntry.AnalysisLevelEntry = entries.FirstOrDefault(x => x.AEID == empSplitAnEntry.AEID);
 
                                 }
 
-                                if (empSplitAnEntry.PDID != null && empSplitAnEntry.AnalysisLevel.LevelUse == AnalysisLevelUse.Department)
+                                if (empSplitAnEntry.PDID != null && empSplitAnEntry.AnalysisLevel?.LevelUse == AnalysisLevelUse.Department)
                                 {
                                     empSplitAnEntry.Department = departments.FirstOrDefault(x => x.PDID == empSplitAnEntry.PDID);
 
