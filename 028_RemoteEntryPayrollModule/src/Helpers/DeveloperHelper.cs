@@ -123,8 +123,8 @@ namespace RemoteEntryPayrollModule.Helpers
 
         /// <summary>
         /// Follows a dotted path such as "Address.Postcode". Returns the final property, the object
-        /// that owns it, and its current value. An unknown segment or a null value along the path
-        /// throws.
+        /// that owns it, and its current value, which may be null. An unknown segment or a null
+        /// value before the last segment throws.
         /// </summary>
         public static PropertyChangeInfo GetPropertyFromEmployeeObject(object src, string propName)
         {
@@ -143,7 +143,7 @@ namespace RemoteEntryPayrollModule.Helpers
                 prop = srcType.GetProperty(pName);
                 obj = prop.GetValue(lastObj);
 
-                srcType = obj.GetType();
+                srcType = obj != null ? obj.GetType() : prop.PropertyType;
             }
 
             return new PropertyChangeInfo { PropInfo = prop, Source = lastObj, Value = obj };
