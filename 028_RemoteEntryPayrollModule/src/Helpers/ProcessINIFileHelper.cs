@@ -18,9 +18,9 @@ namespace RemoteEntryPayrollModule.Helpers
             {
                 var file = System.IO.File.ReadAllText(inifile);
                  var allLines = file.Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                 // Any line that contains the key anywhere matches. If more than one line matches,
+                 // A line matches when the text before its first "=" equals the key. If more than one line matches,
                  // SingleOrDefault throws.
-                 IEnumerable<string> configInputRow = allLines.Where(x => x.Contains(key));
+                 IEnumerable<string> configInputRow = allLines.Where(x => x.Split('=')[0].Trim() == key);
                 // A value is returned only when the line splits into exactly two non-empty parts
                 // on "=". For example, "Url=abc" gives "abc", while "a=b=c" or "Url=" gives null.
                 // The value is not trimmed.
