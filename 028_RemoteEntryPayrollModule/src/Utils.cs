@@ -234,7 +234,7 @@ namespace RemoteEntryPayrollModule
                 requestTasks.Add(PostAsync(httpClient, result, service, stringContent, config));
             }
 
-            Task.WaitAll(requestTasks.ToArray());
+            await Task.WhenAll(requestTasks.ToArray());
             items.Clear();
 
             foreach (var requestTask in requestTasks)
