@@ -89,9 +89,8 @@ namespace RemoteEntryPayrollModule.Workflows
                             string errMessage = command.GetErrorMessage();
                             if (!string.IsNullOrEmpty(errMessage))
                             {
-                                // The message object is only constructed, and nothing here keeps
-                                // or shows it.
-                                new RemoteEntryMessage(LogType.Warning, errMessage);
+                                // The message is passed to the progress manager to be shown.
+                                ProgressManager?.ProcessMessage(new RemoteEntryMessage(LogType.Warning, errMessage));
                             }
                             Logger?.LogMessage($"{command.Description} command returned false value.", "", LogType.Error);
                             // On failure the loop exits before EndProgress is reached below, so
