@@ -95,7 +95,7 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
                 try
                 {
                     // The body is first read as an error list; on a successful response that parse
-                    // is only attempted, and a failure here is swallowed by the inner catch.
+                    // is only attempted, and a failure here is handled by the inner catch.
                     HRErrorList errorResult = JsonConvert.DeserializeObject<HRErrorList>(result);
                     if (response.StatusCode != HttpStatusCode.OK)
                     {
@@ -116,14 +116,10 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
                 }
                 catch (Exception ex)
                 {
-                    // A body that cannot be parsed on a non-OK response is reported with the
-                    // default no-connection message; on an OK response, a parse failure still
-                    // returns true.
-                    if (response.StatusCode != HttpStatusCode.OK)
-                    {
-                        Receiver.HRServiceReturnedData.APIResponseErrorMessage = Utils.DefaultHRIntegrationNoConnectionMessage;
-                        return false;
-                    }
+                    // A body that cannot be parsed is reported with the default no-connection
+                    // message, on an OK response too, and returns false.
+                    Receiver.HRServiceReturnedData.APIResponseErrorMessage = Utils.DefaultHRIntegrationNoConnectionMessage;
+                    return false;
                 }
 
 
