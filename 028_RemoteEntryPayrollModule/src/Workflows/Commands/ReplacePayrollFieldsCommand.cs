@@ -40,6 +40,7 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
             if (TimesheetConfig == null)
             {
                 logger?.LogMessage("TimesheetConfig hasn't been supplied.", "", LogType.Warning, false);
+                return false;
             }
             else if (TimesheetConfig.TimesheetFields == null || TimesheetConfig.TimesheetFields.Count == 0)
             {
