@@ -63,7 +63,7 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
             // payroll's PID.
             bool result = await PayrollAPI.SendTimesheetConfigurationAsync(Receiver.Payroll.PID, Receiver.Payroll.Periods[0].TimesheetConfig);
 
-            return true;
+            return result;
         }
     }
 }
