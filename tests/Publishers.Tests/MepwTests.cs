@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Brarozo.Payroll.Components.MyePayWindowPublisher.Models;
 using Brarozo.Payroll.Components.MyePayWindowPublisher.UI;
@@ -111,6 +113,22 @@ namespace Publishers.Tests
             Assert.Equal(uids.Take(2), held.P60Runs.Single()["P60s"].Select(p => (string)p["UserUID"]));
             Assert.Equal(uids[0], (string)held.PensionLetters.Single()["UserUID"]);
             Assert.Equal(new[] { "OnLogin", "OnPopulate", "OnUpdate" }, host.Calls);
+        }
+
+        [Fact]
+        public void PublishUnderACommaDecimalCultureSendsThePayslips()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var ui = Connect();
+                Populate(ui);
+                using (new UserDriver(f => Answer(f)))
+                    Assert.Equal(DialogResult.Yes, ui.ShowPublishDialog(host));
+                Assert.Equal(3, server.Employers[ui.Employer.EmployerUID].PayslipRuns.Single()["Payslips"].Count());
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]
