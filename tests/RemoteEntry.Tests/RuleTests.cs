@@ -107,5 +107,20 @@ namespace RemoteEntry.Tests
             Assert.Equal(2, existing.EmploymentDetails.StudentLoanPlanType);
             Assert.Equal("1257L", starter.EmploymentDetails.TaxCode);
         }
+
+        [Fact]
+        public void HRConfig_WithoutEmployeeDetails_ClearsStartDateOnlyFromHRToPayroll()
+        {
+            var config = new HRConfig();
+            var json = JObject.Parse(@"{ Periods: [ { Employees: [ { EID: 1, ProductEID: 101, EmploymentDetails: { StartDate: '2020-05-01' } } ] } ] }");
+            var payroll = json.ToObject<Payroll>();
+            var hr = json.ToObject<HRPayroll>();
+
+            payroll.ProcessHRConfig(ref config, RemoteEntryWebModels.HRConfiguration.HRConfigDirection.PayrollToHR);
+            hr.ProcessHRConfig(config, RemoteEntryWebModels.HRConfiguration.HRConfigDirection.HRToPayroll);
+
+            Assert.Equal(new DateTime(2020, 5, 1), payroll.Periods[0].Employees[0].EmploymentDetails.StartDate);
+            Assert.Null(hr.Periods[0].Employees[0].EmploymentDetails.StartDate);
+        }
     }
 }
