@@ -116,6 +116,27 @@ namespace PensionExport.Tests
         }
 
         [Fact]
+        public void WritesColumnsMappedByBareNames()
+        {
+            var mapping = Path.Combine(Pipeline, "AddIns", "ScottishWidows", "ScottishWidowsContributions.xml");
+            var original = File.ReadAllText(mapping);
+            File.WriteAllText(mapping, original.Replace("Member.Surname", "Surname").Replace("Schedule.PensionableEarnings", "PensionableEarnings"));
+            try
+            {
+                var controller = new Controller();
+                Assert.True(controller.Initialise(2, "Payroll", "1.0", Pipeline));
+                controller.Detail.Member.Surname = "Smith";
+                controller.Detail.Schedule.PensionableEarnings = 2500;
+                Assert.True(FileJobCompletes(controller));
+            }
+            finally
+            {
+                File.WriteAllText(mapping, original);
+            }
+            Assert.StartsWith("E001,,,,Smith,,,2500.00,", File.ReadAllLines(Path.Combine(_temp, "SW.csv"))[1]);
+        }
+
+        [Fact]
         public void PrintsErrorReportAndClearsErrors()
         {
             Directory.CreateDirectory(Path.Combine(_temp, "XSL"));
