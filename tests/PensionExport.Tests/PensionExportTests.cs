@@ -137,6 +137,18 @@ namespace PensionExport.Tests
         }
 
         [Fact]
+        public void WritesCsvWhileMappingAndFormatFilesAreOpenForReading()
+        {
+            var controller = new Controller();
+            Assert.True(controller.Initialise(2, "Payroll", "1.0", Pipeline));
+            var folder = Path.Combine(Pipeline, "AddIns", "ScottishWidows");
+            using (File.OpenRead(Path.Combine(folder, "ScottishWidowsContributions.xml")))
+            using (File.OpenRead(Path.Combine(folder, "SCOTTISHWIDOWSCONTRIBUTIONS.FORMAT")))
+                Assert.True(FileJobCompletes(controller));
+            Assert.Equal("E001,,,,,,,0.00,0.00,0.00", File.ReadAllLines(Path.Combine(_temp, "SW.csv"))[1]);
+        }
+
+        [Fact]
         public void PrintsErrorReportAndClearsErrors()
         {
             Directory.CreateDirectory(Path.Combine(_temp, "XSL"));
