@@ -82,6 +82,22 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void ExpandEmployeeSplits_AnalysisOfALevelNoLongerHeld_StillExpandsTheSplit()
+        {
+            var c = _f.Controller();
+            var pid = Send(c, "Splits Ltd");
+            var ppid = c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid).Result.Single().PPID;
+            var employee = c.EmployeesAPI.GetAllEmployeesAsync(pid, "W").Result.First();
+            var splits = "payrolls/" + pid + "/periods/" + ppid + "/employees/" + employee.EID + "/costsplits";
+            _f.Server.Collection(splits).Add(new JObject { ["ESID"] = 1, ["SplitNo"] = 1 });
+            _f.Server.Collection(splits + "/1/analysislevelentries").Add(new JObject { ["ALID"] = 999, ["AEID"] = 5 });
+
+            var expanded = c.EmployeesAPI.ExpandEmployeeSplits(pid, ppid.ToString(), new List<Employee> { employee }).Result;
+
+            Assert.Equal(999, expanded.Single().EmployeeSplits.Single().EmployeeSplitAnalyses.Single().ALID);
+        }
+
+        [Fact]
         public void UnlockTimesheet_MakesThePeriodActive()
         {
             var c = _f.Controller();
