@@ -98,6 +98,22 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void StatutoryDetails_NewRecordInPlaceOfTheServersOne_IsPosted()
+        {
+            var c = _f.Controller();
+            var pid = Send(c, "Statutory Ltd");
+            var ppid = c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid).Result.Single().PPID;
+            var employee = c.EmployeesAPI.GetAllEmployeesAsync(pid, "W").Result.First();
+            var smp = _f.Server.Collection("payrolls/" + pid + "/periods/" + ppid + "/employees/" + employee.EID + "/smp");
+            smp.Add(new JObject { ["ESMPID"] = 900, ["EID"] = employee.EID });
+            employee.StatutoryDetails = new EmployeeStatutoryDetails { MaternityDetails = new EmployeeStatutoryMaternityDetails { EID = employee.EID, BabyDueDate = new DateTime(2026, 6, 1) } };
+
+            c.EmployeesAPI.ReplaceEmployeeStatutoryDetailsAsync(pid, ppid, new List<Employee> { employee }).Wait();
+
+            Assert.Equal(new DateTime(2026, 6, 1), (DateTime)smp.Single()["BabyDueDate"]);
+        }
+
+        [Fact]
         public void UnlockTimesheet_MakesThePeriodActive()
         {
             var c = _f.Controller();
