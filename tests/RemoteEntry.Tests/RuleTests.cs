@@ -91,6 +91,17 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void ConflictManagement_FieldsAnUpdateLeavesUnset_KeepTheirValues()
+        {
+            var original = new List<Employee> { new Employee { EID = 1, Forename = "Ann", Surname = "Ames" } };
+            var updated = new List<Employee> { new Employee { EID = 1, Surname = "Bell" } };
+
+            var result = ConflictManagement.ResolveEmployeeConflicts(original, updated).Single();
+
+            Assert.Equal("Ann Bell", result.Forename + " " + result.Surname);
+        }
+
+        [Fact]
         public void HRFieldStripper_ClearsUnsyncedFieldsOfExistingEmployeesOnly()
         {
             var configs = new HRFieldConfigs();
