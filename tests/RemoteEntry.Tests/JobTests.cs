@@ -266,6 +266,19 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void HRIntegration_UnknownCompany_TellsTheUser()
+        {
+            var c = _f.Controller();
+            c.LoadHRIntegrationSettingsFromDirectory(_f.ConfigDir, false);
+            var messages = new List<string>();
+            c.MessageEvent += m => messages.Add(m.Message);
+
+            c.GetPayrollFromHRIntegration(null, "hr", "secret", "9", "W", new DateTime(2026, 4, 6), new DateTime(2026, 4, 12), HRRequestType.Preview, "Gamma Ltd");
+
+            Assert.Equal(new[] { "Company Gamma Ltd cannot be found on the HR system." }, messages);
+        }
+
+        [Fact]
         public void PayrollFile_CountsNewAndLeaverEmployees()
         {
             var c = new RemoteEntryPayrollController();
