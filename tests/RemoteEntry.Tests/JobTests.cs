@@ -82,6 +82,38 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void ExpandEmployeeSplits_AnalysisOfALevelNoLongerHeld_StillExpandsTheSplit()
+        {
+            var c = _f.Controller();
+            var pid = Send(c, "Splits Ltd");
+            var ppid = c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid).Result.Single().PPID;
+            var employee = c.EmployeesAPI.GetAllEmployeesAsync(pid, "W").Result.First();
+            var splits = "payrolls/" + pid + "/periods/" + ppid + "/employees/" + employee.EID + "/costsplits";
+            _f.Server.Collection(splits).Add(new JObject { ["ESID"] = 1, ["SplitNo"] = 1 });
+            _f.Server.Collection(splits + "/1/analysislevelentries").Add(new JObject { ["ALID"] = 999, ["AEID"] = 5 });
+
+            var expanded = c.EmployeesAPI.ExpandEmployeeSplits(pid, ppid.ToString(), new List<Employee> { employee }).Result;
+
+            Assert.Equal(999, expanded.Single().EmployeeSplits.Single().EmployeeSplitAnalyses.Single().ALID);
+        }
+
+        [Fact]
+        public void StatutoryDetails_NewRecordInPlaceOfTheServersOne_IsPosted()
+        {
+            var c = _f.Controller();
+            var pid = Send(c, "Statutory Ltd");
+            var ppid = c.PayrollPeriodAPI.GetPayrollPeriodsAsync(pid).Result.Single().PPID;
+            var employee = c.EmployeesAPI.GetAllEmployeesAsync(pid, "W").Result.First();
+            var smp = _f.Server.Collection("payrolls/" + pid + "/periods/" + ppid + "/employees/" + employee.EID + "/smp");
+            smp.Add(new JObject { ["ESMPID"] = 900, ["EID"] = employee.EID });
+            employee.StatutoryDetails = new EmployeeStatutoryDetails { MaternityDetails = new EmployeeStatutoryMaternityDetails { EID = employee.EID, BabyDueDate = new DateTime(2026, 6, 1) } };
+
+            c.EmployeesAPI.ReplaceEmployeeStatutoryDetailsAsync(pid, ppid, new List<Employee> { employee }).Wait();
+
+            Assert.Equal(new DateTime(2026, 6, 1), (DateTime)smp.Single()["BabyDueDate"]);
+        }
+
+        [Fact]
         public void UnlockTimesheet_MakesThePeriodActive()
         {
             var c = _f.Controller();
@@ -231,6 +263,19 @@ namespace RemoteEntry.Tests
 
             Assert.Equal(401, result.APIResponseState);
             Assert.Equal("Invalid HR user name or password.", result.APIResponseErrorMessage);
+        }
+
+        [Fact]
+        public void HRIntegration_UnknownCompany_TellsTheUser()
+        {
+            var c = _f.Controller();
+            c.LoadHRIntegrationSettingsFromDirectory(_f.ConfigDir, false);
+            var messages = new List<string>();
+            c.MessageEvent += m => messages.Add(m.Message);
+
+            c.GetPayrollFromHRIntegration(null, "hr", "secret", "9", "W", new DateTime(2026, 4, 6), new DateTime(2026, 4, 12), HRRequestType.Preview, "Gamma Ltd");
+
+            Assert.Equal(new[] { "Company Gamma Ltd cannot be found on the HR system." }, messages);
         }
 
         [Fact]

@@ -91,6 +91,17 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void ConflictManagement_FieldsAnUpdateLeavesUnset_KeepTheirValues()
+        {
+            var original = new List<Employee> { new Employee { EID = 1, Forename = "Ann", Surname = "Ames" } };
+            var updated = new List<Employee> { new Employee { EID = 1, Surname = "Bell" } };
+
+            var result = ConflictManagement.ResolveEmployeeConflicts(original, updated).Single();
+
+            Assert.Equal("Ann Bell", result.Forename + " " + result.Surname);
+        }
+
+        [Fact]
         public void HRFieldStripper_ClearsUnsyncedFieldsOfExistingEmployeesOnly()
         {
             var configs = new HRFieldConfigs();
@@ -106,6 +117,21 @@ namespace RemoteEntry.Tests
             Assert.Null(existing.EmploymentDetails.TaxCode);
             Assert.Equal(2, existing.EmploymentDetails.StudentLoanPlanType);
             Assert.Equal("1257L", starter.EmploymentDetails.TaxCode);
+        }
+
+        [Fact]
+        public void HRConfig_WithoutEmployeeDetails_ClearsStartDateOnlyFromHRToPayroll()
+        {
+            var config = new HRConfig();
+            var json = JObject.Parse(@"{ Periods: [ { Employees: [ { EID: 1, ProductEID: 101, EmploymentDetails: { StartDate: '2020-05-01' } } ] } ] }");
+            var payroll = json.ToObject<Payroll>();
+            var hr = json.ToObject<HRPayroll>();
+
+            payroll.ProcessHRConfig(ref config, RemoteEntryWebModels.HRConfiguration.HRConfigDirection.PayrollToHR);
+            hr.ProcessHRConfig(config, RemoteEntryWebModels.HRConfiguration.HRConfigDirection.HRToPayroll);
+
+            Assert.Equal(new DateTime(2020, 5, 1), payroll.Periods[0].Employees[0].EmploymentDetails.StartDate);
+            Assert.Null(hr.Periods[0].Employees[0].EmploymentDetails.StartDate);
         }
     }
 }
