@@ -105,7 +105,6 @@ namespace RemoteEntryWebModels.Helpers
             // An employee matches only when code, forename and surname are all equal, compared
             // exactly and case-sensitively.
             var existDataObject = currentResults
-                   .Where(e => e.Employees.Where(x => x.code == employee.code && x.Forname == employee.Forname && x.Surname == employee.Surname).Count() > 0)
                    .SelectMany(s => s.Employees)
                    .Where(x => x.code == employee.code && x.Forname == employee.Forname && x.Surname == employee.Surname);
             // SingleOrDefault throws if the same employee appears in more than one data object or
