@@ -42,15 +42,19 @@ namespace AddIns
             // A bare name such as "Surname" is tried again as "Member.Surname", so format files
             // can omit the Member prefix.
             lastObject = GetLastObject(src, "Member" + "." + propName, out propertyName);
-            if (lastObject != null && lastObject.GetType().GetProperty(propertyName) != null)
+            if (lastObject != null)
             {
-                return lastObject.GetType().GetProperty(propertyName).GetValue(lastObject, null);
+                var memberProp = lastObject.GetType().GetProperty(propertyName);
+                if (memberProp != null)
+                    return memberProp.GetValue(lastObject, null);
             }
 
             var schedule = GetLastObject(src, "Schedule" + "." + propName, out propertyName);
-            if (schedule != null && schedule.GetType().GetProperty(propertyName) != null)
+            if (schedule != null)
             {
-                return schedule.GetType().GetProperty(propertyName).GetValue(schedule, null);
+                var scheduleProp = schedule.GetType().GetProperty(propertyName);
+                if (scheduleProp != null)
+                    return scheduleProp.GetValue(schedule, null);
             }
 
             var optOutDetails = GetLastObject(src, "OptOutDetails" + "." + propName, out propertyName);
