@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Text;
 
 /// <summary>
-/// Symmetric text cipher for stored report-pack passwords (016 ExportController, 021 report-pack
+/// Symmetric text cipher for stored report-pack passwords (ReportEngine.Common's ExportController, DaltaRen.Data's report-pack
 /// models and repositories). Text is AES-encrypted under a key and IV derived from the key and
 /// salt, and carried as Base64.
 /// </summary>

@@ -19,9 +19,9 @@ using Newtonsoft.Json.Linq;
 namespace Host
 {
     /// <summary>
-    /// Bureau dashboard (015, 005, 011): the payroll application's part. It opens the dashboard
-    /// as DashboardController (005) does on Access, then on the Mock data provider as the batch
-    /// processor (011) does, walks the screens a user would open, and starts a batch run through
+    /// Bureau dashboard: the payroll application's part. It opens the dashboard
+    /// as DashboardController does on Access, then on the Mock data provider as the batch
+    /// processor does, walks the screens a user would open, and starts a batch run through
     /// DaltaRen.BatchProcessor.exe's Main.
     /// </summary>
     internal static class DashboardCommands
@@ -185,7 +185,7 @@ namespace Host
         }
 
         /// <summary>
-        /// The Mock invocation 011 makes, with 005's identity, permissions and tax-year range, and
+        /// The Mock invocation the batch processor makes, with DashboardController's identity, permissions and tax-year range, and
         /// the host's answers to the closing, logout and exiting callbacks.
         /// </summary>
         private static BureauDashboardForm OpenMock(JObject input, bool show = true)

@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 namespace Host
 {
     /// <summary>
-    /// The EVC publisher jobs (002), as the payroll application runs them, against the EVC
+    /// The EVC publisher jobs, as the payroll application runs them, against the EVC
     /// replacement server (stubs/EvcServer). The server is started in-process on the port the
     /// EVC settings file names, keeping its store in evc-server-store.json, unless one is running
     /// already; with --server-down its API answers 503 Service Unavailable.

@@ -11,7 +11,7 @@ using Newtonsoft.Json.Linq;
 namespace Host
 {
     /// <summary>
-    /// myePayWindow (023): sign-in, publish an employer's data and documents, and the errors
+    /// myePayWindow: sign-in, publish an employer's data and documents, and the errors
     /// list. The portal URLs come from Brarozo.Payroll.Components.MyePayWindowPublisher.dll.config
     /// (stubs/MyePayWindowServer on 127.0.0.1:5023).
     /// </summary>

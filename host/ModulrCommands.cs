@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 namespace Host
 {
     /// <summary>
-    /// Modulr faster payments (019): log-in check, publish payments (with the errors list for
+    /// Modulr faster payments: log-in check, publish payments (with the errors list for
     /// rejected ones), the payments audit and config value encryption. The Modulr URLs come from
     /// Brarozo.Payroll.Components.ModulrPublisher.dll.config (stubs/ModulrServer on 127.0.0.1:5019).
     /// </summary>

@@ -10,13 +10,13 @@ using MELRIRIA.OpenSpaceService;
 namespace Host
 {
     /// <summary>
-    /// The OpenSpace document portal jobs (022), as the payroll application runs them through
+    /// The OpenSpace document portal jobs, as the payroll application runs them through
     /// MELRIRIA.OpenSpace.Controller, against the replacement file service (stubs/OpenSpaceServer).
     /// The service is started in-process at the input's WebAddress, keeping its store in
     /// openspace-server-store.xml, unless one is running there already. Input: an XML file (see
     /// host/examples/openspace); the endpoint binding is Bindings.xml beside Host.exe, and the
     /// config's client endpoint (Host.exe.config) serves the calls made without it. A job stops at
-    /// the first call that fails, prints the messages 022 collected and exits 2.
+    /// the first call that fails, prints the messages MELRIRIA collected and exits 2.
     /// </summary>
     public static class OpenSpaceCommands
     {
@@ -198,7 +198,7 @@ namespace Host
         /// <summary>
         /// The controller as the payroll application sets it up: configuration, binding file, and
         /// the account with its client (and, with documents, the client's documents), then the
-        /// client's notification and consent settings; null, with 022's messages printed, when a
+        /// client's notification and consent settings; null, with MELRIRIA's messages printed, when a
         /// step is refused (when lookupRequired, also when the company id lookup is).
         /// </summary>
         private static Controller Create(XElement input, bool withDocuments, bool lookupRequired = false)
@@ -252,7 +252,7 @@ namespace Host
             return controller;
         }
 
-        /// <summary>Prints the validation errors 022 collected for a refused step; null, as no controller is set up.</summary>
+        /// <summary>Prints the validation errors MELRIRIA collected for a refused step; null, as no controller is set up.</summary>
         private static Controller Refused(ArrayList errors)
         {
             foreach (MELRIRIA.Validation.ValidationError error in errors)

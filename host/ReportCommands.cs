@@ -22,7 +22,7 @@ using SortOrder = ReportEngine.Common.Enums.SortOrder;
 
 namespace Host
 {
-    /// <summary>Report engine jobs: layout protection (007) and PDF passwords (006).</summary>
+    /// <summary>Report engine jobs: layout protection and PDF passwords.</summary>
     internal static class ReportCommands
     {
         public static int ArwEncrypt(string[] args)

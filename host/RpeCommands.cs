@@ -10,7 +10,7 @@ using RemoteEntryWebModels;
 namespace Host
 {
     /// <summary>
-    /// Remote payroll entry jobs (025, 028): the host application's calls on
+    /// Remote payroll entry jobs: the host application's calls on
     /// RemoteEntryPayrollController, against the replacement server (stubs/RemoteEntryServer) that
     /// the settings in the input's ConfigDir point at.
     /// </summary>

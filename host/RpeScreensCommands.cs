@@ -13,7 +13,7 @@ using RemotePayrollEntryComponents.UI.Helpers.Wrapper;
 namespace Host
 {
     /// <summary>
-    /// Remote payroll entry screens (020): the remote user's own application (RPE.ShowAuth) and the
+    /// Remote payroll entry screens: the remote user's own application (RPE.ShowAuth) and the
     /// COM wrappers the host payroll application shows. A user is played by the input's "Steps",
     /// run one by one on the message loop: Set (control Name, Text; with Cell and Row, a grid cell
     /// under that column caption; with Row alone, that grid row picked), Check (Name, Checked),

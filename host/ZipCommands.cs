@@ -5,7 +5,7 @@ using AxDzocx1Lib;
 
 namespace Host
 {
-    /// <summary>Zip control interop (001, 008): the ActiveX wrapper as a WinForms program hosts it.</summary>
+    /// <summary>Zip control interop: the ActiveX wrapper as a WinForms program hosts it.</summary>
     internal static class ZipCommands
     {
         /// <summary>zip-control &lt;zip file&gt; &lt;item list&gt; [action]: sets the zip properties and calls DoZip.</summary>

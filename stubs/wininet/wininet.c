@@ -1,5 +1,5 @@
 /* Stand-in for wininet.dll on Linux (absent there). Only InternetGetConnectedState, which the
-   remote entry module calls before each web request and 022's Controller.Connected(): it reports
+   remote entry module calls before each web request and MELRIRIA's Controller.Connected(): it reports
    a connection when a non-loopback network interface is up and running. Built by
    RemoteEntryPayrollModule.csproj. */
 #include <ifaddrs.h>

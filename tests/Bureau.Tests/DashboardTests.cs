@@ -21,7 +21,7 @@ using Xunit;
 namespace Bureau.Tests
 {
     /// <summary>
-    /// The dashboard's jobs through its controllers, in Mock mode as the batch processor (011)
+    /// The dashboard's jobs through its controllers, in Mock mode as the batch processor
     /// invokes it: each test adds its own records to the in-memory stores.
     /// </summary>
     public class DashboardTests

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace RemoteEntry.Tests
 {
-    /// <summary>The screens (020) as the remote user and the host use them, under Xvfb, against the replacement server.</summary>
+    /// <summary>The screens as the remote user and the host use them, under Xvfb, against the replacement server.</summary>
     [Collection("server")]
     public class ScreenTests
     {
