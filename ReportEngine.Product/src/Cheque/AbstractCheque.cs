@@ -52,8 +52,7 @@ namespace ReportEngine.Product.ReportClasses.Cheque
             {
                 // Subclasses may override this to add company columns; the column list here must
                 // match what the cheque report layouts bind to.
-                string companysql = "SELECT Name, Address1, Address2, Address3, Address4, Address5, CurrentTaxYear, TaxDistrictNo, TaxDistrictName, TaxAccountNumber, NoEmployees, NoEmployeesCurrent,EnhancedHolidayEnabled, EmploymentAllowance, PreferencesString, ReportOptionsString, TaxEmployerRef FROM Company";
-                return companysql;
+                return "SELECT Name, Address1, Address2, Address3, Address4, Address5, CurrentTaxYear, TaxDistrictNo, TaxDistrictName, TaxAccountNumber, NoEmployees, NoEmployeesCurrent,EnhancedHolidayEnabled, EmploymentAllowance, PreferencesString, ReportOptionsString, TaxEmployerRef FROM Company";
             }
         }
 

@@ -68,8 +68,7 @@ namespace ReportEngine.Product.ReportClasses.Companies
         {
             get
             {
-                var sql = "";
-                return sql;
+                return "";
             }
 
         }

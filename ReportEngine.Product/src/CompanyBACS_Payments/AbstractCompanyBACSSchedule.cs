@@ -124,8 +124,7 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                 string monthNo = Options.MonthNo != 0 ? " Month " + (Options.MonthNo%100) : "";
                 // The "&" joiner appears only when both a week and a month are set.
                 string seperator = Options.WeekNo != 0 && Options.MonthNo != 0 ? " &" : "";
-                string result = Options.TaxYear + weekNo + seperator + monthNo;
-                return result;
+                return Options.TaxYear + weekNo + seperator + monthNo;
             }
         }
 
