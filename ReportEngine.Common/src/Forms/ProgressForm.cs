@@ -85,27 +85,27 @@ namespace ReportEngine.Common.Forms
         {
             add
             {
-                cancelHandler processHandler = ShoutCancel;
-                cancelHandler processHandler2;
+                cancelHandler currentHandlers = ShoutCancel;
+                cancelHandler expectedHandlers;
                 do
                 {
-                    processHandler2 = processHandler;
-                    cancelHandler processHandler3 = (cancelHandler)Delegate.Combine(processHandler2, value);
-                    processHandler = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutCancel, processHandler3, processHandler2);
+                    expectedHandlers = currentHandlers;
+                    cancelHandler updatedHandlers = (cancelHandler)Delegate.Combine(expectedHandlers, value);
+                    currentHandlers = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutCancel, updatedHandlers, expectedHandlers);
                 }
-                while (processHandler != processHandler2);
+                while (currentHandlers != expectedHandlers);
             }
             remove
             {
-                cancelHandler processHandler = ShoutCancel;
-                cancelHandler processHandler2;
+                cancelHandler currentHandlers = ShoutCancel;
+                cancelHandler expectedHandlers;
                 do
                 {
-                    processHandler2 = processHandler;
-                    cancelHandler processHandler3 = (cancelHandler)Delegate.Remove(processHandler2, value);
-                    processHandler = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutCancel, processHandler3, processHandler2);
+                    expectedHandlers = currentHandlers;
+                    cancelHandler updatedHandlers = (cancelHandler)Delegate.Remove(expectedHandlers, value);
+                    currentHandlers = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutCancel, updatedHandlers, expectedHandlers);
                 }
-                while (processHandler != processHandler2);
+                while (currentHandlers != expectedHandlers);
             }
         }
 
@@ -116,27 +116,27 @@ namespace ReportEngine.Common.Forms
         {
             add
             {
-                cancelHandler processHandler = ShoutViewAccounts;
-                cancelHandler processHandler2;
+                cancelHandler currentHandlers = ShoutViewAccounts;
+                cancelHandler expectedHandlers;
                 do
                 {
-                    processHandler2 = processHandler;
-                    cancelHandler processHandler3 = (cancelHandler)Delegate.Combine(processHandler2, value);
-                    processHandler = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutViewAccounts, processHandler3, processHandler2);
+                    expectedHandlers = currentHandlers;
+                    cancelHandler updatedHandlers = (cancelHandler)Delegate.Combine(expectedHandlers, value);
+                    currentHandlers = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutViewAccounts, updatedHandlers, expectedHandlers);
                 }
-                while (processHandler != processHandler2);
+                while (currentHandlers != expectedHandlers);
             }
             remove
             {
-                cancelHandler processHandler = ShoutViewAccounts;
-                cancelHandler processHandler2;
+                cancelHandler currentHandlers = ShoutViewAccounts;
+                cancelHandler expectedHandlers;
                 do
                 {
-                    processHandler2 = processHandler;
-                    cancelHandler processHandler3 = (cancelHandler)Delegate.Remove(processHandler2, value);
-                    processHandler = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutViewAccounts, processHandler3, processHandler2);
+                    expectedHandlers = currentHandlers;
+                    cancelHandler updatedHandlers = (cancelHandler)Delegate.Remove(expectedHandlers, value);
+                    currentHandlers = System.Threading.Interlocked.CompareExchange<cancelHandler>(ref ShoutViewAccounts, updatedHandlers, expectedHandlers);
                 }
-                while (processHandler != processHandler2);
+                while (currentHandlers != expectedHandlers);
             }
         }
 
