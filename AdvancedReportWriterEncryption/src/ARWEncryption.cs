@@ -247,8 +247,8 @@ namespace AdvancedReportWriterEncryption
                     var originalFile = filePath;
                     var encryptedFile = filePath + AdditionToExtension;
                     var fileText = File.ReadAllText(originalFile);
-                    var encryptFile = Encrypt(fileText);
-                    File.WriteAllText(encryptedFile, encryptFile);
+                    var encryptedText = Encrypt(fileText);
+                    File.WriteAllText(encryptedFile, encryptedText);
                 }
                 catch { }
             }
@@ -266,8 +266,8 @@ namespace AdvancedReportWriterEncryption
                     // This drops the trailing "e", so report.rdlxe becomes report.rdlx.
                     var decryptedFile = filePath.Remove(filePath.Length - 1);
                     var fileText = File.ReadAllText(encryptedFile);
-                    var decryptFile = Decrypt(fileText);
-                    File.WriteAllText(decryptedFile, decryptFile);
+                    var decryptedText = Decrypt(fileText);
+                    File.WriteAllText(decryptedFile, decryptedText);
                 }
                 catch { }
             }
@@ -292,8 +292,8 @@ namespace AdvancedReportWriterEncryption
                         var fileTextEncrypted = File.ReadAllText(encryptedFile);
                         // The copy is decrypted and compared because the random salt and IV make a
                         // fresh encryption of the same text differ from the stored one.
-                        var encryptFiles = Decrypt(fileTextEncrypted);
-                        if (fileText == encryptFiles)
+                        var decryptedText = Decrypt(fileTextEncrypted);
+                        if (fileText == decryptedText)
                         {
                             verified = true;
                         }
@@ -312,10 +312,10 @@ namespace AdvancedReportWriterEncryption
                     var originalFile = filePath.Remove(filePath.Length - 1);
                     if (File.Exists(originalFile) && File.Exists(encryptedFile))
                     {
-                        var fileText = File.ReadAllText(encryptedFile);
-                        var fileTextEncrypted = File.ReadAllText(originalFile);
-                        var encryptFiles = Encrypt(fileTextEncrypted);
-                        if (fileText == encryptFiles)
+                        var fileTextEncrypted = File.ReadAllText(encryptedFile);
+                        var fileText = File.ReadAllText(originalFile);
+                        var encryptedText = Encrypt(fileText);
+                        if (fileTextEncrypted == encryptedText)
                         {
                             verified = true;
                         }
