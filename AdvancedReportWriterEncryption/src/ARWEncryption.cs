@@ -154,8 +154,6 @@ namespace AdvancedReportWriterEncryption
         {
             if (filePath.EndsWith(AdvandedReportExtension) && File.Exists(filePath))
             {
-                var pathToOriginalFile = filePath;
-                var pathToEncryptedFile = filePath + AdditionToExtension;
                 // This writes or overwrites report.rdlxe next to report.rdlx. Failures are
                 // swallowed, so a missing or bad copy only shows up in VerifyFile.
                 EncryptFileContents(filePath);
@@ -176,8 +174,6 @@ namespace AdvancedReportWriterEncryption
         {
             if (filePath.EndsWith(EncryptedAdvandedReportExtension) && File.Exists(filePath))
             {
-                var pathToOriginalFile = filePath;
-                var pathToDecryptedFile = filePath;
                 // The .rdlxe file is kept, and the plain .rdlx beside it is written or
                 // overwritten.
                 DecryptFileContents(filePath);
