@@ -111,9 +111,9 @@ public class Engine : IEngine, IDisposable
             EncryptAdvancedReportFiles(Options.RDLCLocation);
             // Walks each tax-year subfolder from Options.TaxYear down to 2012, for example 2015,
             // 2014, 2013, 2012. If TaxYear is below 2012 no year folders are processed.
-            for (int year = 2012, lop = Options.TaxYear; lop >= year; lop--)
-                if (Directory.Exists(Options.RDLCLocation + "\\" + lop))
-                    EncryptAdvancedReportFiles(Options.RDLCLocation + "\\" + lop);
+            for (int firstYear = 2012, year = Options.TaxYear; year >= firstYear; year--)
+                if (Directory.Exists(Options.RDLCLocation + "\\" + year))
+                    EncryptAdvancedReportFiles(Options.RDLCLocation + "\\" + year);
 
             if (Directory.Exists(Options.RDLCLocation + "\\Advanced")) EncryptAdvancedReportFiles(Options.RDLCLocation + "\\Advanced");
 
@@ -176,7 +176,7 @@ public class Engine : IEngine, IDisposable
     /// </summary>
     public bool ProcessReport(IReport report, object framework)
     {
-        var timeSpan = DateTime.Now;
+        var startTime = DateTime.Now;
         AbstractReport r = null;
         r = (AbstractReport)report;
 
@@ -242,7 +242,7 @@ public class Engine : IEngine, IDisposable
             r.ReportCancelled -= report_ReportCancelled;
             r = null;
 
-            var executionTime = DateTime.Now - timeSpan;
+            var executionTime = DateTime.Now - startTime;
         }
     }
 
