@@ -76,8 +76,8 @@ namespace Host
         {
             var input = Path.GetFullPath(Program.Arg(args, 0));
             var root = XElement.Load(input);
-            var x = root.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value);
-            Func<string, int> number = key => x.ContainsKey(key) ? int.Parse(x[key]) : 0;
+            var settings = root.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value);
+            Func<string, int> number = key => settings.ContainsKey(key) ? int.Parse(settings[key]) : 0;
             var work = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
             var current = Environment.CurrentDirectory;
             Timer answering = null;
@@ -97,8 +97,8 @@ namespace Host
                     // The payroll application gives its folders in Windows form; MONO_IOMAP=all maps the "\".
                     return to.Replace('/', '\\');
                 };
-                var app = copy(x["applicationFolder"]);
-                var company = copy(x["companyFolder"]);
+                var app = copy(settings["applicationFolder"]);
+                var company = copy(settings["companyFolder"]);
                 // Batch companies are given relative to the application folder, the current folder.
                 var batch = root.Elements("BatchCompany").ToDictionary(b => (string)b.Attribute("id"), b =>
                 {
@@ -108,20 +108,20 @@ namespace Host
                 Func<string, string> folders = value => value.Replace("{applicationFolder}", app).Replace("{companyFolder}", company);
                 // The payroll application runs in its own folder: the e-mail configuration and the
                 // files the code names without a folder are looked up there.
-                Environment.CurrentDirectory = Path.Combine(work, x["applicationFolder"]);
+                Environment.CurrentDirectory = Path.Combine(work, settings["applicationFolder"]);
                 var copied = Directory.GetFiles(work, "*", SearchOption.AllDirectories).ToDictionary(f => f, File.GetLastWriteTimeUtc);
-                var type = (ReportType)Enum.Parse(typeof(ReportType), x["type"]);
+                var type = (ReportType)Enum.Parse(typeof(ReportType), settings["type"]);
 
                 var options = new ReportOptions();
                 var periodStart = new DateTime(number("taxYear"), 4, 6);
                 options.Initialise(app + "\\Reports\\", company + "\\DATA.MDB", "",
-                    (Output_Destination)Enum.Parse(typeof(Output_Destination), x["destination"]),
+                    (Output_Destination)Enum.Parse(typeof(Output_Destination), settings["destination"]),
                     Output_FileType.PDF, 1, false, false, periodStart, periodStart.AddYears(1).AddDays(-1),
                     periodStart, periodStart, SortOrder.Code, number("weekNo"), number("monthNo"), 0, 0, false,
                     number("taxYear"), 0, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart, periodStart,
                     LetterCategory.All_Letters, company, app + "\\", number("taxYear"), "", app, number("operator"),
-                    number("company"), x["companyName"]);
-                options.PayrollProduct = (Product)Enum.Parse(typeof(Product), x["product"]);
+                    number("company"), settings["companyName"]);
+                options.PayrollProduct = (Product)Enum.Parse(typeof(Product), settings["product"]);
                 Fill(options, root.Element("ReportOptions"), folders);
                 foreach (var entry in batch)
                     options.AddIncludedCompanyToBatch(entry.Key, entry.Value);
@@ -140,12 +140,12 @@ namespace Host
                 System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 answering = AnswerDialogs(root, Path.Combine(Path.GetDirectoryName(input), "out"), exports);
                 var engine = new ReportEngine.Engine();
-                engine.Initialise(number("id"), type, ref prerequisites, ref options, x["name"], "", 0);
+                engine.Initialise(number("id"), type, ref prerequisites, ref options, settings["name"], "", 0);
                 IReport report = null;
                 try
                 {
                     report = engine.GetReport();
-                    Console.WriteLine("GetReport: {0}", report == null ? "no page list for report " + x["id"] : report.GetType().FullName);
+                    Console.WriteLine("GetReport: {0}", report == null ? "no page list for report " + settings["id"] : report.GetType().FullName);
                 }
                 catch (Exception e)
                 {
@@ -165,7 +165,7 @@ namespace Host
                     var pages = Enumerable.Range(1, 10).Select(i => (string)row.Attribute("Page" + i)).Where(p => !string.IsNullOrWhiteSpace(p)).ToList();
                     try
                     {
-                        report = new ReportFactoryController(number("id"), options.LibraryId, type, prerequisites, options, x["name"], "", 0).MakeReport(pages);
+                        report = new ReportFactoryController(number("id"), options.LibraryId, type, prerequisites, options, settings["name"], "", 0).MakeReport(pages);
                     }
                     catch (Exception e)
                     {
