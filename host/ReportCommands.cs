@@ -526,11 +526,11 @@ namespace Host
                 }
                 else if (form.GetType().DeclaringType == typeof(CommonDialog) && all(form).OfType<ComboBox>().Any(c => c.DropDownStyle == ComboBoxStyle.DropDown))
                 {
-                    var name = all(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    var fileNameBox = all(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     Directory.CreateDirectory(folder);
-                    said.Add("file name \"" + name.Text + "\", saved in " + folder);
-                    name.Text = Path.Combine(folder, name.Text);
-                    exports.Add(name.Text);
+                    said.Add("file name \"" + fileNameBox.Text + "\", saved in " + folder);
+                    fileNameBox.Text = Path.Combine(folder, fileNameBox.Text);
+                    exports.Add(fileNameBox.Text);
                 }
                 Console.WriteLine("dialog {0} \"{1}\": {2} -> {3}", form.GetType().Name, form.Text, string.Join("; ", said), click.Text.Replace("&", ""));
                 form.BeginInvoke((Action)click.PerformClick);
