@@ -215,7 +215,7 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
             string periodTitle = "";
             if (Options.WeekNo > 0)
             {
-                string temp;
+                string nextYear;
                 // A single week is shown when no end week is set or the end week equals the start
                 // week.
                 if (Options.HistoryWeekTo == 0 || Options.WeekNo == Options.HistoryWeekTo)
@@ -227,9 +227,9 @@ namespace ReportEngine.Product.ReportClasses.CompanyBACS_Payments
                     // WeekNo divided by 1000 gives the start year of the tax year, and the end
                     // year is shortened to its last two digits. For example, 2023012 gives "12
                     // 2023/24".
-                    temp = ((Options.WeekNo/1000) + 1).ToString();
+                    nextYear = ((Options.WeekNo/1000) + 1).ToString();
                     periodTitle = "Week Nos. " + (Options.WeekNo%100) + " " + (Options.WeekNo/1000) + "/" +
-                                  temp.Substring(temp.Length - 2);
+                                  nextYear.Substring(nextYear.Length - 2);
                     periodTitle += " to " + (Options.HistoryWeekTo%100) + " " + (Options.HistoryWeekTo/1000) + "/" +
                                    ((Options.HistoryWeekTo/1000) + 1).ToString().Substring(
                                        ((Options.HistoryWeekTo/1000) + 1).ToString().Length - 2);
