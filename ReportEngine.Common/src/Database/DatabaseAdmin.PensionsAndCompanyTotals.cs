@@ -326,7 +326,7 @@ namespace ReportEngine.Common.Database
                     while (dbReader.Read())
                     {
                         // Only active employees
-                        if (DataAccess.ReadDBInteger(dbReader["ActiveStatus"], 0) == 1)
+                        if (DataAccess.ReadDBInteger(dbReader["ActiveStatus"], 0) == (int)ActiveStatus.Active)
                         {
                             //DOB should not be null or blank
                             DateTime DOB = DataAccess.ReadDBDate(dbReader["DOB"]);

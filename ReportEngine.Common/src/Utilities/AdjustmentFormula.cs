@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using ReportEngine.Common.Enums;
 
 namespace ReportEngine.Common.Utilities
 {
@@ -39,7 +40,7 @@ namespace ReportEngine.Common.Utilities
                 if (int.TryParse(formulaCode.Substring(0, 2), out category))
                 {
                     // Category 4 is display only; category 90 is also hidden from the slip.
-                    if (category == 4)
+                    if (category == (int)AdjustmentCategory.DisplayOnly)
                     {
                         DisplayOnly = true;
                     }
