@@ -39,12 +39,12 @@ namespace ReportEngine.Common.Database
                     // formulaNumber to be 1 or more, because index formulaNumber - 1 is used next.
                     ssAlreadyDone = ssAlreadyDone.PadRight(formulaNumber, ' ');
                 }
-                var singleFormulaNumber = new StringBuilder(ssAlreadyDone);
+                var formulaCache = new StringBuilder(ssAlreadyDone);
                 // The cache is a string with one character per formula, where formula n sits at
                 // position n-1: ' ' means not yet looked up, 'N' means neither flag, 'D' means
                 // display only and 'H' means display only and hidden. For example, with formula 3
                 // cached as 'H', ssAlreadyDone is "  H".
-                var cachedValue = singleFormulaNumber[formulaNumber - 1];
+                var cachedValue = formulaCache[formulaNumber - 1];
                 if (cachedValue != ' ')
                 {
                     display = (cachedValue == 'H') || (cachedValue == 'D');
@@ -54,12 +54,12 @@ namespace ReportEngine.Common.Database
                 {
                     // The formula number is padded to three digits to build the file name, so
                     // formula 7 reads ppd_007.def.
-                    string daString = formulaNumber.ToString().PadLeft(3, '0');
-                    string daFile = ObvezoSysDBLocation + "\\ppd_" + daString + ".def";
-                    if (File.Exists(daFile))
+                    string paddedNumber = formulaNumber.ToString().PadLeft(3, '0');
+                    string definitionFile = ObvezoSysDBLocation + "\\ppd_" + paddedNumber + ".def";
+                    if (File.Exists(definitionFile))
                     {
-                        formulaReader = new AdjustmentFormula(daFile);
-                        singleFormulaNumber[formulaNumber - 1] = 'N';
+                        formulaReader = new AdjustmentFormula(definitionFile);
+                        formulaCache[formulaNumber - 1] = 'N';
                         display = formulaReader.DisplayOnly;
                         hidden = formulaReader.HideFromSlip;
                         if (display)
@@ -69,9 +69,9 @@ namespace ReportEngine.Common.Database
                             // A formula file that exists but is neither display-only nor hidden is
                             // cached as 'N', so its file is read only once; a formula whose file
                             // is missing stays ' ' and is checked again on every call.
-                            singleFormulaNumber[formulaNumber - 1] = cachedValue;
+                            formulaCache[formulaNumber - 1] = cachedValue;
                         }
-                        ssAlreadyDone = singleFormulaNumber.ToString();
+                        ssAlreadyDone = formulaCache.ToString();
                     }
                 }
             }
