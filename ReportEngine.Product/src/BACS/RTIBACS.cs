@@ -104,8 +104,8 @@ namespace ReportEngine.Product.ReportClasses.BACS
                                 while (bacsReader.Read())
                                 {
                                     strBuild.Clear();
-                                    bool sOk = exportController.EmployeePaid(bacsReader, false);
-                                    if (sOk)
+                                    bool employeePaid = exportController.EmployeePaid(bacsReader, false);
+                                    if (employeePaid)
                                     {
                                         recordCounter = recordCounter + 1;
 

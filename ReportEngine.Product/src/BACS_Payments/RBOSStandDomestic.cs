@@ -111,8 +111,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                     // Rows the export controller does not treat as paid are
                                     // skipped; they add nothing to the count or the total and
                                     // write no line.
-                                    bool sOk = exportController.EmployeePaid(bacsReader, false);
-                                    if (sOk)
+                                    bool employeePaid = exportController.EmployeePaid(bacsReader, false);
+                                    if (employeePaid)
                                     {
                                         sortCode = CommonDataAccess.ReadDBString(bacsReader["SortCode"], "", true);
                                         accountNo = CommonDataAccess.ReadDBString(bacsReader["Accountno"],"",true);

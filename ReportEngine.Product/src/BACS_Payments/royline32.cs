@@ -89,8 +89,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                 while (bacsReader.Read())
                                 {
                                     strBuild.Clear();
-                                    bool sOk = exportController.EmployeePaid(bacsReader, false);
-                                    if (sOk)
+                                    bool employeePaid = exportController.EmployeePaid(bacsReader, false);
+                                    if (employeePaid)
                                     {
                                         recordCounter = recordCounter + 1;
                                         //read the various fields required

@@ -79,8 +79,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                                 while (bacsReader.Read())
                                 {
                                     strBuild.Clear();
-                                    bool sOk = exportController.EmployeePaid(bacsReader, false);
-                                    if (sOk)
+                                    bool employeePaid = exportController.EmployeePaid(bacsReader, false);
+                                    if (employeePaid)
                                     {
                                         sortCode = CommonDataAccess.ReadDBString(bacsReader["SortCode"], "", true);
                                         sortCode = sortCode.PadRight(8, ' ');
