@@ -67,11 +67,11 @@ namespace ReportEngine.Common.Utilities
 			if (Report.MyEpayWindowFileNames == null)
 				Report.MyEpayWindowFileNames = new List<string>();
 
-			var s = Report.GetMyEpayWindowFileName(Export_Format, CurrentPage);
+			var fileName = Report.GetMyEpayWindowFileName(Export_Format, CurrentPage);
 
-			Report.MyEpayWindowFileNames.Add(Path.GetFileName(s));
+			Report.MyEpayWindowFileNames.Add(Path.GetFileName(fileName));
 			
-			exportController.ExportReport(Report, Export_Format, ExportDestinations.Disk, s);
+			exportController.ExportReport(Report, Export_Format, ExportDestinations.Disk, fileName);
 
 		}
 		
@@ -152,10 +152,10 @@ namespace ReportEngine.Common.Utilities
 							// builds the page from them.
 							Report.Options.FirstPage = false;
 							Report.Options.Page += 1;
-							var s = Report.Pages[CurrentPage];
-							var pageToExportInterface = Report.MakeAdditionalPage(Report.Type, Report.PreRequisites, Report.Options, s);
+							var pageName = Report.Pages[CurrentPage];
+							var pageToExportInterface = Report.MakeAdditionalPage(Report.Type, Report.PreRequisites, Report.Options, pageName);
 							PageToExport = (AbstractReport)pageToExportInterface;
-							report = SetupReport(s);
+							report = SetupReport(pageName);
 						}
 						progressCount++;
 

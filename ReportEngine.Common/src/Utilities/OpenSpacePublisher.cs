@@ -63,11 +63,11 @@ namespace ReportEngine.Common.Utilities
 			if (Report.OpenSpaceFileNames == null)
 				Report.OpenSpaceFileNames = new List<string>();
 
-			var s = Report.GetOpenSpaceFileName(CurrentPage);
+			var fileName = Report.GetOpenSpaceFileName(CurrentPage);
 
-			Report.OpenSpaceFileNames.Add(Path.GetFileName(s));
+			Report.OpenSpaceFileNames.Add(Path.GetFileName(fileName));
 			
-			exportController.ExportReport(Report, ExportFormats.PDF, ExportDestinations.Disk, s);
+			exportController.ExportReport(Report, ExportFormats.PDF, ExportDestinations.Disk, fileName);
 
 		}
 		
@@ -142,10 +142,10 @@ namespace ReportEngine.Common.Utilities
 							// builds the page from them.
 							Report.Options.FirstPage = false;
 							Report.Options.Page += 1;
-							var s = Report.Pages[CurrentPage];
-							var pageToExportInterface = Report.MakeAdditionalPage(Report.Type, Report.PreRequisites, Report.Options, s);
+							var pageName = Report.Pages[CurrentPage];
+							var pageToExportInterface = Report.MakeAdditionalPage(Report.Type, Report.PreRequisites, Report.Options, pageName);
 							PageToExport = (AbstractReport)pageToExportInterface;
-							report = SetupReport(s);
+							report = SetupReport(pageName);
 						}
 						progressCount++;
 
