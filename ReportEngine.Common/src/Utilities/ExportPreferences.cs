@@ -51,9 +51,9 @@ namespace ReportEngine.Common.Utilities
 			{
 				try
 				{
-					var epa = Tools.ReadFromXmlFile<ExportPreferences>(_xlmFilePath);
-					_destination = epa.Destination;
-					_format = epa.Format;
+					var savedPreferences = Tools.ReadFromXmlFile<ExportPreferences>(_xlmFilePath);
+					_destination = savedPreferences.Destination;
+					_format = savedPreferences.Format;
 				}
 				catch (Exception e)
 				{
