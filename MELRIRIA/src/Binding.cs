@@ -152,9 +152,9 @@ namespace MELRIRIA
     /// Values outside the known cases, including undefined ones cast from the XML file, fall back
     /// to Transport.
     /// </summary>
-    private BasicHttpSecurityMode GetSecurityMode(MELRIRIA.Utilities.Enums.BindingSecurityMode secuirtyMode)
+    private BasicHttpSecurityMode GetSecurityMode(MELRIRIA.Utilities.Enums.BindingSecurityMode securityMode)
     {
-      switch (secuirtyMode)
+      switch (securityMode)
       {
         case MELRIRIA.Utilities.Enums.BindingSecurityMode.Message :
           return BasicHttpSecurityMode.Message;
@@ -230,8 +230,8 @@ namespace MELRIRIA
         }
         if (xmlNode.SelectSingleNode("SecurityMode") != null)
         {
-          MELRIRIA.Utilities.Enums.BindingSecurityMode secuirtyMode = (MELRIRIA.Utilities.Enums.BindingSecurityMode) Convert.ToInt32(xmlNode.SelectSingleNode("SecurityMode").InnerText);
-          basicHttpBinding.Security.Mode = this.GetSecurityMode(secuirtyMode);
+          MELRIRIA.Utilities.Enums.BindingSecurityMode securityMode = (MELRIRIA.Utilities.Enums.BindingSecurityMode) Convert.ToInt32(xmlNode.SelectSingleNode("SecurityMode").InnerText);
+          basicHttpBinding.Security.Mode = this.GetSecurityMode(securityMode);
         }
         else
           basicHttpBinding.Security.Mode = this.GetSecurityMode(this.WebSecurityMode);

@@ -49,23 +49,23 @@ namespace MELRIRIA.OpenSpace
       if (!this.Validate(client))
         return false;
       // Stores a copy, so later changes to the caller's object do not reach the account.
-      Client client1 = new Client();
-      client1.ClientConsentGiven = client.ClientConsentGiven;
-      client1.ClientEmail = client.ClientEmail;
-      client1.ClientInternalID = client.ClientInternalID;
-      client1.ClientName = client.ClientName;
-      client1.ClientType = client.ClientType;
-      client1.ClientUserFirstName = client.ClientUserFirstName;
-      client1.ClientUserlastName = client.ClientUserlastName;
-      client1.ClientVisibleID = client.ClientVisibleID;
-      client1.CreateClientIfNotExist = client.CreateClientIfNotExist;
-      client1.NotificationsOn = client.NotificationsOn;
-      client1.ClientStatus = client.ClientStatus;
-      client1.ClientCompanyIdentifier = client.ClientCompanyIdentifier;
+      Client clientCopy = new Client();
+      clientCopy.ClientConsentGiven = client.ClientConsentGiven;
+      clientCopy.ClientEmail = client.ClientEmail;
+      clientCopy.ClientInternalID = client.ClientInternalID;
+      clientCopy.ClientName = client.ClientName;
+      clientCopy.ClientType = client.ClientType;
+      clientCopy.ClientUserFirstName = client.ClientUserFirstName;
+      clientCopy.ClientUserlastName = client.ClientUserlastName;
+      clientCopy.ClientVisibleID = client.ClientVisibleID;
+      clientCopy.CreateClientIfNotExist = client.CreateClientIfNotExist;
+      clientCopy.NotificationsOn = client.NotificationsOn;
+      clientCopy.ClientStatus = client.ClientStatus;
+      clientCopy.ClientCompanyIdentifier = client.ClientCompanyIdentifier;
       // Documents are revalidated; ones failing validation are dropped without stopping the add.
       foreach (MELRIRIA.OpenSpace.Document document in client.Documents)
-        client1.AddDocument(document);
-      this.m_Clients.Add(client1);
+        clientCopy.AddDocument(document);
+      this.m_Clients.Add(clientCopy);
       return true;
     }
 

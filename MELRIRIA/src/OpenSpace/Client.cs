@@ -81,16 +81,16 @@ namespace MELRIRIA.OpenSpace
       if (!this.Validate(document))
         return false;
       // Stores a copy; changes to the caller's document afterwards are not seen here.
-      Document document1 = new Document();
-      document1.ApprovalMessage = document.ApprovalMessage;
-      document1.Description = document.Description;
-      document1.IsEApproval = document.IsEApproval;
-      document1.PartnerReference = document.PartnerReference;
-      document1.FilePath = document.FilePath;
-      document1.DocumentName = document.DocumentName;
-      document1.BrarozoInternalId = document.BrarozoInternalId;
-      document1.PartnerReference = document.PartnerReference;
-      this.m_Documents.Add(document1);
+      Document documentCopy = new Document();
+      documentCopy.ApprovalMessage = document.ApprovalMessage;
+      documentCopy.Description = document.Description;
+      documentCopy.IsEApproval = document.IsEApproval;
+      documentCopy.PartnerReference = document.PartnerReference;
+      documentCopy.FilePath = document.FilePath;
+      documentCopy.DocumentName = document.DocumentName;
+      documentCopy.BrarozoInternalId = document.BrarozoInternalId;
+      documentCopy.PartnerReference = document.PartnerReference;
+      this.m_Documents.Add(documentCopy);
       return true;
     }
 

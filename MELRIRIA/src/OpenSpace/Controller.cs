@@ -156,7 +156,7 @@ namespace MELRIRIA.OpenSpace
         {
             Progress uploadProgress = new Progress();
             m_CancelUpload = false;
-            bool returnBool = false;
+            bool uploaded = false;
             uploadErrorReason = "";
             OpenSpaceService.DFFileServiceClient openSpace = new OpenSpaceService.DFFileServiceClient(EndPointBinding.GetBinding(), EndPointBinding.EndPoint);
 
@@ -192,7 +192,7 @@ namespace MELRIRIA.OpenSpace
                 {
                     if (m_CancelUpload)
                     {
-                        returnBool = false;
+                        uploaded = false;
                         break;
                     }
                     uploadProgress.Message = "Uploading " + document.DocumentName.Replace("&", "&&");
@@ -200,7 +200,7 @@ namespace MELRIRIA.OpenSpace
                     uploadProgress.Refresh();
                     batchGuid = System.Guid.NewGuid();
 
-                    returnBool = false;
+                    uploaded = false;
                     approvalMessage = document.ApprovalMessage;
                     description = document.Description;
                     uploadAsMonitoring = document.IsEApproval;
@@ -265,12 +265,12 @@ namespace MELRIRIA.OpenSpace
                     for (int k = 0; k < retries; k++)
                     {
                         //mark as not uploaded before retrying
-                        returnBool = false;
+                        uploaded = false;
                         document.Uploaded = false;
 
                         if (UploadFileRequest(uploadRequest3, openSpace, client, document))
                         {
-                            returnBool = true;
+                            uploaded = true;
                             document.Uploaded = true;
                             document.UploadedBy = OpenSpaceAccount.OpenSpaceUserName;
                             document.UploadedByAccount = OpenSpaceAccount.OpenSpaceUserName;
@@ -311,7 +311,7 @@ namespace MELRIRIA.OpenSpace
                 openSpace.Close();
                 uploadProgress.Dispose();
                 Log.CreateLogEntry(se, m_ErrorLog);
-                returnBool = false;
+                uploaded = false;
                 uploadErrorReason = "File Size Not Valid";
             }
             catch (System.ServiceModel.FaultException<OpenSpaceService.DFNoUsersSetForClient> se)
@@ -320,7 +320,7 @@ namespace MELRIRIA.OpenSpace
                 openSpace.Close();
                 uploadProgress.Dispose();
                 Log.CreateLogEntry(se, m_ErrorLog);
-                returnBool = false;
+                uploaded = false;
                 uploadErrorReason = "No Users Set For Client";
             }
             catch (System.Net.WebException ex)
@@ -331,7 +331,7 @@ namespace MELRIRIA.OpenSpace
                 uploadProgress.Dispose();
                 uploadErrorReason= "There was a problem with the connection to OpenSpace.";
                 Log.CreateLogEntry(uploadErrorReason, m_ErrorLog);
-                returnBool = false;
+                uploaded = false;
             }
             catch (System.ServiceModel.CommunicationException ex)
             {
@@ -339,17 +339,17 @@ namespace MELRIRIA.OpenSpace
                 uploadProgress.Dispose();
                 uploadErrorReason= "There was a problem with the connection to OpenSpace.";
                 Log.CreateLogEntry(uploadErrorReason, m_ErrorLog);
-                returnBool = false;
+                uploaded = false;
             }
             catch (System.Exception ex)
             {
                 openSpace.Close();
                 uploadProgress.Dispose();
                 Log.CreateLogEntry(ex, m_ErrorLog);
-                returnBool = false;
+                uploaded = false;
                 uploadErrorReason = ex.ToString();
             }
-            return returnBool;
+            return uploaded;
         }
 
         /// <summary>
@@ -647,8 +647,8 @@ namespace MELRIRIA.OpenSpace
             try
             {
                 //Test our connection
-                Site ss1 = this.CheckSiteStatus();
-                if (ss1.Status != Enums.SiteStatus.Open)
+                Site site = this.CheckSiteStatus();
+                if (site.Status != Enums.SiteStatus.Open)
                 {
                     return null;
                 }
@@ -715,8 +715,8 @@ namespace MELRIRIA.OpenSpace
             try
             {
                 //Test our connection
-                Site ss = this.CheckSiteStatus();
-                if (ss.Status != Enums.SiteStatus.Open)
+                Site site = this.CheckSiteStatus();
+                if (site.Status != Enums.SiteStatus.Open)
                 {
                     return null;
                 }
@@ -818,12 +818,12 @@ namespace MELRIRIA.OpenSpace
                     string clientVisibleId = client.ClientVisibleID;
                     string clientName = client.ClientName;
                     string clientCompanyId = client.ClientCompanyIdentifier.ToString();
-                    int fileCountA = 100;
-                    int fileCountC = 1;
+                    int accountFileCount = 100;
+                    int companyFileCount = 1;
 
                     OpenSpaceService.FileInformationRequest info = new OpenSpaceService.FileInformationRequest();
-                    info.FileCount_Account = fileCountA;
-                    info.FileCount_Company = fileCountC;
+                    info.FileCount_Account = accountFileCount;
+                    info.FileCount_Company = companyFileCount;
                     info.Username = username;
                     info.Password = password;
                     info.BrarozoInternalId = clientInternalID.ToString();
@@ -1217,17 +1217,17 @@ namespace MELRIRIA.OpenSpace
         /// <returns></returns>
         public bool Connected()
         {
-            bool returnBool = false;
+            bool connected = false;
             try
             {
                 int description = 0;
-                returnBool = InternetGetConnectedState(out description, 0);
+                connected = InternetGetConnectedState(out description, 0);
             }
             catch (System.Exception ex)
             {
                 throw ex;
             }
-            return returnBool;
+            return connected;
         }
 
         /// <summary>

@@ -413,23 +413,23 @@ namespace MELRIRIA.OpenSpaceService {
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
                 System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler handler2;
+                System.ComponentModel.PropertyChangedEventHandler previousHandler;
                 do {
-                    handler2 = handler;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(handler2, value)));
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previousHandler = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(previousHandler, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, previousHandler);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)handler != (object)previousHandler);
             }
             remove {
                 System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler handler2;
+                System.ComponentModel.PropertyChangedEventHandler previousHandler;
                 do {
-                    handler2 = handler;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(handler2, value)));
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previousHandler = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(previousHandler, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, previousHandler);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)handler != (object)previousHandler);
             }
         }
         
@@ -532,23 +532,23 @@ namespace MELRIRIA.OpenSpaceService {
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
                 System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler handler2;
+                System.ComponentModel.PropertyChangedEventHandler previousHandler;
                 do {
-                    handler2 = handler;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(handler2, value)));
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previousHandler = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(previousHandler, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, previousHandler);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)handler != (object)previousHandler);
             }
             remove {
                 System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler handler2;
+                System.ComponentModel.PropertyChangedEventHandler previousHandler;
                 do {
-                    handler2 = handler;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(handler2, value)));
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previousHandler = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(previousHandler, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, previousHandler);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)handler != (object)previousHandler);
             }
         }
         
@@ -611,23 +611,23 @@ namespace MELRIRIA.OpenSpaceService {
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
                 System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler handler2;
+                System.ComponentModel.PropertyChangedEventHandler previousHandler;
                 do {
-                    handler2 = handler;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(handler2, value)));
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previousHandler = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(previousHandler, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, previousHandler);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)handler != (object)previousHandler);
             }
             remove {
                 System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChanged;
-                System.ComponentModel.PropertyChangedEventHandler handler2;
+                System.ComponentModel.PropertyChangedEventHandler previousHandler;
                 do {
-                    handler2 = handler;
-                    System.ComponentModel.PropertyChangedEventHandler handler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(handler2, value)));
-                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, handler3, handler2);
+                    previousHandler = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(previousHandler, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, previousHandler);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)handler != (object)previousHandler);
             }
         }
         
