@@ -236,9 +236,9 @@ namespace LorvaTro
                         // Values come first from the add-in's own pipeline attributes. The two
                         // settings files are read afterwards, so their values override the
                         // attributes, and the AddIns\V1 file overrides the root file.
-                        foreach (var key in token)
+                        foreach (var qualificationData in token)
                         {
-                            ReadStringToAddInDetail(ref addInDetail, key.Name, key.Value);
+                            ReadStringToAddInDetail(ref addInDetail, qualificationData.Name, qualificationData.Value);
                         }
                         try
                         {
@@ -302,14 +302,14 @@ namespace LorvaTro
                     var latestAddinList = 
                         (from e in addInDetails.OrderByDescending(e => new Version(e.Version)) 
                             group e by e.Provider into grp
-                            select new { Key = grp.Key, Version = 
+                            select new { Key = grp.Key, LatestAddIn = 
                                 grp.OrderByDescending(x => new Version(x.Version)).First()}).ToList();
                     var groupedAddinList = new List<AddInDetail>();
-                    foreach (var vals in latestAddinList)
+                    foreach (var providerLatest in latestAddinList)
                     {
-                        var provider = vals.Key;
-                        var version = vals.Version;
-                        groupedAddinList.Add(version);
+                        var provider = providerLatest.Key;
+                        var latestAddIn = providerLatest.LatestAddIn;
+                        groupedAddinList.Add(latestAddIn);
                     }
                     foreach (var addInDetail in addInDetails)
                     {
@@ -657,9 +657,9 @@ namespace LorvaTro
             {
                 Export.DetailList = new List<HostViewAdapter.Detail>();
             }
-            Detail tempDetail2;
-            CloneDetail(out tempDetail2);
-            Export.DetailList.Add(tempDetail2);
+            Detail detailCopy;
+            CloneDetail(out detailCopy);
+            Export.DetailList.Add(detailCopy);
             _detail = new Detail();
         }
 
@@ -920,8 +920,8 @@ namespace LorvaTro
                     _runningTasks.Add(runningTask);
                     return;
                 }
-                RunningTask runningTask2 = new RunningTask(task, WebService.updateContributions, "POST");
-                _runningTasks.Add(runningTask2);
+                RunningTask runningPostTask = new RunningTask(task, WebService.updateContributions, "POST");
+                _runningTasks.Add(runningPostTask);
             }
         }
 
@@ -943,8 +943,8 @@ namespace LorvaTro
                     _runningTasks.Add(runningTask);
                     return;
                 }
-                RunningTask runningTask2 = new RunningTask(task, WebService.enrollingWorkers, "POST");
-                _runningTasks.Add(runningTask2);
+                RunningTask runningPostTask = new RunningTask(task, WebService.enrollingWorkers, "POST");
+                _runningTasks.Add(runningPostTask);
             }
         }
 
@@ -966,8 +966,8 @@ namespace LorvaTro
                     _runningTasks.Add(runningTask);
                     return;
                 }
-                RunningTask runningTask2 = new RunningTask(task, WebService.leavingWorkers, "POST");
-                _runningTasks.Add(runningTask2);
+                RunningTask runningPostTask = new RunningTask(task, WebService.leavingWorkers, "POST");
+                _runningTasks.Add(runningPostTask);
             }
         }
 
