@@ -219,10 +219,10 @@ namespace AddIns
             if (propName.Contains("."))
             {
                 var currentObject = src;
-                var tmp = propName.Split('.').ToList();
-                lastPropName = tmp[tmp.Count - 1];
+                var segments = propName.Split('.').ToList();
+                lastPropName = segments[segments.Count - 1];
                 bool found = false;
-                foreach (var v in tmp.Take(tmp.Count - 1))
+                foreach (var segment in segments.Take(segments.Count - 1))
                 {
                     if (currentObject == null)
                         return null;
@@ -230,7 +230,7 @@ namespace AddIns
                     // comparison, not only the matching one.
                     foreach (var kvp in currentObject.GetType().GetProperties().ToDictionary(p => p, p => p.GetValue(currentObject, null)))
                     {
-                        if (kvp.Key.Name == v)
+                        if (kvp.Key.Name == segment)
                         {
                             currentObject = kvp.Value;
                             found = true;

@@ -403,18 +403,18 @@ namespace AddIns
                 try
                 {
 
-                    // Load the contents of the format file
+                    // Load the contents of the mapping file
                     List<KeyValuePair<string, string>> kvpList = null;
 
-                    XmlSerializer formatXmlSerializer = new XmlSerializer(typeof(List<KeyValuePair<string, string>>));
+                    XmlSerializer mappingXmlSerializer = new XmlSerializer(typeof(List<KeyValuePair<string, string>>));
 
-                    using (Stream formatStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    using (Stream mappingStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         try
                         {
                             // A file that is not a list of ExportField entries leaves kvpList null
                             // and is skipped without a log entry.
-                            kvpList = (List<KeyValuePair<string, string>>)formatXmlSerializer.Deserialize(XmlReader.Create(formatStream, CreateSafeReaderSettings()));
+                            kvpList = (List<KeyValuePair<string, string>>)mappingXmlSerializer.Deserialize(XmlReader.Create(mappingStream, CreateSafeReaderSettings()));
 
                         }
                         catch
