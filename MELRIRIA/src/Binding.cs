@@ -136,10 +136,10 @@ namespace MELRIRIA
       basicHttpBinding.BypassProxyOnLocal = this.BypassProxyOnLocal;
       basicHttpBinding.UseDefaultWebProxy = this.UseDefaultWebProxy;
       basicHttpBinding.MaxBufferSize = this.MaxBufferSize;
-      basicHttpBinding.MaxBufferPoolSize = (long) this.MaxBufferPoolSize;
+      basicHttpBinding.MaxBufferPoolSize = this.MaxBufferPoolSize;
       // Kept equal to MaxBufferSize because WCF rejects a buffered binding whose buffer size
       // differs from the received message size.
-      basicHttpBinding.MaxReceivedMessageSize = (long) this.MaxBufferSize;
+      basicHttpBinding.MaxReceivedMessageSize = this.MaxBufferSize;
       basicHttpBinding.TransferMode = this.GetTransferMode(this.WebTransferMode);
       basicHttpBinding.Security.Mode = this.GetSecurityMode(this.WebSecurityMode);
       basicHttpBinding.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
@@ -204,13 +204,13 @@ namespace MELRIRIA
         if (xmlNode.SelectSingleNode("Name") != null)
           basicHttpBinding.Name = xmlNode.SelectSingleNode("Name").InnerText;
         if (xmlNode.SelectSingleNode("CloseTimeout") != null)
-          basicHttpBinding.CloseTimeout = TimeSpan.FromMinutes((double) Convert.ToInt32(xmlNode.SelectSingleNode("CloseTimeout").InnerText));
+          basicHttpBinding.CloseTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("CloseTimeout").InnerText));
         if (xmlNode.SelectSingleNode("OpenTimeout") != null)
-          basicHttpBinding.OpenTimeout = TimeSpan.FromMinutes((double) Convert.ToInt32(xmlNode.SelectSingleNode("OpenTimeout").InnerText));
+          basicHttpBinding.OpenTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("OpenTimeout").InnerText));
         if (xmlNode.SelectSingleNode("ReceiveTimeout") != null)
-          basicHttpBinding.ReceiveTimeout = TimeSpan.FromMinutes((double) Convert.ToInt32(xmlNode.SelectSingleNode("ReceiveTimeout").InnerText));
+          basicHttpBinding.ReceiveTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("ReceiveTimeout").InnerText));
         if (xmlNode.SelectSingleNode("SendTimeout") != null)
-          basicHttpBinding.SendTimeout = TimeSpan.FromMinutes((double) Convert.ToInt32(xmlNode.SelectSingleNode("SendTimeout").InnerText));
+          basicHttpBinding.SendTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("SendTimeout").InnerText));
         if (xmlNode.SelectSingleNode("AllowCookies") != null)
           basicHttpBinding.AllowCookies = Convert.ToBoolean(xmlNode.SelectSingleNode("AllowCookies").InnerText);
         if (xmlNode.SelectSingleNode("BypassProxyOnLocal") != null)
@@ -220,7 +220,7 @@ namespace MELRIRIA
         if (xmlNode.SelectSingleNode("MaxBufferSize") != null)
           basicHttpBinding.MaxBufferSize = Convert.ToInt32(xmlNode.SelectSingleNode("MaxBufferSize").InnerText);
         if (xmlNode.SelectSingleNode("MaxBufferPoolSize") != null)
-          basicHttpBinding.MaxBufferPoolSize = (long) Convert.ToInt32(xmlNode.SelectSingleNode("MaxBufferPoolSize").InnerText);
+          basicHttpBinding.MaxBufferPoolSize = Convert.ToInt32(xmlNode.SelectSingleNode("MaxBufferPoolSize").InnerText);
         // A missing TransferMode keeps the BasicHttpBinding default rather than WebTransferMode.
         if (xmlNode.SelectSingleNode("TransferMode") != null)
         {
@@ -239,7 +239,7 @@ namespace MELRIRIA
         basicHttpBinding.MessageEncoding = WSMessageEncoding.Text;
         basicHttpBinding.TextEncoding = Encoding.UTF8;
         // Set after MaxBufferSize is read so both stay equal, as buffered transfer requires.
-        basicHttpBinding.MaxReceivedMessageSize = (long) basicHttpBinding.MaxBufferSize;
+        basicHttpBinding.MaxReceivedMessageSize = basicHttpBinding.MaxBufferSize;
         return basicHttpBinding;
       }
       catch (Exception ex)
