@@ -104,8 +104,7 @@ namespace MELRIRIA.OpenSpace
         {
             get
             {
-                System.Collections.ArrayList list = new System.Collections.ArrayList(m_ValidationErrors);
-                return list;
+                return new System.Collections.ArrayList(m_ValidationErrors);
             }
         }
 
