@@ -213,29 +213,29 @@ namespace Host
             controller.OSConfiguration = new Configuration { WebAddress = (string)input.Element("WebAddress"), BindgingFile = "Bindings.xml", ErrorFile = errorFile };
             controller.EndPointBinding.BindingConfigFilePath = AppDomain.CurrentDomain.BaseDirectory;
             var account = new Account { OpenSpaceUserName = (string)input.Element("UserName"), OpenSpacePassword = (string)input.Element("Password") };
-            var c = input.Element("Client");
+            var clientElement = input.Element("Client");
             var client = new Client
             {
-                ClientInternalID = (string)c.Attribute("InternalID"), ClientVisibleID = (string)c.Attribute("VisibleID"), ClientReference = (string)c.Attribute("VisibleID"),
-                ClientName = (string)c.Attribute("Name"), ClientType = (int?)c.Attribute("Type") ?? 0, ClientEmail = (string)c.Attribute("Email"),
-                ClientUserFirstName = (string)c.Attribute("FirstName"), ClientUserlastName = (string)c.Attribute("LastName"),
-                CreateClientIfNotExist = (bool?)c.Attribute("CreateIfNotExist") ?? false, ClientCompanyIdentifier = (string)c.Attribute("CompanyID")
+                ClientInternalID = (string)clientElement.Attribute("InternalID"), ClientVisibleID = (string)clientElement.Attribute("VisibleID"), ClientReference = (string)clientElement.Attribute("VisibleID"),
+                ClientName = (string)clientElement.Attribute("Name"), ClientType = (int?)clientElement.Attribute("Type") ?? 0, ClientEmail = (string)clientElement.Attribute("Email"),
+                ClientUserFirstName = (string)clientElement.Attribute("FirstName"), ClientUserlastName = (string)clientElement.Attribute("LastName"),
+                CreateClientIfNotExist = (bool?)clientElement.Attribute("CreateIfNotExist") ?? false, ClientCompanyIdentifier = (string)clientElement.Attribute("CompanyID")
             };
             if (withDocuments)
-                foreach (var d in c.Elements("Document"))
+                foreach (var documentElement in clientElement.Elements("Document"))
                     if (!client.AddDocument(new Document
                     {
-                        FilePath = Path.GetFullPath((string)d.Attribute("Path")), DocumentName = (string)d.Attribute("Name"), Description = (string)d.Attribute("Description"),
-                        IsEApproval = (bool?)d.Attribute("EApproval") ?? false, ApprovalMessage = (string)d.Attribute("ApprovalMessage")
+                        FilePath = Path.GetFullPath((string)documentElement.Attribute("Path")), DocumentName = (string)documentElement.Attribute("Name"), Description = (string)documentElement.Attribute("Description"),
+                        IsEApproval = (bool?)documentElement.Attribute("EApproval") ?? false, ApprovalMessage = (string)documentElement.Attribute("ApprovalMessage")
                     }))
                         return Refused(client.ValidationsErrors);
             if (!account.AddClient(client))
                 return Refused(account.ValidationsErrors);
             if (!controller.AddOpenSpaceAccount(account))
                 return Refused(controller.ValidationsErrors);
-            controller.OpenSpaceAccount.SetClientNotifications(client.ClientVisibleID, (bool?)c.Attribute("Notifications") ?? false);
-            controller.OpenSpaceAccount.SetClientConsent(client.ClientVisibleID, (bool?)c.Attribute("Consent") ?? false);
-            controller.OpenSpaceAccount.GetClient(client.ClientInternalID).RequireEApprovalAllUsers = (bool?)c.Attribute("RequireEApprovalAllUsers") ?? false;
+            controller.OpenSpaceAccount.SetClientNotifications(client.ClientVisibleID, (bool?)clientElement.Attribute("Notifications") ?? false);
+            controller.OpenSpaceAccount.SetClientConsent(client.ClientVisibleID, (bool?)clientElement.Attribute("Consent") ?? false);
+            controller.OpenSpaceAccount.GetClient(client.ClientInternalID).RequireEApprovalAllUsers = (bool?)clientElement.Attribute("RequireEApprovalAllUsers") ?? false;
             // The payroll application keeps the company id OpenSpace gave the client; here it is looked up.
             var stored = controller.OpenSpaceAccount.GetClient(client.ClientInternalID);
             if (stored != null && stored.ClientCompanyIdentifier == null)
