@@ -96,12 +96,12 @@ namespace OpenSpaceServer
         /// </summary>
         private static byte[] FilePart(byte[] body, string contentType)
         {
-            int b = contentType == null ? -1 : contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
-            if (b < 0)
+            int boundaryAt = contentType == null ? -1 : contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
+            if (boundaryAt < 0)
                 return body;
             var latin1 = System.Text.Encoding.GetEncoding(28591);
             string text = latin1.GetString(body);
-            string boundary = "--" + contentType.Substring(b + 9).Trim('"');
+            string boundary = "--" + contentType.Substring(boundaryAt + 9).Trim('"');
             int start = text.IndexOf("\r\n\r\n", text.IndexOf(boundary, StringComparison.Ordinal), StringComparison.Ordinal) + 4;
             int end = text.IndexOf("\r\n" + boundary, start, StringComparison.Ordinal);
             return latin1.GetBytes(text.Substring(start, end - start));
