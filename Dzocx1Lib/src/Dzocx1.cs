@@ -388,7 +388,7 @@ namespace Dzocx1Lib
     /// ComSourceInterfaces names _DDzocx1Events, the interface this class raises events through.
     /// The string is double-null terminated as that attribute expects.
     /// </summary>
-    [Guid("CEE3CDC0-A269-101C-BCB6-426094C33F90"), ComSourceInterfaces("Dzocx1Lib._DDzocx1Events\0\0"), ClassInterface((short)0)]
+    [Guid("CEE3CDC0-A269-101C-BCB6-426094C33F90"), ComSourceInterfaces("Dzocx1Lib._DDzocx1Events\0\0"), ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     [DefaultMember("_ActionDZ")]
     [TypeLibType((short)6)]
@@ -612,7 +612,7 @@ namespace Dzocx1Lib
     [ComImport()]
     [DefaultMember("_ActionDZ")]
     [Guid("CEE3CDC1-A269-101C-BCB6-426094C33F90")]
-    [InterfaceType((short)2)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DDzocx1
     {
         [DispId(0)]
@@ -814,7 +814,7 @@ namespace Dzocx1Lib
         short DoZip(short ZipAction);
     }
     
-    [Guid("CEE3CDC2-A269-101C-BCB6-426094C33F90"), InterfaceType((short)2)]
+    [Guid("CEE3CDC2-A269-101C-BCB6-426094C33F90"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
     public interface _DDzocx1Events
     {
