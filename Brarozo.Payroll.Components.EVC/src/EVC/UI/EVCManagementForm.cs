@@ -17,7 +17,7 @@ namespace Brarozo.Payroll.Components.EVC.UI
     public partial class EVCManagementForm : XtraForm
     {
         private readonly EVCManagementController _controller;
-        const string SeachPlaceholderText = "Search...";
+        const string SearchPlaceholderText = "Search...";
 
         public EVCManagementForm(EVCManagementController controller)
         {
@@ -160,8 +160,8 @@ namespace Brarozo.Payroll.Components.EVC.UI
             var view = sender as GridView;
             if (view != null)
             {
-                var hI = view.CalcHitInfo(e.X, e.Y);
-                if (hI.Column == this.ActionColumn)
+                var hitInfo = view.CalcHitInfo(e.X, e.Y);
+                if (hitInfo.Column == this.ActionColumn)
                     view.GridControl.Cursor = Cursors.Hand;
                 else
                     view.GridControl.Cursor = Cursors.Default;
@@ -174,11 +174,11 @@ namespace Brarozo.Payroll.Components.EVC.UI
             {
                 // Each row gets its own copy of the button editor, because a caption set on the
                 // shared ActionButton would appear on every row.
-                e.RepositoryItem = GetRI(this.ActionButton, e.CellValue);
+                e.RepositoryItem = GetRowButtonEdit(this.ActionButton, e.CellValue);
             }
         }
 
-        private RepositoryItemButtonEdit GetRI(RepositoryItemButtonEdit buttonEdit, object value)
+        private RepositoryItemButtonEdit GetRowButtonEdit(RepositoryItemButtonEdit buttonEdit, object value)
         {
             var rowStyle = new RepositoryItemButtonEdit();
             rowStyle.Assign(buttonEdit);
@@ -193,7 +193,7 @@ namespace Brarozo.Payroll.Components.EVC.UI
             // The name filter applies only from three characters onward and never to the
             // placeholder, so "ab" still shows every employer. A single quote is doubled inside
             // the LIKE literal, so "O'Neil" becomes 'O''Neil'.
-            if (SearchTextbox.Text.Length > 2 && SearchTextbox.Text != SeachPlaceholderText)
+            if (SearchTextbox.Text.Length > 2 && SearchTextbox.Text != SearchPlaceholderText)
             {
                 var nameColInfo = new ColumnFilterInfo("[" + EmployerNameColumn.FieldName + "] LIKE '%" + SearchTextbox.Text.Replace("'", "''") + "%'", "");
                 EmployersGridView.ActiveFilter.Add(EmployerNameColumn, nameColInfo);
@@ -210,7 +210,7 @@ namespace Brarozo.Payroll.Components.EVC.UI
         {
             // The box is cleared only when it still holds the placeholder, so text the user typed
             // is kept when focus returns.
-            if (SearchTextbox.Text != SeachPlaceholderText)
+            if (SearchTextbox.Text != SearchPlaceholderText)
                 return;
 
             SearchTextbox.Text = "";
@@ -222,7 +222,7 @@ namespace Brarozo.Payroll.Components.EVC.UI
             if (SearchTextbox.Text.IsSupplied())
                 return;
 
-            SearchTextbox.Text = SeachPlaceholderText;
+            SearchTextbox.Text = SearchPlaceholderText;
             SearchTextbox.ForeColor = SystemColors.InactiveCaption;
         }
 

@@ -177,13 +177,13 @@ namespace Brarozo.Payroll.Components.EVC.UI
 
             GroupSending();
 
-            var isSucessfulSend = base.Send();
+            var isSuccessfulSend = base.Send();
 
-            if (isSucessfulSend)
+            if (isSuccessfulSend)
             {
                 GroupUpdating();
                 RaiseOnUpdate();
-                return isSucessfulSend;
+                return isSuccessfulSend;
             }
 
             // Only a failed send is cached for ResendPreviousFailedSubmissions to try again later.
@@ -192,7 +192,7 @@ namespace Brarozo.Payroll.Components.EVC.UI
                 CacheUtility.CacheItems(Items, Settings.InternalEncryptionKey);
             }
 
-            return isSucessfulSend;
+            return isSuccessfulSend;
         }
 
         private void ResendPreviousFailedSubmissions()
