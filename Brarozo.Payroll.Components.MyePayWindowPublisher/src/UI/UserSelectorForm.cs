@@ -41,10 +41,10 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.UI
 
         private void UserSelectorForm_Load(object sender, EventArgs e)
         {
-            RenderlistView();
+            RenderListView();
         }
 
-        private void RenderlistView()
+        private void RenderListView()
         {
             userListView.Items.Clear();
             // The blank-headed first column only carries the row checkbox.
