@@ -1,6 +1,6 @@
 // Stands in for the EVC web service (its OAuth token service and the employee verification API),
-// which can't be had: serves on 127.0.0.1 exactly the endpoints 002 calls, stores what it is sent
-// and answers from it.
+// which can't be had: serves on 127.0.0.1 exactly the endpoints Brarozo.Payroll.Components.EVC
+// calls, stores what it is sent and answers from it.
 using System;
 using System.Collections.Generic;
 using System.IO;
