@@ -56,7 +56,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models
         // truncates rather than rounds.
         decimal factor = (decimal)System.Math.Pow(10d, rateDecimalPlaces);
         rate /= hours;
-        rate = (decimal)System.Math.Floor(rate * factor) / factor; // 3 decimal places max thereafter floor the remainder
+        rate = System.Math.Floor(rate * factor) / factor; // 3 decimal places max thereafter floor the remainder
       }
 
       FillRate(isPayment, description, rate, hours, valueTP, valueYTD);
