@@ -28,8 +28,7 @@ namespace Brarozo.Payroll.Components.PublisherCore
 
                 if (content != null) action.Content = content;
                 // Blocking on Result means failures arrive wrapped in AggregateException.
-                var result = client.SendAsync(action).Result;
-                return result;
+                return client.SendAsync(action).Result;
             }
         }
 

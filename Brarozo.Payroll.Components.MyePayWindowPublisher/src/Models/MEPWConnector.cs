@@ -98,9 +98,7 @@ namespace Brarozo.Payroll.Components.MyePayWindowPublisher.Models
                 throw new HttpRequestException(string.Format("IDPConnector error: {0} - {1}, {2}", result.StatusCode,
                     result.StatusCode, exceptionMessage?.ExceptionMessage));
             }
-            Credentials credentials = result.GetContent<Credentials>();
-
-            return credentials;
+            return result.GetContent<Credentials>();
         }
     }
 }
