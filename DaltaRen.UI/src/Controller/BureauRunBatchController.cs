@@ -319,14 +319,14 @@ namespace DaltaRen.UI.Controller
         /// </summary>
         public string GetProgress()
         {
-            var tpc = _totalCompany > 0 ? (100 * _currentCompany) / _totalCompany : 0;
-            var tpt = _totalTask > 0 ? (100 * _currentTask) / _totalTask : 0;
+            var companyPercent = _totalCompany > 0 ? (100 * _currentCompany) / _totalCompany : 0;
+            var taskPercent = _totalTask > 0 ? (100 * _currentTask) / _totalTask : 0;
             // Counts above 100 are capped in the text, so 150 warnings shows as ">100" and exactly
             // 100 shows as "100".
-            var ws = _warnings > 100 ? ">100" : _warnings.ToString();
-            var er = _errors > 100 ? ">100" : _errors.ToString();
+            var warningText = _warnings > 100 ? ">100" : _warnings.ToString();
+            var errorText = _errors > 100 ? ">100" : _errors.ToString();
 
-            return $"Companies: {tpc}%\nTasks: {tpt}%\nWarnings: {ws}\nErrors: {er}";
+            return $"Companies: {companyPercent}%\nTasks: {taskPercent}%\nWarnings: {warningText}\nErrors: {errorText}";
         }
     }
 }

@@ -81,12 +81,12 @@ namespace DaltaRen.UI.Controller
                 // so the list shown for a client is never empty.
                 if (!TemplateMode && ReportPackTemplates.Count == 0)
                 {
-                    var rpt = GetCompany(clientID);
+                    var company = GetCompany(clientID);
 
 
-                    ReportPackTemplate rpty = new ReportPackTemplate();
-                    rpty.CompanyID = clientID;
-                    ReportPackTemplates.Add(rpty);
+                    ReportPackTemplate newTemplate = new ReportPackTemplate();
+                    newTemplate.CompanyID = clientID;
+                    ReportPackTemplates.Add(newTemplate);
                 }
                 LoadAvailableReports();
             }

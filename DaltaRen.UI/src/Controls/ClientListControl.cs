@@ -56,18 +56,18 @@ namespace DaltaRen.UI.Controls
             _isLoading = false;
 
             //Open a timer to prevent multiple opens of Earnie Client
-           if (t1 == null)
+           if (_launchGuardTimer == null)
            {
-               t1 = new System.Timers.Timer(10000);
-               t1.Elapsed += new ElapsedEventHandler(t1_Elapsed);
-               t1.Start();
+               _launchGuardTimer = new System.Timers.Timer(10000);
+               _launchGuardTimer.Elapsed += new ElapsedEventHandler(launchGuardTimer_Elapsed);
+               _launchGuardTimer.Start();
            }
            Focus();
         }
 
-       private System.Timers.Timer t1;
+       private System.Timers.Timer _launchGuardTimer;
 
-       private void t1_Elapsed(object sender, ElapsedEventArgs e)
+       private void launchGuardTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             LaunchingEarnieFromClient = false;
         }
@@ -429,9 +429,9 @@ namespace DaltaRen.UI.Controls
             // This assumes the control is hosted on a BureauDashboardForm. The cast throws on any
             // other parent form.
             BureauDashboardForm dash = (BureauDashboardForm) ParentForm;
-            DaltaRen.UI.Controller.DashboardController t = dash.controller;
+            DaltaRen.UI.Controller.DashboardController dashboardController = dash.controller;
             // The batch runs for the pay frequency, tax year and period of the current selection.
-            t.RunBatchProcessor(this, ClientController.CreateRunBatch(batch), 
+            dashboardController.RunBatchProcessor(this, ClientController.CreateRunBatch(batch), 
                 TaxYear, SelectionCriteria.Period.PayFrequencyChar.ToString(), 
                 PayPeriod);
         }
@@ -503,9 +503,9 @@ namespace DaltaRen.UI.Controls
             {
                 components.Dispose();
             }
-            if (disposing && (t1 != null))
+            if (disposing && (_launchGuardTimer != null))
             {
-                t1.Dispose();
+                _launchGuardTimer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -325,8 +325,8 @@ namespace DaltaRen.UI.Controls
                 if (sender is Controls.Utility.AddEditControl)
                 {
                     _isDirty = true;
-                    Controls.Utility.AddEditControl ie = (Controls.Utility.AddEditControl)sender;
-                    DisableControls(true, this, ie);
+                    Controls.Utility.AddEditControl addEditControl = (Controls.Utility.AddEditControl)sender;
+                    DisableControls(true, this, addEditControl);
                     currentBatch = (Batch)e.Item;
                     ctlBatchName.Focus();
                 }
@@ -370,8 +370,8 @@ namespace DaltaRen.UI.Controls
                     }
                 }
 
-                Controls.Utility.AddEditControl ie = (Controls.Utility.AddEditControl)sender;
-                DisableControls(false, this, ie);
+                Controls.Utility.AddEditControl addEditControl = (Controls.Utility.AddEditControl)sender;
+                DisableControls(false, this, addEditControl);
                 SetBatchProcessingNavigationState();
             }
         }

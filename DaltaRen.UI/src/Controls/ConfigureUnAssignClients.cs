@@ -124,13 +124,13 @@ namespace DaltaRen.UI.Controls
                 // The ticked rows are counted up front so the progress text can read, for example,
                 // "Saving ... 3 of 7".
                 int assignedCount = UnassignClientrecordslist.Where(c => c.Selected == true).Count();
-                int c1 = 0;
+                int recordNumber = 0;
                 foreach (GridUnAssignRecord dbRec in UnassignClientrecordslist.Where(c => c.Selected == true))
                 {
-                    c1++;
+                    recordNumber++;
                     // This is set on the worker thread; the progress timer on the UI thread reads
                     // it to show progress.
-                    _progressMessage = "Saving ... " + c1 + " of " + assignedCount;
+                    _progressMessage = "Saving ... " + recordNumber + " of " + assignedCount;
 
                     Controller.operatorAssignments dbAssign = new Controller.operatorAssignments();
                     dbAssign.companyID = dbRec.ClientNo;

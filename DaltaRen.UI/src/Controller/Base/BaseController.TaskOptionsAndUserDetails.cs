@@ -33,10 +33,10 @@ namespace DaltaRen.UI.Controller.Base {
         /// equal. This overload does not replace object.Equals or GetHashCode.
         /// </summary>
         public bool Equals(TaskOptions value) {
-            bool _retutn = true;
-            _retutn = _retutn && this.UserID.Equals(value.UserID);
-            _retutn = _retutn && this.TaskType.Equals(value.TaskType);
-            return _retutn;
+            bool isEqual = true;
+            isEqual = isEqual && this.UserID.Equals(value.UserID);
+            isEqual = isEqual && this.TaskType.Equals(value.TaskType);
+            return isEqual;
         }
     }
 }

@@ -326,24 +326,24 @@ namespace DaltaRen.UI.Controller.Base
 		public string GetCompletionScreenMessage(int batchToRun)
 		{
 			var errors = GetBatchProcessErrors(batchToRun).ToList();
-			var warningw = GetBatchProcessWarnings(batchToRun).ToList();
+			var warnings = GetBatchProcessWarnings(batchToRun).ToList();
 
-			if (errors.Count > 0 || warningw.Count > 0)
+			if (errors.Count > 0 || warnings.Count > 0)
 			{
 				string bodyOfMessage = "Errors or warnings were detected during batch processing. You can access these from the dashboard." + Environment.NewLine + Environment.NewLine + "Click on any menu item to refresh the Bureau Dashboard.";
                 
 
-                foreach (var errorCount in errors)
+                foreach (var error in errors)
                 {
-                    if (errorCount.CompanyID == null)
+                    if (error.CompanyID == null)
                     {
-                        bodyOfMessage = errorCount.Details;
+                        bodyOfMessage = error.Details;
                         break;
                     }
                 }
 
                 return "Number of errors = " + errors.Count.ToString() +  Environment.NewLine + Environment.NewLine +
-                   "Number of warnings = " + warningw.Count.ToString() +  Environment.NewLine + Environment.NewLine +
+                   "Number of warnings = " + warnings.Count.ToString() +  Environment.NewLine + Environment.NewLine +
                     bodyOfMessage;
 			}
 			else
@@ -356,9 +356,9 @@ namespace DaltaRen.UI.Controller.Base
 		public bool HasErrorsOrWarnings(int batchToRun)
 		{
 			var errors = GetBatchProcessErrors(batchToRun).ToList();
-			var warningw = GetBatchProcessWarnings(batchToRun).ToList();
+			var warnings = GetBatchProcessWarnings(batchToRun).ToList();
 
-			return errors.Count > 0 || warningw.Count > 0;
+			return errors.Count > 0 || warnings.Count > 0;
 		}
 
 		#endregion
