@@ -19,7 +19,6 @@ namespace DaltaRen.Data.Repositories
         public ReportPackTemplateRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
             : base(dataProvider, queryBuilder)
         {
-            var test = this.dataProvider;
         }
 
         public int CreateItem(ReportPackTemplate item)

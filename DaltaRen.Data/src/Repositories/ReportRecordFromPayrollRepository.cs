@@ -21,7 +21,6 @@ namespace DaltaRen.Data.Repositories
         public ReportRecordFromPayrollRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
             : base(dataProvider, queryBuilder)
         {
-            var t = this.dataProvider;
 
         }
         public int CreateItem(ReportRecordFromPayroll item)

@@ -17,7 +17,6 @@ namespace DaltaRen.Data.Repositories
         public RunBatchRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
             : base(dataProvider, queryBuilder)
         {
-            var test = this.dataProvider;
             // With no data provider, the two run batches that the sample run batch companies
             // point at are seeded (run 1 left company 3 not completed), so a new run takes the
             // next free ID, 3, and none of the sample companies.

@@ -20,7 +20,6 @@ namespace DaltaRen.Data.Repositories
         public TaskListRepository(IProvider dataProvider, IQueryBuilder queryBuilder)
             : base(dataProvider, queryBuilder)
         {
-            var test = this.dataProvider;
 
         }
         public int CreateItem(TaskListTask item)
