@@ -761,13 +761,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPack;
+                            ac.AuditTypeID = AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)AuditAction.AddReportToTemplate;
+                        ac.AuditActionID = AuditAction.AddReportToTemplate;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "reportname", AuditFrom = report.Name });
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
@@ -794,13 +794,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPack;
+                            ac.AuditTypeID = AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)AuditAction.RemoveReportFromTemplate;
+                        ac.AuditActionID = AuditAction.RemoveReportFromTemplate;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "reportname", AuditFrom = report.Name });
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
@@ -824,13 +824,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPack;
+                            ac.AuditTypeID = AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)AuditAction.ChangeReportPassword;
+                        ac.AuditActionID = AuditAction.ChangeReportPassword;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "reportname", AuditFrom = report.Name });
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
@@ -854,13 +854,13 @@ namespace DaltaRen.UI.Controller
                         ac = new DaltaRen.UI.Audit.Audit();
                         if (string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPack;
+                            ac.AuditTypeID = AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)AuditAction.ChangeReportPackPassword;
+                        ac.AuditActionID = AuditAction.ChangeReportPackPassword;
                         ac.Metadata = ReportPackTemplate.Name;
                         if (!string.IsNullOrEmpty(ReportPackTemplate.CompanyName))
                         {
@@ -886,13 +886,13 @@ namespace DaltaRen.UI.Controller
                         // selects template or client auditing the same way as the blocks above.
                         if (string.IsNullOrEmpty(auditChange.Item5))
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPackTemplate;
+                            ac.AuditTypeID = AuditType.ReportPackTemplate;
                         }
                         else
                         {
-                            ac.AuditTypeID = (int)AuditType.ReportPack;
+                            ac.AuditTypeID = AuditType.ReportPack;
                         }
-                        ac.AuditActionID = (int)AuditAction.ModifyReportPack;
+                        ac.AuditActionID = AuditAction.ModifyReportPack;
                         ac.Metadata = ReportPackTemplate.Name;
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "fieldname", AuditFrom = auditChange.Item1 });
                         ac.Data.Add(new AuditData() { AuditID = -1, AuditField = "fieldvalue", AuditFrom = auditChange.Item2, AuditTo = auditChange.Item3 });

@@ -797,8 +797,8 @@ namespace DaltaRen.UI.Controls
                     foreach (Data.Models.Task task in tasksAdded)
                     {
                         audit = new Audit.Audit();
-                        audit.AuditTypeID = (int)Audit.AuditType.BatchesTasks;
-                        audit.AuditActionID = (int)Audit.AuditAction.Added;
+                        audit.AuditTypeID = Audit.AuditType.BatchesTasks;
+                        audit.AuditActionID = Audit.AuditAction.Added;
                         audit.Metadata = currentBatch.Name;
 
                         audit.Data.Add(new Audit.AuditData { AuditID = -1, AuditField = "taskname", AuditFrom = task.Name });
@@ -812,8 +812,8 @@ namespace DaltaRen.UI.Controls
                     foreach (Data.Models.Task task in tasksRemoved)
                     {
                         audit = new Audit.Audit();
-                        audit.AuditTypeID = (int)Audit.AuditType.BatchesTasks;
-                        audit.AuditActionID = (int)Audit.AuditAction.Removed;
+                        audit.AuditTypeID = Audit.AuditType.BatchesTasks;
+                        audit.AuditActionID = Audit.AuditAction.Removed;
                         audit.Metadata = currentBatch.Name;
 
                         audit.Data.Add(new Audit.AuditData { AuditID = -1, AuditField = "taskname", AuditFrom = task.Name });

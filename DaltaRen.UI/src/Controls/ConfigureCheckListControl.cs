@@ -954,9 +954,9 @@ namespace DaltaRen.UI.Controls
                         audit = new Audit.Audit();
 
                         //Client Configuration Audit
-                        if (string.IsNullOrEmpty(CompanyName)) audit.AuditTypeID = (int)AuditType.ChecklistConfig; else audit.AuditTypeID = (int)AuditType.ClientChecklist;
+                        if (string.IsNullOrEmpty(CompanyName)) audit.AuditTypeID = AuditType.ChecklistConfig; else audit.AuditTypeID = AuditType.ClientChecklist;
 
-                        audit.AuditActionID = (int)AuditAction.Deleted;
+                        audit.AuditActionID = AuditAction.Deleted;
                         audit.Metadata = currentChecklist.Name;
                         audit.Data.Add(new AuditData { AuditID = -1, AuditField = "taskname", AuditFrom = GetTaskName(auditTask.TaskID)});
                         if(string.IsNullOrEmpty(CompanyName)) audit.Data.Add(new AuditData { AuditID = -1, AuditField = "checklistname", AuditFrom = currentChecklist.Name });
@@ -980,9 +980,9 @@ namespace DaltaRen.UI.Controls
                         audit = new Audit.Audit();
 
                         //Client Configuration Audit
-                        if (string.IsNullOrEmpty(CompanyName)) audit.AuditTypeID = (int)AuditType.ChecklistConfig; else audit.AuditTypeID = (int)AuditType.ClientChecklist;
+                        if (string.IsNullOrEmpty(CompanyName)) audit.AuditTypeID = AuditType.ChecklistConfig; else audit.AuditTypeID = AuditType.ClientChecklist;
 
-                        audit.AuditActionID = (int)AuditAction.New;
+                        audit.AuditActionID = AuditAction.New;
                         audit.Metadata = currentChecklist.Name;
                         audit.Data.Add(new AuditData { AuditID = -1, AuditField = "taskname", AuditFrom = GetTaskName(auditTask.TaskID) });
                         if (string.IsNullOrEmpty(CompanyName)) audit.Data.Add(new AuditData { AuditID = -1, AuditField = "checklistname", AuditFrom = currentChecklist.Name });

@@ -725,13 +725,13 @@ namespace DaltaRen.UI.Controls
                         // template name to "number,name", for example "42,<client name>".
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.AuditAction.Created;
+                        auditEntry.AuditActionID = Audit.AuditAction.Created;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {
@@ -767,13 +767,13 @@ namespace DaltaRen.UI.Controls
                         auditEntry = new Audit.Audit();
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.AuditAction.Deleted;
+                        auditEntry.AuditActionID = Audit.AuditAction.Deleted;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {
@@ -808,13 +808,13 @@ namespace DaltaRen.UI.Controls
                         auditEntry = new Audit.Audit();
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.AuditAction.FieldPercentage;
+                        auditEntry.AuditActionID = Audit.AuditAction.FieldPercentage;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {
@@ -858,13 +858,13 @@ namespace DaltaRen.UI.Controls
                         auditEntry = new Audit.Audit();
                         if (string.IsNullOrEmpty(CompanyName))
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.Company;
+                            auditEntry.AuditTypeID = Audit.AuditType.Company;
                         }
                         else
                         {
-                            auditEntry.AuditTypeID = (int)Audit.AuditType.CompanyVariance;
+                            auditEntry.AuditTypeID = Audit.AuditType.CompanyVariance;
                         }
-                        auditEntry.AuditActionID = (int)Audit.AuditAction.FieldValue;
+                        auditEntry.AuditActionID = Audit.AuditAction.FieldValue;
                         auditEntry.Metadata = currentVarianceTemplate.Name;
                         auditEntry.Data.Add(new Audit.AuditData()
                         {
