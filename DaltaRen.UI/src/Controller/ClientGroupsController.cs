@@ -134,7 +134,7 @@ namespace DaltaRen.UI.Controller
 
             foreach (var item in companyGroupCompanies)
             {
-                groupToDelete = (CompanyGroupCompany)item;
+                groupToDelete = item;
                 if (groupToDelete.CompanyGroupID == groupID && groupToDelete.CompanyID == groupCompanyID)
                 {
                     DeleteCompanyGroupCompany(groupToDelete.ID);
@@ -190,7 +190,7 @@ namespace DaltaRen.UI.Controller
 
             foreach (var item in companiesInGroup)
             {
-                Company groupCompany = (Company)item;
+                Company groupCompany = item;
                 CompanyGroupCompany cgc = new CompanyGroupCompany();
                 cgc.CompanyGroupID = groupID;
                 cgc.CompanyID = groupCompany.ID;
@@ -223,7 +223,7 @@ namespace DaltaRen.UI.Controller
 
             foreach (var item in currentGroupCompanies)
             {
-                Company groupCompany = (Company)item;
+                Company groupCompany = item;
 
                 if (!companiesInGroup.Exists(x => x.ID == groupCompany.ID))
                 {

@@ -244,7 +244,7 @@ namespace DaltaRen.UI.Controls {
                                       
                     this.SortGrid();
                 }
-                type = (Int32)this.ctlAddEditViews.CurrentItem.ID;
+                type = this.ctlAddEditViews.CurrentItem.ID;
                 grvClientAudit.Tag = type;
             }
 

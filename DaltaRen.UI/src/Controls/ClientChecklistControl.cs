@@ -379,9 +379,9 @@ namespace DaltaRen.UI.Controls
                 // Rows are checked in grid order and only the first row with an empty status
                 // decides the result. The button is enabled only when that first outstanding task
                 // is automated, which matches the batch rule in cmdRunTasks_Click.
-                if (((object)(gridView_ChecklistClient.GetRowCellValue(i, "Status"))).ToString() == "")
+                if (gridView_ChecklistClient.GetRowCellValue(i, "Status").ToString() == "")
                 {
-                    if (((object)(gridView_ChecklistClient.GetRowCellValue(i, "TaskType"))).ToString() == "Automated")
+                    if (gridView_ChecklistClient.GetRowCellValue(i, "TaskType").ToString() == "Automated")
                     {
                         return true;
                     }
@@ -403,7 +403,7 @@ namespace DaltaRen.UI.Controls
             {
                 // The loop only detects that some row is ticked. The ID returned always comes from
                 // the focused row, whichever row was ticked.
-                if (((object)(gridView_ChecklistClient.GetRowCellValue(i, "Selected"))).ToString() == "True")
+                if (gridView_ChecklistClient.GetRowCellValue(i, "Selected").ToString() == "True")
                 {
                     checklistId = (int)gridView_ChecklistClient.GetRowCellValue(gridView_ChecklistClient.FocusedRowHandle, "ChecklistTaskID");
                     currentTask = gridView_ChecklistClient.FocusedRowHandle;
@@ -492,14 +492,14 @@ namespace DaltaRen.UI.Controls
             // rowcount will be zero if there are no tasks
             for (int i = 0; i < gridView_ChecklistClient.DataRowCount; i++)
             {
-                if (((object)(gridView_ChecklistClient.GetRowCellValue(i, "Selected"))).ToString() == "True")
+                if (gridView_ChecklistClient.GetRowCellValue(i, "Selected").ToString() == "True")
                 {
                     selected = true;
 
                     // With ManualOnly set, any selected non-manual row disables the action, so
                     // Mark Complete needs every selected row to be manual. With ManualOnly unset,
                     // any selection is enough for Not Required.
-                    if (ManualOnly && ((object)gridView_ChecklistClient.GetRowCellValue(i, "TaskType")).ToString() != "Manual")
+                    if (ManualOnly && gridView_ChecklistClient.GetRowCellValue(i, "TaskType").ToString() != "Manual")
                     {
                         return false;
                     }
@@ -547,7 +547,7 @@ namespace DaltaRen.UI.Controls
                 currentTask = gridView_ChecklistClient.FocusedRowHandle;
                 for (int i = 0; i < gridView_ChecklistClient.DataRowCount; i++)
                 {
-                    if (((object)(gridView_ChecklistClient.GetRowCellValue(i, "Selected"))).ToString() == "True")
+                    if (gridView_ChecklistClient.GetRowCellValue(i, "Selected").ToString() == "True")
                     {
                         periodID = (int)gridView_ChecklistClient.GetRowCellValue(i, "PeriodID");
                         taskID = (int)gridView_ChecklistClient.GetRowCellValue(i, "TaskID");

@@ -72,7 +72,7 @@ namespace DaltaRen.UI.Controls
 
         private void cmdMarkResolved_Click(object sender, EventArgs e)
         {
-            _controller.ResolveErrorsAndWarnings((SelectionCriteria)SelectionCriteria, _selectedErrorsAndWarningsIDs);
+            _controller.ResolveErrorsAndWarnings(SelectionCriteria, _selectedErrorsAndWarningsIDs);
             // refresh the overview grid.
             SetActiveControl(BureauControlId.ErrorsWarnings, _parameters);
         }

@@ -914,7 +914,7 @@ namespace DaltaRen.UI.Controls
         {
             ctlBatchName.AbandonEdit();
             this.IsDirty = false;
-            DisableControls(false, this, ((Controls.Utility.AddEditControl)ctlBatchName));
+            DisableControls(false, this, ctlBatchName);
         }
 
         /// <summary>

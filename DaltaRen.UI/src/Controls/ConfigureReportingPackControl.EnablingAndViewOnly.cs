@@ -296,7 +296,7 @@ namespace DaltaRen.UI.Controls
                 // UseOpenPayslips is left out of the default list; EnableDisableReportPack adds it
                 // only for sections or reports that qualify.
                 if (item != ReportOutputOption.UseOpenPayslips)
-                    cboOutputFormat.Properties.Items.Add(((ReportOutputOption)item).GetDescription());
+                    cboOutputFormat.Properties.Items.Add(item.GetDescription());
             }
             cboOutputFormat.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
 
@@ -310,7 +310,7 @@ namespace DaltaRen.UI.Controls
             cboDetailLevel.Properties.Items.Clear();
             foreach (ReportDetailLevel item in Enum.GetValues(typeof(ReportDetailLevel)))
             {
-                cboDetailLevel.Properties.Items.Add(((ReportDetailLevel)item).GetDescription());
+                cboDetailLevel.Properties.Items.Add(item.GetDescription());
             }
             cboDetailLevel.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             cboDetailLevel.SelectedIndex = 0;
@@ -321,7 +321,7 @@ namespace DaltaRen.UI.Controls
             cboSortBy.Properties.Items.Clear();
             foreach (ReportOrderBy item in Enum.GetValues(typeof(ReportOrderBy)))
             {
-                cboSortBy.Properties.Items.Add(((ReportOrderBy)item).GetDescription());
+                cboSortBy.Properties.Items.Add(item.GetDescription());
             }
             cboSortBy.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             cboSortBy.SelectedIndex = 0;

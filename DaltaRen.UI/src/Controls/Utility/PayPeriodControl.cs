@@ -29,7 +29,7 @@ namespace DaltaRen.UI.Controls.Utility
             Controls.Add(panel);
             cboFrequency.Items.AddRange(Enum.GetNames(typeof(PayFrequency)));
             cboFrequency.SelectedIndex = (int)PayFrequency.Monthly;
-            cboTaxYear.SelectedIndexChanged += (s, e) => { if (cboTaxYear.SelectedItem != null) _taxYear = (int)((ComboItem)cboTaxYear.SelectedItem).Year; OnPeriodChanged(); };
+            cboTaxYear.SelectedIndexChanged += (s, e) => { if (cboTaxYear.SelectedItem != null) _taxYear = ((ComboItem)cboTaxYear.SelectedItem).Year; OnPeriodChanged(); };
             cboFrequency.SelectedIndexChanged += (s, e) => { spnPeriod.Maximum = MaxPeriods[cboFrequency.SelectedIndex]; OnPeriodChanged(); };
             spnPeriod.ValueChanged += (s, e) => OnPeriodChanged();
             cmdRefresh.Click += (s, e) => SelectedPeriodChanged?.Invoke(this, EventArgs.Empty);
