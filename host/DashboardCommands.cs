@@ -87,14 +87,14 @@ namespace Host
                 {
                     // On the named screen: Add, type the name, confirm; then the screen is opened
                     // again to show what was kept.
-                    var step = ((string)action).Split(':');
-                    var id = (BureauControlId)Enum.Parse(typeof(BureauControlId), step[1]);
+                    var parts = ((string)action).Split(':');
+                    var id = (BureauControlId)Enum.Parse(typeof(BureauControlId), parts[1]);
                     form.SetActiveControl(id, true);
                     Pump();
                     var addEdit = Find<AddEditControl>((Control)form.ActiveControl);
                     var confirm = typeof(AddEditControl).GetMethod("cmdAddConfirm_Click", BindingFlags.Instance | BindingFlags.NonPublic);
                     confirm.Invoke(addEdit, new object[] { addEdit, EventArgs.Empty });
-                    addEdit.CurrentItem.Name = step[2];
+                    addEdit.CurrentItem.Name = parts[2];
                     confirm.Invoke(addEdit, new object[] { addEdit, EventArgs.Empty });
                     Pump();
                     form.SetActiveControl(BureauControlId.Dashboard, true);
@@ -106,13 +106,13 @@ namespace Host
                 {
                     // On the named log screen: the start date picked (the end stays today, the
                     // latest the pickers take), then Refresh; then the screen's rows.
-                    var step = ((string)action).Split(':');
-                    form.SetActiveControl((BureauControlId)Enum.Parse(typeof(BureauControlId), step[1]), true);
+                    var parts = ((string)action).Split(':');
+                    form.SetActiveControl((BureauControlId)Enum.Parse(typeof(BureauControlId), parts[1]), true);
                     Pump();
                     var screen = (Control)form.ActiveControl;
                     try
                     {
-                        ((DateTimePicker)screen.Controls.Find("dteStartDate", true)[0]).Value = DateTime.Parse(step[2]);
+                        ((DateTimePicker)screen.Controls.Find("dteStartDate", true)[0]).Value = DateTime.Parse(parts[2]);
                         Find<Button>(screen, b => b.Name == "cmdRefresh").PerformClick();
                         Pump();
                     }
@@ -227,18 +227,18 @@ namespace Host
         /// for that client as the client list's button opens it, the user chosen, Save). Then that
         /// screen is opened for every listed client and its rows printed.
         /// </summary>
-        private static void Ownership(BureauDashboardForm form, string[] step)
+        private static void Ownership(BureauDashboardForm form, string[] parts)
         {
-            int client = int.Parse(step[1]);
-            if (step[0] == "Assign")
-                new AssignClients().UpdateAssignment(new operatorAssignments { companyID = client, operatorID = int.Parse(step[2]) });
-            else if (step[0] == "Unassign")
+            int client = int.Parse(parts[1]);
+            if (parts[0] == "Assign")
+                new AssignClients().UpdateAssignment(new operatorAssignments { companyID = client, operatorID = int.Parse(parts[2]) });
+            else if (parts[0] == "Unassign")
                 new AssignClients().UpdateCompanyAssignment(new operatorAssignments { companyID = client, operatorID = 0 });
             else
             {
                 OpenReassign(form, new System.Collections.Generic.List<int> { client });
                 var users = (System.Collections.Generic.Dictionary<int, int>)form.ActiveControl.GetType().GetField("_tempAssignedUsers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.ActiveControl);
-                users[client] = int.Parse(step[2]);
+                users[client] = int.Parse(parts[2]);
                 Console.WriteLine("  Save: {0}", ((DaltaRen.UI.Controls.Base.BureauUserControl)form.ActiveControl).SaveChanges());
             }
             OpenReassign(form, DIContainer.Get<IClientListService>().GetItems().Select(c => c.ClientID).Distinct().ToList());
