@@ -34,7 +34,7 @@ namespace DaltaRen.UI.Controls
 
         object Source;
         DevExpress.XtraEditors.ListBoxControl SourceBox;
-        Point p = Point.Empty;
+        Point _dragStartPoint = Point.Empty;
         #endregion
 
         /// <summary>
@@ -431,17 +431,17 @@ namespace DaltaRen.UI.Controls
         #region Drag and drop
         /// <summary>
         /// Records where the press happened so that ListBox_MouseMove can start a drag. A press
-        /// that misses every item resets p to Point.Empty, and then no drag starts.
+        /// that misses every item resets _dragStartPoint to Point.Empty, and then no drag starts.
         /// </summary>
         private void ListBox_MouseDown(object sender, MouseEventArgs e)
         {
             Source = sender as DevExpress.XtraEditors.ListBoxControl;
             SourceBox = sender as DevExpress.XtraEditors.ListBoxControl;
-            p = new Point(e.X, e.Y);
-            int index = SourceBox.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = SourceBox.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
             }
         }
 
@@ -449,12 +449,12 @@ namespace DaltaRen.UI.Controls
         {
             Source = sender as DevExpress.XtraEditors.ListBoxControl;
             SourceBox = sender as DevExpress.XtraEditors.ListBoxControl;
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
                 // A drag starts only after the pointer has moved more than 5 pixels on either axis
                 // from the press point, so an ordinary click or a double-click does not become a
                 // drag.
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     SourceBox.DoDragDrop(sender, DragDropEffects.Move);
                 }

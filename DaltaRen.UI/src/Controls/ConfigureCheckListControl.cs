@@ -54,7 +54,7 @@ namespace DaltaRen.UI.Controls
 
         #region DragAndDrop Fields
         private DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo downHitInfo = null;
-        private Point p = Point.Empty;
+        private Point _dragStartPoint = Point.Empty;
         #endregion
 
         object _dragSourceControl;
@@ -1188,11 +1188,11 @@ namespace DaltaRen.UI.Controls
             _dragSourceControl = sender as DevExpress.XtraEditors.ListBoxControl;
             ListBoxControl lb = sender as ListBoxControl;
 
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
                 // A drag from the task list starts only after the left button moves more than 5
                 // pixels from where it was pressed on an item.
-                if ((Math.Abs(e.X - p.X) > 5) || (Math.Abs(e.Y - p.Y) > 5))
+                if ((Math.Abs(e.X - _dragStartPoint.X) > 5) || (Math.Abs(e.Y - _dragStartPoint.Y) > 5))
                     lb.DoDragDrop(sender, DragDropEffects.Move);
             }
         }
@@ -1200,11 +1200,11 @@ namespace DaltaRen.UI.Controls
         {
             _dragSourceControl = sender as DevExpress.XtraEditors.ListBoxControl;
             ListBoxControl lb = sender as ListBoxControl;
-            p = new Point(e.X, e.Y);
-            int ix = lb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int ix = lb.IndexFromPoint(_dragStartPoint);
             // A press outside any item clears the start point, so no drag can begin from empty
             // space.
-            if (ix < 0) p = Point.Empty;
+            if (ix < 0) _dragStartPoint = Point.Empty;
         }
         private void lstAvailableTasks_DragOver(object sender, DragEventArgs e)
         {

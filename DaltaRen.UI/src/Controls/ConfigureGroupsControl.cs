@@ -32,7 +32,7 @@ namespace DaltaRen.UI.Controls
 		List<Company> companiesNotInGroup = new List<Company>();
 		List<Company> availableCompanies = new List<Company>();
 		private DevExpress.XtraEditors.ListBoxControl Source;
-		private Point p = Point.Empty;
+		private Point _dragStartPoint = Point.Empty;
 
 		private System.ComponentModel.IContainer components;
 		private DevExpress.XtraGrid.Views.Grid.GridView grdAllCompaniesView;
@@ -154,10 +154,10 @@ namespace DaltaRen.UI.Controls
 		{
 			Source = sender as ListBoxControl;
 			//if the button state is Left and the point exists where the mouse if clicked
-			if (e.Button == System.Windows.Forms.MouseButtons.Left && p != Point.Empty)
+			if (e.Button == System.Windows.Forms.MouseButtons.Left && _dragStartPoint != Point.Empty)
 			{
 				//check to see if the mouse is in the desired rectangle area
-				if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+				if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
 				{
 					//the actual DragDrop process starts it's source as the current listbox
 					Source.DoDragDrop(sender, DragDropEffects.Move);
@@ -168,12 +168,12 @@ namespace DaltaRen.UI.Controls
 		private void lstCompanies_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			Source = sender as ListBoxControl;
-			p = new Point(e.X, e.Y);
-			int index = Source.IndexFromPoint(p);
+			_dragStartPoint = new Point(e.X, e.Y);
+			int index = Source.IndexFromPoint(_dragStartPoint);
 			// A press outside any row clears the start point, so the MouseMove handlers never
 			// begin a drag from empty space.
 			if (index == notSelected)
-				p = Point.Empty;
+				_dragStartPoint = Point.Empty;
 		}
 
 		private void lstCompanies_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
@@ -203,10 +203,10 @@ namespace DaltaRen.UI.Controls
         {
             Source = sender as ListBoxControl;
             //if the button state is Left and the point exists where the mouse if clicked
-            if (e.Button == System.Windows.Forms.MouseButtons.Left && p != Point.Empty)
+            if (e.Button == System.Windows.Forms.MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
                 //check to see if the mouse is in the desired rectangle area
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     //the actual DragDrop process starts it's source as the current listbox
                     Source.DoDragDrop(sender, DragDropEffects.Move);
@@ -223,10 +223,10 @@ namespace DaltaRen.UI.Controls
         private void lstSelectedCompanies_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             Source = sender as ListBoxControl;
-            p = new Point(e.X, e.Y);
-            int index = Source.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = Source.IndexFromPoint(_dragStartPoint);
             if (index == notSelected)
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
         }
 
         private void lstSelectedCompanies_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)

@@ -664,22 +664,22 @@ namespace DaltaRen.UI.Controls
             var listbox = sender as ListBoxControl;
             // The press point is kept only when it lands on an item. Point.Empty marks a press on
             // blank space, which must not start a drag.
-            p = new Point(e.X, e.Y);
+            _dragStartPoint = new Point(e.X, e.Y);
 
-            var index = listbox.IndexFromPoint(p);
+            var index = listbox.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
             }
         }
 
         private void lstPayslips_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
                 // The drag starts only after the mouse moves more than 5 pixels on either axis, so
                 // a plain click or double-click still adds reports instead of starting a drag.
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     // The source list is recorded before DoDragDrop, which blocks until the drop
                     // ends, so the drop target can tell which list the items came from.

@@ -67,17 +67,17 @@ namespace DaltaRen.UI.Controls
 
         /// <summary>
         /// Records where the mouse went down so MouseMove can tell a drag from a click; a press
-        /// outside any item sets p to Point.Empty, which blocks the drag.
+        /// outside any item sets _dragStartPoint to Point.Empty, which blocks the drag.
         /// </summary>
         private void lstSummaries_MouseDown(object sender, MouseEventArgs e)
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
@@ -87,9 +87,9 @@ namespace DaltaRen.UI.Controls
             // A drag starts only after the left button has moved more than 5 pixels on either axis
             // from the press point; for example, a press at (10,10) starts it at (16,10) but not
             // at (15,15).
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     // The source list is recorded before DoDragDrop, because DoDragDrop blocks
                     // until the drop and the drop handler reads this field to find the selected
@@ -125,20 +125,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstBACS_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     AvailReportListbox = lstBACS;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
@@ -171,20 +171,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstAdvanced_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     AvailReportListbox = lstAdvanced;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
@@ -217,20 +217,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstMultiPeriod_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     AvailReportListbox = lstMultiPeriod;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
@@ -263,20 +263,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstMiscellaneous_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     AvailReportListbox = lstMiscellaneous;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
@@ -309,20 +309,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstYearEnd_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     AvailReportListbox = lstYearEnd;
                     AvailReportListbox.DoDragDrop(sender, DragDropEffects.Move);
@@ -358,20 +358,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstReportPack1SelectedReports_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     // Marks this pack list as the drag source, so a drop on a category list
                     // removes its selected reports.
@@ -404,20 +404,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstReportPack2SelectedReports_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     ReportPackListbox = lstReportPack2SelectedReports;
                     ReportPackListbox.DoDragDrop(sender, DragDropEffects.Move);
@@ -448,20 +448,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstReportPack3SelectedReports_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     ReportPackListbox = lstReportPack3SelectedReports;
                     ReportPackListbox.DoDragDrop(sender, DragDropEffects.Move);
@@ -492,20 +492,20 @@ namespace DaltaRen.UI.Controls
         {
             ListBoxControl clb = sender as ListBoxControl;
 
-            p = new Point(e.X, e.Y);
-            int index = clb.IndexFromPoint(p);
+            _dragStartPoint = new Point(e.X, e.Y);
+            int index = clb.IndexFromPoint(_dragStartPoint);
             if (index == -1)
             {
-                p = Point.Empty;
+                _dragStartPoint = Point.Empty;
                 return;
             }
         }
 
         private void lstReportPack4SelectedReports_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && p != Point.Empty)
+            if (e.Button == MouseButtons.Left && _dragStartPoint != Point.Empty)
             {
-                if (Math.Abs(e.X - p.X) > 5 || Math.Abs(e.Y - p.Y) > 5)
+                if (Math.Abs(e.X - _dragStartPoint.X) > 5 || Math.Abs(e.Y - _dragStartPoint.Y) > 5)
                 {
                     ReportPackListbox = lstReportPack4SelectedReports;
                     ReportPackListbox.DoDragDrop(sender, DragDropEffects.Move);

@@ -173,7 +173,7 @@ namespace DaltaRen.UI.Controls
         [DllImport("user32.dll")]
         public static extern int HideCaret(IntPtr hwnd);
 
-        private Point p = Point.Empty;
+        private Point _dragStartPoint = Point.Empty;
         #region Constructors / Loading Controls
 
         public ConfigureReportingPackControl(SelectionCriteria criteria, int clientID, bool viewOnly = false) : base(criteria)
