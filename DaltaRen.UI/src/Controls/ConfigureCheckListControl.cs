@@ -247,21 +247,21 @@ namespace DaltaRen.UI.Controls
             grdTasklistView.Columns["Sequence"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
             grdTasklistView.Columns["Included"].Visible = false;
 
-            var itxt = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            itxt.Mask.MaskType = MaskType.RegEx;
+            var taskNameEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            taskNameEdit.Mask.MaskType = MaskType.RegEx;
             // Task names allow up to 60 letters, digits, spaces, apostrophes and hyphens.
-            itxt.Mask.EditMask = "([0-9]|[a-z]|[A-Z]|[' ]|[-]){0,60}";
+            taskNameEdit.Mask.EditMask = "([0-9]|[a-z]|[A-Z]|[' ]|[-]){0,60}";
 
-            var ri = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            ri.Mask.MaskType = MaskType.RegEx;
+            var dayOffsetEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            dayOffsetEdit.Mask.MaskType = MaskType.RegEx;
             // The day offset allows an optional minus and up to three digits with no leading zero,
             // for example -5, 0 or 120.
-            ri.Mask.EditMask = @"([\-]?([1-9][0-9][0-9]|[1-9][0-9]|[0-9]))";
-            ri.Mask.ShowPlaceHolders = false;
-            ri.MouseUp += new MouseEventHandler(ri2_MouseUp);
+            dayOffsetEdit.Mask.EditMask = @"([\-]?([1-9][0-9][0-9]|[1-9][0-9]|[0-9]))";
+            dayOffsetEdit.Mask.ShowPlaceHolders = false;
+            dayOffsetEdit.MouseUp += new MouseEventHandler(dayOffsetEdit_MouseUp);
 
             //Set up for task name
-            grdTasklistView.Columns["Task"].ColumnEdit = itxt;
+            grdTasklistView.Columns["Task"].ColumnEdit = taskNameEdit;
             grdTasklistView.Columns["Task"].Width = 247;
 
             //Set up for stopafter
@@ -275,7 +275,7 @@ namespace DaltaRen.UI.Controls
             grdTasklistView.Columns["TaskType"].OptionsColumn.FixedWidth = true;
 
             //Set up for daylfrom payday
-            grdTasklistView.Columns["PayDate"].ColumnEdit = ri;
+            grdTasklistView.Columns["PayDate"].ColumnEdit = dayOffsetEdit;
             grdTasklistView.Columns["PayDate"].Width = 110;
             grdTasklistView.Columns["PayDate"].OptionsColumn.FixedWidth = true;
             grdTasklistView.Columns["PayDate"].Caption = "+/- Pay Date";
@@ -294,7 +294,7 @@ namespace DaltaRen.UI.Controls
             }
         }
 
-        private void ri2_MouseUp(object sender, MouseEventArgs e)
+        private void dayOffsetEdit_MouseUp(object sender, MouseEventArgs e)
         {
             TextEdit te = sender as TextEdit;
             te.SelectAll();
