@@ -120,22 +120,22 @@ namespace DaltaRen.UI.Audit
                         {
                             if (match.Groups["command"].Success)
                             {
-                                string tvalue = match.Value;
-                                string tcommand = match.Groups["command"].Value;
-                                tcommand = tcommand.Trim().ToLower();
+                                string placeholder = match.Value;
+                                string placeholderCommand = match.Groups["command"].Value;
+                                placeholderCommand = placeholderCommand.Trim().ToLower();
 
-                                switch(tcommand)
+                                switch(placeholderCommand)
                                 {
                                     case "fieldname":
                                             // First() throws on an empty list, so a template that
                                             // uses $fieldname needs at least one field change.
-                                            message = message.Replace(tvalue, Data.First().AuditField);
+                                            message = message.Replace(placeholder, Data.First().AuditField);
                                             break;
                                     case "audittype":
-                                            message = message.Replace(tvalue, AuditTypeName);
+                                            message = message.Replace(placeholder, AuditTypeName);
                                             break;
                                     case "auditaction":
-                                            message = message.Replace(tvalue, AuditActionName);
+                                            message = message.Replace(placeholder, AuditActionName);
                                             break;
                                     // Finds the field by name without regard to case. A missing
                                     // field or a missing bracket part is replaced by a marker in
@@ -144,11 +144,11 @@ namespace DaltaRen.UI.Audit
                                             if (match.Groups["field"].Success)
                                             {
                                                 string fieldname = match.Groups["field"].Value;
-                                                AuditData sd;
-                                                                                                sd = this.Data.Find(
+                                                AuditData fieldData;
+                                                                                                fieldData = this.Data.Find(
                                                                                                     d => d.AuditField.ToLower() == fieldname.ToLower()
                                                                                                 );
-                                                                                                if (sd != null)
+                                                                                                if (fieldData != null)
                                                 {
                                                     if (match.Groups["fromorto"].Success)
                                                     {
@@ -157,15 +157,15 @@ namespace DaltaRen.UI.Audit
                                                         switch (OrToOrFrom)
                                                         {
                                                             case "from":
-                                                                message = message.Replace(tvalue, sd.AuditFrom);
+                                                                message = message.Replace(placeholder, fieldData.AuditFrom);
                                                                 break;
                                                             case "to":
-                                                                message = message.Replace(tvalue, sd.AuditTo);
+                                                                message = message.Replace(placeholder, fieldData.AuditTo);
                                                                 break;
                                                             default:
                                                                 // Only "from" and "to" are known; anything else
                                                                 // becomes a visible marker.
-                                                                message = message.Replace(tvalue, "{ Unknown value command for \"" + tvalue + "\" }");
+                                                                message = message.Replace(placeholder, "{ Unknown value command for \"" + placeholder + "\" }");
                                                                 break;
                                                         }
 
@@ -173,30 +173,30 @@ namespace DaltaRen.UI.Audit
                                                     else
                                                     {
                                                         // With no from/to word the old value is used.
-                                                        message = message.Replace(tvalue, sd.AuditFrom);
+                                                        message = message.Replace(placeholder, fieldData.AuditFrom);
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    message = message.Replace(tvalue, "{ No field data for \"" + tvalue + "\" }");
+                                                    message = message.Replace(placeholder, "{ No field data for \"" + placeholder + "\" }");
                                                 }
                                             }
                                             else
                                             {
-                                                message = message.Replace(tvalue, "{ Invalid template placeholder for \"" + tvalue + "\" }");
+                                                message = message.Replace(placeholder, "{ Invalid template placeholder for \"" + placeholder + "\" }");
                                             }
                                             break;
                                     case "datestamp":
                                             // The format is taken from
                                             // GlobalSettings.DefaultDateFormat, so every message
                                             // uses the same date format.
-                                            message = message.Replace(tvalue, Datestamp.ToString(GlobalSettings.DefaultDateFormat));
+                                            message = message.Replace(placeholder, Datestamp.ToString(GlobalSettings.DefaultDateFormat));
                                             break;
                                     case "user":
-                                            message = message.Replace(tvalue, Username);
+                                            message = message.Replace(placeholder, Username);
                                             break;
                                     case "meta":
-                                            message = message.Replace(tvalue, Metadata);
+                                            message = message.Replace(placeholder, Metadata);
                                             break;
                                 }
                             }
