@@ -93,8 +93,7 @@ namespace RemoteEntryPayrollModule
         /// </summary>
         public async Task<string> CreatePayrollAccountAsync(string emailAddress)
         {
-            var output = await CreateAccountAsync(emailAddress, "Payroll");
-            return output;
+            return await CreateAccountAsync(emailAddress, "Payroll");
         }
 
         /// <summary>
@@ -447,8 +446,7 @@ namespace RemoteEntryPayrollModule
         {
             // The role string must match the server's role names exactly, because
             // CreateAccountAsync compares it with Contains.
-            var output = await CreateAccountAsync(emailAddress, "Remote");
-            return output;
+            return await CreateAccountAsync(emailAddress, "Remote");
         }
 
         public bool ResetPasswordResult { get; private set; }

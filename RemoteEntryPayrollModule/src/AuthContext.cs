@@ -195,8 +195,7 @@ namespace RemoteEntryPayrollModule
                 // propagate.
                 if (innerException != null && innerException is SocketException && ((SocketException)innerException).SocketErrorCode == SocketError.ConnectionRefused)
                 {
-                    var result = await DeleteAsync(service, config, ++retryCount);
-                    return result;
+                    return await DeleteAsync(service, config, ++retryCount);
                 }
                 // Rethrows the certificate failure from the callback directly, so callers see the
                 // RPEException instead of the HTTP wrapper.
@@ -245,8 +244,7 @@ namespace RemoteEntryPayrollModule
                 // Subscribed after AquireToken, because AquireToken removes the handler.
                 SubscribeCertificateCallback();
 
-                var response = await _httpClient!.PostAsync(config.ServiceUrl + Utils.EncodeQueryParams(service), stringContent);
-                return response;
+                return await _httpClient!.PostAsync(config.ServiceUrl + Utils.EncodeQueryParams(service), stringContent);
             }
             catch (HttpRequestException ex)
             {
@@ -261,8 +259,7 @@ namespace RemoteEntryPayrollModule
                 // retry.
                 if (innerException != null && innerException is SocketException && ((SocketException)innerException).SocketErrorCode == SocketError.ConnectionRefused)
                 {
-                    var result = await PostAsync(service, stringContent, config, ++retryCount);
-                    return result;
+                    return await PostAsync(service, stringContent, config, ++retryCount);
                 }
                 if (innerException is RPEException)
                 {
@@ -314,8 +311,7 @@ namespace RemoteEntryPayrollModule
                 // Subscribed after AquireToken, because AquireToken removes the handler.
                 SubscribeCertificateCallback();
 
-                var response = await _httpClient!.PutAsync(config.ServiceUrl + Utils.EncodeQueryParams(service), stringContent);
-                return response;
+                return await _httpClient!.PutAsync(config.ServiceUrl + Utils.EncodeQueryParams(service), stringContent);
             }
             catch (HttpRequestException ex)
             {
@@ -330,8 +326,7 @@ namespace RemoteEntryPayrollModule
                 // retry.
                 if (innerException != null && innerException is SocketException && ((SocketException)innerException).SocketErrorCode == SocketError.ConnectionRefused)
                 {
-                    var result = await PutAsync(service, stringContent, config, ++retryCount);
-                    return result;
+                    return await PutAsync(service, stringContent, config, ++retryCount);
                 }
                 if (innerException is RPEException)
                 {
@@ -486,8 +481,7 @@ namespace RemoteEntryPayrollModule
                 // Only a refused connection is retried. Other errors propagate.
                 if (innerException != null && innerException is SocketException && ((SocketException)innerException).SocketErrorCode == SocketError.ConnectionRefused)
                 {
-                    var result = await GetAsync(service, config, ++retryCount);
-                    return result;
+                    return await GetAsync(service, config, ++retryCount);
                 }
                 if (innerException is RPEException)
                 {

@@ -572,15 +572,13 @@ namespace RemoteEntryPayrollModule
                     PayrollPeriod period = data.FirstOrDefault(x => x.PPID == ppid);
                     if (period != null && period.Status == PayrollStatus.Submitted)
                     {
-                        var employees = await this.GetAllEmployeesExpandedAndTimesheetPeriodDataAsync(pid, frequency, ppid, tid);
-                        return employees;
+                        return await this.GetAllEmployeesExpandedAndTimesheetPeriodDataAsync(pid, frequency, ppid, tid);
                     }
                 }
                 return null;
             }
 
-            var emps = await this.GetAllEmployeesExpandedAndTimesheetPeriodDataAsync(pid, frequency, ppid, tid);
-            return emps;
+            return await this.GetAllEmployeesExpandedAndTimesheetPeriodDataAsync(pid, frequency, ppid, tid);
         }
 
 

@@ -32,8 +32,7 @@ namespace RemoteEntryWebModels
             if (this.FilteredErrors != null
                 && this.FilteredErrors.Count > 0)
             {
-                var errorMessage = this.FilteredErrors.FirstOrDefault();
-                return errorMessage;
+                return this.FilteredErrors.FirstOrDefault();
             }
             // Returns an empty string, never null, when no error is left after filtering.
             return "";

@@ -1323,8 +1323,7 @@ namespace RemotePayrollEntryComponents.UI
 
 		private Control CreateRadioButton(TabControl control)
 		{
-			var radioButtonGroupControl = new RadioGroup();
-			return radioButtonGroupControl;
+			return new RadioGroup();
 		}
 
 		private Control CreateMultiTextBox(TabControl control)

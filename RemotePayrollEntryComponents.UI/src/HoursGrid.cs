@@ -105,8 +105,7 @@ namespace RemotePayrollEntryComponents.UI
             int transVal = int.Parse(groupValue);
             // A group exists only because some row carries this RateId, so FirstOrDefault finds a
             // row here while _hours is the bound list.
-            string ret = _hours.Where(hr => hr.RateId == transVal).FirstOrDefault().Rate;
-            return ret;
+            return _hours.Where(hr => hr.RateId == transVal).FirstOrDefault().Rate;
         }
 
         public bool AllowEdit { set 
