@@ -473,11 +473,11 @@ namespace RemoteEntryPayrollModule
         /// </summary>
         protected static bool PredicateMatchOnKey<T>(string objectKey, T ee, T existingObject)
         {
-            var valuee = Utils.GetValueFromGeneric<T>(ee, objectKey);
-            var valueeExisting = Utils.GetValueFromGeneric<T>(existingObject, objectKey);
-            if (valuee != null && valueeExisting != null)
+            var value = Utils.GetValueFromGeneric<T>(ee, objectKey);
+            var existingValue = Utils.GetValueFromGeneric<T>(existingObject, objectKey);
+            if (value != null && existingValue != null)
             {
-                if (Int64.TryParse(valuee.ToString(), out long primaryValue) && Int64.TryParse(valueeExisting?.ToString(), out long coreValue))
+                if (Int64.TryParse(value.ToString(), out long primaryValue) && Int64.TryParse(existingValue?.ToString(), out long coreValue))
                     if (primaryValue == coreValue)
                         return true;
             }
@@ -491,10 +491,10 @@ namespace RemoteEntryPayrollModule
         /// </summary>
         protected static bool PredicateMatchKeyNullOrZero<T>(string objectKey, T ee)
         {
-            var valuee = Utils.GetValueFromGeneric<T>(ee, objectKey);
-            if (valuee != null)
+            var value = Utils.GetValueFromGeneric<T>(ee, objectKey);
+            if (value != null)
             {
-                if (Int64.TryParse(valuee.ToString(), out long primaryValue))
+                if (Int64.TryParse(value.ToString(), out long primaryValue))
                     if (primaryValue > 0)
                         return true;
                         

@@ -794,9 +794,9 @@ namespace RemotePayrollEntryComponents.UI
                 foreach (T item in payElements)
                 {
                     object alias = item.GetPropValue("Field.ColumnAlias");
-                    string p = type + ":" + alias;
-                    object countForPayElement = periodDataCount[p];
-                    periodDataCount[p] = incrementEntry(countForPayElement);
+                    string countKey = type + ":" + alias;
+                    object countForPayElement = periodDataCount[countKey];
+                    periodDataCount[countKey] = incrementEntry(countForPayElement);
                 }
             }
             catch (Exception e)

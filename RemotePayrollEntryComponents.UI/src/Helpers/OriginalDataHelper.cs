@@ -411,8 +411,8 @@ namespace RemotePayrollEntryComponents.UI.Helpers
                     if (data == null) { return null; }
                     
 
-                    var qw = data.Where(func);
-                    var standardMatches = qw.Where(x => !Utils.HasProperty(x.GetType(), "IsStandard") || (bool)Utils.GetPropValue(x, "IsStandard") == isStandard).ToList();
+                    var matches = data.Where(func);
+                    var standardMatches = matches.Where(x => !Utils.HasProperty(x.GetType(), "IsStandard") || (bool)Utils.GetPropValue(x, "IsStandard") == isStandard).ToList();
                     // The bounds check counts the matches after the IsStandard filter.
                     if (standardMatches.Count == 0 || standardMatches.Count <= returnIndex)
                     {

@@ -235,12 +235,12 @@ namespace RemotePayrollEntryComponents.UI.Windows_Application
                     {
                         // With nothing selected this falls back to row 0, so the first account
                         // group is compared.
-                        int rno = ((EmployeeStandardCostingAccGrps)_accountGroupsControl).gridy.GetSelectedRows().Count() > 0 ? ((EmployeeStandardCostingAccGrps)_accountGroupsControl).gridy.GetSelectedRows().ToList()[0] : 0;
+                        int selectedRowHandle = ((EmployeeStandardCostingAccGrps)_accountGroupsControl).gridy.GetSelectedRows().Count() > 0 ? ((EmployeeStandardCostingAccGrps)_accountGroupsControl).gridy.GetSelectedRows().ToList()[0] : 0;
                         // GetSelectedRows can return a negative handle, such as a group or
                         // new-item row; it is treated as no account group chosen and the cell is
                         // left unstyled.
-                        if (rno < 0) return; // the user has not chosen account group
-                        System.Data.DataRow drv1 = (System.Data.DataRow)Utils.GetPropValue(((EmployeeStandardCostingAccGrps)_accountGroupsControl).gridy.GetRow(rno), "Row");
+                        if (selectedRowHandle < 0) return; // the user has not chosen account group
+                        System.Data.DataRow drv1 = (System.Data.DataRow)Utils.GetPropValue(((EmployeeStandardCostingAccGrps)_accountGroupsControl).gridy.GetRow(selectedRowHandle), "Row");
                         long.TryParse(drv1.ItemArray[2].ToString(), out agid);
                     }
                     else

@@ -68,9 +68,9 @@ namespace RemoteEntryWebModels.HRConfiguration.Sections
                 {
                     // The matches are copied to a list before removing so that the source list is
                     // not changed while the query runs.
-                    var actToRem = toRemove.ToList();
-                    for (var ibc = 0; ibc < actToRem.Count(); ibc++)
-                        periodData.Adjustments.Remove(actToRem[ibc]);
+                    var toRemoveList = toRemove.ToList();
+                    for (var i = 0; i < toRemoveList.Count(); i++)
+                        periodData.Adjustments.Remove(toRemoveList[i]);
                 }
 
                 // Only pension adjustments are left at this point, and each one has IsBenefit
@@ -101,9 +101,9 @@ namespace RemoteEntryWebModels.HRConfiguration.Sections
                 var toRemove = periodData.Adjustments.Where(x => x.Field != null && x.Field.IsPension_VB6 == false);
                 if (toRemove != null && toRemove.Count() > 0)
                 {
-                    var actToRem = toRemove.ToList();
-                    for (var ibc = 0; ibc < actToRem.Count(); ibc++)
-                        periodData.Adjustments.Remove(actToRem[ibc]);
+                    var toRemoveList = toRemove.ToList();
+                    for (var i = 0; i < toRemoveList.Count(); i++)
+                        periodData.Adjustments.Remove(toRemoveList[i]);
                 }
 
                 if (periodData.Adjustments != null && periodData.Adjustments.Count > 0)

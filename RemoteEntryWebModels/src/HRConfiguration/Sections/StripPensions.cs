@@ -47,14 +47,14 @@ namespace RemoteEntryWebModels.HRConfiguration.Sections
             {
                 // Adjustments with no Field are kept, since they cannot be tested for the pension
                 // flag.
-                var pensionField = period.Adjustments.Where(x => x.Field != null && x.Field.IsPension_VB6);
-                if (pensionField != null && pensionField.Count() > 0)
+                var pensionAdjustments = period.Adjustments.Where(x => x.Field != null && x.Field.IsPension_VB6);
+                if (pensionAdjustments != null && pensionAdjustments.Count() > 0)
                 {
                     // The matches are copied to a list first so that removing them does not change
                     // the sequence being enumerated.
-                    var toRem = pensionField.ToList();
-                    for (var ibc = 0; ibc < toRem.Count(); ibc++)
-                        period.Adjustments.Remove(toRem[ibc]);
+                    var toRemove = pensionAdjustments.ToList();
+                    for (var i = 0; i < toRemove.Count(); i++)
+                        period.Adjustments.Remove(toRemove[i]);
                 }
             }
         }
@@ -66,12 +66,12 @@ namespace RemoteEntryWebModels.HRConfiguration.Sections
 
             if (period.Adjustments != null)
             {
-                var pensionField = period.Adjustments.Where(x => x.Field != null && x.Field.IsPension_VB6);
-                if (pensionField != null && pensionField.Count() > 0)
+                var pensionAdjustments = period.Adjustments.Where(x => x.Field != null && x.Field.IsPension_VB6);
+                if (pensionAdjustments != null && pensionAdjustments.Count() > 0)
                 {
-                    var toRem = pensionField.ToList();
-                    for (var ibc = 0; ibc < toRem.Count(); ibc++)
-                        period.Adjustments.Remove(toRem[ibc]);
+                    var toRemove = pensionAdjustments.ToList();
+                    for (var i = 0; i < toRemove.Count(); i++)
+                        period.Adjustments.Remove(toRemove[i]);
                 }
             }
         }
