@@ -465,9 +465,7 @@ namespace RemoteEntryPayrollModule
 
                 SubscribeCertificateCallback();
 
-                var response = await _httpClient!.GetAsync(config.ServiceUrl + Utils.EncodeQueryParams(service));
-
-                return response;
+                return await _httpClient!.GetAsync(config.ServiceUrl + Utils.EncodeQueryParams(service));
             }
             catch (HttpRequestException ex)
             {

@@ -158,9 +158,7 @@ namespace RemoteEntryPayrollModule.Helpers
 
             var pro = type.GetProperty("Forename");
 
-            var value = pro.GetValue(emp);
-
-            return value;
+            return pro.GetValue(emp);
         }
 
         /// <summary>

@@ -61,9 +61,7 @@ namespace RemoteEntryPayrollModule.Workflows.Commands
 
             // Only the first payroll period's timesheet configuration is sent, keyed by the
             // payroll's PID.
-            bool result = await PayrollAPI.SendTimesheetConfigurationAsync(Receiver.Payroll.PID, Receiver.Payroll.Periods[0].TimesheetConfig);
-
-            return result;
+            return await PayrollAPI.SendTimesheetConfigurationAsync(Receiver.Payroll.PID, Receiver.Payroll.Periods[0].TimesheetConfig);
         }
     }
 }
