@@ -334,14 +334,14 @@ namespace Host
         /// <summary>NINO, department, tax code, student loan plan, sort code and account; "-" where empty.</summary>
         private static string Details(string nino, string dept, string taxCode, int? studentLoanPlan, string sortCode, string accountNo)
         {
-            Func<object, string> v = x => string.IsNullOrEmpty(x?.ToString()) ? "-" : x.ToString();
-            return string.Format("NINO {0}, dept {1}, tax code {2}, student loan plan {3}, sort code {4}, account {5}", v(nino), v(dept), v(taxCode), v(studentLoanPlan), v(sortCode), v(accountNo));
+            Func<object, string> orDash = x => string.IsNullOrEmpty(x?.ToString()) ? "-" : x.ToString();
+            return string.Format("NINO {0}, dept {1}, tax code {2}, student loan plan {3}, sort code {4}, account {5}", orDash(nino), orDash(dept), orDash(taxCode), orDash(studentLoanPlan), orDash(sortCode), orDash(accountNo));
         }
 
         private static void PrintHR(string step, RemoteEntryPayrollController c)
         {
-            var r = c.WorkflowResult?.HRServiceReturnedData;
-            Console.WriteLine("{0}: {1} {2} {3}", step, r?.APIResponseState, r?.APIResponseStateDescription, r?.APIResponseErrorMessage);
+            var returned = c.WorkflowResult?.HRServiceReturnedData;
+            Console.WriteLine("{0}: {1} {2} {3}", step, returned?.APIResponseState, returned?.APIResponseStateDescription, returned?.APIResponseErrorMessage);
         }
 
         private static void Print(string name, object value)

@@ -156,9 +156,9 @@ namespace RemoteEntryPayrollModule.Helpers
         {
             Type type = emp.GetType();
 
-            var pro = type.GetProperty("Forename");
+            var forenameProperty = type.GetProperty("Forename");
 
-            return pro.GetValue(emp);
+            return forenameProperty.GetValue(emp);
         }
 
         /// <summary>
