@@ -1962,8 +1962,7 @@ namespace RemoteEntryPayrollModule
             try
             {
                 // No token is obtained here first, unlike the add and update methods.
-                bool del = await GenericDeleteAsync(Utils.GetEmployeeSplitsServiceURL(pid, ppid, eid, true, false), csids);
-                deleted = del;
+                deleted = await GenericDeleteAsync(Utils.GetEmployeeSplitsServiceURL(pid, ppid, eid, true, false), csids);
             }
             catch (Microsoft.Experimental.IdentityModel.Clients.ActiveDirectory.AdalException ex)
             {
@@ -2202,8 +2201,7 @@ namespace RemoteEntryPayrollModule
             bool deleted = false;
             try
             {
-                bool del = await GenericDeleteAsync(Utils.GetEmployeeSplitAnalysisServiceURL(pid, ppid, eid, csid, true, false), alids);
-                deleted = del;
+                deleted = await GenericDeleteAsync(Utils.GetEmployeeSplitAnalysisServiceURL(pid, ppid, eid, csid, true, false), alids);
             }
             catch (Microsoft.Experimental.IdentityModel.Clients.ActiveDirectory.AdalException ex)
             {
@@ -2698,8 +2696,7 @@ namespace RemoteEntryPayrollModule
                 string pidServiceRoute = string.Format("Payrolls/{0}/Periods/{1}/Employees/v1/Deleted", pid, ppid);
 
                 string service = "Users/{userid}/" + pidServiceRoute;
-                bool del = await GenericDeleteAsync(service);
-                deleted = del;
+                deleted = await GenericDeleteAsync(service);
             }
             catch (Microsoft.Experimental.IdentityModel.Clients.ActiveDirectory.AdalException ex)
             {
