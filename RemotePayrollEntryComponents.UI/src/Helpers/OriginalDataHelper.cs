@@ -842,16 +842,16 @@ namespace RemotePayrollEntryComponents.UI.Helpers
                 return comboBoxEditControl.Properties.Items[1];
             }
 
-            foreach (object I in comboBoxEditControl.Properties.Items)
+            foreach (object item in comboBoxEditControl.Properties.Items)
             {
-                double? Num = (double?)Utils.GetPropValue(I, "Value");
+                double? itemValue = (double?)Utils.GetPropValue(item, "Value");
 
-                if (Num > (double?)value)
+                if (itemValue > (double?)value)
                 {
                     return Result;
                 }
 
-                Result = I;
+                Result = item;
             }
 
             return Result;
