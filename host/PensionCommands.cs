@@ -10,7 +10,7 @@ using LorvaTro;
 namespace Host
 {
     /// <summary>
-    /// Pension export add-ins (017 with the 012/027/018/026 pipeline under Pipeline\ next to
+    /// Pension export add-ins (LorvaTro with its add-in pipeline under Pipeline\ next to
     /// Host.exe): list the provider add-ins, write a contributions file, print the error report.
     /// </summary>
     internal static class PensionCommands
