@@ -3,9 +3,9 @@ using System.Security.Cryptography;
 using System.Text;
 
 /// <summary>
-/// Symmetric text cipher for stored report-pack passwords (ReportEngine.Common's ExportController, DaltaRen.Data's report-pack
-/// models and repositories). Text is AES-encrypted under a key and IV derived from the key and
-/// salt, and carried as Base64.
+/// Symmetric text cipher for stored report-pack passwords (ReportEngine.Common's ExportController,
+/// DaltaRen.Data's report-pack models and repositories). Text is AES-encrypted under a key and IV
+/// derived from the key and salt, and carried as Base64.
 /// </summary>
 public static class Encryption
 {

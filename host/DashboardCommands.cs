@@ -185,8 +185,9 @@ namespace Host
         }
 
         /// <summary>
-        /// The Mock invocation the batch processor makes, with DashboardController's identity, permissions and tax-year range, and
-        /// the host's answers to the closing, logout and exiting callbacks.
+        /// The Mock invocation the batch processor makes, with DashboardController's identity,
+        /// permissions and tax-year range, and the host's answers to the closing, logout and
+        /// exiting callbacks.
         /// </summary>
         private static BureauDashboardForm OpenMock(JObject input, bool show = true)
         {
