@@ -99,6 +99,7 @@ namespace Publishers.Tests
 
             Assert.Equal("null", JsonConvert.SerializeObject(JsonNullDecimalConverter.Null, money));
             Assert.Equal("12.5", JsonConvert.SerializeObject(12.5m, money));
+            Assert.Equal("12.5", JsonConvert.SerializeObject(12.5m, new JsonNullConverter<decimal>(StandardValue.VB6CurrencyMaxValue)));
             Assert.Equal("null", JsonConvert.SerializeObject(new DateTime(1899, 12, 30), date));
             Assert.Equal("\"1900-01-02T00:00:00\"", JsonConvert.SerializeObject(new DateTime(1900, 1, 2), date));
             Assert.Equal(new DateTime(1900, 1, 1), JsonConvert.DeserializeObject<DateTime>("null", date));
