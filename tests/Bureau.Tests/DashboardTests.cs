@@ -186,6 +186,31 @@ namespace Bureau.Tests
             Assert.Equal(new object[] { 2021, "M", 3, "ClientChecklistControl", "Acme Ltd" }, opened);
         }
 
+        [Fact]
+        public void DashboardReopenedAfterGoingToPayrollOpensItsMenu()
+        {
+            var properties = InvocationService.InvokedProperties;
+            properties.Appearence.TaxYearRange[InvocationPresentation.DashboardTaxYearRanges.Start] = 2020;
+            properties.Appearence.TaxYearRange[InvocationPresentation.DashboardTaxYearRanges.End] = 2030;
+            var click = new Action<string>(name => typeof(BureauDashboardForm).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(BureauDashboardForm.Instance, new object[] { BureauDashboardForm.Instance, EventArgs.Empty }));
+            try
+            {
+                InvocationService.InvokeDashboardForm(InvocationService.InvokableForms.Dashboard, properties);
+                BureauDashboardForm.Instance.SetActiveControl(BureauControlId.TaskList, true);
+                click("mnuBurgerGoToPayroll_Click");
+                InvocationService.InvokeDashboardForm(InvocationService.InvokableForms.Dashboard, properties);
+                click("cmdBurger_Click");
+
+                Assert.Equal("TaskListControl", BureauDashboardForm.Instance.ActiveControl.GetType().Name);
+                Assert.True(((DevExpress.Utils.FlyoutPanel)Field(BureauDashboardForm.Instance, "flyBurgerMenu")).IsPopupOpen);
+            }
+            finally
+            {
+                InvocationService.InvokeDashboardDestroy(InvocationService.InvokableForms.Dashboard);
+            }
+        }
+
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);

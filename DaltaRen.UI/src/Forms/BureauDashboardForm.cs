@@ -473,8 +473,9 @@ namespace DaltaRen.UI.Forms
                 try
                 {
                     // This panel also holds the ProgressControl and the flyout menu from the
-                    // designer, so those are disposed and removed here too.
-                    c.Dispose();
+                    // designer. The ProgressControl is disposed and rebuilt on restore; nothing
+                    // rebuilds the flyout menu, so it is only removed, and put back below.
+                    if (c != flyBurgerMenu) c.Dispose();
                 }
                 catch { }
                 finally
@@ -487,6 +488,7 @@ namespace DaltaRen.UI.Forms
                     catch { }
                 }
             }
+            pnlMainPanel.Controls.Add(flyBurgerMenu);
             GC.Collect();
             // This records which page was showing, so the next SetActiveControl(id, companyNumber)
             // call can rebuild it after the panel was emptied.
