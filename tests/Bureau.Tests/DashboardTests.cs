@@ -187,8 +187,11 @@ namespace Bureau.Tests
         }
 
         [Fact]
-        public void DashboardReopenedAfterGoingToPayrollOpensItsMenu()
+        public void DashboardReopenedAfterGoingToPayrollOpensItsMenuAndKeepsTheLandingPage()
         {
+            var controller = new DashboardController();
+            controller.GetUsersDashboardSettings();
+            controller.SetUserLandingPageIndex((int)BureauControlId.Dashboard);
             var properties = InvocationService.InvokedProperties;
             properties.Appearence.TaxYearRange[InvocationPresentation.DashboardTaxYearRanges.Start] = 2020;
             properties.Appearence.TaxYearRange[InvocationPresentation.DashboardTaxYearRanges.End] = 2030;
@@ -204,6 +207,7 @@ namespace Bureau.Tests
 
                 Assert.Equal("TaskListControl", BureauDashboardForm.Instance.ActiveControl.GetType().Name);
                 Assert.True(((DevExpress.Utils.FlyoutPanel)Field(BureauDashboardForm.Instance, "flyBurgerMenu")).IsPopupOpen);
+                Assert.Equal((int)BureauControlId.Dashboard, BaseRepository<UserSettings>._items.Single(s => s.UserID == 101).LandingPageIndex);
             }
             finally
             {

@@ -674,7 +674,9 @@ namespace DaltaRen.UI.Forms
                         SetActiveControl((BureauControlId)controller.UsersDashboardSettings.LandingPageIndex, true);
                     }
                 }
-                SetLandingPageMenuSelection(ActiveControlID);
+                // The radio shows the saved landing page, not the page opened: a page restored
+                // after going to payroll would otherwise be saved as the landing page.
+                SetLandingPageMenuSelection((BureauControlId)controller.UsersDashboardSettings.LandingPageIndex);
                 #endregion
             }
         }
