@@ -25,7 +25,7 @@ namespace PDFPasswordProtected
 
                 //only pick up the encryptpdf.exe next to this assembly
                 myProcess.StartInfo.FileName = new FileInfo(Assembly.GetExecutingAssembly().Location).Directory.FullName + "\\encryptpdf.exe"; 
-                myProcess.StartInfo.Arguments = "-i \"" + EscapeArgument(p_PDFFileLocation) + "\" -r \"YOUR_REGISTRATION_CODE\" -w \"" + EscapeArgument(p_ProductName.Replace(" ", "")) + "$password\" -u \"" + EscapeArgument(p_SecurePDFWithPassword) + "\" -e 40  -p  -l \"" + EscapeArgument(new FileInfo(p_PDFFileLocation).Directory.FullName) + "\\encryptlog.txt\"";
+                myProcess.StartInfo.Arguments = "-i \"" + EscapeArgument(p_PDFFileLocation) + "\" -r \"YOUR_REGISTRATION_CODE\" -w \"" + EscapeArgument(p_ProductName.Replace(" ", "")) + "$password\" -u \"" + EscapeArgument(p_SecurePDFWithPassword) + "\" -e 128  -p  -l \"" + EscapeArgument(new FileInfo(p_PDFFileLocation).Directory.FullName) + "\\encryptlog.txt\"";
                 
                 myProcess.StartInfo.UseShellExecute = false;
                 myProcess.StartInfo.RedirectStandardOutput = true;

@@ -10,10 +10,16 @@ namespace ReportEngine.Tests
     {
         private static int Qpdf(string arguments)
         {
+            string output;
+            return Qpdf(arguments, out output);
+        }
+
+        private static int Qpdf(string arguments, out string output)
+        {
             using (var process = Process.Start(new ProcessStartInfo("qpdf", arguments)
                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
-                process.StandardOutput.ReadToEnd();
+                output = process.StandardOutput.ReadToEnd();
                 process.StandardError.ReadToEnd();
                 process.WaitForExit();
                 return process.ExitCode;
@@ -35,6 +41,23 @@ namespace ReportEngine.Tests
             Assert.NotEqual(0, Qpdf("--check \"" + pdf + "\""));
             Assert.Equal(0, Qpdf("\"--password=se\\\"cret -1\" --check \"" + pdf + "\""));
             Assert.True(File.Exists(Path.Combine(folder, "encryptlog.txt")));
+        }
+
+        [Fact]
+        public void ProtectedPdfHasA128BitKey()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var pdf = Path.Combine(folder, "payslip.pdf");
+            Assert.Equal(0, Qpdf("--empty \"" + pdf + "\""));
+
+            var protector = new PdfPwdProtected();
+            Assert.True(protector.PasswordPDF(pdf, "secret", "Payroll Product"), protector.Error);
+
+            // Revision 2 of the standard security handler allows only a 40-bit key.
+            string encryption;
+            Assert.Equal(0, Qpdf("--password=secret --show-encryption \"" + pdf + "\"", out encryption));
+            Assert.Contains("R = 3", encryption);
         }
     }
 }
