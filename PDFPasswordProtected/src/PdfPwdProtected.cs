@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Text;
 
 namespace PDFPasswordProtected
@@ -23,9 +24,14 @@ namespace PDFPasswordProtected
                 myProcess.StartInfo.RedirectStandardOutput = true;
 
 
+                // A random owner password for each file, which no one knows, so no one can use it
+                // to open the file or lift its restrictions.
+                byte[] ownerPassword = new byte[16];
+                using (RNGCryptoServiceProvider random = new RNGCryptoServiceProvider()) random.GetBytes(ownerPassword);
+
                 //only pick up the encryptpdf.exe next to this assembly
                 myProcess.StartInfo.FileName = new FileInfo(Assembly.GetExecutingAssembly().Location).Directory.FullName + "\\encryptpdf.exe"; 
-                myProcess.StartInfo.Arguments = "-i \"" + EscapeArgument(p_PDFFileLocation) + "\" -r \"YOUR_REGISTRATION_CODE\" -w \"" + EscapeArgument(p_ProductName.Replace(" ", "")) + "$password\" -u \"" + EscapeArgument(p_SecurePDFWithPassword) + "\" -e 128  -p  -l \"" + EscapeArgument(new FileInfo(p_PDFFileLocation).Directory.FullName) + "\\encryptlog.txt\"";
+                myProcess.StartInfo.Arguments = "-i \"" + EscapeArgument(p_PDFFileLocation) + "\" -r \"YOUR_REGISTRATION_CODE\" -w \"" + BitConverter.ToString(ownerPassword).Replace("-", "") + "\" -u \"" + EscapeArgument(p_SecurePDFWithPassword) + "\" -e 128  -p  -l \"" + EscapeArgument(new FileInfo(p_PDFFileLocation).Directory.FullName) + "\\encryptlog.txt\"";
                 
                 myProcess.StartInfo.UseShellExecute = false;
                 myProcess.StartInfo.RedirectStandardOutput = true;

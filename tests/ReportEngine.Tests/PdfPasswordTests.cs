@@ -44,7 +44,7 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
-        public void ProtectedPdfHasA128BitKey()
+        public void ProtectedPdfHasA128BitKeyAndNoOwnerPasswordNamedAfterTheProduct()
         {
             var folder = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -58,6 +58,8 @@ namespace ReportEngine.Tests
             string encryption;
             Assert.Equal(0, Qpdf("--password=secret --show-encryption \"" + pdf + "\"", out encryption));
             Assert.Contains("R = 3", encryption);
+            // The owner password opens the file as well as the user password does.
+            Assert.NotEqual(0, Qpdf("--password=PayrollProduct$password --check \"" + pdf + "\""));
         }
     }
 }
