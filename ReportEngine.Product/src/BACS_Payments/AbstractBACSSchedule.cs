@@ -334,7 +334,8 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                         fileNameToLoad = Pages[1];
                     }
                     
-                if (AnyEmployeesToExport() && !String.IsNullOrWhiteSpace(fileNameToLoad))
+                bool employeesToExport = AnyEmployeesToExport();
+                if (employeesToExport && !String.IsNullOrWhiteSpace(fileNameToLoad))
                 {
                     // Membership and Enterprise export even with a single page. Other products
                     // export only when a second page exists.
@@ -358,7 +359,7 @@ namespace ReportEngine.Product.ReportClasses.BACS_Payments
                     }
                 }
 
-                return true;
+                return employeesToExport;
 
             }
             catch (Exception err)
