@@ -38,8 +38,8 @@ namespace ReportEngine.Product.ReportClasses.Companies
                 //Select which of the reports statements are relevant for the required report as they are not always included
                 return new List<SQLStatement>
                 {
-                    new SQLStatement(DBType.REPO, "HeaderDataSet", CompanySQL),
-                    new SQLStatement(DBType.REPO, "AccountGroupDataSet", AccountGroupSQL)            
+                    new SQLStatement(DBType.DBASE, "HeaderDataSet", CompanySQL),
+                    new SQLStatement(DBType.DBASE, "AccountGroupDataSet", AccountGroupSQL)            
                 };
             }
         }

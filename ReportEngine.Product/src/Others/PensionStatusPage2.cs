@@ -56,8 +56,8 @@ namespace ReportEngine.Product.ReportClasses.Others
 			{
 				return new List<SQLStatement>
 								   {
-								   	new SQLStatement(DBType.ReportEngine, "CompanyDataSet", CompanySQL),
-								   	new SQLStatement(DBType.ReportEngine, "PensionStatusDataSet", PensionStatusSQL,
+								   	new SQLStatement(DBType.sqlServer, "CompanyDataSet", CompanySQL),
+								   	new SQLStatement(DBType.sqlServer, "PensionStatusDataSet", PensionStatusSQL,
 								   	                 true)
 								   };
 			}

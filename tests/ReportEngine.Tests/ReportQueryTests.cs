@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ReportEngine.Common.Database;
+using ReportEngine.Common.Enums;
+using ReportEngine.Common.ReportClasses.Base;
+using ReportEngine.Common.Utilities;
+using ReportEngine.Product.ReportClasses.Companies;
+using ReportEngine.Product.ReportClasses.Credits;
+using ReportEngine.Product.ReportClasses.MultiPeriods;
+using ReportEngine.Product.ReportClasses.Others;
+using ReportEngine.Product.ReportClasses.Summary;
+using ReportEngine.Product.ReportClasses.Yearly;
+using Xunit;
+using SortOrder = ReportEngine.Common.Enums.SortOrder;
+
+namespace ReportEngine.Tests
+{
+    /// <summary>
+    /// What the report classes ask of the payroll databases: which database each data set reads,
+    /// the SQL they build, and whether their preparation reports a failure.
+    /// </summary>
+    public class ReportQueryTests
+    {
+        private static ReportOptions Options(SortOrder order = SortOrder.Code)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "rqt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return new ReportOptions { PayrollProduct = Common.Enums.Product.Earnie, ApplicationPath = folder, RDLCLocation = folder,
+                CompanyDBPath = Path.Combine(folder, "DATA.MDB"), TaxYear = 2023, MonthNo = 2023105, OperatorID = 1, Order = order };
+        }
+
+        private static DBType Database(AbstractReport report, string key)
+        {
+            return report.SqlStatements.Single(s => s.Key == key).DBase;
+        }
+
+        [Fact]
+        public void ReportsReadEachDataSetFromTheDatabaseThatHoldsItsTables()
+        {
+            var accountGroups = new AccountGroupListing(new ReportPrerequisites(), Options(), 1);
+            var autopay = new NatWestAutopayPage1(new ReportPrerequisites(), Options(), 1);
+            var pensionStatus = new PensionStatusPage2(new ReportPrerequisites(), Options(), 1);
+
+            // Company, employees and cost splits are only in the company database.
+            Assert.Equal(DBType.MainData, Database(accountGroups, "HeaderDataSet"));
+            Assert.Equal(DBType.MainData, Database(accountGroups, "AccountGroupDataSet"));
+            // Pre-processing builds this run's payments and banks in the report database.
+            Assert.Equal(DBType.REPO, Database(autopay, "NatWestAutoPayDataSet"));
+            Assert.Equal(DBType.REPO, Database(autopay, "NatWestCalcDataSet"));
+            // The second page reads where its first page and its own empty check read.
+            Assert.Equal(DBType.MainData, Database(pensionStatus, "CompanyDataSet"));
+            Assert.Equal(DBType.MainData, Database(pensionStatus, "PensionStatusDataSet"));
+        }
+    }
+}
