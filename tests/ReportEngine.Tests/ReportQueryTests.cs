@@ -57,5 +57,30 @@ namespace ReportEngine.Tests
             Assert.Equal(DBType.MainData, Database(pensionStatus, "CompanyDataSet"));
             Assert.Equal(DBType.MainData, Database(pensionStatus, "PensionStatusDataSet"));
         }
+
+        [Fact]
+        public void AP11WorkingSheetWhoseReportDatabaseCannotBeMadeIsNotProduced()
+        {
+            // The application folder holds no rempty32.mdb to copy the report database from.
+            var report = new P11WorkingSheetPage2(new ReportPrerequisites(), Options(), 1);
+            var messages = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (box != null)
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Controls.OfType<Button>().First().PerformClick();
+                }
+            };
+            timer.Start();
+
+            bool prepared = report.PerformPreProcessing();
+            timer.Stop();
+
+            Assert.False(prepared);
+            Assert.Equal(new[] { "Unable to print report, An Error Occurred during Pre Processing. Unable to Create Report Database - Check Logs for more information" }, messages);
+        }
     }
 }

@@ -134,9 +134,8 @@ namespace ReportEngine.Product.ReportClasses.MultiPeriods
                     dBAdmin.BuildREPOP14NIContFromObject(Options, _P60Details);
 
 					ReportPercentageCompleted(75);
+					return true;
 				}
-				
-				return true;
 			}
 			catch (Exception ex)
 			{
