@@ -125,8 +125,8 @@ namespace ReportEngine.Product.ReportClasses.Companies
             DatabaseAdmin dbAdmin = new DatabaseAdmin(Options);
             try
             {
-                // Returns true even when the repository database is not created, so the report
-                // still goes ahead without the staged data.
+                // Returns false when the repository database is not created, so the report does
+                // not go ahead without the staged data.
                 if (CreateREPODatabase())
                 {
                     dbAdmin.CreateREPOEmployees();
@@ -134,8 +134,8 @@ namespace ReportEngine.Product.ReportClasses.Companies
                     // parameters.
                     dbAdmin.CreateFPSReportData(_FPSReportData, _TaxYear, Options.MonthNo, Options.WeekNo);
                     ReportPercentageCompleted(63);
+                    return true;
                 }
-                return true;
             }
             catch (Exception ex)
             {

@@ -95,7 +95,7 @@ namespace ReportEngine.Product.ReportClasses.Companies
            
             try
             {
-                // Unlike the detailed report, this returns false when the repository database is
+                // As in the detailed report, this returns false when the repository database is
                 // not created.
                 if (CreateREPODatabase())
                 {
