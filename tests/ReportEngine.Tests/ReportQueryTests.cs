@@ -82,5 +82,22 @@ namespace ReportEngine.Tests
             Assert.False(prepared);
             Assert.Equal(new[] { "Unable to print report, An Error Occurred during Pre Processing. Unable to Create Report Database - Check Logs for more information" }, messages);
         }
+
+        [Fact]
+        public void PensionRefundsWriteTheEmptyOptOutDateInTheOrderAccessReadsWhateverTheCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                var refunds = new PensionRefunds(new ReportPrerequisites(), Options(), 1);
+
+                Assert.Contains("(EmployeePayments.OptOutDate > #12/30/1899#)", refunds.SqlWhere);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

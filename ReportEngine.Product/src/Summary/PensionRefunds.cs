@@ -88,9 +88,9 @@ namespace ReportEngine.Product.ReportClasses.Summary
                 if (!string.IsNullOrWhiteSpace(sb.ToString()))
                     sb.Append(" AND ");
                 
-                // The DateTime is written with the current culture's format between # signs. Only
-                // opt-outs after the 1899-12-30 empty date are included.
-                sb.Append($"(EmployeePayments.OptOutDate > #{new DateTime(1899, 12, 30)}#)");
+                // The DateTime is written in the US order Access reads between # signs, whatever
+                // the culture. Only opt-outs after the 1899-12-30 empty date are included.
+                sb.Append($"(EmployeePayments.OptOutDate > #{new DateTime(1899, 12, 30).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)}#)");
 
                 // A fund number of 0 or less means all funds, so no fund condition is added.
                 if (Options.FundNo > 0)
