@@ -99,5 +99,14 @@ namespace ReportEngine.Tests
                 Thread.CurrentThread.CurrentCulture = culture;
             }
         }
+
+        [Fact]
+        public void TheCisYearToDateSummaryJoinsTheCostCentresItsCostCentreOrderNames()
+        {
+            var summary = new CISYeartoDateSummary(new ReportPrerequisites(), Options(SortOrder.Cost2_EmpNo), 1);
+
+            Assert.StartsWith(" Order By CostCentres.CostCentreName", summary.GetSortOrder());
+            Assert.Contains("JOIN CostCentres ON", summary.SqlStatements.Single(s => s.Key == "YTDSummaryDataSet").SQL);
+        }
     }
 }

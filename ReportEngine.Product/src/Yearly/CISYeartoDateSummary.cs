@@ -127,7 +127,8 @@ namespace ReportEngine.Product.ReportClasses.Yearly
                     " EmployeeStandardAdjustments.ValueToDate, CompanyDepartments.DepartmentID, CompanyDepartments.DepartmentName, CompanyCosts.VATReverseChargeYTD " +
                     " FROM ((((CompanyCosts LEFT OUTER JOIN EmployeeStandardAdjustments ON CompanyCosts.EmployeeNo = EmployeeStandardAdjustments.EmployeeNo) " +
                     " LEFT OUTER JOIN CompanyDepartments ON CompanyCosts.DepartmentNo = CompanyDepartments.DepartmentID) " +
-                    " LEFT JOIN Employees2 ON CompanyCosts.EmployeeNo = Employees2.EmployeeNo) RIGHT OUTER JOIN Employees ON CompanyCosts.EmployeeNo = Employees.EmployeeNo)";
+                    " LEFT JOIN Employees2 ON CompanyCosts.EmployeeNo = Employees2.EmployeeNo) RIGHT OUTER JOIN Employees ON CompanyCosts.EmployeeNo = Employees.EmployeeNo)" +
+                    " LEFT JOIN CostCentres ON CompanyCosts.DepartmentNo = CostCentres.MyKey";
             }
         }
 
@@ -162,8 +163,8 @@ namespace ReportEngine.Product.ReportClasses.Yearly
         /// <remarks></remarks>
         public override string GetSortOrder()
         {
-            // The cost centre sorts name CostCentres, which this query does not join and
-            // preprocessing does not create.
+            // The cost centre sorts name CostCentres, which the query joins on the cost row's
+            // department number.
             switch (Options.Order)
             {
                 case SortOrder.EmpNo:
