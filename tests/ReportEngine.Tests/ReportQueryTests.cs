@@ -108,5 +108,15 @@ namespace ReportEngine.Tests
             Assert.StartsWith(" Order By CostCentres.CostCentreName", summary.GetSortOrder());
             Assert.Contains("JOIN CostCentres ON", summary.SqlStatements.Single(s => s.Key == "YTDSummaryDataSet").SQL);
         }
+
+        [Fact]
+        public void PaymentsWithNoTaxPeriodsAreLeftOutWithOrWithoutASelection()
+        {
+            var admin = new DatabaseAdmin(Options());
+
+            Assert.EndsWith(" WHERE EmployeePayments.taxperiods > 0", admin.BuildEmployeePaymentsSQL("", ""));
+            Assert.EndsWith(" WHERE EmployeePayments.PayrunPeriodNo=2023105 AND  EmployeePayments.taxperiods > 0",
+                admin.BuildEmployeePaymentsSQL("EmployeePayments.PayrunPeriodNo=2023105"));
+        }
     }
 }

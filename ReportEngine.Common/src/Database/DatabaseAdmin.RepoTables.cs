@@ -57,9 +57,8 @@ namespace ReportEngine.Common.Database
 		{
 			string sqlSelectCommand = EngineResourceManager.Instance.GetString("DBAdmin_BuildEmployeePaymentsSQL_Select");
 
-			// The taxperiods filter is added only when at least one selection is given. With no
-			// period and no employee selection, no WHERE clause is appended, so rows with zero tax
-			// periods are included too.
+			// The taxperiods filter is always added, after the period and employee selection when
+			// either is given, so rows with zero tax periods are never included.
 			if (!string.IsNullOrWhiteSpace(periodString) || !string.IsNullOrWhiteSpace(employeeSelectionString))
 			{
 				string whereClause = "";
@@ -81,6 +80,10 @@ namespace ReportEngine.Common.Database
 				whereClause += " EmployeePayments.taxperiods > 0";
 
 				sqlSelectCommand += " WHERE " + whereClause;
+			}
+			else
+			{
+				sqlSelectCommand += " WHERE EmployeePayments.taxperiods > 0";
 			}
 
 			// The finished select is wrapped as the source of an insert into the report database
