@@ -488,17 +488,17 @@ namespace ReportEngine.Common.Database
 				sqlCommand = "INSERT INTO FactorCosting (EmpCode, CostCentre) IN '" + RepoDBLocation + "' " +
 					"SELECT Employees.EmployeeNo, Employees.DepartmentNo FROM Employees";
 
-				REPOEditor.CopyTableToRepo("FactorCosting", sqlCommand);
+				REPOEditor.CopyTableToRepo("FactorCosting", sqlCommand, new Dictionary<string, string>());
 
 				// Create the AdjustmentCosting table on the Report Engine database
 				sqlCommand = String.Format(EngineResourceManager.Instance.GetString("DBAdmin_CreateRepoDummyCostingTable_AdjustmentCosting_Insert"), RepoDBLocation);
-				REPOEditor.CopyTableToRepo("AdjustmentCosting", sqlCommand);
+				REPOEditor.CopyTableToRepo("AdjustmentCosting", sqlCommand, new Dictionary<string, string>());
 
 				// Create the QRW Costing table on the Report Engine database
 				sqlCommand = "INSERT INTO QRWCosting (EmployeeNo, departmentNo) IN '" + RepoDBLocation + "' " +
 					"SELECT Employees.EmployeeNo, Employees.DepartmentNo FROM Employees";
 
-				REPOEditor.CopyTableToRepo("QRWCosting", sqlCommand);
+				REPOEditor.CopyTableToRepo("QRWCosting", sqlCommand, new Dictionary<string, string>());
 			}
 			catch (Exception ex)
 			{
@@ -630,7 +630,7 @@ namespace ReportEngine.Common.Database
 					sqlCommand += " WHERE " + periodString;
 				}
 
-				REPOEditor.CopyTableToRepo("EmployeeAdjustments", sqlCommand);
+				REPOEditor.CopyTableToRepo("EmployeeAdjustments", sqlCommand, new Dictionary<string, string>());
 
 			}
 			catch (Exception ex)
