@@ -54,7 +54,7 @@ namespace ReportEngine.Common.Enums
         Master = MainData,
         Memory = REPO,
         Microsoft = MainData,
-        Microsoft97 = MainData,
+        Microsoft97 = REPO,
         Microsoft_Access = MainData,
         OLEDB = E32Sys,
         Odbc = MainData,

@@ -41,8 +41,8 @@ namespace ReportEngine.Product.ReportClasses.Credits
 			{
 				return new List<SQLStatement>
 						{
-							new SQLStatement(DBType.Repo, @"NatWestAutoPayDataSet", NatWestAutoPaySQL, true),
-							new SQLStatement(DBType.Repo, @"NatWestCalcDataSet", NatWestCalcSQL)
+							new SQLStatement(DBType.Microsoft97, @"NatWestAutoPayDataSet", NatWestAutoPaySQL, true),
+							new SQLStatement(DBType.Microsoft97, @"NatWestCalcDataSet", NatWestCalcSQL)
 						};
 			}
 		}
