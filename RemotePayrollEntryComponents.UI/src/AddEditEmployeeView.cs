@@ -1597,38 +1597,38 @@ namespace RemotePayrollEntryComponents.UI
 					{
 						emp.StatutoryDetails.SharedParentalDetails.Add(sharedParental);
 					}
+				}
 
-					if (emp.StatutoryDetails.SharedParentalDetails != null && emp.StatutoryDetails.SharedParentalDetails.Count == 0)
+				if (emp.StatutoryDetails.SharedParentalDetails != null && emp.StatutoryDetails.SharedParentalDetails.Count == 0)
+				{
+					emp.StatutoryDetails.SharedParentalDetails = null;
+				}
+				else
+				{
+					List<EmployeeStatutorySharedParentalDetails> sharedParentals = new List<EmployeeStatutorySharedParentalDetails>();
+
+					foreach (var spp in emp.StatutoryDetails.SharedParentalDetails)
+					{
+						if ((spp.FirstDayToHaveStatPayment == null || spp.FirstDayToHaveStatPayment.ToString().Equals("01/01/0001 00:00:00")) &&
+							(spp.PartnersForename == null || spp.PartnersForename == "") &&
+							(spp.PartnersSurname == null || spp.PartnersSurname == "") &&
+							(spp.PartnersNiNumber == null || spp.PartnersNiNumber == "") &&
+							(spp.NumberOfWeeksToPay == null || spp.NumberOfWeeksToPay <= 0 || spp.NumberOfWeeksToPay > 37))
+						{
+						}
+						else
+						{
+							sharedParentals.Add(spp);
+						}
+					}
+
+					if (sharedParentals.Count == 0)
 					{
 						emp.StatutoryDetails.SharedParentalDetails = null;
 					}
 					else
 					{
-						List<EmployeeStatutorySharedParentalDetails> sharedParentals = new List<EmployeeStatutorySharedParentalDetails>();
-
-						foreach (var spp in emp.StatutoryDetails.SharedParentalDetails)
-						{
-							if ((spp.FirstDayToHaveStatPayment == null || spp.FirstDayToHaveStatPayment.ToString().Equals("01/01/0001 00:00:00")) &&
-								(spp.PartnersForename == null || spp.PartnersForename == "") &&
-								(spp.PartnersSurname == null || spp.PartnersSurname == "") &&
-								(spp.PartnersNiNumber == null || spp.PartnersNiNumber == "") &&
-								(spp.NumberOfWeeksToPay == null || spp.NumberOfWeeksToPay <= 0 || spp.NumberOfWeeksToPay > 37))
-							{
-							}
-							else
-							{
-								sharedParentals.Add(spp);
-							}
-						}
-
-						if (sharedParentals.Count == 0)
-						{
-							emp.StatutoryDetails.SharedParentalDetails = null;
-						}
-						else
-						{
-							emp.StatutoryDetails.SharedParentalDetails = sharedParentals;
-						}
+						emp.StatutoryDetails.SharedParentalDetails = sharedParentals;
 					}
 				}
 			}

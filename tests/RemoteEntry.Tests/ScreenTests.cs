@@ -210,6 +210,43 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void EmployeeEditor_SharedParentalRowAddedBelowTheBlankOne_IsSaved()
+        {
+            var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
+            var payroll = ExportPayroll();
+            var period = payroll.Periods[0];
+            // The editor's tabs as the service gives them, with the statutory tab's qualifying days and shared parental grid.
+            Func<string, TabControlType, string, int, RemoteEntryWebModels.TabControl> field = (caption, type, data, row) => new RemoteEntryWebModels.TabControl { Caption = caption, ColumnIndex = 1, RowIndex = row, ControlType = type, DataObjectName = data };
+            var days = Enum.GetNames(typeof(DayOfWeek)).Select((day, i) => field(day, TabControlType.CheckBox, "StatutoryDetails.WorkingPatterns.SSPQualifyingDays", i + 2));
+            period.Schema = new PayrollPeriodSettings { EmployeeFields = new List<EmployeeTabCard> {
+                new EmployeeTabCard { Caption = "Details", Index = 0, Controls = new List<RemoteEntryWebModels.TabControl> { field("Surname", TabControlType.TextBox, "Surname", 1) } },
+                new EmployeeTabCard { Caption = "Employment", Index = 1, Controls = new List<RemoteEntryWebModels.TabControl>() },
+                new EmployeeTabCard { Caption = "Pay", Index = 2, Controls = new List<RemoteEntryWebModels.TabControl> { field("Hours", TabControlType.Grid, "PeriodData.Hours", 1), field("PayDeds", TabControlType.Grid, "PeriodData.Adjustments", 2) } },
+                new EmployeeTabCard { Caption = "Statutory Payments", Index = 3, Controls = days.Concat(new[] { field("Statutary Shared Parental Pay", TabControlType.Grid, "StatutoryDetails.SharedParentalDetails", 1) }).ToList() } } };
+            var dao = new PayrollDao(true, null, amend, true, Key) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Payrolls = new List<Payroll> { payroll } }, SelectedPayrollPeriod = period };
+            var view = new AddEditEmployeeView(dao, new EmployeeEditEventArgs(period.Employees[0], period.Employees, false) { SelectedPayrollPeriod = period }, new Dictionary<string, List<string>>());
+            var form = new Form();
+            form.Controls.Add(view);
+            form.Show();
+            // The editor starts the employee with one blank row; its Add button adds a second.
+            var gridControl = view.Controls.Find("grdStatutorySharedParental", true).First();
+            var grid = gridControl.Controls.OfType<DataGridView>().First();
+            grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            Assert.Equal(new[] { "Do you want to add a new?" }, Messages(() => typeof(StatutorySharedParentalGrid).GetMethod("btnEmployeesAdd_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gridControl.Parent, new object[] { null, null }), "Yes"));
+            foreach (var cell in new[] { ("No. of Weeks To Pay", "10"), ("Partner's Surname", "Bell") })
+            {
+                grid.CurrentCell = grid.Rows[1].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == cell.Item1).Index];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = cell.Item2;
+                grid.EndEdit();
+            }
+            view.btnSaveAndClose_Click(null, EventArgs.Empty);
+            var saved = _f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees.Single(e => e.Code == "E1").StatutoryDetails.SharedParentalDetails;
+            Assert.Equal(new[] { "10 Bell" }, saved.Select(d => d.NumberOfWeeksToPay + " " + d.PartnersSurname));
+            form.Dispose();
+        }
+
+        [Fact]
         public void ExportThenImport_WithItsPassPhrase_BringsThePeriodIntoAnotherAccount()
         {
             var payroll = ExportPayroll();
