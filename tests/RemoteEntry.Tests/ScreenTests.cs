@@ -246,6 +246,37 @@ namespace RemoteEntry.Tests
             form.Dispose();
         }
 
+        private class KeyProbe : RemotePayrollEntryComponents.UI.Timesheet_Configuration.NumericTextBox
+        {
+            /// <summary>A key as the box receives it when typed: key down, its character, key up.</summary>
+            public void Type(Keys key, char character)
+            {
+                foreach (var message in new[] { Message.Create(Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero), Message.Create(Handle, 0x102, (IntPtr)character, IntPtr.Zero), Message.Create(Handle, 0x101, (IntPtr)(int)key, IntPtr.Zero) })
+                {
+                    var m = message;
+                    WndProc(ref m);
+                }
+            }
+        }
+
+        [Fact]
+        public void NumericBox_KeyTypedOverASelection_ReplacesTheSelectionOnlyIfLetThrough()
+        {
+            var box = new KeyProbe();
+            Func<Keys, char, string> type = (key, character) =>
+            {
+                box.Text = "1.234";
+                box.Select(1, 2);
+                box.Type(key, character);
+                return box.Text;
+            };
+            // The copy shortcut's character is refused and leaves the text as it was.
+            Assert.Equal("1.234", type(Keys.C, (char)3));
+            Assert.Equal("1534", type(Keys.D5, '5'));
+            Assert.Equal("134", type(Keys.Back, '\b'));
+            box.Dispose();
+        }
+
         [Fact]
         public void ExportThenImport_WithItsPassPhrase_BringsThePeriodIntoAnotherAccount()
         {

@@ -66,6 +66,10 @@ namespace RemotePayrollEntryComponents.UI.Timesheet_Configuration
 
         private bool ValidText(bool skipCheckingNewKey, KeyPressEventArgs e = null, bool deleteKeyPressed = false)
         {
+            // The key is checked against a copy of the text with any selection taken out, as the
+            // key will leave it; the box itself is changed by the key only once it is let through.
+            var text = this.Text;
+            var selectionStart = this.SelectionStart;
             // Key checks are skipped for paste and Delete, where only the resulting number is
             // checked.
             if (!skipCheckingNewKey)
@@ -75,34 +79,31 @@ namespace RemotePayrollEntryComponents.UI.Timesheet_Configuration
                 var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator; //Get current machine separator (local)                
                 var newKey = e.KeyChar.ToString(); //The new key pressed
 
-                //Remove selection if there is any.
+                //Remove selection if there is any (from the copy).
                 //***We don't deal with the HOME or END here since they put a selection***
                 if (this.SelectionLength > 0)
                 {
-                    //Remove this selection and move the position to the start.
-                    var selectionStart = this.SelectionStart;
                     //Remove section
-                    this.Text = this.Text.Remove(selectionStart, this.SelectionLength);
+                    text = text.Remove(selectionStart, this.SelectionLength);
 
                     // Keeps the caret inside the text after the removal.
-                    if (selectionStart > this.Text.Length)
+                    if (selectionStart > text.Length)
                     {
-                        selectionStart = this.Text.Length;
+                        selectionStart = text.Length;
                     }
-                    this.SelectionStart = selectionStart;
                 }
 
                 //Allow only numbers and not more than a single NumberDecimalSeparator                
-                if (char.IsDigit(e.KeyChar) && (this.Text.IndexOf('.') == -1))
+                if (char.IsDigit(e.KeyChar) && (text.IndexOf('.') == -1))
                 {
                     //Do nothing.
                 }
-                else if (char.IsDigit(e.KeyChar) && (this.Text.IndexOf('.') > -1)
-                            && (this.Text.Insert(this.SelectionStart, newKey).IndexOf('.') >= ((this.Text + newKey).Length - (decimalPlaces+1)))) //Check that the decimal section doesnt go over the allowed decimal places
+                else if (char.IsDigit(e.KeyChar) && (text.IndexOf('.') > -1)
+                            && (text.Insert(selectionStart, newKey).IndexOf('.') >= ((text + newKey).Length - (decimalPlaces+1)))) //Check that the decimal section doesnt go over the allowed decimal places
                 {
                     //Do nothing.
                 }
-                else if (newKey.Equals(separator) && (this.Text.IndexOf(separator) == -1))
+                else if (newKey.Equals(separator) && (text.IndexOf(separator) == -1))
                 {
                     //Do nothing.
                 }
@@ -123,19 +124,19 @@ namespace RemotePayrollEntryComponents.UI.Timesheet_Configuration
             //Keep a variable around, to check if its comfortable.
             double dVal = 0;            
             //Get the new text, with the pressed key inserted in it.
-            var resultingText = this.Text;
+            var resultingText = text;
             if (e != null)
             {
                 if (e.KeyChar == (char)Keys.Back)
                 {
-                    if ((this.SelectionStart - 1) > resultingText.Length)
+                    if ((selectionStart - 1) > resultingText.Length)
                     {
-                        resultingText = resultingText.Remove(this.SelectionStart - 1, 1);
+                        resultingText = resultingText.Remove(selectionStart - 1, 1);
                     }
                 }
                 else
                 {
-                    resultingText = resultingText.Insert(this.SelectionStart, e.KeyChar.ToString());
+                    resultingText = resultingText.Insert(selectionStart, e.KeyChar.ToString());
                 }
             }
             else if (deleteKeyPressed)
