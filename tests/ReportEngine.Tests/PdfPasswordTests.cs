@@ -27,7 +27,7 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
-        public void ProtectedPdfIsRefusedWithoutThePasswordAndOpensWithIt()
+        public void ProtectedPdfIsRefusedWithoutThePasswordAndOpensWithItAloneUnderA128BitKey()
         {
             var folder = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -41,24 +41,11 @@ namespace ReportEngine.Tests
             Assert.NotEqual(0, Qpdf("--check \"" + pdf + "\""));
             Assert.Equal(0, Qpdf("\"--password=se\\\"cret -1\" --check \"" + pdf + "\""));
             Assert.True(File.Exists(Path.Combine(folder, "encryptlog.txt")));
-        }
-
-        [Fact]
-        public void ProtectedPdfHasA128BitKeyAndNoOwnerPasswordNamedAfterTheProduct()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            var pdf = Path.Combine(folder, "payslip.pdf");
-            Assert.Equal(0, Qpdf("--empty \"" + pdf + "\""));
-
-            var protector = new PdfPwdProtected();
-            Assert.True(protector.PasswordPDF(pdf, "secret", "Payroll Product"), protector.Error);
-
             // Revision 2 of the standard security handler allows only a 40-bit key.
             string encryption;
-            Assert.Equal(0, Qpdf("--password=secret --show-encryption \"" + pdf + "\"", out encryption));
+            Assert.Equal(0, Qpdf("\"--password=se\\\"cret -1\" --show-encryption \"" + pdf + "\"", out encryption));
             Assert.Contains("R = 3", encryption);
-            // The owner password opens the file as well as the user password does.
+            // An owner password named after the product would open the file as the user password does.
             Assert.NotEqual(0, Qpdf("--password=PayrollProduct$password --check \"" + pdf + "\""));
         }
     }

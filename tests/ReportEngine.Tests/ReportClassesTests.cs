@@ -1,16 +1,24 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using ReportEngine.Common.Database;
 using ReportEngine.Common.Enums;
 using ReportEngine.Common.ReportClasses.Base;
 using ReportEngine.Common.Utilities;
 using ReportEngine.Product.Factories;
 using ReportEngine.Product.ReportClasses.BACS_Payments;
+using ReportEngine.Product.ReportClasses.Companies;
 using ReportEngine.Product.ReportClasses.Credits;
 using ReportEngine.Product.ReportClasses.Log;
 using ReportEngine.Product.ReportClasses.MultiPeriods;
+using ReportEngine.Product.ReportClasses.Others;
 using ReportEngine.Product.ReportClasses.Payslips;
 using ReportEngine.Product.ReportClasses.Summary;
+using ReportEngine.Product.ReportClasses.Yearly;
 using Xunit;
 
 namespace ReportEngine.Tests
@@ -19,8 +27,12 @@ namespace ReportEngine.Tests
     {
         private static ReportOptions Options(SortOrder order = SortOrder.Code)
         {
-            return new ReportOptions { PayrollProduct = Common.Enums.Product.Earnie, ApplicationPath = Path.GetTempPath(), RDLCLocation = Path.GetTempPath(),
-                CompanyDBPath = Path.Combine(Path.GetTempPath(), "DATA.MDB"), TaxYear = 2023, MonthNo = 2023105, OperatorID = 1, Order = order };
+            // A folder of its own, ending in a separator as the temp folder does: the report
+            // classes add layout names straight onto it.
+            var folder = Path.Combine(Path.GetTempPath(), "report-classes-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            return new ReportOptions { PayrollProduct = Common.Enums.Product.Earnie, ApplicationPath = folder, RDLCLocation = folder,
+                CompanyDBPath = Path.Combine(folder, "DATA.MDB"), TaxYear = 2023, MonthNo = 2023105, OperatorID = 1, Order = order };
         }
 
         [Fact]
@@ -73,6 +85,9 @@ namespace ReportEngine.Tests
             var audit = new log32(new ReportPrerequisites(), Options(), 1);
             var payslip = new CISPlainPaperPayslip(new ReportPrerequisites(), Options(), 1);
             var loans = new MultiPeriodStudentLoanSummary(new ReportPrerequisites(), Options(), 1);
+            var accountGroups = new AccountGroupListing(new ReportPrerequisites(), Options(), 1);
+            var autopay = new NatWestAutopayPage1(new ReportPrerequisites(), Options(), 1);
+            var pensionStatus = new PensionStatusPage2(new ReportPrerequisites(), Options(), 1);
 
             Assert.Equal(DBType.Log, database(audit, "LogDataSet"));
             Assert.Equal(DBType.E32Sys, database(audit, "OperatorsDataset"));
@@ -80,6 +95,15 @@ namespace ReportEngine.Tests
             Assert.Equal(DBType.REPO, database(payslip, "PayslipDataSet"));
             Assert.Equal(DBType.REPO, database(loans, "CompanyDataSet"));
             Assert.Equal(DBType.MainData, database(loans, "StudentLoanDataSet"));
+            // Company, employees and cost splits are only in the company database.
+            Assert.Equal(DBType.MainData, database(accountGroups, "HeaderDataSet"));
+            Assert.Equal(DBType.MainData, database(accountGroups, "AccountGroupDataSet"));
+            // Pre-processing builds this run's payments and banks in the report database.
+            Assert.Equal(DBType.REPO, database(autopay, "NatWestAutoPayDataSet"));
+            Assert.Equal(DBType.REPO, database(autopay, "NatWestCalcDataSet"));
+            // The second page reads where its first page and its own empty check read.
+            Assert.Equal(DBType.MainData, database(pensionStatus, "CompanyDataSet"));
+            Assert.Equal(DBType.MainData, database(pensionStatus, "PensionStatusDataSet"));
         }
 
         [Fact]
@@ -188,6 +212,80 @@ namespace ReportEngine.Tests
             Assert.True(Directory.Exists(Path.Combine(folder, "Bacs0001")));
             Assert.Equal(folder, controller.GetBACSLocation(folder, 2, ""));
             Assert.Equal("/packs/run1", controller.GetBACSLocation(folder, 1, "/packs/run1"));
+        }
+
+        [Fact]
+        public void AP11WorkingSheetWhoseReportDatabaseCannotBeMadeIsNotProduced()
+        {
+            // The application folder holds no rempty32.mdb to copy the report database from.
+            var report = new P11WorkingSheetPage2(new ReportPrerequisites(), Options(), 1);
+            var messages = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault();
+                if (box != null)
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Controls.OfType<System.Windows.Forms.Button>().First().PerformClick();
+                }
+            };
+            timer.Start();
+
+            bool prepared = report.PerformPreProcessing();
+            timer.Stop();
+
+            Assert.False(prepared);
+            Assert.Equal(new[] { "Unable to print report, An Error Occurred during Pre Processing. Unable to Create Report Database - Check Logs for more information" }, messages);
+        }
+
+        [Fact]
+        public void PensionRefundsWriteTheEmptyOptOutDateInTheOrderAccessReadsWhateverTheCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                var refunds = new PensionRefunds(new ReportPrerequisites(), Options(), 1);
+
+                Assert.Contains("(EmployeePayments.OptOutDate > #12/30/1899#)", refunds.SqlWhere);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void TheCisYearToDateSummaryJoinsTheCostCentresItsCostCentreOrderNames()
+        {
+            var summary = new CISYeartoDateSummary(new ReportPrerequisites(), Options(SortOrder.Cost2_EmpNo), 1);
+
+            Assert.StartsWith(" Order By CostCentres.CostCentreName", summary.GetSortOrder());
+            Assert.Contains("JOIN CostCentres ON", summary.SqlStatements.Single(s => s.Key == "YTDSummaryDataSet").SQL);
+        }
+
+        [Fact]
+        public void PaymentsWithNoTaxPeriodsAreLeftOutWithOrWithoutASelection()
+        {
+            var admin = new DatabaseAdmin(Options());
+
+            Assert.EndsWith(" WHERE EmployeePayments.taxperiods > 0", admin.BuildEmployeePaymentsSQL("", ""));
+            Assert.EndsWith(" WHERE EmployeePayments.PayrunPeriodNo=2023105 AND  EmployeePayments.taxperiods > 0",
+                admin.BuildEmployeePaymentsSQL("EmployeePayments.PayrunPeriodNo=2023105"));
+        }
+
+        [Fact]
+        public void ABankFileWhoseEmployeesCannotBeReadIsNotReportedAsWritten()
+        {
+            var options = Options();
+            options.CompanyID = 1;
+            var report = new NorthernBankBACS(new ReportPrerequisites(), options, 1);
+            report.Pages = new System.Collections.Generic.List<string> { "BacsSchedule", "NorthernBankBACS" };
+
+            // DATA.MDB cannot be read (no OleDb here), so no bank file is written.
+            Assert.False(report.CreateBACSExport());
+            Assert.Empty(Directory.GetFiles(options.ApplicationPath, "*", SearchOption.AllDirectories));
         }
     }
 }
