@@ -133,6 +133,20 @@ namespace ReportEngine.Tests
         }
 
         [Fact]
+        public void CreditReportsShowTheBankDateTheCallerChose()
+        {
+            var options = Options();
+            options.BankDate = new DateTime(2023, 7, 28);
+            foreach (var report in new AbstractReport[] { new RoyalBankofScotlandCredit(new ReportPrerequisites(), options, 1),
+                new NatWestAutopayPage1(new ReportPrerequisites(), options, 1), new NatWestAutopayPage2(new ReportPrerequisites(), options, 1) })
+            {
+                var layout = new Microsoft.Reporting.WinForms.LocalReport();
+                report.PopulateReportParameters(layout);
+                Assert.Equal(new[] { options.BankDate.ToString() }, layout.GetParameters().Single(p => p.Name == "BankDate").Values);
+            }
+        }
+
+        [Fact]
         public void SummaryPayslipAndBacsReportsBuildTheirSelectionAndOrderFromTheOptions()
         {
             var summaryOptions = Options(SortOrder.EmployeeSurname);

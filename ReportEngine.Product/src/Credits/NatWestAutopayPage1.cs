@@ -81,8 +81,7 @@ namespace ReportEngine.Product.ReportClasses.Credits
 
 		public override void PopulateReportParameters(LocalReport report)
 		{
-			// The bank date here is the current time when the report is run, not Options.BankDate.
-			var bankDate = new ReportParameter("BankDate", DateTime.Now.ToString());
+			var bankDate = new ReportParameter("BankDate", Options.BankDate.ToString());
 			var showNames = new ReportParameter("ShowNames", _ShowNames.ToString());
 			// Using parameters to store the values for use on the reports
 			report.SetParameters(new[] { bankDate, showNames });

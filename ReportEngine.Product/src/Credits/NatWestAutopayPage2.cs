@@ -86,9 +86,7 @@ namespace ReportEngine.Product.ReportClasses.Credits
 
         public override void PopulateReportParameters(LocalReport report)
         {
-            // The bank date is the moment the report is filled, not Options.BankDate as the
-            // Pegasus and Midland reports use.
-            ReportParameter bankDate = new ReportParameter("BankDate", DateTime.Now.ToString());
+            ReportParameter bankDate = new ReportParameter("BankDate", Options.BankDate.ToString());
             ReportParameter showNames = new ReportParameter("ShowNames", _ShowNames.ToString());
             report.SetParameters(new ReportParameter[] { bankDate, showNames });
         }

@@ -77,7 +77,7 @@ namespace ReportEngine.Product.ReportClasses.Credits
 
         public override void PopulateReportParameters(LocalReport report)
         {
-            ReportParameter bankDate = new ReportParameter("BankDate", DateTime.Now.ToString());
+            ReportParameter bankDate = new ReportParameter("BankDate", Options.BankDate.ToString());
             report.SetParameters(new ReportParameter[] { bankDate });
         }
 
