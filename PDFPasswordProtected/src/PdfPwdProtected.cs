@@ -41,6 +41,12 @@ namespace PDFPasswordProtected
 
                 String output = myProcess.StandardOutput.ReadToEnd();
 
+                if (myProcess.ExitCode != 0)
+                {
+                    Error = "Failed to encrypt PDF." + output;
+                    return false;
+                }
+
                 return true;
             }
             catch (Exception ex)

@@ -47,6 +47,9 @@ namespace ReportEngine.Tests
             Assert.Contains("R = 3", encryption);
             // An owner password named after the product would open the file as the user password does.
             Assert.NotEqual(0, Qpdf("--password=PayrollProduct$password --check \"" + pdf + "\""));
+            // A file the tool cannot encrypt is not reported as protected.
+            File.WriteAllText(pdf, "not a PDF");
+            Assert.False(protector.PasswordPDF(pdf, "secret", "Payroll Product"));
         }
     }
 }
