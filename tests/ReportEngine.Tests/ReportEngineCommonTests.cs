@@ -87,6 +87,8 @@ namespace ReportEngine.Tests
                 "WHERE ( (PayrunPeriodNo=3) ) OR EmployeePayments.PayrunPeriodNo = 205 ORDER BY Surname, EmployeeCode", sql.ToString());
             Assert.False(sql.WhereClause.TryAddCondition("AND", " "));
             Assert.Equal("Field Name in Where Clause cannot be left blank", sql.ValidationMessage);
+            Assert.True(sql.HavingClause.TryAddHavingCondition("AND", "Count(*) > 1"));
+            Assert.EndsWith("HAVING  Count(*) > 1 ORDER BY Surname, EmployeeCode", sql.ToString());
         }
 
         [Fact]

@@ -375,8 +375,8 @@ namespace SQLCommandBuilder
         }
 
         /// <summary>
-        /// Unlike WHERE, the having check needs a field, so this two-argument form always fails
-        /// validation and adds nothing.
+        /// As with WHERE, the empty field becomes null and the condition text is taken as the
+        /// whole predicate.
         /// </summary>
         public SQLCommandBuilder AddHavingCondition(string logic, string condition)
         {
@@ -601,7 +601,7 @@ namespace SQLCommandBuilder
         {
             bool Valid = true;
 
-            if (field == null)
+            if (field == null && condition == null)
             {
                 ValidateMessage = "Field Name in Having Clause cannot be left blank";
                 Valid = false;
