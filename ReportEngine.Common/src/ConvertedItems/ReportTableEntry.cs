@@ -223,11 +223,12 @@ namespace ReportEngine.Common.ConvertedItems
         /// </summary>
         private void InsertReport(OleDbConnection dbConnection, OleDbCommand dbCommand, OleDbTransaction dbTransaction)
         {
-            string sql = "INSERT INTO " + ReportTableName + " (Id, DisplayOrder, Type, [Library Type], Description, ShortDescription, Order, Printer, Page1, Page2, Page3, Page4, Page5, Page6, Page7, Page8, Page9, Page10, IsCustomReport, IsForMultipleCompanies, RTI) " +
-                               "Values (@Id, @DisplayOrder, @Type, @LibraryType, @Description, @ShortDescription, @Order, @Printer, @Page1, @Page2, @Page3, @Page4, @Page5, @Page6, @Page7, @Page8, @Page9, @Page10, @IsCustomReport, @IsForMultipleCompanies, @RTI)";
+            string sql = "INSERT INTO " + ReportTableName + " (Id, " + ((ReportTableName != "Library") ? "DisplayOrder, " : "") + "Type, " + ((ReportTableName != "Library") ? "[Library Type]" : "[LibraryType]") + ", Description, ShortDescription, Order, Printer, Page1, Page2, Page3, Page4, Page5, Page6, Page7, Page8, Page9, Page10, IsCustomReport, IsForMultipleCompanies, RTI) " +
+                               "Values (@Id, " + ((ReportTableName != "Library") ? "@DisplayOrder, " : "") + "@Type, @LibraryType, @Description, @ShortDescription, @Order, @Printer, @Page1, @Page2, @Page3, @Page4, @Page5, @Page6, @Page7, @Page8, @Page9, @Page10, @IsCustomReport, @IsForMultipleCompanies, @RTI)";
             dbCommand = new OleDbCommand(sql, dbConnection, dbTransaction);
             dbCommand.Parameters.AddWithValue("Id", Id);
-            dbCommand.Parameters.AddWithValue("DisplayOrder", DisplayOrder);
+            if (ReportTableName != "Library")
+                dbCommand.Parameters.AddWithValue("DisplayOrder", DisplayOrder);
             dbCommand.Parameters.AddWithValue("Type", Type);
             dbCommand.Parameters.AddWithValue("LibraryType", LibraryType);
             dbCommand.Parameters.AddWithValue("Description", Description);
