@@ -346,8 +346,8 @@ namespace ReportEngine.Common.Database
                     {
                         query = "SELECT e.EmployeeNo, c.EntryDate, CLng(c.ID) AS ID INTO " + tempTableName + " FROM CompanyDiary c " +
                                 "INNER JOIN Employees e ON c.EmployeeNo = e.EmployeeNo " +
-                                " WHERE c.Category = 2 AND c.Period <> 0 AND FORMAT(c.EntryDate, 'dd/mm/yyyy') >= ?" +
-                                " AND FORMAT(c.EntryDate, 'dd/mm/yyyy') <= ? AND c.Period = e.PaidUpTo ";
+                                " WHERE c.Category = 2 AND c.Period <> 0 AND FORMAT(c.EntryDate, 'yyyymmdd') >= FORMAT(?, 'yyyymmdd')" +
+                                " AND FORMAT(c.EntryDate, 'yyyymmdd') <= FORMAT(?, 'yyyymmdd') AND c.Period = e.PaidUpTo ";
 
                         if (P45Printed)
                         {
