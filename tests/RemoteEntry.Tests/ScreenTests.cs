@@ -257,6 +257,13 @@ namespace RemoteEntry.Tests
                     WndProc(ref m);
                 }
             }
+
+            /// <summary>Pastes as Ctrl+V does: the box gets WM_PASTE.</summary>
+            public void PasteMessage()
+            {
+                var m = Message.Create(Handle, 0x302, IntPtr.Zero, IntPtr.Zero);
+                WndProc(ref m);
+            }
         }
 
         [Fact]
@@ -274,6 +281,17 @@ namespace RemoteEntry.Tests
             Assert.Equal("1.234", type(Keys.C, (char)3));
             Assert.Equal("1534", type(Keys.D5, '5'));
             Assert.Equal("134", type(Keys.Back, '\b'));
+            // A paste goes in at the selection as typed keys would; one they would refuse, or no text at all, changes nothing.
+            Func<string, string> paste = clip =>
+            {
+                box.Text = "1.234";
+                box.Select(1, 2);
+                if (clip == null) Clipboard.Clear(); else Clipboard.SetText(clip);
+                box.PasteMessage();
+                return box.Text;
+            };
+            Assert.Equal("1534", paste("5\n"));
+            Assert.Equal(new[] { "1.234" }, new[] { "-5", "1,000", "5.123", "1E3", null }.Select(paste).Distinct());
             box.Dispose();
         }
 

@@ -13,7 +13,8 @@ namespace RemotePayrollEntryComponents.UI.Timesheet_Configuration
         private double maxValue = 9999999.99;
 
         /// <summary>
-        /// Pasted text is validated as a whole and the previous text is restored if it fails.
+        /// Pasted text goes in at the caret, over any selection, a character at a time, each
+        /// checked as a typed key; if one fails the previous text and selection are restored.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
@@ -23,13 +24,19 @@ namespace RemotePayrollEntryComponents.UI.Timesheet_Configuration
                 case 0x0302: //WM_PASTE
                     {
                         var oldValue = this.Text;
-                        // Line breaks in pasted text become spaces.
-                        this.Text = Clipboard.GetText().Replace(Environment.NewLine, " ");
-                        //Recalculate text here to check if valid (value's and new text length)
-                        if (!this.ValidText(true))
+                        var oldSelectionStart = this.SelectionStart;
+                        var oldSelectionLength = this.SelectionLength;
+                        // White space at the ends of pasted text (a copied cell's line break) is dropped; other line breaks become spaces.
+                        foreach (var pastedKey in Clipboard.GetText().Trim().Replace(Environment.NewLine, " "))
                         {
-                            this.Text = oldValue;
-                            return;
+                            //Check each character as the key it would be if typed (digits, decimal places, max value)
+                            if (!this.ValidText(false, new KeyPressEventArgs(pastedKey)))
+                            {
+                                this.Text = oldValue;
+                                this.Select(oldSelectionStart, oldSelectionLength);
+                                return;
+                            }
+                            this.SelectedText = pastedKey.ToString();
                         }
                     }
                     break;
@@ -70,8 +77,7 @@ namespace RemotePayrollEntryComponents.UI.Timesheet_Configuration
             // key will leave it; the box itself is changed by the key only once it is let through.
             var text = this.Text;
             var selectionStart = this.SelectionStart;
-            // Key checks are skipped for paste and Delete, where only the resulting number is
-            // checked.
+            // Key checks are skipped for Delete, where only the resulting number is checked.
             if (!skipCheckingNewKey)
             {
                 // The separator check uses the current culture, while the digit rules below look
