@@ -959,8 +959,9 @@ namespace RemotePayrollEntryComponents.UI
         }
 
         /// <summary>
-        /// Only cards from the previous build are removed from the panel before the table is
-        /// dropped. Action cards are kept. Does nothing when cards are disabled.
+        /// Only cards from the previous build are removed from the panel and disposed before the
+        /// table is dropped; the selected one is left undisposed, as it stays referenced until
+        /// another is selected. Action cards are kept. Does nothing when cards are disabled.
         /// </summary>
         protected virtual void ReCreateCards()
         {
@@ -969,7 +970,11 @@ namespace RemotePayrollEntryComponents.UI
             if (_allEmployeeControls != null)
             {
                 foreach (Control control in _allEmployeeControls.Values)
+                {
                     pnlCards.Controls.Remove(control);
+                    if (control != _selectedCardControl)
+                        control.Dispose();
+                }
 
                 _allEmployeeControls.Clear();
                 _allEmployeeControls = null;

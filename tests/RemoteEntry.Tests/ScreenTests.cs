@@ -210,6 +210,22 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void AmendEmployees_Refreshed_DisposesTheCardsItReplaced()
+        {
+            var payroll = ExportPayroll();
+            var dao = new PayrollDao(true) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Payrolls = new List<Payroll> { payroll } }, SelectedPayrollPeriod = payroll.Periods[0] };
+            var view = new AmendEmployeesView(dao, null);
+            view.InitView();
+            Func<List<EmployeeCardControl>> cards = () => Find<Control>(view, "pnlCards").Controls.OfType<EmployeeCardControl>().ToList();
+            var replaced = cards();
+            view.RefreshData();
+            Assert.Equal(2, cards().Count);
+            // The selected card stays referenced until another is picked, so it alone is kept.
+            Assert.All(replaced, card => Assert.NotEqual(card.IsSelected, card.IsDisposed));
+            view.Dispose();
+        }
+
+        [Fact]
         public void EmployeeEditor_SharedParentalRowAddedBelowTheBlankOne_IsSaved()
         {
             var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
