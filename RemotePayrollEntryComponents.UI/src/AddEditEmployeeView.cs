@@ -2172,15 +2172,20 @@ namespace RemotePayrollEntryComponents.UI
 			bool result = false;
 			ShowSaving(true);
 			// Valid() runs first, so nothing is written when validation fails. An exception from
-			// SaveEmployee is rethrown, which skips ShowSaving(false) and leaves the saving
-			// overlay showing.
-			if (Valid() && SaveEmployee())
+			// SaveEmployee is rethrown, after ShowSaving(false) has taken the saving overlay away.
+			try
 			{
-				result = true;
-				IsDirty = false;
-				Application.DoEvents();
+				if (Valid() && SaveEmployee())
+				{
+					result = true;
+					IsDirty = false;
+					Application.DoEvents();
+				}
 			}
-			ShowSaving(false);
+			finally
+			{
+				ShowSaving(false);
+			}
 			return result;
 		}
 
@@ -2623,9 +2628,9 @@ namespace RemotePayrollEntryComponents.UI
 				case 'D':
 					// For a D code the letters and spaces are stripped and the rest is read as a
 					// number that must lie between 0 and 8. "D1" gives 1, and "SD9" gives 9 and
-					// fails. A code with no digits, such as "DX", gives an empty string, and
-					// Convert.ToInt32 throws on it rather than returning an error.
-					if ((Convert.ToInt32(Regex.Replace(codeValue, "[A-Za-z ]", string.Empty)) < 0) || (Convert.ToInt32(Regex.Replace(codeValue, "[A-Za-z ]", string.Empty)) > 8))
+					// fails. A code with no digits, such as "DX", gives an empty string, which fails
+					// as not a number.
+					if (!int.TryParse(Regex.Replace(codeValue, "[A-Za-z ]", string.Empty), out int dValue) || (dValue < 0) || (dValue > 8))
 					{
 						if (prefix == "S")
 						{

@@ -209,6 +209,19 @@ namespace RemoteEntry.Tests
             view.Dispose();
         }
 
+        /// <summary>The file DAO, whose period save can be made to fail as a full disk would.</summary>
+        private class FailingSaveDao : PayrollDao, IPayrollDao
+        {
+            public bool Fails;
+
+            public FailingSaveDao(string amend) : base(true, null, amend, true, Key) { }
+
+            public new bool SavePayrollPeriod(PayrollPeriod period)
+            {
+                return Fails ? throw new IOException("There is not enough space on the disk.") : base.SavePayrollPeriod(period);
+            }
+        }
+
         [Fact]
         public void AmendEmployees_Refreshed_DisposesTheCardsItReplaced()
         {
@@ -239,8 +252,10 @@ namespace RemoteEntry.Tests
                 new EmployeeTabCard { Caption = "Employment", Index = 1, Controls = new List<RemoteEntryWebModels.TabControl>() },
                 new EmployeeTabCard { Caption = "Pay", Index = 2, Controls = new List<RemoteEntryWebModels.TabControl> { field("Hours", TabControlType.Grid, "PeriodData.Hours", 1), field("PayDeds", TabControlType.Grid, "PeriodData.Adjustments", 2) } },
                 new EmployeeTabCard { Caption = "Statutory Payments", Index = 3, Controls = days.Concat(new[] { field("Statutary Shared Parental Pay", TabControlType.Grid, "StatutoryDetails.SharedParentalDetails", 1) }).ToList() } } };
-            var dao = new PayrollDao(true, null, amend, true, Key) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Payrolls = new List<Payroll> { payroll } }, SelectedPayrollPeriod = period };
+            var dao = new FailingSaveDao(amend) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Payrolls = new List<Payroll> { payroll } }, SelectedPayrollPeriod = period };
             var view = new AddEditEmployeeView(dao, new EmployeeEditEventArgs(period.Employees[0], period.Employees, false) { SelectedPayrollPeriod = period }, new Dictionary<string, List<string>>());
+            Assert.False(view.ValidTaxCode("DX", out var error));
+            Assert.Equal("Only tax codes 'D0' to 'D8' can start with a 'D'", error);
             var form = new Form();
             form.Controls.Add(view);
             form.Show();
@@ -256,6 +271,11 @@ namespace RemoteEntry.Tests
                 grid.EditingControl.Text = cell.Item2;
                 grid.EndEdit();
             }
+            // A save that fails takes the saving overlay away again; the next one saves.
+            dao.Fails = true;
+            Assert.Throws<IOException>(() => view.btnSaveAndClose_Click(null, EventArgs.Empty));
+            Assert.False(view.Controls.OfType<ProgressControl>().Single().Visible);
+            dao.Fails = false;
             view.btnSaveAndClose_Click(null, EventArgs.Empty);
             var saved = _f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees.Single(e => e.Code == "E1").StatutoryDetails.SharedParentalDetails;
             Assert.Equal(new[] { "10 Bell" }, saved.Select(d => d.NumberOfWeeksToPay + " " + d.PartnersSurname));
