@@ -61,7 +61,7 @@ namespace RemotePayrollEntryComponents.Dao {
         /// </summary>
         void AddPayrollToAccount(Payroll p, bool fullwrite);
         Task<string> LoadUserEmail();
-        void ActivatePayrollPeriod(PayrollPeriod payrollPeriod);
+        Task ActivatePayrollPeriod(PayrollPeriod payrollPeriod);
         void UpdatePayrollDepartmentsAndCostingInAccount(string pid, List<AccountGroup> accountGroups, List<Department> departments, List<AnalysisLevel> analysisLevelAndEntries);
         Task<PayrollPeriodSettings> LoadPayrollPeriodSettings(PayrollPeriod payrollPeriod);
         List<TimesheetConfiguration> LoadAvailableTimesheetConfigurationsForSelectedPeriod(PayrollPeriod payrollPeriod);

@@ -1279,10 +1279,10 @@ namespace RemotePayrollEntryComponents.Dao
         }
 
         /// <summary>
-        /// async void: the caller continues before activation finishes, and a rethrown
-        /// non-information error goes to the synchronization context instead of the caller.
+        /// A non-information error is rethrown to the caller that awaits the activation;
+        /// SavePayrollPeriod does not wait for it.
         /// </summary>
-        public async void ActivatePayrollPeriod(PayrollPeriod payrollPeriod)
+        public async Task ActivatePayrollPeriod(PayrollPeriod payrollPeriod)
         {
             try
             {

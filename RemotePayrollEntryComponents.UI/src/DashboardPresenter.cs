@@ -419,7 +419,7 @@ namespace RemotePayrollEntryComponents.UI
                             // Added to the account before activation so the activated period is
                             // one the account already holds.
                             _dao.AddPayrollPeriodToAccount(new_period, true);                      
-                            _dao.ActivatePayrollPeriod(new_period);
+                            await _dao.ActivatePayrollPeriod(new_period);
                             _view.ChangePeriodTile(rowHandle, new_period);
                         }             
                     }

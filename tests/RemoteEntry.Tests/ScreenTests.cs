@@ -441,6 +441,18 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
+        public void SavePeriod_ActivationRefused_SavesLocally_AndTellsACallerThatAwaitsIt()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N"))).FullName;
+            var period = new PayrollPeriod { PID = "no-such-payroll", PPID = 4, Status = PayrollStatus.Open, Employees = new List<Employee> { new Employee { Code = "E1", IsChanged = true } } };
+            var dao = new PayrollDao(false) { FileStorageDir = dir, AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Username = "activate@acme.test" } };
+            dao.RPESettings.ThrowExceptionsInsteadOfUsingEvents = true;
+
+            Assert.True(dao.SavePayrollPeriod(period));
+            Assert.IsType<RemoteEntryPayrollModule.RPEException>(Assert.Throws<AggregateException>(() => dao.ActivatePayrollPeriod(period).Wait()).InnerException);
+        }
+
+        [Fact]
         public void ResetAccount_RemovesOnlyThatUsersFiles()
         {
             var dir = Directory.CreateDirectory(Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N"))).FullName;
