@@ -546,11 +546,13 @@ namespace RemoteEntry.Tests
             var c = _f.Controller();
             Assert.True(System.Threading.Tasks.Task.Run(() => c.ProvisionUser(null, "", "RALVERO", "LK-8", 8, "Resend Ltd", "888/R", "resend@acme.test", "W", false, false).Result).Result);
             var wrapper = new ProgressManagerWrapper();
-            wrapper.Initialise(_f.ConfigDir, c.WorkflowResult.Payroll.PID, "RALVERO", "LK-8", 8, "888/R", "Resend Ltd");
+            // In test mode (the fixture's test service is its live one).
+            wrapper.Initialise(_f.ConfigDir, c.WorkflowResult.Payroll.PID, "RALVERO", "LK-8", 8, "888/R", "Resend Ltd", true);
             wrapper.AddPayFrequency(PayFrequency.Weekly, true, "resend@acme.test");
             wrapper.AddPayFrequency(PayFrequency.Monthly, true, "nobody@acme.test");
             wrapper.ShowProvisionUsers(false);
             var prvu = (Control)typeof(ProgressManagerWrapper).GetField("prvuform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
+            Assert.True(((RemoteEntryPayrollModule.RemoteEntryPayrollController)typeof(PRVU).GetField("_remoteEntryController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(prvu)).Configuration.TestMode);
             var resend = prvu.Controls.Find("btnResend", true).OfType<Button>().ToList();
 
             resend[0].PerformClick();

@@ -82,8 +82,6 @@ namespace RemotePayrollEntryComponents.UI.Helpers.Wrapper
             Logger.LogInfo(logPrefix + "Initialising Wrapper", "", false);
             try
             {
-                // Whatever the caller passes, the control always receives testMode as false.
-                testMode = false;
                 // The order of the arguments must match the parameter list of the control's
                 // Initialise, because the call is made by reflection.
                 object[] Params = new object[] { configurationFilesLocation, 
