@@ -250,7 +250,7 @@ namespace RemotePayrollEntryComponents.UI
         /// <param name="destination"></param>
         /// <param name="ignoreProperties"></param>
         /// <param name="subProperties"></param>
-        public static void MatchingEmployeeObject(object source, object destination, string[] ignoreProperties = null, string[] subProperties = null)
+        public static bool MatchingEmployeeObject(object source, object destination, string[] ignoreProperties = null, string[] subProperties = null)
         {
             if (ignoreProperties == null)
             {
@@ -267,8 +267,7 @@ namespace RemotePayrollEntryComponents.UI
             }
 
 
-            // The bool result is discarded, so this call has no visible effect for the caller.
-            Comparer.MatchingObject(source, destination, ignoreProperties, subProperties);
+            return Comparer.MatchingObject(source, destination, ignoreProperties, subProperties);
         }
 
         /// <summary>
