@@ -69,13 +69,9 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                // This runs only when the task faults. In throw mode the RPEException is raised
-                // inside this continuation, not on the caller's thread. In event mode the error is
-                // published, then a final progress message with the done flag set.
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
+                // This runs only when the task faults. An exception thrown here would reach no
+                // caller, so in either mode the error is published, then a final progress message
+                // with the done flag set.
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Create Payroll Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -168,10 +164,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Amend Payroll Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -268,10 +260,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Add User Payroll Access Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -353,10 +341,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Remove User Payroll Access Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -441,10 +425,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 // The failure path raises the same "Complete" text as success. Listeners can only
                 // tell them apart by the message published just before it.
@@ -526,10 +506,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Retrieving Payroll Users Complete", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -624,10 +600,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Uploading Timesheet Configuration Complete", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -1041,10 +1013,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Retrieving Payroll Fields Complete", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -1120,10 +1088,6 @@ namespace RemoteEntryPayrollModule
 
             }, ct).ContinueWith(t =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(t.Exception));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(t.Exception));
                 _eventAggregator.PublishProgress("Retrieve Payroll Fields Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);

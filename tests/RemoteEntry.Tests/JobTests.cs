@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Newtonsoft.Json.Linq;
 using RemoteEntryPayrollModule;
 using RemoteEntryWebModels;
@@ -111,6 +112,22 @@ namespace RemoteEntry.Tests
             c.EmployeesAPI.ReplaceEmployeeStatutoryDetailsAsync(pid, ppid, new List<Employee> { employee }).Wait();
 
             Assert.Equal(new DateTime(2026, 6, 1), (DateTime)smp.Single()["BabyDueDate"]);
+        }
+
+        [Fact]
+        public void CreatePayroll_ServiceDownInThrowMode_StillEndsWithTheFailure()
+        {
+            var c = _f.Controller();
+            c.Configuration.ThrowExceptionsInsteadOfUsingEvents = true;
+            c.Configuration.LiveServiceUrl = "http://127.0.0.1:1/";
+            var events = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            c.MessageEvent += m => events.Enqueue(m.Message);
+            c.ProgressChangedEvent += m => events.Enqueue(m.Message);
+
+            c.PayrollAPI.CreatePayroll("RALVERO", "LK-1", 7, "Down Ltd", "123/A", true, true);
+
+            Assert.True(SpinWait.SpinUntil(() => events.Contains("Create Payroll Failed"), 20000));
+            Assert.Equal(new[] { "Creating Payroll...", "An Error Ocurred", "Create Payroll Failed" }, events);
         }
 
         [Fact]
