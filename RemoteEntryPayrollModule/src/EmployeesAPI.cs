@@ -433,12 +433,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    // In throw mode this exception faults the continuation task. That task is not
-                    // kept anywhere in the method, so the caller never sees it directly.
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Adding Employee Failed", true);
 
@@ -529,10 +523,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Updating Employee Failed.", true);
 
@@ -706,10 +696,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Updating Employees Failed", true);
 
@@ -804,10 +790,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Deleting Employee Failed", true);
 
@@ -925,10 +907,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Retrieving Employees Failed", true);
 
@@ -984,10 +962,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Retrieving Employees Failed", true);
 
@@ -1093,10 +1067,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 // This fault path publishes the same "Complete" text as the success path, so a
                 // listener cannot tell the two apart by the message alone.
@@ -1192,10 +1162,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 // As with basic details, this fault path also publishes the "Complete" text.
                 _eventAggregator.PublishProgress("Retrieving Employees Complete", true);
@@ -1243,10 +1209,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Adding Employees Complete", true);
 
@@ -1336,10 +1298,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Retrieving Employees Failed", true);
 
@@ -1694,10 +1652,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Adding Employees Bank Details Failed", true);
 
@@ -1790,10 +1744,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Retrieving All Employees Expanded Failed", true);
 
@@ -1848,10 +1798,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
-                }
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.Error));
                 _eventAggregator.PublishProgress("Retrieving All Employees Failed", true);
 

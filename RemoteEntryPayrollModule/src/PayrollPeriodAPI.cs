@@ -72,15 +72,8 @@ namespace RemoteEntryPayrollModule
             }, token)
             .ContinueWith(e =>
             {
-                if (this.Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                }
-                else
-                {
-                    _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                    _eventAggregator.PublishProgress("Creating Payroll Period Failed", true);
-                }
+                _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
+                _eventAggregator.PublishProgress("Creating Payroll Period Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
@@ -212,15 +205,8 @@ namespace RemoteEntryPayrollModule
             }, token)
             .ContinueWith(e =>
             {
-                if (this.Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                }
-                else
-                {
-                    _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                    _eventAggregator.PublishProgress("Retrieving Payroll Periods Complete", true);
-                }
+                _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
+                _eventAggregator.PublishProgress("Retrieving Payroll Periods Complete", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
@@ -394,15 +380,8 @@ namespace RemoteEntryPayrollModule
             }, token)
             .ContinueWith(e =>
             {
-                if (this.Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                }
-                else
-                {
-                    _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                    _eventAggregator.PublishProgress("Payroll Period Updated", true);
-                }
+                _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
+                _eventAggregator.PublishProgress("Payroll Period Updated", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
@@ -436,15 +415,8 @@ namespace RemoteEntryPayrollModule
             }, token)
             .ContinueWith(e =>
             {
-                if (this.Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                }
-                else
-                {
-                    _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                    _eventAggregator.PublishProgress("Payroll Period Updated", true);
-                }
+                _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
+                _eventAggregator.PublishProgress("Payroll Period Updated", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
@@ -482,15 +454,8 @@ namespace RemoteEntryPayrollModule
             }, token)
             .ContinueWith(e =>
             {
-                if (this.Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                }
-                else
-                {
-                    _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                    _eventAggregator.PublishProgress("Approve Payroll Period Failed", true);
-                }
+                _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
+                _eventAggregator.PublishProgress("Approve Payroll Period Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
@@ -524,15 +489,8 @@ namespace RemoteEntryPayrollModule
             }, token)
             .ContinueWith(e =>
             {
-                if (this.Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                }
-                else
-                {
-                    _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                    _eventAggregator.PublishProgress("Payroll Period Updated", true);
-                }
+                _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
+                _eventAggregator.PublishProgress("Payroll Period Updated", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
@@ -566,15 +524,8 @@ namespace RemoteEntryPayrollModule
             }, token)
             .ContinueWith(e =>
             {
-                if (this.Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                }
-                else
-                {
-                    _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
-                    _eventAggregator.PublishProgress("Payroll Period Updated", true);
-                }
+                _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.LogFile));
+                _eventAggregator.PublishProgress("Payroll Period Updated", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
 

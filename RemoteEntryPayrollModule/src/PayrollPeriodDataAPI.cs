@@ -75,11 +75,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
-                }
-
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
                 _eventAggregator.PublishProgress("Uploading Timesheet Data Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -191,11 +186,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
-                }
-
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
                 _eventAggregator.PublishProgress("Retrieving Timesheet Data Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
@@ -473,11 +463,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
-                }
-
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
                 // The fault path here publishes the same "Complete" text as a successful run.
                 _eventAggregator.PublishProgress("Retrieving Timesheet Data Complete", true);
@@ -530,11 +515,6 @@ namespace RemoteEntryPayrollModule
                 });
             }, ct).ContinueWith(e =>
             {
-                if (Configuration.ThrowExceptionsInsteadOfUsingEvents)
-                {
-                    throw new RPEException(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
-                }
-
                 _eventAggregator.PublishMessage(Utils.GenerateUnhandledExceptionMessage(e.Exception, LogType.ERR));
                 _eventAggregator.PublishProgress("Retrieving Timesheet Data Failed", true);
             }, TaskContinuationOptions.OnlyOnFaulted);
