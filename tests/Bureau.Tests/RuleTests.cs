@@ -48,11 +48,14 @@ namespace Bureau.Tests
         {
             var provider = new RecordingProvider();
             provider.Reads.Enqueue(RecordingProvider.Table(new object[] { 7, 2 }));
-            var service = Container.Get<ICompanyAssignmentService>(new ConstructorParameterOverride("repository", new CompanyAssignmentRepository(provider, new E32access1())));
+            var repository = new CompanyAssignmentRepository(provider, new E32access1());
+            var service = Container.Get<ICompanyAssignmentService>(new ConstructorParameterOverride("repository", repository));
 
             service.SetCompanyAssignment(5, 3);
             service.SetCompanyTempAssignment(5, 4, 2024, 'M', 3);
             service.DeleteCompanyTempAssignment(5, 4, 2024, 'M', 3);
+            provider.Reads.Enqueue(RecordingProvider.Table(new object[] { 9, 5, 4, 2024, "M", 3 }));
+            var loaded = repository.GetItem(9);
 
             Assert.Equal(new[]
             {
@@ -62,7 +65,9 @@ namespace Bureau.Tests
                 "select ID, OperatorID from CompanyAssignments where CompanyID=5 and TaxYear=2024 and PayFrequency='M' and PayPeriod=3",
                 "insert into CompanyAssignments (CompanyID,OperatorID,TaxYear,PayFrequency,PayPeriod)  values (5,4,2024,'M',3)\0 select max(ID) from CompanyAssignments",
                 "delete from CompanyAssignments where CompanyID = 5 AND TaxYear = 2024 AND PayFrequency = 'M' AND PayPeriod = 3",
+                "select ID,CompanyID,OperatorID,TaxYear,PayFrequency,PayPeriod from CompanyAssignments where ID=9",
             }, provider.Queries);
+            Assert.Equal(new object[] { 5, 4, 2024, "M", 3 }, new object[] { loaded.CompanyID, loaded.OperatorID, loaded.TaxYear, loaded.PayFrequency, loaded.PayPeriod });
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace DaltaRen.Data.QueryBuilders
                 .SetValues("Companies", "ID,FullName,Archived,LastFPSSent,StagingDate,ReenrolDate,CISCompany,LastEPSSent,EmailAddress", "ID");
 
             entitySpecs["DaltaRen.Data.Repositories.CompanyAssignmentRepository"]
-                .SetValues("CompanyAssignments", "ID,CompanyID,OperatorNo,TaxYear,PayFrequency,PayPeriod", "ID,CompanyID,OperatorNo,TaxYear,PayFrequency,PayPeriod", "ID", "CompanyID,OperatorNo");
+                .SetValues("CompanyAssignments", "ID,CompanyID,OperatorID,TaxYear,PayFrequency,PayPeriod", "ID,CompanyID,OperatorID,TaxYear,PayFrequency,PayPeriod", "ID", "CompanyID,OperatorNo");
 
             entitySpecs["DaltaRen.Data.Repositories.CompanyGroupRepository"]
                 .SetValues("CompanyGroups", "ID,Name", "ID");

@@ -593,14 +593,15 @@ namespace DaltaRen.Data.Repositories
         }
 
         /// <summary>
-        /// Column order must be ID, OperatorID, TaxYear, PayFrequency, PayPeriod. CompanyID is not
-        /// read, so it keeps its default.
+        /// Column order must be ID, CompanyID, OperatorID, TaxYear, PayFrequency, PayPeriod, as the
+        /// entity's field list selects them.
         /// </summary>
         protected override CompanyAssignment MakeFromDataRow(DataRow row)
         {
             var item = new CompanyAssignment();
             var i = 0;
             item.ID = (int) row[i++];
+            item.CompanyID = (int) row[i++];
             item.OperatorID = (int) row[i++];
             // A null TaxYear or PayPeriod column (permanent assignment) is read as null.
             item.TaxYear = row[i++] as int?;
