@@ -139,15 +139,24 @@ namespace OpenSpace.Tests
             controller.CreateClient("32");
             controller.AddClientUser(new ArrayList { new ClientUser { Forename = "Fay", Surname = "Grant", Email = "fay@acme.example" } }, "32");
             var client = controller.OpenSpaceAccount.GetClient("32");
+            Assert.Equal("V32", client.ClientReference);
             var path = Path.Combine(m_Service.Folder, "h.txt");
             File.WriteAllText(path, "to approve");
             Assert.True(client.AddDocument(new Document { FilePath = path, DocumentName = "h.txt", Description = "Approve h", IsEApproval = true, ApprovalMessage = "Please approve" }));
             var user = (UserInfo)controller.GetClientUserInfo("V32")[0];
             user.CanApprove = true;
             client.AddEApprovalUser(user);
+            client.RequireEApprovalAllUsers = true;
+            client.ClientUserJobTitle = "Director";
             Assert.True(controller.UploadFile("32", true));
             Assert.True(Assert.Single(controller.GetFileListInfo("32").Cast<Document>()).IsEApproval);
             Assert.True(((UserInfo)controller.GetClientUserInfo("V32")[0]).CanApprove);
+            var account = new Account();
+            Assert.True(account.AddClient(client));
+            var copy = account.GetClient("32");
+            Assert.Equal(new[] { user.Id }, copy.ApprovalUserArray.Select(a => a.PersonId));
+            Assert.True(copy.RequireEApprovalAllUsers);
+            Assert.Equal("Director", copy.ClientUserJobTitle);
         }
 
         [Fact]

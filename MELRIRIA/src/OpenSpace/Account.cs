@@ -62,6 +62,11 @@ namespace MELRIRIA.OpenSpace
       clientCopy.NotificationsOn = client.NotificationsOn;
       clientCopy.ClientStatus = client.ClientStatus;
       clientCopy.ClientCompanyIdentifier = client.ClientCompanyIdentifier;
+      clientCopy.ClientReference = client.ClientReference;
+      clientCopy.RequireEApprovalAllUsers = client.RequireEApprovalAllUsers;
+      clientCopy.ClientUserJobTitle = client.ClientUserJobTitle;
+      foreach (MELRIRIA.OpenSpaceService.UserInfo user in client.EApprovalUsers)
+        clientCopy.AddEApprovalUser(user);
       // Documents are revalidated; ones failing validation are dropped without stopping the add.
       foreach (MELRIRIA.OpenSpace.Document document in client.Documents)
         clientCopy.AddDocument(document);
