@@ -126,7 +126,9 @@ namespace OpenSpace.Tests
             controller.OpenSpaceAccount.SetClientNotifications("V31", true);
             controller.OpenSpaceAccount.SetClientConsent("V31", true);
             Assert.True(controller.UploadFile("31", true));
-            Assert.True(Assert.Single(controller.GetClientGUID("V31").Cast<Client>()).ClientConsentGiven);
+            var found = Assert.Single(controller.GetClientGUID("V31").Cast<Client>());
+            Assert.True(found.ClientConsentGiven);
+            Assert.Equal("Active", found.ClientStatus);
             var user = Assert.Single(controller.GetClientUserInfo("V31").Cast<UserInfo>());
             Assert.Equal("eve@acme.example", user.Email);
             Assert.True(user.ReceiveNotifications);

@@ -603,6 +603,7 @@ namespace MELRIRIA.OpenSpace
                     ClientName = a.ClientName,
                     BrarozoInternalId = a.BrarozoInternalId,
                     BrarozoClientType = a.BrarozoClientType,
+                    ClientStatus = a.ClientStatus,
                     eApprovalClientConsentGiven = a.eApprovalClientConsentGiven,
                     ClientCompanyIdentifier = a.ClientCompanyIdentifier
                 }).ToList();
