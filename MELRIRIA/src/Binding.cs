@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
@@ -204,13 +205,13 @@ namespace MELRIRIA
         if (xmlNode.SelectSingleNode("Name") != null)
           basicHttpBinding.Name = xmlNode.SelectSingleNode("Name").InnerText;
         if (xmlNode.SelectSingleNode("CloseTimeout") != null)
-          basicHttpBinding.CloseTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("CloseTimeout").InnerText));
+          basicHttpBinding.CloseTimeout = TimeSpan.FromMinutes(Convert.ToDouble(xmlNode.SelectSingleNode("CloseTimeout").InnerText, CultureInfo.InvariantCulture));
         if (xmlNode.SelectSingleNode("OpenTimeout") != null)
-          basicHttpBinding.OpenTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("OpenTimeout").InnerText));
+          basicHttpBinding.OpenTimeout = TimeSpan.FromMinutes(Convert.ToDouble(xmlNode.SelectSingleNode("OpenTimeout").InnerText, CultureInfo.InvariantCulture));
         if (xmlNode.SelectSingleNode("ReceiveTimeout") != null)
-          basicHttpBinding.ReceiveTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("ReceiveTimeout").InnerText));
+          basicHttpBinding.ReceiveTimeout = TimeSpan.FromMinutes(Convert.ToDouble(xmlNode.SelectSingleNode("ReceiveTimeout").InnerText, CultureInfo.InvariantCulture));
         if (xmlNode.SelectSingleNode("SendTimeout") != null)
-          basicHttpBinding.SendTimeout = TimeSpan.FromMinutes(Convert.ToInt32(xmlNode.SelectSingleNode("SendTimeout").InnerText));
+          basicHttpBinding.SendTimeout = TimeSpan.FromMinutes(Convert.ToDouble(xmlNode.SelectSingleNode("SendTimeout").InnerText, CultureInfo.InvariantCulture));
         if (xmlNode.SelectSingleNode("AllowCookies") != null)
           basicHttpBinding.AllowCookies = Convert.ToBoolean(xmlNode.SelectSingleNode("AllowCookies").InnerText);
         if (xmlNode.SelectSingleNode("BypassProxyOnLocal") != null)

@@ -248,9 +248,10 @@ namespace OpenSpace.Tests
             binding.BindingConfigFilePath = m_Service.Folder;
             Assert.Equal(System.ServiceModel.BasicHttpSecurityMode.Transport, binding.GetBinding().Security.Mode);
             File.WriteAllText(Path.Combine(m_Service.Folder, "Bindings.xml"),
-                "<Bindings><Name>B</Name><SendTimeout>2</SendTimeout><MaxBufferSize>2048</MaxBufferSize><TransferMode>1</TransferMode><SecurityMode>0</SecurityMode></Bindings>");
+                "<Bindings><Name>B</Name><OpenTimeout>0.5</OpenTimeout><SendTimeout>2</SendTimeout><MaxBufferSize>2048</MaxBufferSize><TransferMode>1</TransferMode><SecurityMode>0</SecurityMode></Bindings>");
             var fromXml = binding.GetBinding();
             Assert.Equal("B", fromXml.Name);
+            Assert.Equal(TimeSpan.FromSeconds(30), fromXml.OpenTimeout);
             Assert.Equal(TimeSpan.FromMinutes(2), fromXml.SendTimeout);
             Assert.Equal(2048, fromXml.MaxReceivedMessageSize);
             Assert.Equal(System.ServiceModel.TransferMode.Streamed, fromXml.TransferMode);
