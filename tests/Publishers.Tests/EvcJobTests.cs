@@ -90,6 +90,13 @@ namespace Publishers.Tests
                 Assert.Equal(DialogResult.Yes, controller.ShowOptInDialog(employer));
                 Assert.True((bool)evc.Server.Employers.Single()["wrOptIn"]);
                 Assert.Same(employer, updated);
+
+                var publisher = evc.Join(new EVCPublisherController());
+                publisher.Employer.EmployerId = evc.EmployerId;
+                publisher.Employer.Name = "Acme Ltd";
+                publisher.Employer.WROptIn = true;
+                Assert.True(publisher.SendOptInStatus(false));
+                Assert.False((bool)evc.Server.Employers.Single()["wrOptIn"]);
             }
         }
 

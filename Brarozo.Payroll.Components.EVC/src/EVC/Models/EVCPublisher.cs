@@ -149,11 +149,13 @@ namespace Brarozo.Payroll.Components.EVC.Models
 		}
 
 		/// <summary>
-		/// The OptIn argument is not read. The Employer getter adds an empty employer if none
-		/// exists, so the Any check is always true by the time it runs.
+		/// OptIn becomes the employer's WROptIn, which the employer submission carries. The Employer
+		/// getter adds an empty employer if none exists, so the Any check is always true by the time
+		/// it runs.
 		/// </summary>
 		public bool SendOptInStatus(bool OptIn)
 		{
+			this.Employer.WROptIn = OptIn;
 			return this.Employer != null && Items.OfType<EVCEmployer>().Any() && base.Send();
 		}
 
