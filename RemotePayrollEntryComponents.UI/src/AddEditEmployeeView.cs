@@ -1008,7 +1008,7 @@ namespace RemotePayrollEntryComponents.UI
 					// Editable combos also offer every distinct value held by employees in the
 					// period, sorted, so earlier free-typed entries can be picked again.
 					foreach (object val in (from ee in _payrollPeriod.Employees
-											select Comparer.GetObjectValue(ee, linkedProperty) ?? "").Distinct().Select(vl => vl).OrderBy(vl => vl).ToList())
+											select Comparer.GetObjectValue(ee, linkedProperty)).Distinct().Select(vl => vl).OrderBy(vl => vl).ToList())
 					{
 						if (val != null)
 							AddCustomItemToComboBox(ref selectedValue, ref items, value, val);
@@ -1522,9 +1522,9 @@ namespace RemotePayrollEntryComponents.UI
 			List<HoursGridViewModel> hours = _hoursGrid.GetData();
 			if (hours != null)
 			{
-				// Only rows with a rate or hours are written. Rows cleared in the grid leave any
-				// existing EmployeeHour as it was.
-				foreach (var hour in hours.Where(hr => hr.Amount != null || hr.Hours != null))
+				// Rows with a rate or hours are written, and so is a cleared row that has an
+				// existing EmployeeHour, which is cleared with it.
+				foreach (var hour in hours.Where(hr => hr.Amount != null || hr.Hours != null || (_employee.PeriodData.Hours != null && _employee.PeriodData.Hours.Any(eh => eh.PFID == hr.PFID && eh.Field.ColumnAlias == hr.Rate && eh.IsStandard == true))))
 				{
 					// If no periodData yet then create empty to be setup
 					if (_employee.PeriodData.Hours == null)
@@ -1653,7 +1653,7 @@ namespace RemotePayrollEntryComponents.UI
 					else
 					{
 						var currentSSPDetails = emp.StatutoryDetails.SharedParentalDetails[0];
-						if (firstDateToHaveShPP.DateTime.ToShortDateString() == "01/01/0001 00:00:00")
+						if (firstDateToHaveShPP.DateTime == DateTime.MinValue)
 						{
 							currentSSPDetails.FirstDayToHaveStatPayment = null;
 						}
@@ -1773,9 +1773,9 @@ namespace RemotePayrollEntryComponents.UI
 			List<PayElementsGridViewModel> adjustments = _eleGrid.GetData();
 			if (adjustments != null)
 			{
-				// Zero-valued adjustments are not written, so setting an existing value to 0 in
-				// the grid leaves the stored value unchanged.
-				foreach (var adjustment in adjustments.Where(ad => ad.Value != 0))
+				// Zero-valued adjustments are written only over an existing one, so setting a
+				// stored value to 0 in the grid clears it.
+				foreach (var adjustment in adjustments.Where(ad => ad.Value != 0 || (_employee.PeriodData.Adjustments != null && _employee.PeriodData.Adjustments.Any(ea => ea.PFID == ad.PFID && ea.Field.ColumnAlias == ad.PayDedName && ea.IsStandard == true))))
 				{
 					// If no periodData yet then create empty to be setup
 					if (_employee.PeriodData.Adjustments == null)

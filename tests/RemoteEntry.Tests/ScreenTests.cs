@@ -239,21 +239,27 @@ namespace RemoteEntry.Tests
         }
 
         [Fact]
-        public void EmployeeEditor_SharedParentalRowAddedBelowTheBlankOne_IsSaved()
+        public void EmployeeEditor_SharedParentalRowAndClearedPayValues_AreSaved()
         {
             var amend = Path.Combine(_f.ConfigDir, Guid.NewGuid().ToString("N") + "-amend.json");
             var payroll = ExportPayroll();
             var period = payroll.Periods[0];
+            // E1 has stored hours and a bonus, cleared below; only E1 has an annual salary, which the Details tab offers in an editable combo.
+            var fields = period.TimesheetConfig.TimesheetFields;
+            period.Employees[0].PeriodData = new TimesheetPeriodData { Hours = new List<EmployeeHour> { new EmployeeHour("acme", 0, 12, 0, null, 10m, 8m) { IsStandard = true, Field = fields[0] } },
+                Adjustments = new List<EmployeeAdjustment> { new EmployeeAdjustment("acme", 0, 11, 0, 50m) { IsStandard = true, Field = fields[1] } } };
+            period.Employees[0].AnnualSalary = 25000m;
             // The editor's tabs as the service gives them, with the statutory tab's qualifying days and shared parental grid.
             Func<string, TabControlType, string, int, RemoteEntryWebModels.TabControl> field = (caption, type, data, row) => new RemoteEntryWebModels.TabControl { Caption = caption, ColumnIndex = 1, RowIndex = row, ControlType = type, DataObjectName = data };
             var days = Enum.GetNames(typeof(DayOfWeek)).Select((day, i) => field(day, TabControlType.CheckBox, "StatutoryDetails.WorkingPatterns.SSPQualifyingDays", i + 2));
             period.Schema = new PayrollPeriodSettings { EmployeeFields = new List<EmployeeTabCard> {
-                new EmployeeTabCard { Caption = "Details", Index = 0, Controls = new List<RemoteEntryWebModels.TabControl> { field("Surname", TabControlType.TextBox, "Surname", 1) } },
+                new EmployeeTabCard { Caption = "Details", Index = 0, Controls = new List<RemoteEntryWebModels.TabControl> { field("Surname", TabControlType.TextBox, "Surname", 1), new RemoteEntryWebModels.TabControl { Caption = "Annual Salary", ColumnIndex = 1, RowIndex = 2, ControlType = TabControlType.ManagedComboBox, DataObjectName = "AnnualSalary", AvailableSelections = new List<TabControlSelection>() } } },
                 new EmployeeTabCard { Caption = "Employment", Index = 1, Controls = new List<RemoteEntryWebModels.TabControl>() },
                 new EmployeeTabCard { Caption = "Pay", Index = 2, Controls = new List<RemoteEntryWebModels.TabControl> { field("Hours", TabControlType.Grid, "PeriodData.Hours", 1), field("PayDeds", TabControlType.Grid, "PeriodData.Adjustments", 2) } },
                 new EmployeeTabCard { Caption = "Statutory Payments", Index = 3, Controls = days.Concat(new[] { field("Statutary Shared Parental Pay", TabControlType.Grid, "StatutoryDetails.SharedParentalDetails", 1) }).ToList() } } };
             var dao = new FailingSaveDao(amend) { AccountSettings = new RemoteEntryPayrollModule.RPESysSettings { Payrolls = new List<Payroll> { payroll } }, SelectedPayrollPeriod = period };
-            var view = new AddEditEmployeeView(dao, new EmployeeEditEventArgs(period.Employees[0], period.Employees, false) { SelectedPayrollPeriod = period }, new Dictionary<string, List<string>>());
+            AddEditEmployeeView view = null;
+            Assert.Empty(Messages(() => view = new AddEditEmployeeView(dao, new EmployeeEditEventArgs(period.Employees[0], period.Employees, false) { SelectedPayrollPeriod = period }, new Dictionary<string, List<string>>())));
             Assert.False(view.ValidTaxCode("DX", out var error));
             Assert.Equal("Only tax codes 'D0' to 'D8' can start with a 'D'", error);
             var form = new Form();
@@ -264,12 +270,13 @@ namespace RemoteEntry.Tests
             var grid = gridControl.Controls.OfType<DataGridView>().First();
             grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             Assert.Equal(new[] { "Do you want to add a new?" }, Messages(() => typeof(StatutorySharedParentalGrid).GetMethod("btnEmployeesAdd_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gridControl.Parent, new object[] { null, null }), "Yes"));
-            foreach (var cell in new[] { ("No. of Weeks To Pay", "10"), ("Partner's Surname", "Bell") })
+            foreach (var cell in new[] { ("grdStatutorySharedParental", 1, "No. of Weeks To Pay", "10"), ("grdStatutorySharedParental", 1, "Partner's Surname", "Bell"), ("grdHours", 0, "Hours", ""), ("grdHours", 0, "£/Hour", ""), ("gridControl1", 0, "Value", "0") })
             {
-                grid.CurrentCell = grid.Rows[1].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == cell.Item1).Index];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = cell.Item2;
-                grid.EndEdit();
+                var cells = view.Controls.Find(cell.Item1, true).SelectMany(c => c.Controls.OfType<DataGridView>()).First();
+                cells.CurrentCell = cells.Rows[cell.Item2].Cells[cells.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == cell.Item3).Index];
+                cells.BeginEdit(true);
+                cells.EditingControl.Text = cell.Item4;
+                cells.EndEdit();
             }
             // A save that fails takes the saving overlay away again; the next one saves.
             dao.Fails = true;
@@ -277,8 +284,19 @@ namespace RemoteEntry.Tests
             Assert.False(view.Controls.OfType<ProgressControl>().Single().Visible);
             dao.Fails = false;
             view.btnSaveAndClose_Click(null, EventArgs.Empty);
-            var saved = _f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees.Single(e => e.Code == "E1").StatutoryDetails.SharedParentalDetails;
-            Assert.Equal(new[] { "10 Bell" }, saved.Select(d => d.NumberOfWeeksToPay + " " + d.PartnersSurname));
+            Func<Employee> saved = () => _f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees.Single(e => e.Code == "E1");
+            Assert.Equal(new[] { "10 Bell" }, saved().StatutoryDetails.SharedParentalDetails.Select(d => d.NumberOfWeeksToPay + " " + d.PartnersSurname));
+            // The period file holds a cleared value as 0.
+            Assert.Equal(new[] { "Basic Hours 0 0" }, saved().PeriodData.Hours.Select(h => h.Field.ColumnAlias + " " + h.Hours + " " + h.PayRate));
+            Assert.Equal(new[] { "Bonus 0.0" }, saved().PeriodData.Adjustments.Select(a => a.Field.ColumnAlias + " " + a.Value));
+            // Without the grid the tab holds one set of shared parental fields; a first day left empty is saved as none.
+            period.Schema.EmployeeFields[3].Controls = days.Concat(new[] { ("First Day To Have ShPP", TabControlType.DatePicker, "FirstDayToHaveStatPayment"), ("No Weeks To Pay", TabControlType.UpDownSpinner, "NumberOfWeeksToPay"), ("Partners Surname", TabControlType.TextBox, "PartnersSurname"), ("Partners Forename", TabControlType.TextBox, "PartnersForename"), ("Partners NI Number", TabControlType.TextBox, "PartnersNiNumber") }
+                .Select((c, i) => field(c.Item1, c.Item2, "StatutoryDetails.SharedParentalDetails." + c.Item3, i + 9))).ToList();
+            var fieldsView = new AddEditEmployeeView(dao, new EmployeeEditEventArgs(period.Employees[0], period.Employees, false) { SelectedPayrollPeriod = period }, new Dictionary<string, List<string>>());
+            form.Controls.Add(fieldsView);
+            Find<Control>(fieldsView, "txtPartnersSurname").Text = "Bell";
+            fieldsView.btnSaveAndClose_Click(null, EventArgs.Empty);
+            Assert.Equal(new[] { "Bell " }, saved().StatutoryDetails.SharedParentalDetails.Select(d => d.PartnersSurname + " " + d.FirstDayToHaveStatPayment));
             form.Dispose();
         }
 
