@@ -1522,9 +1522,10 @@ namespace RemotePayrollEntryComponents.UI
 			List<HoursGridViewModel> hours = _hoursGrid.GetData();
 			if (hours != null)
 			{
+				Func<HoursGridViewModel, EmployeeHour> existingHour = hr => _employee.PeriodData.Hours?.FirstOrDefault(eh => eh.PFID == hr.PFID && eh.Field.ColumnAlias == hr.Rate && eh.IsStandard == true);
 				// Rows with a rate or hours are written, and so is a cleared row that has an
 				// existing EmployeeHour, which is cleared with it.
-				foreach (var hour in hours.Where(hr => hr.Amount != null || hr.Hours != null || (_employee.PeriodData.Hours != null && _employee.PeriodData.Hours.Any(eh => eh.PFID == hr.PFID && eh.Field.ColumnAlias == hr.Rate && eh.IsStandard == true))))
+				foreach (var hour in hours.Where(hr => hr.Amount != null || hr.Hours != null || existingHour(hr) != null))
 				{
 					// If no periodData yet then create empty to be setup
 					if (_employee.PeriodData.Hours == null)
@@ -1533,7 +1534,7 @@ namespace RemotePayrollEntryComponents.UI
 					}
 					_employee.PeriodData.StartTrackingChanges();
 					// Get existing EmployeeHour
-					var empHour = _employee.PeriodData.Hours.FirstOrDefault(hr => hr.PFID == hour.PFID && hr.Field.ColumnAlias == hour.Rate && hr.IsStandard == true);
+					var empHour = existingHour(hour);
 
 					if (empHour == null)
 					{
@@ -1773,9 +1774,10 @@ namespace RemotePayrollEntryComponents.UI
 			List<PayElementsGridViewModel> adjustments = _eleGrid.GetData();
 			if (adjustments != null)
 			{
+				Func<PayElementsGridViewModel, EmployeeAdjustment> existingAdjustment = ad => _employee.PeriodData.Adjustments?.FirstOrDefault(ea => ea.PFID == ad.PFID && ea.Field.ColumnAlias == ad.PayDedName && ea.IsStandard == true);
 				// Zero-valued adjustments are written only over an existing one, so setting a
 				// stored value to 0 in the grid clears it.
-				foreach (var adjustment in adjustments.Where(ad => ad.Value != 0 || (_employee.PeriodData.Adjustments != null && _employee.PeriodData.Adjustments.Any(ea => ea.PFID == ad.PFID && ea.Field.ColumnAlias == ad.PayDedName && ea.IsStandard == true))))
+				foreach (var adjustment in adjustments.Where(ad => ad.Value != 0 || existingAdjustment(ad) != null))
 				{
 					// If no periodData yet then create empty to be setup
 					if (_employee.PeriodData.Adjustments == null)
@@ -1783,7 +1785,7 @@ namespace RemotePayrollEntryComponents.UI
 						_employee.PeriodData.Adjustments = new List<EmployeeAdjustment>();
 					}
 					_employee.PeriodData.StartTrackingChanges();
-					var empAdjustment = _employee.PeriodData.Adjustments.FirstOrDefault(ad => ad.PFID == adjustment.PFID && ad.Field.ColumnAlias == adjustment.PayDedName && ad.IsStandard == true);
+					var empAdjustment = existingAdjustment(adjustment);
 
 					if (empAdjustment == null)
 					{

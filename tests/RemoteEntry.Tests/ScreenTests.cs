@@ -285,10 +285,11 @@ namespace RemoteEntry.Tests
             dao.Fails = false;
             view.btnSaveAndClose_Click(null, EventArgs.Empty);
             Func<Employee> saved = () => _f.Controller().LoadPayrollFromFile(amend, Key).Periods[0].Employees.Single(e => e.Code == "E1");
-            Assert.Equal(new[] { "10 Bell" }, saved().StatutoryDetails.SharedParentalDetails.Select(d => d.NumberOfWeeksToPay + " " + d.PartnersSurname));
+            var e1 = saved();
+            Assert.Equal(new[] { "10 Bell" }, e1.StatutoryDetails.SharedParentalDetails.Select(d => d.NumberOfWeeksToPay + " " + d.PartnersSurname));
             // The period file holds a cleared value as 0.
-            Assert.Equal(new[] { "Basic Hours 0 0" }, saved().PeriodData.Hours.Select(h => h.Field.ColumnAlias + " " + h.Hours + " " + h.PayRate));
-            Assert.Equal(new[] { "Bonus 0.0" }, saved().PeriodData.Adjustments.Select(a => a.Field.ColumnAlias + " " + a.Value));
+            Assert.Equal(new[] { "Basic Hours 0 0" }, e1.PeriodData.Hours.Select(h => h.Field.ColumnAlias + " " + h.Hours + " " + h.PayRate));
+            Assert.Equal(new[] { "Bonus 0.0" }, e1.PeriodData.Adjustments.Select(a => a.Field.ColumnAlias + " " + a.Value));
             // Without the grid the tab holds one set of shared parental fields; a first day left empty is saved as none.
             period.Schema.EmployeeFields[3].Controls = days.Concat(new[] { ("First Day To Have ShPP", TabControlType.DatePicker, "FirstDayToHaveStatPayment"), ("No Weeks To Pay", TabControlType.UpDownSpinner, "NumberOfWeeksToPay"), ("Partners Surname", TabControlType.TextBox, "PartnersSurname"), ("Partners Forename", TabControlType.TextBox, "PartnersForename"), ("Partners NI Number", TabControlType.TextBox, "PartnersNiNumber") }
                 .Select((c, i) => field(c.Item1, c.Item2, "StatutoryDetails.SharedParentalDetails." + c.Item3, i + 9))).ToList();
